@@ -1,0 +1,13 @@
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
+
+/// <summary>
+/// Branding where the memory seating default is written to memoryFunctionGEN.
+/// </summary>
+public class MemorySeatingAbstractionGeneric : IMemorySeatingRestrictionBranding
+{
+    public void SetDefaults(prineNia.MemorySeatingRestriction memorySeatingRestriction, uint defaultValue)
+    {
+        // Only this field is set; the other branding fields of the restriction stay as they are.
+        memorySeatingRestriction.memoryFunctionGEN = defaultValue;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+
+namespace X1FlashWriterLib.Core.FwConfig
+{
+  public class ModelNumber
+  {
+    [XmlAttribute] public string Number { get; set; }
+  }
+}

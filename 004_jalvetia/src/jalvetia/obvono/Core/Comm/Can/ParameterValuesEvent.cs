@@ -1,0 +1,6 @@
+using Core.Logic.XPAHandler.Data;
+
+namespace Jalvetia.Obvono.Core.Comm.Can
+{
+    public delegate void ParameterValuesEvent(ParameterValueDataContainer parameterValueDataContainer);
+}

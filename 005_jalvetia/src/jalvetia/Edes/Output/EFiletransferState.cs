@@ -1,0 +1,32 @@
+namespace Jalvetia.Edes.Output
+{
+    
+    /// <summary>
+    /// Zero is unknown. Most results come in pairs: existing is 14 and not existing is 13, data
+    /// found is 15 and no data found is 16. Ready to read and ready to write are 19 and 20.
+    /// </summary>
+    public enum EFiletransferState : uint
+    {
+        EE_FILETRANSFER_STATE_UNKNOWN = 0U,
+        EE_FILETRANSFER_STATE_BUSY = 1U,
+        EE_FILETRANSFER_STATE_READY = 2U,
+        EE_FILETRANSFER_STATE_OPEN = 3U,
+        EE_FILETRANSFER_STATE_CLOSED = 4U,
+        EE_FILETRANSFER_STATE_BADHANDLE = 5U,
+        EE_FILETRANSFER_STATE_FINISHED = 6U,
+        EE_FILETRANSFER_STATE_ERROR_OPEN = 7U,
+        EE_FILETRANSFER_STATE_ERROR = 8U,
+        EE_FILETRANSFER_STATE_WRITE = 9U,
+        EE_FILETRANSFER_STATE_DELETED = 10U,
+        EE_FILETRANSFER_STATE_DIRECTORY_MADE = 11U,
+        EE_FILETRANSFER_STATE_DIRECTORY_REMOVED = 12U,
+        EE_FILETRANSFER_STATE_NOT_EXISTING = 13U,
+        EE_FILETRANSFER_STATE_EXISTING = 14U,
+        EE_FILETRANSFER_STATE_DATA_FOUND = 15U,
+        EE_FILETRANSFER_STATE_NO_DATA_FOUND = 16U,
+        EE_FILETRANSFER_STATE_WAIT_FOR_NEW_NAME = 17U,
+        EE_FILETRANSFER_STATE_RENAME_SUCCESSFUL = 18U,
+        EE_FILETRANSFER_STATE_READY_TO_READ = 19U,
+        EE_FILETRANSFER_STATE_READY_TO_WRITE = 20U
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+
+namespace X1FlashWriterLib.Core
+{
+	public class DataBlock
+	{
+		/// <summary>
+		/// The block's own CRC is stored at bytes 12..15.
+		/// </summary>
+		private const uint CrcOffset = 12u;
+
+		public byte[] RawData { get; set; }
+
+		/// <summary>
+		/// Throws if the stored CRC does not match. RawData keeps the caller's array without
+		/// copying it.
+		/// </summary>
+		public DataBlock(byte[] rawData)
+		{
+			RawData = rawData;
+			// The CRC is computed over a copy with the CRC field zeroed, so the stored value is
+			// not part of its own checksum. Blocks shorter than 16 bytes fail here.
+			byte[] array = new byte[rawData.Length];
+			Buffer.BlockCopy(rawData, 0, array, 0, rawData.Length);
+			for (int i = 0; i < 4; i++)
+			{
+				array[i + 12] = 0;
+			}
+			uint num = Crc32.Compute(array);
+			uint num2 = BitConverter.ToUInt32(rawData, 12);
+			if (num != num2)
+			{
+				throw new Exception("CRC of DataBlock doesn't match! Expected CRC: " + num.ToString("X") + ", Actual CRC " + num2.ToString("X"));
+			}
+		}
+
+		/// <summary>
+		/// The tag is only the low 16 bits of the first word.
+		/// </summary>
+		public uint GetTag()
+		{
+			return BitConverter.ToUInt16(RawData, 0);
+		}
+	}
+}

@@ -1,0 +1,312 @@
+using System;
+using System.IO;
+using GalviTix.CanOpen;
+using Jalvetia.Edes.Output;
+
+namespace X1FlashWriterLib.Core
+{
+	public class Device
+	{
+		public SdoSession Session { get; set; }
+
+		public string DeviceName
+		{
+			get
+			{
+				// Returns an empty name until ReadSwInfo has filled HwVersion.
+				if (HwVersion == null || Session == null)
+				{
+					return string.Empty;
+				}
+				return GetDeviceType(HwVersion.DeviceTypeGuid(), HwVersion.ModelNumber()) + "   HW V" + HwVersion.MajorHwVersion().ToString() + "." + HwVersion.MinorHwVersion().ToString() + "   [" + Session.NodeId.ToString() + "]";
+			}
+		}
+
+		public SwVersion MainStartManagerSwVersion { get; set; }
+
+		public SwVersion MainApplicationSwVersion { get; set; }
+
+		public SwVersion MainResourceSwVersion { get; set; }
+
+		public SwVersion MainTestSwVersion { get; set; }
+
+		public SwVersion SupervisionStartManagerSwVersion { get; set; }
+
+		public SwVersion SupervisionApplicationSwVersion { get; set; }
+
+		public HwVersion HwVersion { get; set; }
+
+		public ProgrammingToolMinimumVersions StartManagerPToolMinimumVersions { get; set; }
+
+		public ProgrammingToolMinimumVersions MainApplicationPToolMinimumVersions { get; set; }
+
+		public XfwFile UpdateFile { get; set; }
+
+		public Device(SdoSession session)
+		{
+			Session = session;
+		}
+
+		/// <summary>
+		/// Looks in GUID.ini, then ..\GUID.ini, for "key=name" lines under [DEVT]. A key matches
+		/// when it equals the GUID as a number or is a prefix of the model number. The first match
+		/// wins.
+		/// </summary>
+		public static string GetDeviceType(uint devTypeGuid, string modelNumber = "")
+		{
+			string result = null;
+			string text = "GUID.ini";
+			if (!File.Exists(text))
+			{
+				text = "..\\" + text;
+			}
+			if (File.Exists(text))
+			{
+				bool flag = false;
+				string[] array = File.ReadAllLines(text);
+				foreach (string text2 in array)
+				{
+					if (text2.Equals("[DEVT]"))
+					{
+						flag = true;
+					}
+					else if (text2.StartsWith("["))
+					{
+						flag = false;
+					}
+					else
+					{
+						// Lines containing ';', '#' or '/' anywhere are skipped as a whole, not
+						// trimmed at that character.
+						if (!flag || text2.Contains(";") || text2.Contains("#") || text2.Contains("/"))
+						{
+							continue;
+						}
+						string[] array2 = text2.Split('=');
+						if (array2.Length == 2)
+						{
+							string text3 = array2[0].Trim();
+							// An empty key is a prefix of every model number, so it would match
+							// any device.
+							if ((uint.TryParse(text3, out var result2) && result2 == devTypeGuid) || modelNumber.StartsWith(text3))
+							{
+								result = array2[1].Trim();
+								break;
+							}
+						}
+					}
+				}
+			}
+			// Fallback: the enum name with its "GUID_DEVT_" prefix cut off. An unnamed value
+			// prints as its number. The model number is used only if this gives an empty string.
+			if (result == null)
+			{
+				int length = "GUID_DEVT_".Length;
+				string text4 = ((Guids)devTypeGuid).ToString();
+				if (text4.Length > length)
+				{
+					text4 = text4.Substring(length);
+				}
+				result = ((!string.IsNullOrEmpty(text4)) ? text4 : modelNumber);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Every read below swallows errors and leaves an all-zero buffer, so each field is always
+		/// non-null even when the device did not answer.
+		/// </summary>
+		public void ReadSwInfo()
+		{
+			MainStartManagerSwVersion = ReadMainStartManagerSwVersion();
+			MainApplicationSwVersion = ReadMainApplicationSwVersion();
+			MainResourceSwVersion = ReadMainResourceSwVersion();
+			MainTestSwVersion = ReadMainTestSwVersion();
+			SupervisionStartManagerSwVersion = ReadSupervisionStartManagerSwVersion();
+			SupervisionApplicationSwVersion = ReadSupervisionApplicationSwVersion();
+			HwVersion = ReadHwVersion();
+			StartManagerPToolMinimumVersions = ReadStartManagerPToolMinimumVersions();
+			MainApplicationPToolMinimumVersions = ReadMainApplicationPToolMinimumVersions();
+		}
+
+		/// <summary>
+		/// Object 12285 holds one version record per subindex: 1 start manager, 2 application, 3
+		/// test, 4 and 5 supervision, 6 hardware, 7 and 8 tool minimums, 9 resources.
+		/// </summary>
+		public SwVersion ReadMainStartManagerSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 1u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		public SwVersion ReadMainApplicationSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 2u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		public SwVersion ReadMainResourceSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 9u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		public SwVersion ReadMainTestSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 3u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		public SwVersion ReadSupervisionStartManagerSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 4u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		public SwVersion ReadSupervisionApplicationSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 5u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		/// <summary>
+		/// This reads the same subindex 9 as ReadMainResourceSwVersion.
+		/// </summary>
+		public SwVersion ReadGuiResourcesSwVersion()
+		{
+			byte[] array = new byte[60];
+			try
+			{
+				Session.ReadBuffer(12285u, 9u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new SwVersion(array);
+		}
+
+		public HwVersion ReadHwVersion()
+		{
+			byte[] array = new byte[84];
+			try
+			{
+				Session.ReadBuffer(12285u, 6u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new HwVersion(array);
+		}
+
+		public ProgrammingToolMinimumVersions ReadStartManagerPToolMinimumVersions()
+		{
+			byte[] array = new byte[40];
+			try
+			{
+				Session.ReadBuffer(12285u, 7u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new ProgrammingToolMinimumVersions(array);
+		}
+
+		public ProgrammingToolMinimumVersions ReadMainApplicationPToolMinimumVersions()
+		{
+			byte[] array = new byte[40];
+			try
+			{
+				Session.ReadBuffer(12285u, 8u, 1000u, array);
+			}
+			catch (Exception)
+			{
+			}
+			return new ProgrammingToolMinimumVersions(array);
+		}
+
+		/// <summary>
+		/// The resource version is not among the versions checked.
+		/// </summary>
+		public bool HasGuid(uint guid)
+		{
+			if (MainStartManagerSwVersion.Guid() != guid && MainApplicationSwVersion.Guid() != guid && MainTestSwVersion.Guid() != guid && SupervisionApplicationSwVersion.Guid() != guid)
+			{
+				return SupervisionStartManagerSwVersion.Guid() == guid;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Reports false only when both versions are available and share build and SVN strings but
+		/// differ in version string. Every other case counts as having a start manager.
+		/// </summary>
+		public bool HasStartmanager()
+		{
+			if (MainStartManagerSwVersion.IsAvailable() && MainApplicationSwVersion.IsAvailable() && MainStartManagerSwVersion.GetBuildString().Equals(MainApplicationSwVersion.GetBuildString()) && MainStartManagerSwVersion.GetSvnString().Equals(MainApplicationSwVersion.GetSvnString()))
+			{
+				return !MainStartManagerSwVersion.GetVersionString().Equals(MainApplicationSwVersion.GetVersionString());
+			}
+			return true;
+		}
+
+		public bool IsLoMa()
+		{
+			uint num = HwVersion.DeviceTypeGuid();
+			// Any device type with a nonzero bits 12..15 counts as this kind. Otherwise only the
+			// four listed GUIDs do.
+			if ((num & 0xF000) >> 12 == 0)
+			{
+				return num == 2147549200u || num == 2147549194u || num == 2147549209u || num == 2147549224u;
+			}
+			return true;
+		}
+
+		public bool IsGeneric()
+		{
+			// Tests whether bits 16..23 of the GUID equal 0x12.
+			return (HwVersion.DeviceTypeGuid() & 0xFF0000) == 1179648;
+		}
+	}
+}

@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Threading;
+using GalviTix.CanOpen;
+
+namespace X1FlashWriterLib.Core
+{
+	public class Flasher
+	{
+		public const uint CommandTimeout = 1000u;
+
+		private const uint WaitOnIdleTimeout = 5000u;
+
+		private const uint WaitOnBufferReadyTimeout = 45000u;
+
+		private const uint WriteTimeout = 50000u;
+
+		private const uint AbortTimeout = 10000u;
+
+		private const uint WaitOnStatusSdoTimeout = 50000u;
+
+		private const uint WaitOnFinishedSdoTimeout = 100000u;
+
+		private const uint WaitOnFinishedStartmanagerSdoTimeout = 600000u;
+
+		private const int UpdateRequestDelay = 200;
+
+		private Device currentDevice;
+
+		public int Progress { get; private set; }
+
+		/// <summary>
+		/// A device is added once for every record it matches, so overlapping records produce
+		/// duplicates in the result.
+		/// </summary>
+		public List<Device> GetCompatibleDevices(XfwFile file, List<Device> deviceList)
+		{
+			List<Device> list = new List<Device>();
+			CompatibleDevicesStructure compDevStruct = file.GetCompDevStruct();
+			for (int i = 0; i < compDevStruct.NumberOfRecords(); i++)
+			{
+				CompatibleDevicesRecord record = compDevStruct.GetRecord(i);
+				foreach (Device device in deviceList)
+				{
+					if (record.DeviceTypeIdentGuid() == device.HwVersion.DeviceTypeGuid() && CheckCompatibility(record, device.HwVersion))
+					{
+						list.Add(device);
+					}
+				}
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// Nodes 16 and up get value 3 at 12286:0; lower nodes get value 4 at 8193:1. After either
+		/// write, the method waits 200 ms.
+		/// </summary>
+		public void UpdateRequest(Device device)
+		{
+			try
+			{
+				if (device.Session.NodeId >= 16)
+				{
+					device.Session.WriteUInt32(12286u, 0u, 1000u, 3u);
+				}
+				else
+				{
+					device.Session.WriteUInt32(8193u, 1u, 1000u, 4u);
+				}
+				Thread.Sleep(200);
+			}
+			catch (Exception innerException)
+			{
+				throw new Exception("SendUpdateRequest to device " + device.DeviceName + " failed!", innerException);
+			}
+		}
+
+		public void Write(XfwFile file, Device device, bool forceUpdate, BackgroundWorker backgroundWorker, DoWorkEventArgs eventArgs, bool skipSV)
+		{
+			Console.WriteLine("Updating device: " + device.DeviceName);
+			Progress = 0;
+			if (backgroundWorker != null)
+			{
+				string[] state = new string[2]
+				{
+					device.DeviceName,
+					"0/" + file.DataBlocks.Count
+				};
+				backgroundWorker.ReportProgress(0, state);
+			}
+			// The byte total covers every block, including ones skipped later, so skipping keeps
+			// the reported progress below 100% until the end.
+			uint num = 0u;
+			int writtenBytes = 0;
+			foreach (DataBlock dataBlock in file.DataBlocks)
+			{
+				num += (uint)dataBlock.RawData.Length;
+			}
+			currentDevice = device;
+			Thread.Sleep(1000);
+			bool flag = false;
+			// If the file has any generic binary blocks, only those blocks and their descriptors
+			// are written.
+			foreach (DataBlock dataBlock2 in file.DataBlocks)
+			{
+				DataBlockTypes dataBlockTypes = (DataBlockTypes)dataBlock2.GetTag();
+				if (dataBlockTypes == DataBlockTypes.GenericSwBinary || dataBlockTypes == DataBlockTypes.GenericSwBinaryDescriptor)
+				{
+					flag = true;
+				}
+			}
+			bool flag2 = false;
+			int num2 = 1;
+			foreach (DataBlock dataBlock3 in file.DataBlocks)
+			{
+				DataBlockTypes dataBlockTypes2 = (DataBlockTypes)dataBlock3.GetTag();
+				try
+				{
+					if (flag && dataBlockTypes2 != DataBlockTypes.GenericSwBinary && dataBlockTypes2 != DataBlockTypes.GenericSwBinaryDescriptor)
+					{
+						continue;
+					}
+					if (skipSV && dataBlockTypes2 == DataBlockTypes.SupervisionApplication)
+					{
+						Console.WriteLine($"'skipSV': '{dataBlockTypes2}' (data block {num2}) skipped.");
+						continue;
+					}
+					// After the device reports Skip (6), the next block is not sent but is counted
+					// as done, unless forceUpdate is set.
+					if (flag2 && !forceUpdate)
+					{
+						flag2 = false;
+						writtenBytes += dataBlock3.RawData.Length;
+						ReportProgress(num, writtenBytes);
+						ReportDataBlockProgress(num2 + "/" + file.DataBlocks.Count, 1u, 1, device.DeviceName, backgroundWorker, eventArgs);
+					}
+					else
+					{
+						WriteDataBlock(dataBlock3, device, num, ref writtenBytes, num2 + "/" + file.DataBlocks.Count, backgroundWorker, eventArgs);
+					}
+					// Blocks whose first word is 59492 get the longer 600 s finish timeout; all
+					// others get 100 s.
+					uint status = ((BitConverter.ToUInt32(dataBlock3.RawData, 0) != 59492) ? 100000u : 600000u);
+					// Accepts Finished (4) or Skip (6) as the end of a block.
+					uint num3 = WaitOnStatus(device, 4u, status, backgroundWorker, eventArgs, 6u);
+					if (num3 == 4)
+					{
+						Console.WriteLine("Block " + num2 + " successfully transfered!");
+					}
+					else
+					{
+						if (num3 == 5)
+						{
+							throw new Exception("Firmwareupdate of device " + device.DeviceName + " failed! Status: aborted");
+						}
+						if (num3 == 6)
+						{
+							flag2 = true;
+						}
+						else
+						{
+							throw new Exception("Firmwareupdate of device " + device.DeviceName + " failed! Unexpected status after data block (" + num2 + ") transfer: " + GetStatusString(num3));
+						}
+					}
+				}
+				catch (Exception innerException)
+				{
+					throw new Exception($"Error during writing '{dataBlockTypes2}' (data block {num2}) to device '{device.DeviceName}'", innerException);
+				}
+				// The counter is not advanced for blocks skipped by continue, so block numbers
+				// count only processed blocks.
+				num2++;
+			}
+			Progress = 100;
+			if (backgroundWorker != null)
+			{
+				string[] state2 = new string[2]
+				{
+					device.DeviceName + " finished!",
+					file.DataBlocks.Count + "/" + file.DataBlocks.Count
+				};
+				backgroundWorker.ReportProgress(100, state2);
+			}
+			currentDevice = null;
+		}
+
+		/// <summary>
+		/// Writes 1 to 12287:2 on the device currently being written. Does nothing between Write
+		/// calls.
+		/// </summary>
+		public void Abort()
+		{
+			if (currentDevice != null && currentDevice.Session != null)
+			{
+				currentDevice.Session.WriteUInt32(12287u, 2u, 10000u, 1u);
+			}
+		}
+
+		private void WriteDataBlock(DataBlock dataBlock, Device device, uint totalBytes, ref int writtenBytes, string blockNo, BackgroundWorker backgroundWorker = null, DoWorkEventArgs eventArgs = null)
+		{
+			int num = 0;
+			bool flag = false;
+			int num2 = 0;
+			ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, 0, device.DeviceName, backgroundWorker, eventArgs);
+			// The device must be Idle before the length is announced, and each chunk waits for
+			// Buffer Ready.
+			WaitOnStatus(device, 1u, 5000u, backgroundWorker, eventArgs);
+			// The chunk size comes from the device. For example, 1000 bytes with a chunk size of
+			// 256 is sent as 256, 256, 256 and 232.
+			uint num3 = device.Session.ReadUInt32(12287u, 5u);
+			if (num3 == 0)
+			{
+				throw new Exception("The read write block size is 0!");
+			}
+			device.Session.WriteUInt32(12287u, 4u, 1000u, (uint)dataBlock.RawData.Length);
+			SdoBuffer sdoBuffer = new SdoBuffer((int)num3);
+			while (!flag)
+			{
+				int num4;
+				// The 64-bit sum avoids overflow. The last chunk, including one of exactly chunk
+				// size, ends the loop.
+				if ((long)num + (long)num3 < dataBlock.RawData.Length)
+				{
+					num4 = (int)num3;
+				}
+				else
+				{
+					num4 = dataBlock.RawData.Length - num;
+					flag = true;
+				}
+				// On cancel the block is left partly written, and Write continues to WaitOnStatus.
+				if (backgroundWorker != null && eventArgs != null && backgroundWorker.CancellationPending)
+				{
+					eventArgs.Cancel = true;
+					break;
+				}
+				Buffer.BlockCopy(dataBlock.RawData, num, sdoBuffer.Buffer, 0, num4);
+				WaitOnStatus(device, 8u, 45000u, backgroundWorker, eventArgs);
+				// These interim reports show half and a third of the chunk before the write, to
+				// move the bar during the slow SDO transfer.
+				ReportProgress(totalBytes, writtenBytes + num4 / 2);
+				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, num2 + num4 / 3, device.DeviceName, backgroundWorker, eventArgs);
+				device.Session.WriteBuffer(12287u, 3u, 50000u, sdoBuffer, (uint)num4);
+				writtenBytes += num4;
+				num2 += num4;
+				ReportProgress(totalBytes, writtenBytes);
+				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, num2, device.DeviceName, backgroundWorker, eventArgs);
+				num += num4;
+			}
+		}
+
+		private void ReportProgress(uint totalBytes, int writtenBytes)
+		{
+			// A total of zero gives infinity or NaN, and casting that to int is undefined.
+			Progress = (int)(100.0 / (double)totalBytes * (double)writtenBytes);
+			Console.WriteLine("Progress: " + Progress + "%");
+		}
+
+		private void ReportDataBlockProgress(string blockNo, uint blockBytes, int writtenBytes, string deviceName, BackgroundWorker backgroundWorker = null, DoWorkEventArgs eventArgs = null)
+		{
+			int percentProgress = (int)(100.0 / (double)blockBytes * (double)writtenBytes);
+			if (backgroundWorker != null)
+			{
+				string[] state = new string[2] { deviceName, blockNo };
+				backgroundWorker.ReportProgress(percentProgress, state);
+			}
+		}
+
+		/// <summary>
+		/// Polls every 50 ms until status or status2 is seen. Aborted (5) and timeout throw. On
+		/// cancel it returns the last status read, which may be neither target.
+		/// </summary>
+		private uint WaitOnStatus(Device device, uint status, uint timeout, BackgroundWorker backgroundWorker, DoWorkEventArgs eventArgs, uint status2 = uint.MaxValue)
+		{
+			uint num = 0u;
+			Stopwatch stopwatch = new Stopwatch();
+			stopwatch.Start();
+			while (num != status && num != status2)
+			{
+				num = ReadStatus(device);
+				if (num == 5)
+				{
+					throw new Exception("Wait on status " + GetStatusString(status) + " failed: Aborted!");
+				}
+				Thread.Sleep(50);
+				if (stopwatch.ElapsedMilliseconds >= timeout)
+				{
+					stopwatch.Stop();
+					throw new Exception("Wait on status " + GetStatusString(status) + " failed: Timeout!");
+				}
+				if (backgroundWorker != null && eventArgs != null && backgroundWorker.CancellationPending)
+				{
+					eventArgs.Cancel = true;
+					break;
+				}
+			}
+			stopwatch.Stop();
+			return num;
+		}
+
+		/// <summary>
+		/// Up to three attempts; only the last error message is kept.
+		/// </summary>
+		private uint ReadStatus(Device device)
+		{
+			int num = 0;
+			string text = string.Empty;
+			while (num < 3)
+			{
+				try
+				{
+					return device.Session.ReadUInt32(12287u, 1u, 50000u);
+				}
+				catch (Exception ex)
+				{
+					num++;
+					text = ex.Message;
+				}
+			}
+			throw new Exception("Coudn't read status. Too many retries. Nested exception: " + text);
+		}
+
+		private string GetStatusString(uint status)
+		{
+			switch (status)
+			{
+				case 1u:
+					return "Idle";
+				case 2u:
+					return "Download";
+				case 3u:
+					return "CRC Check";
+				case 4u:
+					return "Finished";
+				case 5u:
+					return "Aborted";
+				case 6u:
+					return "Skip";
+				case 7u:
+					return "Wait Buffer";
+				case 8u:
+					return "Buffer Ready";
+				default:
+					return "Unknown";
+			}
+		}
+
+		private bool CheckCompatibility(CompatibleDevicesRecord compDev, HwVersion hwVersion)
+		{
+			if (compDev == null)
+			{
+				return false;
+			}
+			// Only the major hardware version is compared, and both bounds are inclusive.
+			if (hwVersion.MajorHwVersion() >= compDev.MinimumHardwareVersion() && hwVersion.MajorHwVersion() <= compDev.MaximumHardwareVersion())
+			{
+				return true;
+			}
+			return false;
+		}
+	}
+}

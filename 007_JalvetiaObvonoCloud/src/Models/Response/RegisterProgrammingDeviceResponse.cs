@@ -1,0 +1,7 @@
+namespace Jalvetia.Obvono.Cloud.Models.Response
+{
+    public class RegisterProgrammingDeviceResponse : BaseResponse
+    {
+
+    }
+}
