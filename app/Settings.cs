@@ -1,0 +1,35 @@
+using System.Collections.Specialized;
+using System.Configuration;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// The program's settings, read from the appSettings of App.config.
+    /// </summary>
+    public class Settings
+    {
+        private readonly NameValueCollection _values;
+
+        public Settings(NameValueCollection values)
+        {
+            _values = values;
+        }
+
+        public static Settings Load()
+        {
+            return new Settings(ConfigurationManager.AppSettings);
+        }
+
+        public string Language => Get("Language", "en-GB");
+        public string ErrorLog => Get("ErrorLog", "obvono-errors.log");
+        public string DetailLog => Get("DetailLog", "obvono-detail.log");
+        public string TraceLog => Get("TraceLog", "obvono-trace.log");
+        public bool ShowMessageBox => Get("ShowMessageBox", "false") == "true";
+
+        public string Get(string key, string fallback)
+        {
+            string value = _values[key];
+            return string.IsNullOrEmpty(value) ? fallback : value;
+        }
+    }
+}

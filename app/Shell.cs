@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// Reads typed commands, one per line, and runs them; a command's errors become program messages.
+    /// </summary>
+    public class Shell
+    {
+        private readonly SortedDictionary<string, Command> _commands = new SortedDictionary<string, Command>();
+
+        public Shell(Settings settings, TextWriter output)
+        {
+            Settings = settings;
+            Output = output;
+            Register("help", "help", "lists the commands", args => Help());
+            Register("exit", "exit", "ends the program", args => { });
+            TemplateCommands.Register(this);
+        }
+
+        public Settings Settings { get; }
+        public TextWriter Output { get; }
+
+        public void Register(string name, string usage, string description, Action<string[]> handler)
+        {
+            _commands[name] = new Command { Usage = usage, Description = description, Handler = handler };
+        }
+
+        /// <summary>
+        /// Runs one command line; returns false once the command was exit.
+        /// </summary>
+        public bool Execute(string line)
+        {
+            string[] words = Split(line);
+            if (words.Length == 0) return true;
+            if (words[0] == "exit") return false;
+            try
+            {
+                if (!_commands.TryGetValue(words[0], out Command command))
+                {
+                    throw new ArgumentException(string.Format("Unknown command '{0}'; type help for the list.", words[0]));
+                }
+                command.Handler(words.Skip(1).ToArray());
+            }
+            catch (Exception ex)
+            {
+                Startup.ReportError(ex);
+            }
+            return true;
+        }
+
+        public void Run(TextReader input)
+        {
+            while (true)
+            {
+                Output.Write("obvono> ");
+                Output.Flush();
+                string line = input.ReadLine();
+                if (line == null || !Execute(line)) break;
+            }
+        }
+
+        private void Help()
+        {
+            foreach (Command command in _commands.Values)
+            {
+                Output.WriteLine("  {0,-40} {1}", command.Usage, command.Description);
+            }
+        }
+
+        /// <summary>
+        /// Splits on blanks; double quotes keep blanks inside one word.
+        /// </summary>
+        public static string[] Split(string line)
+        {
+            var words = new List<string>();
+            var word = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char c in line ?? string.Empty)
+            {
+                if (c == '"') { quoted = !quoted; any = true; }
+                else if (char.IsWhiteSpace(c) && !quoted)
+                {
+                    if (any) words.Add(word.ToString());
+                    word.Clear();
+                    any = false;
+                }
+                else { word.Append(c); any = true; }
+            }
+            if (any) words.Add(word.ToString());
+            return words.ToArray();
+        }
+
+        /// <summary>
+        /// The argument at index, or an error naming the command's usage.
+        /// </summary>
+        public static string Arg(string[] args, int index, string usage)
+        {
+            if (index >= args.Length) throw new ArgumentException("Usage: " + usage);
+            return args[index];
+        }
+
+        private class Command
+        {
+            public string Usage;
+            public string Description;
+            public Action<string[]> Handler;
+        }
+    }
+}

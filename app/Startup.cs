@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using Jalvetia.Obvono.Core.Utilities.Localization;
+using Jalvetia.Obvono.Resource.Localization;
+using MessageHandler;
+using NLog;
+using NLog.Config;
+using NLog.Targets;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// What the application does when it starts: logging, texts and the routing of program messages.
+    /// </summary>
+    public static class Startup
+    {
+        public static MessageDistributer Initialize(Settings settings, TextWriter console)
+        {
+            foreach (string log in new[] { settings.ErrorLog, settings.DetailLog, settings.TraceLog })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(log)));
+            }
+            var config = new LoggingConfiguration();
+            config.AddRule(LogLevel.Debug, LogLevel.Fatal, new FileTarget("trace") { FileName = settings.TraceLog });
+            LogManager.Configuration = config;
+
+            ObvonoResourceProvider.Initialize(AppResources.ResourceManager, settings.Language);
+
+            var distributer = new MessageDistributer();
+            distributer.AddSubscription(new ConsoleMessageReceiver(console));
+            distributer.AddSubscription(new FileErrorProvider(settings.ErrorLog),
+                new MessageTypeFilter(MessageType.Warning, MessageType.CodeError, MessageType.Error));
+            distributer.AddSubscription(new DetailFileErrorProvider(settings.DetailLog),
+                new MessageTypeFilter(MessageType.CodeError, MessageType.Error));
+            if (settings.ShowMessageBox)
+            {
+                distributer.AddSubscription(new MessageViewProvider(), new MessageTypeFilter(MessageType.Error));
+            }
+            MessageProviderBase.RegisterMessageReceiver(distributer);
+            return distributer;
+        }
+
+        /// <summary>
+        /// Sends a command's failure as a program message.
+        /// </summary>
+        public static void ReportError(Exception ex)
+        {
+            MessageProvider message;
+            try
+            {
+                message = new ExceptionProvider(MessageType.Error, ex);
+            }
+            catch (FormatException)
+            {
+                // ExceptionProvider formats the text, so braces in it need the plain form.
+                message = new MessageProvider(MessageType.Error, "{0}", ex.Message);
+            }
+            MessageProviderBase.SendMessage(message);
+        }
+
+        public static void Info(string text, params object[] args)
+        {
+            MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, text, args));
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using Obvono.App;
+
+namespace Obvono.Tests
+{
+    /// <summary>
+    /// The program as it starts, with its settings in a fresh folder and its console captured.
+    /// </summary>
+    public sealed class TestHost : IDisposable
+    {
+        public TestHost(bool showMessageBox = false)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "obvono-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            var values = new NameValueCollection
+            {
+                { "ErrorLog", Path.Combine(Folder, "logs", "errors.log") },
+                { "DetailLog", Path.Combine(Folder, "logs", "detail.log") },
+                { "TraceLog", Path.Combine(Folder, "logs", "trace.log") },
+                { "ShowMessageBox", showMessageBox ? "true" : "false" },
+            };
+            Settings = new Settings(values);
+            Startup.Initialize(Settings, Console);
+            Shell = new Shell(Settings, Console);
+        }
+
+        public string Folder { get; }
+        public Settings Settings { get; }
+        public StringWriter Console { get; } = new StringWriter();
+        public Shell Shell { get; }
+
+        public string Run(string line)
+        {
+            Console.GetStringBuilder().Clear();
+            Shell.Execute(line);
+            return Console.ToString();
+        }
+
+        public string PathOf(string name) => Path.Combine(Folder, name);
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
