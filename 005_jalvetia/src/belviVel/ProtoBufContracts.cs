@@ -1,3 +1,6 @@
+// XfwList is built from 006_X1FlashWriterLib/src/belviVel/P05_X1FlashWriterStructures.cs, whose fixed-size
+// encoding the flash writer reads and writes on the device; this copy stays out of the build.
+#if XFWLIST_005
 namespace belviVel {
   [global::ProtoBuf.ProtoContract(Name=@"XfwList")]
   public partial class XfwList : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
@@ -68,6 +71,7 @@ namespace belviVel {
   }
 
 }
+#endif
 namespace cyvaRel {
   [global::ProtoBuf.ProtoContract(Name=@"Date")]
   public partial class Date : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {

@@ -1,5 +1,6 @@
 using GalviTix.CanOpen;
 using System;
+using Jalvetia.Obvono.Core.Utilities;
 using System.Collections.Generic;
 using System.ComponentModel;
 using X1FlashWriterLib.Core;

@@ -1,4 +1,5 @@
 using System;
+using Jalvetia.Obvono.Core.Utilities;
 
 namespace X1FlashWriterLib.Core
 {

@@ -13,6 +13,15 @@ namespace Jalvetia.Edes.Output
         EE_CDL_DRIVE_RESTRICTION_3 = 4U,
         EE_CDL_DRIVE_RESTRICTION_4 = 5U,
         EE_CDL_DRIVE_RESTRICTION_5 = 6U,
-        EE_CDL_DRIVE_RESTRICTION_6 = 7U
+        EE_CDL_DRIVE_RESTRICTION_6 = 7U,
+
+        /// <summary>
+        /// The chair drive limits of the seat configuration (Pride): normal, I-level with four
+        /// speeds, four and five levels.
+        /// </summary>
+        Normal = 0U,
+        I4Speeds = 1U,
+        P4Levels = 2U,
+        P5Levels = 3U
     }
 }

@@ -22,5 +22,12 @@ namespace Jalvetia.Obvono.Core.DataModel.Branding
         /// Pride
         /// </summary>
         Pride = 9,
+
+        /// <summary>
+        /// Brandings that only the cloud client names: the legacy cloud service (Quantum) and the
+        /// hour/second conversion (GALRITEC).
+        /// </summary>
+        Quantum = 10,
+        GALRITEC = 11,
     }
 }

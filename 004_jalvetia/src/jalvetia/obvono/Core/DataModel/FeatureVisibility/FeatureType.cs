@@ -121,8 +121,27 @@ namespace Jalvetia.Obvono.Core.DataModel.FeatureVisibility
         CloudLogin = 99,
         MyEvvodorLogin = 100,
         /// <summary>
-        /// Highest value in use; a new feature takes 102.
+        /// The features after this one take 102 and up; a new feature takes the next free number.
         /// </summary>
-        connectWithoutLogin = 101
+        connectWithoutLogin = 101,
+        NewELab = 102,
+        PartnerPanelShowOnAppLaunch = 103,
+        PartnerPanelShowWhenSystemJustConnect = 104,
+        PartnerPanelShowJustAfterFirmwareUpdate = 105,
+        Profiles = 106,
+        ReducedSet = 107,
+        SideLocks = 108,
+        Stridecare = 109,
+        CenterActuator = 110,
+        ShowCommandsInSystemSettings = 111,
+        ShowForceCalibrationInSystemSettings = 112,
+        ShowRebootInSystemSettings = 113,
+        ShowFactoryResetInSystemSettings = 114,
+        PartnerPanelNotification = 115,
+        ShowAdditionalSystemInformationOnDownUpArrows = 116,
+        ShowNewPartnerOption = 117,
+        ConfigurationFile = 118,
+        IsWebUpdateEnabled = 119,
+        IsSeatPresetUpdateEnabled = 120
     }
 }
