@@ -49,7 +49,18 @@ namespace GalviTix.CanOpen
 		GetDataTimeout, ///< Get the data from device timed out
 		DataReadTimeout, ///< Timeout while reading data
 		ExtDataReadTimeout, ///< Timeout while reading extended data
-		UnhandledObject ///< Unexpected object was received extended data
+		UnhandledObject, ///< Unexpected object was received extended data
+		// Names the callers (004, 006) use for the same states, seen from the client's side.
+		Initial = Unknown, ///< Nothing exchanged yet
+		DeviceBusy = Busy, ///< Device busy
+		Completed = Ready, ///< The command completed without data to fetch
+		ReadingSimpleDone = DataReady, ///< Read answered in Data
+		Reply = DataReady, ///< Read answered in Data
+		ReadingExtDone = ExtDataReady, ///< Read answered in ExtData
+		ReplyExtended = ExtDataReady, ///< Read answered in ExtData
+		ReadingExtInProgress = ExtWriteReady, ///< An extended exchange waits for its data
+		Pending = ExtWriteReady, ///< An extended exchange waits for its data
+		ReplyOnError = Error ///< The device answered with an error
 	}
 
 	/// <summary>

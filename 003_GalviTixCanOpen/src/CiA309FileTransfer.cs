@@ -63,7 +63,8 @@ namespace GalviTix.CanOpen
 		WaitForNewName, ///< System is waiting for rename command specifying the new filename
 		RenameSuccessful, ///< Renaming a file or directory was successful
 		ReadyToRead, ///< System is ready for command for reading file contents
-		ReadyToWrite ///< System is ready for command for reading writing contents
+		ReadyToWrite, ///< System is ready for command for reading writing contents
+		FileExists = Existing ///< Name the callers (006) use for Existing
 	}
 
 	/// <summary>
@@ -119,6 +120,8 @@ namespace GalviTix.CanOpen
 		ReadAppend = 0x06, ///< Read from existing file start at beginning and append to file returned at end of reading
 		File = 0x07, ///< File name is referring a file
 		Directory = 0x08, ///< File name is referring a directory
+		ReadMode = Read, ///< Name the callers (006) use for Read
+		WriteMode = Write, ///< Name the callers (006) use for Write
 		/// <summary>
 		/// FindFirst, FindNext and FindClose are used as a sequence, with FindClose closing each
 		/// search that FindFirst opened.
@@ -136,6 +139,11 @@ namespace GalviTix.CanOpen
 		E_FIND_STATE_ERROR = -1,
 		E_FIND_STATE_OK = 0,
 		E_FIND_STATE_NO_ENTRY_FOUND = 0x01,
+		// Names the callers (006, 004) use for the same values.
+		FindOk = E_FIND_STATE_OK,
+		NoMoreEntriesFound = E_FIND_STATE_NO_ENTRY_FOUND,
+		FIND_STATE_OK = E_FIND_STATE_OK,
+		FIND_STATE_NO_ENTRY_FOUND = E_FIND_STATE_NO_ENTRY_FOUND,
 	}
 
 	/// <summary>
@@ -145,6 +153,12 @@ namespace GalviTix.CanOpen
 	{
 		None = 0,
 		Command,
-		Status
+		Status,
+		// Names the callers use: with the one-block transfers (one command, the data moved in sectors as the
+		// status allows) FullSplit (006) and SDO_ONESHOT (004), with the sector-by-command read
+		// CanopenSdoSegment7 (004).
+		FullSplit = Status,
+		SDO_ONESHOT = Status,
+		CanopenSdoSegment7 = Command
 	}
 }

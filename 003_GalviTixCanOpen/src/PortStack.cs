@@ -264,6 +264,33 @@ namespace GalviTix.CanOpen
             return Module1.CancelSdoJob(job.ConnectionId, job.JobId);
         }
 
+        /// <summary>
+        /// Takes the oldest finished job from the stack. Returns 1 when one was taken, 0 when none is
+        /// waiting.
+        /// </summary>
+        public static Int32 GetNextJobResult(out UInt32 jobId, out UInt32 result, out UInt32 dataSize, out UInt64 value)
+        {
+            return Module1.GetNextJobResult(out jobId, out result, out dataSize, out value);
+        }
+
+        public static void GetSdoTransferProgress(UInt32 sdoConnectionId, out UInt32 index, out UInt32 subindex, out UInt32 domSize, out UInt32 restSize)
+        {
+            Module1.GetSdoTransferProgress(sdoConnectionId, out index, out subindex, out domSize, out restSize);
+        }
+
+        /// <summary>
+        /// Opens an SDO connection to the node and returns its session, not yet added to the
+        /// dispatcher. 0 ok, -1 the node has a session already, -2 no free session, else a stack
+        /// error code; session is null unless 0.
+        /// </summary>
+        public static Int32 OpenSdoSession(UInt32 nodeId, out SdoSession session)
+        {
+            UInt32 connId;
+            Int32 res = Module1.OpenSdoConnection(nodeId, out connId);
+            session = (res == 0) ? new SdoSession(nodeId, connId) : null;
+            return res;
+        }
+
         public static Int32 CloseSdoConnection(UInt32 sdoConnectionId)
         {
             return Module1.CloseSdoConnection((Int32)sdoConnectionId);
@@ -375,6 +402,30 @@ namespace GalviTix.CanOpen
         public static UInt32 ResetCommunication(UInt32 nodeId)
         {
             return Module1.ResetCommunication(nodeId);
+        }
+
+        /// <summary>
+        /// Resets the communication of all nodes (node id 0).
+        /// </summary>
+        public static UInt32 ResetCommunication()
+        {
+            return ResetCommunication(0);
+        }
+
+        /// <summary>
+        /// Fills nodeStates[nodeId - 1] with the NMT state byte of each node heard (0: none).
+        /// </summary>
+        public static void ReadNodeStates(Byte[] nodeStates)
+        {
+            Module1.ReadNodeStates(nodeStates);
+        }
+
+        /// <summary>
+        /// Asks for a node that has no node id yet; returns an LssErrors value.
+        /// </summary>
+        public static Int32 LssIdentNonCfgNode()
+        {
+            return Module1.LssIdentNonCfgNode();
         }
 
         public static void DBG_ActivateDbgMode(UInt32 mode)

@@ -269,6 +269,65 @@ namespace GalviTix.CanOpen
         }
 
         /// <summary>
+        /// Reads at most maxSize bytes into the pinned buffer and returns how many came. Throws as
+        /// ReadUInt32 does on a failed job.
+        /// </summary>
+        public uint ReadBuffer(uint sdoIndex, uint sdoSubIndex, uint sdoTTimeout, SdoBuffer buffer, uint maxSize)
+        {
+            if (maxSize > buffer.Buffer.Length)
+                throw new ArgumentOutOfRangeException("maxSize", "[SdoSession::ReadBuffer] larger than the buffer");
+            lock (syncIoLocker_)
+            {
+                if (syncJob_ == null)
+                    PrepareSyncJob();
+
+                syncJob_.SdoIndex = sdoIndex;
+                syncJob_.SdoSubIndex = sdoSubIndex;
+                syncJob_.IsWriting = false;
+                syncJob_.Buf = buffer;
+                syncJob_.MaxSize = maxSize;
+                syncJob_.DataSize = 0;
+                syncJob_.RetryCount = 0;
+                syncJob_.SdoTimeout = sdoTTimeout;
+                IoSync(true);
+
+                return syncJob_.DataSize;
+            }
+        }
+        public uint ReadBuffer(uint sdoIndex, uint sdoSubIndex, uint sdoTTimeout, byte[] buffer)
+        {
+            using (SdoBuffer pinned = new SdoBuffer(buffer))
+                return ReadBuffer(sdoIndex, sdoSubIndex, sdoTTimeout, pinned, (uint)buffer.Length);
+        }
+        /// <summary>
+        /// Writes the first length bytes of the pinned buffer.
+        /// </summary>
+        public void WriteBuffer(uint sdoIndex, uint sdoSubIndex, uint sdoTTimeout, SdoBuffer buffer, uint length)
+        {
+            if (length > buffer.Buffer.Length)
+                throw new ArgumentOutOfRangeException("length", "[SdoSession::WriteBuffer] larger than the buffer");
+            lock (syncIoLocker_)
+            {
+                if (syncJob_ == null)
+                    PrepareSyncJob();
+
+                syncJob_.SdoIndex = sdoIndex;
+                syncJob_.SdoSubIndex = sdoSubIndex;
+                syncJob_.IsWriting = true;
+                syncJob_.Buf = buffer;
+                syncJob_.DataSize = length;
+                syncJob_.RetryCount = 0;
+                syncJob_.SdoTimeout = sdoTTimeout;
+                IoSync(true);
+            }
+        }
+        public void WriteBuffer(uint sdoIndex, uint sdoSubIndex, uint sdoTTimeout, byte[] data)
+        {
+            using (SdoBuffer pinned = new SdoBuffer(data))
+                WriteBuffer(sdoIndex, sdoSubIndex, sdoTTimeout, pinned, (uint)data.Length);
+        }
+
+        /// <summary>
         /// The caller must hold syncIoLocker_ with syncJob_ already created and filled in.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]

@@ -40,6 +40,7 @@ namespace GalviTix.CanOpen
 		CanDrvErr_CanDrvFlow = 0x000000C0U, ///< error and flow traces
 		CanDrvDropCobid_CanDrvErr = 0x00000050U, ///< Only errors for the given cobid
 		CanDrvDropCobid_CanDrvErr_CanDrvFlow = 0x000000D0U, ///< Flow and Errors for the given cobid.
+		NONE = None, ///< Name the callers (004) use for None
 		/// <summary>
 		/// 0x04 | 0x10 | 0x40 | 0x80 = 0xD4, the widest combination declared.
 		/// </summary>
@@ -56,6 +57,8 @@ namespace GalviTix.CanOpen
 		StdOut = 2, ///< Console::WriteLine to standard output. This is not a realtime capable output.
 		StdErr = 3, ///< Console::WriteLine to standard error. This is not a realtime capable output.
 		File = 4, ///< write traces into the file JalvetiaStackTrace_[unixtimestamp].txt located in the current directory. Unbuffered writes, suitable to catch failures before crash.
+		Simple = StdOut, ///< Name the callers (006) use for the console
+		CONSOLE = StdOut, ///< Name the callers (004) use for the console
 		/// <summary>
 		/// The Buffer target holds at most 10000 elements and is meant to be read after a transfer,
 		/// not during it.
