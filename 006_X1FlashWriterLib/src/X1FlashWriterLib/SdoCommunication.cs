@@ -560,7 +560,7 @@ namespace X1FlashWriterLib
         /// accepts only ReadingSimpleDone as a break status. A failed Read is retried up to retries
         /// times before throwing.
         /// </summary>
-        public void ReadGobexData(Jalvetia.Edes.Output.Guids guid, string exceptionInfo, bool? simpleRead, int retries = 3, int retrySleep = 500)
+        public void ReadGobexData(Jalvetia.Edes.Output.Guids guid, string exceptionInfo, bool? simpleRead = null, int retries = 3, int retrySleep = 500)
         {
             this.Gobex.Guid = (uint)guid;
             // Clears the request fields so nothing from the previous guid's transfer is carried
