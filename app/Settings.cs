@@ -25,6 +25,9 @@ namespace Obvono.App
         public string DetailLog => Get("DetailLog", "obvono-detail.log");
         public string TraceLog => Get("TraceLog", "obvono-trace.log");
         public bool ShowMessageBox => Get("ShowMessageBox", "false") == "true";
+        public string CanAdapter => Get("CanAdapter", "simulated");
+        public int CanChannel => int.Parse(Get("CanChannel", "1"));
+        public string SimulatedSystem => Get("SimulatedSystem", "system");
 
         public string Get(string key, string fallback)
         {

@@ -20,10 +20,30 @@ namespace Obvono.App
             Register("help", "help", "lists the commands", args => Help());
             Register("exit", "exit", "ends the program", args => { });
             TemplateCommands.Register(this);
+            CanCommands.Register(this);
         }
 
         public Settings Settings { get; }
         public TextWriter Output { get; }
+
+        /// <summary>
+        /// The CAN connection after connect can, else null.
+        /// </summary>
+        public CanConnection Can { get; set; }
+
+        public CanConnection RequireCan()
+        {
+            return Can ?? throw new InvalidOperationException("Not connected; type connect can first.");
+        }
+
+        public void Disconnect()
+        {
+            if (Can == null) return;
+            CanConnection can = Can;
+            Can = null;
+            can.Close();
+            Startup.Info("Disconnected");
+        }
 
         public void Register(string name, string usage, string description, Action<string[]> handler)
         {
@@ -62,6 +82,7 @@ namespace Obvono.App
                 string line = input.ReadLine();
                 if (line == null || !Execute(line)) break;
             }
+            Disconnect();
         }
 
         private void Help()

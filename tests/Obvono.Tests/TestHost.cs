@@ -6,7 +6,8 @@ using Obvono.App;
 namespace Obvono.Tests
 {
     /// <summary>
-    /// The program as it starts, with its settings in a fresh folder and its console captured.
+    /// The program as it starts, with its settings in a fresh folder and its console captured; the
+    /// simulated system is a copy of stubs/sample-system in that folder.
     /// </summary>
     public sealed class TestHost : IDisposable
     {
@@ -14,12 +15,20 @@ namespace Obvono.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "obvono-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
+            string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-system");
+            foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(Folder, "system", file.Substring(sample.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
             var values = new NameValueCollection
             {
                 { "ErrorLog", Path.Combine(Folder, "logs", "errors.log") },
                 { "DetailLog", Path.Combine(Folder, "logs", "detail.log") },
                 { "TraceLog", Path.Combine(Folder, "logs", "trace.log") },
                 { "ShowMessageBox", showMessageBox ? "true" : "false" },
+                { "SimulatedSystem", Path.Combine(Folder, "system") },
             };
             Settings = new Settings(values);
             Startup.Initialize(Settings, Console);
@@ -42,6 +51,7 @@ namespace Obvono.Tests
 
         public void Dispose()
         {
+            Shell.Disconnect();
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
     }

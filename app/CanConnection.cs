@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GalviTix.CanOpen;
+using Jalvetia.Obvono.Core.DataModel;
+using Obvono.Stubs;
+using X1FlashWriterLib;
+using X1FlashWriterLib.Core;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// The connection to the system over CAN: the flash writer's SDO communication, the devices of
+    /// the system and the Gobex channel on the logical master.
+    /// </summary>
+    public class CanConnection
+    {
+        public const uint GobexSdoIndex = 0x2005;
+
+        private CanConnection(FlashWriter flashWriter)
+        {
+            FlashWriter = flashWriter;
+        }
+
+        public FlashWriter FlashWriter { get; }
+        public SdoCommunication Sdo => FlashWriter.SdoCom;
+        public List<Device> Devices { get; private set; }
+
+        /// <summary>
+        /// Connects with the adapter and channel of the settings; the simulated adapter is the
+        /// stand-in bus with the system in the folder the settings name.
+        /// </summary>
+        public static CanConnection Open(Settings settings)
+        {
+            if (settings.CanAdapter == "simulated")
+            {
+                if (!File.Exists(Path.Combine(settings.SimulatedSystem, "system.ini")))
+                {
+                    throw new DirectoryNotFoundException("No simulated system in " + Path.GetFullPath(settings.SimulatedSystem));
+                }
+                Module1.AttachSystem(SimulatedX1System.Load(settings.SimulatedSystem));
+            }
+            CanDriverApi api = settings.CanAdapter == "simulated" ? CanDriverApi.Peak : (CanDriverApi)Enum.Parse(typeof(CanDriverApi), settings.CanAdapter);
+            var connection = new CanConnection(new FlashWriter());
+            connection.FlashWriter.Connect(api, settings.CanChannel, false);
+            connection.LoadDevices();
+            return connection;
+        }
+
+        public void LoadDevices()
+        {
+            Sdo.CloseGobex();
+            Devices = FlashWriter.DoLoadNetTopo(true);
+        }
+
+        /// <summary>
+        /// Points the Gobex channel at the logical master (the flash writer moves it to other
+        /// devices for their branding).
+        /// </summary>
+        public void OpenMasterGobex()
+        {
+            if (Sdo.LogicalMaster == null) throw new InvalidOperationException("The system has no logical master.");
+            Sdo.CloseGobex();
+            Sdo.OpenGobex(Sdo.LogicalMaster.Session, GobexSdoIndex);
+        }
+
+        public Device Device(string nodeId)
+        {
+            uint id = Numbers.ParseUInt(nodeId);
+            return Devices.FirstOrDefault(d => d.Session.NodeId == id)
+                ?? throw new ArgumentException("No device with node id " + id);
+        }
+
+        /// <summary>
+        /// The devices as the branding rules see them: node id and hardware record.
+        /// </summary>
+        public List<X1TopoDevice> TopoDevices()
+        {
+            return Devices.Select(d =>
+            {
+                var raw = new byte[4 + X1HwVersionInfo.Size];
+                BitConverter.GetBytes(d.Session.NodeId).CopyTo(raw, 0);
+                var hw = new byte[X1HwVersionInfo.Size];
+                d.Session.ReadBuffer(0x2FFD, 6, 1000, hw);
+                hw.CopyTo(raw, 4);
+                return new X1TopoDevice(raw);
+            }).ToList();
+        }
+
+        public void Close()
+        {
+            Sdo.CloseGobex();
+            FlashWriter.Disconnect(Devices);
+        }
+    }
+}
