@@ -189,7 +189,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
             {
                 ConvertEntriesTypeFromX1(entry.Entries);
 
-                if (entry.Type == (uint)EntryType.Screen6Buttons)
+                if (entry.Type == X1EntryType.Button6)
                 {
                     // Pages of six, rounded up: 13 functions give (13 - 1) / 6 + 1 = 3 pages. Zero
                     // functions give 1, which keeps the entry a single screen.
@@ -201,9 +201,9 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                         // "6-Buttons [2/3]".
                         string title = "6-Buttons [?/" + count.ToString() + "]";
 
-                        entry.Type = (uint)EntryType.Submenu;
+                        entry.Type = X1EntryType.Menu;
 
-                        Entry pageEntry = new Entry(title.Replace("?", "1"), (uint)EntryType.ScreenButtons, entry.Title, entry);
+                        Entry pageEntry = new Entry(title.Replace("?", "1"), EntryType.KeyField6, entry.Title, entry);
                         entry.Entries.Add(pageEntry);
                         // Assumes at least six functions when there is more than one page;
                         // ConvertEntriesTypeToX1 pads six-button screens to a multiple of six.
@@ -212,7 +212,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                             pageEntry.Functions.Add(entry.Functions[i]);
                         }
 
-                        pageEntry = new Entry(title.Replace("?", "2"), (uint)EntryType.ScreenButtons, entry.Title, entry);
+                        pageEntry = new Entry(title.Replace("?", "2"), EntryType.KeyField6, entry.Title, entry);
                         entry.Entries.Add(pageEntry);
                         int lengthA = entry.Functions.Count;
                         // The second page holds at most functions 6 to 11; any rest goes to the
@@ -225,7 +225,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
 
                         if (count > 2)
                         {
-                            pageEntry = new Entry(title.Replace("?", "3"), (uint)EntryType.ScreenButtons, entry.Title, entry);
+                            pageEntry = new Entry(title.Replace("?", "3"), EntryType.KeyField6, entry.Title, entry);
                             entry.Entries.Add(pageEntry);
 
                             // Everything from index 12 goes here, so more than 18 functions give a
@@ -243,14 +243,14 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     }
                     else
                     {
-                        entry.Type = (uint)EntryType.ScreenButtons;
+                        entry.Type = EntryType.KeyField6;
                     }
                 }
-                else if (entry.Type == (uint)EntryType.ScreenRemote)
+                else if (entry.Type == X1EntryType.Remote)
                 {
-                    entry.Type = (uint)EntryType.Submenu;
+                    entry.Type = X1EntryType.Menu;
 
-                    Entry funEntry = new Entry("Function Remote", (uint)EntryType.ScreenButtons, entry.Title, entry);
+                    Entry funEntry = new Entry("Function Remote", EntryType.KeyField6, entry.Title, entry);
                     entry.Entries.Add(funEntry);
                     // Indexes 0-4 are the function keys. This needs all 15 remote functions or the
                     // indexing throws.
@@ -259,7 +259,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                         funEntry.Functions.Add(entry.Functions[i]);
                     }
 
-                    funEntry = new Entry("Number Remote", (uint)EntryType.ScreenNumberPad, entry.Title, entry);
+                    funEntry = new Entry("Number Remote", EntryType.KeyField12, entry.Title, entry);
                     entry.Entries.Add(funEntry);
                     // Digits 1-9 come first and digit 0 (index 5) is appended last, so the number
                     // pad reads 1..9 then 0.
@@ -272,9 +272,9 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     entry.Functions.Clear();
                     entry.Title = null;
                 }
-                else if (entry.Type == (uint)EntryType.ScreenFunctionRemote)
+                else if (entry.Type == X1EntryType.FunctionRemote)
                 {
-                    entry.Type = (uint)EntryType.ScreenButtons;
+                    entry.Type = EntryType.KeyField6;
                 }
             }
         }
@@ -294,15 +294,14 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                 // a converted child.
                 ConvertEntriesTypeToX1(entry.Entries);
 
-                if (entry.Type == (uint)EntryType.Menu ||
-                    entry.Type == (uint)EntryType.Screen3Buttons ||
-                    entry.Type == (uint)EntryType.Screen4Buttons ||
-                    entry.Type == (uint)EntryType.Screen5Buttons ||
-                    entry.Type == (uint)EntryType.ScreenLogon ||
-                    entry.Type == (uint)EntryType.ScreenButtons ||
-                    entry.Type == (uint)EntryType.ScreenNumberPad)
+                if (entry.Type == EntryType.Standard2 ||
+                    entry.Type == EntryType.User2 ||
+                    entry.Type == EntryType.Standard4 ||
+                    entry.Type == EntryType.User4 ||
+                    entry.Type == EntryType.KeyField6 ||
+                    entry.Type == EntryType.KeyField12)
                 {
-                    entry.Type = (uint)EntryType.Screen6Buttons;
+                    entry.Type = X1EntryType.Button6;
                     if (entry.Functions.Count == 0)
                     {
                         // An empty screen gets one blank function so the screen has at least one
@@ -319,12 +318,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                         entry.Functions.Add(new Function());
                     }
                 }
-                else if (entry.Type == (uint)EntryType.VerticalTextMenu ||
-                    entry.Type == (uint)EntryType.ScreenGroup ||
-                    entry.Type == (uint)EntryType.ScreenDirectSend ||
-                    entry.Type == (uint)EntryType.ScreenFunctionRemote1 ||
-                    entry.Type == (uint)EntryType.ScreenFunctionRemote2 ||
-                    entry.Type == (uint)EntryType.ScreenFunctionRemote3)
+                else if (entry.Type == EntryType.Direct)
                 {
                     // Collected first and removed afterwards, because removing from a collection
                     // while enumerating it throws.
@@ -377,25 +371,25 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     switch (screen.screenType)
                     {
                         case (uint)ScreenType.Screen6Buttons:
-                            entry.Type = (uint)EntryType.Screen6Buttons;
+                            entry.Type = X1EntryType.Button6;
                             break;
 
                         case (uint)ScreenType.ScreenRemote:
-                            entry.Type = (uint)EntryType.ScreenRemote;
+                            entry.Type = X1EntryType.Remote;
                             break;
 
                         case (uint)ScreenType.ScreenFunctionRemote:
-                            entry.Type = (uint)EntryType.ScreenFunctionRemote;
+                            entry.Type = X1EntryType.FunctionRemote;
                             break;
 
                         default:
-                            entry.Type = (uint)EntryType.Unknown;
+                            entry.Type = X1EntryType.NotSet;
                             break;
                     }
 
                     _codeSetId = screen.irCodeSetId;
 
-                    if (entry.Type == (uint)EntryType.Screen6Buttons && screen.screen6Button != null)
+                    if (entry.Type == X1EntryType.Button6 && screen.screen6Button != null)
                     {
                         IRScreen6Button screen6Button = screen.screen6Button;
 
@@ -421,7 +415,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                             count += 6;
                         }
                     }
-                    else if (entry.Type == (uint)EntryType.ScreenRemote && screen.screenRemote != null)
+                    else if (entry.Type == X1EntryType.Remote && screen.screenRemote != null)
                     {
                         entry.Title = screen.screenRemote.title;
                         // Assigned, not combined, so failures from earlier sibling screens are
@@ -446,7 +440,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                             entry.IsDirectSendActive = screen.screenRemote.isDirectSendActive.ToString();
                         }
                     }
-                    else if (entry.Type == (uint)EntryType.ScreenFunctionRemote && screen.screenFunctionRemote != null)
+                    else if (entry.Type == X1EntryType.FunctionRemote && screen.screenFunctionRemote != null)
                     {
                         entry.Title = screen.screenFunctionRemote.title;
                         ok = UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.onOff, RemoteButtonLabels[0]);
@@ -471,7 +465,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
             }
             else if (menuEntry.submenu != null)
             {
-                entry.Type = (uint)EntryType.Submenu;
+                entry.Type = X1EntryType.Menu;
                 foreach (IRMenuEntry subMenuEntry in menuEntry.submenu.menuEntry)
                 {
                     entry.Entries.Add(UnconvertEntry(subMenuEntry, ref ok, entry));
@@ -479,7 +473,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
             }
             else
             {
-                entry.Type = (uint)EntryType.Submenu;
+                entry.Type = X1EntryType.Menu;
             }
 
             return entry;
@@ -654,7 +648,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
 
                 screen.irCodeSetId = _codeSetId;
 
-                if (entry.Type == (uint)EntryType.Screen6Buttons)
+                if (entry.Type == X1EntryType.Button6)
                 {
                     int ButtonsPerScreen = 6;
                     // Number of extra pages: 7 functions give (7 - 1) / 6 = 1, so the loop writes
@@ -678,7 +672,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                         screen.screen6Button.pages.Add(page);
                     }
                 }
-                else if (entry.Type == (uint)EntryType.ScreenRemote)
+                else if (entry.Type == X1EntryType.Remote)
                 {
                     screen.screenType = (uint)ScreenType.ScreenRemote;
                     screen.screenRemote = new IRScreenRemote()
@@ -706,7 +700,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                         screen.screenRemote.isDirectSendActive = bool.Parse(entry.IsDirectSendActive);
                     }
                 }
-                else if (entry.Type == (uint)EntryType.ScreenFunctionRemote)
+                else if (entry.Type == X1EntryType.FunctionRemote)
                 {
                     screen.screenType = (uint)ScreenType.ScreenFunctionRemote;
                     screen.screenFunctionRemote = new IRScreenFunctionRemote()
@@ -720,7 +714,7 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     };
                 }
             }
-            else if (entry.Type == (uint)EntryType.Submenu)
+            else if (entry.Type == X1EntryType.Menu)
             {
                 // Convert only if submenu contains items
                 if (entry.Entries.Count > 0)
