@@ -8,7 +8,7 @@ namespace Jalvetia.RemoteControl
 {
     /// <summary>
     /// Parses a remote-control program file held in memory as one string; each character stands for
-    /// one raw byte read back through UTF-8 by GetByteValues.
+    /// one raw byte read back through Latin-1 (code page 28591) by GetByteValues.
     /// </summary>
     public class CPF
     {
@@ -22,7 +22,7 @@ namespace Jalvetia.RemoteControl
 
         public CPF(string path)
         {
-            _data = File.ReadAllText(path, Encoding.UTF8);
+            _data = File.ReadAllText(path, Encoding.GetEncoding(28591));
         }
 
         public static int ParseIR(string path, ObservableCollection<Entry> entries)
@@ -42,7 +42,7 @@ namespace Jalvetia.RemoteControl
             bool isTractorRemote = false;
 
             // check main header
-            if (!_data.Substring(0, 19).Equals("\u0012Jalvetia File Format") ||
+            if (!_data.Substring(0, 21).Equals("\u0012Jalvetia File Format") ||
                 _data.IndexOf("1314_PCPS_PROGRAM_FILE", 19, 30) < 0)
             {
                 return 0;
@@ -406,14 +406,14 @@ namespace Jalvetia.RemoteControl
 
         private string GetHexString(string data)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(data);
+            byte[] bytes = Encoding.GetEncoding(28591).GetBytes(data);
             return BitConverter.ToString(bytes).Replace("-", string.Empty);
         }
 
         private int GetByteValues(string data, int pos, int len = 1)
         {
             // Little-endian read: for bytes 0x02 0x01 the result is 0x0102.
-            byte[] bytes = Encoding.UTF8.GetBytes(data.Substring(pos, len));
+            byte[] bytes = Encoding.GetEncoding(28591).GetBytes(data.Substring(pos, len));
             int value = bytes[0];
             int pow = 0x100;
             for (int i = 1; i < len; i++)
