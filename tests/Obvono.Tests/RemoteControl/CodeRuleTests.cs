@@ -1,0 +1,65 @@
+using System.Linq;
+using Jalvetia.RemoteControl;
+using Xunit;
+
+namespace Obvono.Tests.RemoteControl
+{
+    /// <summary>
+    /// J18 rules of an infrared code: its hex form and the RC5/RC6 recognition.
+    /// </summary>
+    public class CodeRuleTests
+    {
+        [Theory]
+        [InlineData(1, 280000)]
+        [InlineData(0, 0)]
+        public void HexFormRoundTripsAndForcesTheFramePauseUnlessAFrameRepeatsEndlessly(int frameRepetition, int pause)
+        {
+            Code code = RcSamples.Code(3800, frameRepetition, RcSamples.NecTimes);
+
+            var parsed = new Code(code.HexString);
+
+            Assert.Equal(1, parsed.Repetition);
+            Assert.Equal(3800, parsed.Frequency);
+            Assert.Equal(frameRepetition, parsed.Frames.Single().Repetition);
+            Assert.Equal(RcSamples.NecTimes, parsed.Frames[0].Times);
+            Assert.Equal(pause, parsed.FramePause);
+        }
+
+        [Fact]
+        public void ToggleOffTravelsInTheLastFrequencyDigit()
+        {
+            Code code = RcSamples.Code(3600, 1, RcSamples.Rc5Times);
+            // The type is classified on first use, which also sets Toggle from the frequency.
+            Assert.Equal(CodeType.RC5, code.Type);
+            code.Toggle = false;
+
+            var parsed = new Code(code.HexString);
+
+            Assert.Equal(3601, parsed.Frequency);
+            Assert.Equal(CodeType.RC5, parsed.Type);
+            Assert.False(parsed.Toggle);
+        }
+
+        public static TheoryData<int[], int, CodeType> Classified => new TheoryData<int[], int, CodeType>
+        {
+            { RcSamples.Rc5Times, 3600, CodeType.RC5 },
+            { RcSamples.Rc5Times, 3500, CodeType.RC5 },
+            { RcSamples.Rc5Times, 3650, CodeType.Unknown },
+            { RcSamples.Rc5Times.Select((t, i) => i == 5 ? 1200 : t).ToArray(), 3600, CodeType.Unknown },
+            { RcSamples.Rc5Times.Select((t, i) => i >= 8 && i <= 10 ? 1778 : t).ToArray(), 3600, CodeType.Unknown },
+            { RcSamples.Rc6Times, 3600, CodeType.RC6 },
+            { RcSamples.Rc6Times.Select((t, i) => i == 1 ? 1000 : t).ToArray(), 3600, CodeType.Unknown },
+        };
+
+        /// <summary>
+        /// Carrier 35.5-36.5 kHz exclusive or exactly 35 kHz; RC5 timings of 800-960 or 1600-1920 us totalling
+        /// 22400-24960; RC6 leader and start bit windows totalling 22400-23600.
+        /// </summary>
+        [Theory]
+        [MemberData(nameof(Classified))]
+        public void Rc5AndRc6AreRecognisedWithinTheirThresholds(int[] times, int frequency, CodeType type)
+        {
+            Assert.Equal(type, RcSamples.Code(frequency, 1, times).Type);
+        }
+    }
+}

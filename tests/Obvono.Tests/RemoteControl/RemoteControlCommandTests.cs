@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using belviVel;
+using ProtoBuf;
+using Xunit;
+
+namespace Obvono.Tests.RemoteControl
+{
+    /// <summary>
+    /// J18: remote-control projects through the rc command, one round trip per format.
+    /// </summary>
+    public class RemoteControlCommandTests
+    {
+        private const string Power = "Power (RC5 36.00 kHz 1 frames)";
+        private const string Mute = "Mute (Unknown 38.00 kHz 1 frames; Unknown 38.00 kHz 1 frames)";
+
+        /// <summary>
+        /// The project as rc load shows it, without the file name that starts the first line.
+        /// </summary>
+        private static string Body(string output)
+        {
+            Assert.DoesNotContain("Error", output);
+            return output.Substring(output.IndexOf(':'));
+        }
+
+        [Fact]
+        public void RcxProjectRoundTrip()
+        {
+            using (var host = new TestHost())
+            {
+                string shown = host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("b.rcx"));
+
+                Assert.StartsWith(host.PathOf("a.rcx") + ": 4 entries (1 menus, 3 screens), 12 functions, 4 codes", shown);
+                Assert.Contains("    Main [type 5] \"Television\": " + Power + ", " + Mute + Environment.NewLine, shown);
+                Assert.Contains("  Light [type 1]: On (Unknown 38.00 kHz 1 frames), Off ()", shown);
+                Assert.Equal(Body(shown), Body(host.Run("rc load " + host.PathOf("b.rcx"))));
+            }
+        }
+
+        [Theory]
+        [InlineData("m.irm", "Menu:", "FileVersion=1")]
+        [InlineData("m.rcm", "Entry:", "FileVersion=102")]
+        public void TextMenuRoundTrip(string name, string heading, string version)
+        {
+            using (var host = new TestHost())
+            {
+                string shown = host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf(name));
+
+                string[] lines = File.ReadAllLines(host.PathOf(name));
+                Assert.Contains(version, lines);
+                Assert.Contains(heading, lines.Select(l => l.Trim()));
+                Assert.Equal(Body(shown), Body(host.Run("rc load " + host.PathOf(name))));
+            }
+        }
+
+        [Fact]
+        public void FolderOfIrcFilesRoundTrip()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("codes"));
+
+                Assert.True(File.Exists(host.PathOf("codes/TV/Main/Power.IRC")));
+                Assert.True(File.Exists(host.PathOf("codes/TV/Main/Power.XRF")));
+                Assert.False(Directory.Exists(host.PathOf("codes/Digits")));
+                string shown = host.Run("rc load " + host.PathOf("codes"));
+                // Every folder reads back as a menu; functions come in file-name order.
+                Assert.Contains("    Main [type 9]: " + Mute + ", " + Power + Environment.NewLine, shown);
+                Assert.Contains("  Light [type 9]: Off (), On (Unknown 38.00 kHz 1 frames)", shown);
+            }
+        }
+
+        [Fact]
+        public void FunctionSavedAsIrcWithItsCsvTraceAndReadBack()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc function Power " + host.PathOf("p.irc"));
+
+                string[] irc = File.ReadAllLines(host.PathOf("p.irc"));
+                Assert.Equal(new[] { "SingleCode:", "{", "Type=IR Single Code", "FileVersion=1" }, irc.Take(4));
+                Assert.Equal(new[] { "IRCode_2=", "IRCode_3=", "}" }, irc.Skip(7).Take(3));
+                string[] csv = File.ReadAllLines(host.PathOf("p.CSV"));
+                Assert.Equal("Code;Frame;Time;X-Axis [us];Signal (log.)", csv[0]);
+                // Every timing of the frame, then the frame pause, on the time axis.
+                Assert.Equal(";;0;" + RcSamples.Rc5Times.Sum() + ";0", csv.Last());
+                Assert.StartsWith("p: (RC5 36.00 kHz 1 frames)", host.Run("rc function " + host.PathOf("p.irc")));
+            }
+        }
+
+        [Fact]
+        public void CpfProgramFileIsReadAndSavedAsXml()
+        {
+            using (var host = new TestHost())
+            {
+                string shown = host.Run("rc load " + RcSamples.SaveCpf(host, "p.cpf", 0x56));
+
+                Assert.Contains(": 3 entries (1 menus, 2 screens), 8 functions, 4 codes", shown);
+                Assert.Contains("    Main [type 5] \"Television\": " + Power + ", " + Mute + ",  (),  (),  (),  ()", shown);
+                Assert.Contains("  Light [type 1]: On (Unknown 38.00 kHz 1 frames), Off ()", shown);
+                host.Run("rc save " + host.PathOf("p.rcx"));
+                Assert.Equal(Body(shown), Body(host.Run("rc load " + host.PathOf("p.rcx"))));
+            }
+        }
+
+        [Fact]
+        public void FilesThatAreNoProjectAreRefused()
+        {
+            using (var host = new TestHost())
+            {
+                File.WriteAllText(host.PathOf("notes.txt"), "Project:\n{\nnothing else\n");
+                Directory.CreateDirectory(host.PathOf("empty"));
+                string cpf = RcSamples.SaveCpf(host, "other.cpf", 0x57);
+
+                foreach (string file in new[] { host.PathOf("notes.txt"), host.PathOf("empty"), cpf })
+                {
+                    Assert.Equal("Error: '" + file + "' is not a remote-control project." + Environment.NewLine, host.Run("rc load " + file));
+                }
+                Assert.StartsWith("Error: No project loaded", host.Run("rc save " + host.PathOf("x.rcx")));
+            }
+        }
+
+        [Fact]
+        public void HandsetImportPadsOnlyScreensOfUpToSixKeysAndExportRoundTrips()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("a.rcm"));
+                string imported = host.Run("rc import " + host.PathOf("a.rcm"));
+
+                Assert.Contains("    Main [type 20] \"Television\": " + Power + ", " + Mute + ",  (),  (),  (),  ()", imported);
+                Assert.Contains("  Digits [type 20] \"Numbers\": 1 (), 2 (), 3 (), 4 (), 5 (), 6 (), 7 (), 8 ()" + Environment.NewLine, imported);
+                Assert.Contains("  Light [type 20]: On (Unknown 38.00 kHz 1 frames), Off (),  (),  (),  (),  ()", imported);
+                host.Run("rc export " + host.PathOf("h.xrp"));
+                Assert.StartsWith("<X1RemoteControlProject", File.ReadLines(host.PathOf("h.xrp")).ElementAt(1));
+                Assert.Equal(Body(imported), Body(host.Run("rc import " + host.PathOf("h.xrp"))));
+            }
+        }
+
+        [Fact]
+        public void HandsetProjectToIrProtobufAndBack()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("a.rcm"));
+                string imported = host.Run("rc import " + host.PathOf("a.rcm"));
+                string converted = host.Run("rc pb " + host.PathOf("menu.pb"));
+
+                // One code set per screen, counted up from 0x8FA00001.
+                Assert.StartsWith("IR protobuf: 3 screens, code sets 0x8FA00002 0x8FA00003 0x8FA00004, 3 codes;", converted);
+                using (FileStream file = File.OpenRead(host.PathOf("menu.pb")))
+                {
+                    IRConfiguration configuration = Serializer.Deserialize<IRConfiguration>(file);
+                    Assert.Equal(new uint[] { 20, 20, 20 }, configuration.irScreens.Select(s => s.screenType));
+                    Assert.Equal(2, configuration.irScreens[1].screen6Button.pages.Count);
+                }
+                string back = converted.Substring(converted.IndexOf(Environment.NewLine) + Environment.NewLine.Length);
+                Assert.StartsWith("read back: ", back);
+                Assert.Equal(Body(imported), Body(back));
+            }
+        }
+    }
+}
