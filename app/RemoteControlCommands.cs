@@ -18,12 +18,13 @@ namespace Obvono.App
     {
         public static void Register(Shell shell)
         {
-            const string usage = "rc load|save|import|export|pb <file>, rc function [<label>] <file.irc>";
+            const string usage = "rc load|save|import|export|pb <file>";
+            const string full = usage + ", rc function [<label>] <file.irc>";
             Project project = null;
-            shell.Register("rc", usage, "remote-control projects: .RCX, .CPF, .IRM/.RCM, folder of .IRC; handset .XRP", args =>
+            shell.Register("rc", usage, "remote-control projects (.RCX .CPF .IRM .RCM, folder of .IRC; handset .XRP); rc function [<label>] <file.irc>", args =>
             {
-                string verb = Shell.Arg(args, 0, usage);
-                string file = Shell.Arg(args, args.Length > 2 ? 2 : 1, usage);
+                string verb = Shell.Arg(args, 0, full);
+                string file = Shell.Arg(args, args.Length > 2 ? 2 : 1, full);
                 switch (verb)
                 {
                     case "load":
@@ -75,7 +76,7 @@ namespace Obvono.App
                         }
                         break;
                     default:
-                        throw new ArgumentException("Usage: " + usage);
+                        throw new ArgumentException("Usage: " + full);
                 }
             });
         }
