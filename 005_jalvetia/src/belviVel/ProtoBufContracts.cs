@@ -519,14 +519,14 @@ namespace jalvetia.ex1.logicalMaster.accessAndChangeLog {
   }
 
 }
-namespace jalvetia.x1metav00 {
+namespace jalvetia.x1meta {
   [global::ProtoBuf.ProtoContract(Name=@"X1DraftMetaParamTypeCommon")]
-  public partial class X1DraftMetaParamTypeCommon : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
+  public partial class X1MetaParamTypeCommon : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
     /// <summary>
     /// Only type_guid is required. Every other scalar follows the nullable-plus-Specified pattern,
     /// so unset ones are left off the wire.
     /// </summary>
-    public X1DraftMetaParamTypeCommon() {}
+    public X1MetaParamTypeCommon() {}
 
     private uint _type_guid;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"type_guid", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]

@@ -1,17 +1,17 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-namespace jalvetia.x1metav00
+namespace jalvetia.x1meta
 {
-  #region X1DraftMetaParamTypeEnum
+  #region X1MetaParamTypeEnum
   /// <summary>
   /// Enumerated parameter type: common type data, the enumeration it draws its values from, and an
   /// optional default.
   /// </summary>
   [ProtoContract(Name = @"X1DraftMetaParamTypeEnum")]
-  public class X1DraftMetaParamTypeEnum : IExtensible, System.ComponentModel.INotifyPropertyChanged
+  public class X1MetaParamTypeEnum : IExtensible, System.ComponentModel.INotifyPropertyChanged
   {
-		private X1DraftMetaParamTypeCommon _pt_common;
+		private X1MetaParamTypeCommon _pt_common;
 		private uint _enumeration_guid;
 		private uint? _default_val;
 		private IExtension extensionObject;
@@ -19,14 +19,14 @@ namespace jalvetia.x1metav00
 		/// <summary>
 		/// Parameterless constructor, used when instances are created during deserialization.
 		/// </summary>
-		public X1DraftMetaParamTypeEnum() { }
+		public X1MetaParamTypeEnum() { }
 		
 		
 		/// <summary>
 		/// Required on the wire; it has no Specified flag, and a null value is not checked here.
 		/// </summary>
 		[ProtoMember(1, IsRequired = true, Name=@"pt_common", DataFormat = DataFormat.Default)]
-		public X1DraftMetaParamTypeCommon pt_common
+		public X1MetaParamTypeCommon pt_common
 		{
 			get { return _pt_common; }
 			set { _pt_common = value; OnPropertyChanged("pt_common"); }
@@ -93,13 +93,13 @@ namespace jalvetia.x1metav00
   }
   #endregion
 
-  #region X1DraftMetaParamTypeInt32
+  #region X1MetaParamTypeInt32
   /// <summary>
   /// Integer parameter type. Every member except pt_common and abs_maximum is optional, and unset
   /// members read as 0.
   /// </summary>
   [ProtoContract(Name = @"X1DraftMetaParamTypeInt32")]
-  public class X1DraftMetaParamTypeInt32 : IExtensible, System.ComponentModel.INotifyPropertyChanged
+  public class X1MetaParamTypeInt32 : IExtensible, System.ComponentModel.INotifyPropertyChanged
   {
 		private int? _default_val;
     private int? _step_size;
@@ -108,12 +108,12 @@ namespace jalvetia.x1metav00
     private int? _soft_minimum;
     private int? _soft_maximum;
     private IExtension extensionObject;
-		private X1DraftMetaParamTypeCommon _pt_common;
+		private X1MetaParamTypeCommon _pt_common;
 
-		public X1DraftMetaParamTypeInt32() {}
+		public X1MetaParamTypeInt32() {}
 		
 		[ProtoMember(1, IsRequired = true, Name=@"pt_common", DataFormat = ProtoBuf.DataFormat.Default)]
-		public X1DraftMetaParamTypeCommon pt_common
+		public X1MetaParamTypeCommon pt_common
 		{
 			get { return _pt_common; }
 			set { _pt_common = value; OnPropertyChanged("pt_common"); }
@@ -225,13 +225,13 @@ namespace jalvetia.x1metav00
   }
   #endregion
 
-  #region X1DraftMetaParamTypeF32
+  #region X1MetaParamTypeF32
   /// <summary>
   /// Floating-point parameter type. Floats always use four-byte fixed encoding, and unset optional
   /// members read as 0.0.
   /// </summary>
   [ProtoContract(Name = @"X1DraftMetaParamTypeF32")]
-  public class X1DraftMetaParamTypeF32 : IExtensible, System.ComponentModel.INotifyPropertyChanged
+  public class X1MetaParamTypeF32 : IExtensible, System.ComponentModel.INotifyPropertyChanged
   {
     private X1DM_F32_KIND? _f32_kind;
     private float? _target_scale;
@@ -242,12 +242,12 @@ namespace jalvetia.x1metav00
     private float? _soft_minimum;
     private float? _soft_maximum;
     private IExtension extensionObject;
-		private X1DraftMetaParamTypeCommon _pt_common;
+		private X1MetaParamTypeCommon _pt_common;
 
-		public X1DraftMetaParamTypeF32() {}
+		public X1MetaParamTypeF32() {}
 		
 		[ProtoMember(1, IsRequired = true, Name=@"pt_common", DataFormat = ProtoBuf.DataFormat.Default)]
-		public X1DraftMetaParamTypeCommon pt_common
+		public X1MetaParamTypeCommon pt_common
 		{
 			get { return _pt_common; }
 			set { _pt_common = value; OnPropertyChanged("pt_common"); }
@@ -389,21 +389,21 @@ namespace jalvetia.x1metav00
   }
   #endregion
 
-  #region X1DraftMetaParamTypeBin
+  #region X1MetaParamTypeBin
   /// <summary>
   /// Binary parameter type, whose optional default value is a raw byte array.
   /// </summary>
   [ProtoContract(Name = @"X1DraftMetaParamTypeBin")]
-  public class X1DraftMetaParamTypeBin : IExtensible, System.ComponentModel.INotifyPropertyChanged
+  public partial class X1MetaParamTypeBin : IExtensible, System.ComponentModel.INotifyPropertyChanged
   {
 		private byte[] _default_val;
     private IExtension extensionObject;
-		private X1DraftMetaParamTypeCommon _pt_common;
+		private X1MetaParamTypeCommon _pt_common;
 
-		public X1DraftMetaParamTypeBin() {}
+		public X1MetaParamTypeBin() {}
 		
 		[ProtoMember(1, IsRequired = true, Name=@"pt_common", DataFormat = ProtoBuf.DataFormat.Default)]
-		public X1DraftMetaParamTypeCommon pt_common
+		public X1MetaParamTypeCommon pt_common
 		{
 			get { return _pt_common; }
 			set { _pt_common = value; OnPropertyChanged("pt_common"); }
@@ -443,13 +443,13 @@ namespace jalvetia.x1metav00
   }
   #endregion
 
-  #region X1DraftMetaParamInstance
+  #region X1MetaParamInstance
   /// <summary>
   /// Parameter instance. The three required ids are always written. The name and help text ids are
   /// optional and read as 0 when absent.
   /// </summary>
   [ProtoContract(Name = @"X1DraftMetaParamInstance")]
-  public class X1DraftMetaParamInstance : IExtensible, System.ComponentModel.INotifyPropertyChanged
+  public partial class X1MetaParamInstance : IExtensible, System.ComponentModel.INotifyPropertyChanged
   {
 		private uint _inst_guid;
 		private uint _ref_type_guid;
@@ -458,7 +458,7 @@ namespace jalvetia.x1metav00
     private uint? _help_txt_guid;
     private IExtension extensionObject;
 		
-		public X1DraftMetaParamInstance() {}
+		public X1MetaParamInstance() {}
 		
 		[ProtoMember(1, IsRequired = true, Name=@"inst_guid", DataFormat = ProtoBuf.DataFormat.FixedSize)]
 		public uint inst_guid
@@ -526,12 +526,12 @@ namespace jalvetia.x1metav00
   }
   #endregion
 
-  #region X1DraftMetaEnumerationDefine
+  #region X1MetaEnumerationDefine
   /// <summary>
   /// Enumeration definition: a required id, an optional style, and two repeated value lists.
   /// </summary>
   [ProtoContract(Name = @"X1DraftMetaEnumerationDefine")]
-  public class X1DraftMetaEnumerationDefine : IExtensible, System.ComponentModel.INotifyPropertyChanged
+  public class X1MetaEnumerationDefine : IExtensible, System.ComponentModel.INotifyPropertyChanged
   {
 		private uint _enum_guid;
     /// <summary>
@@ -543,7 +543,7 @@ namespace jalvetia.x1metav00
     private X1DM_ENUMDEF_STYLE? _enum_style;
     private IExtension extensionObject;
 		
-		public X1DraftMetaEnumerationDefine() {}
+		public X1MetaEnumerationDefine() {}
 		
 		[ProtoMember(1, IsRequired = true, Name=@"enum_guid", DataFormat = ProtoBuf.DataFormat.FixedSize)]
 		public uint enum_guid

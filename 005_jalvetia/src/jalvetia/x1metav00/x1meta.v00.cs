@@ -1,13 +1,13 @@
-namespace jalvetia.x1metav00 {
+namespace jalvetia.x1meta {
 
     /// <summary>
-    /// Message contract named X1DraftMetaFuncBlkType. On the wire, members are identified by the
+    /// Message contract named X1MetaFuncBlkType. On the wire, members are identified by the
     /// numbers in their ProtoMember attributes, not by the C# names. Changing a number or a
     /// DataFormat stops existing data from reading back the same.
     /// </summary>
     [global::ProtoBuf.ProtoContractAttribute(Name = @"X1DraftMetaFuncBlkType")]
-    public class X1DraftMetaFuncBlkType : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
-        public X1DraftMetaFuncBlkType() {
+    public class X1MetaFuncBlkType : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
+        public X1MetaFuncBlkType() {
         }
 
         private uint _type_guid;
@@ -99,8 +99,8 @@ namespace jalvetia.x1metav00 {
     }
 
     [global::ProtoBuf.ProtoContractAttribute(Name = @"X1DraftMetaFuncBlkInstance")]
-    public class X1DraftMetaFuncBlkInstance : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
-        public X1DraftMetaFuncBlkInstance() {
+    public class X1MetaFuncBlkInstance : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
+        public X1MetaFuncBlkInstance() {
         }
 
         private uint _inst_guid;
@@ -112,7 +112,7 @@ namespace jalvetia.x1metav00 {
         }
 
         /// <summary>
-        /// Required here, so every instance writes a type guid, even 0. On X1DraftMetaFuncBlkArray
+        /// Required here, so every instance writes a type guid, even 0. On X1MetaFuncBlkArray
         /// the same field number is optional.
         /// </summary>
         private uint _fbt_guid;
@@ -178,8 +178,8 @@ namespace jalvetia.x1metav00 {
     }
 
     [global::ProtoBuf.ProtoContractAttribute(Name = @"X1DraftMetaFuncBlkArray")]
-    public class X1DraftMetaFuncBlkArray : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
-        public X1DraftMetaFuncBlkArray() {
+    public class X1MetaFuncBlkArray : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
+        public X1MetaFuncBlkArray() {
         }
 
         private uint _instarray_guid;
@@ -283,8 +283,8 @@ namespace jalvetia.x1metav00 {
     /// parameter lists, function block types, instances and arrays in separate repeated fields.
     /// </summary>
     [global::ProtoBuf.ProtoContractAttribute(Name = @"X1DraftMetaStore")]
-    public class X1DraftMetaStore : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
-        public X1DraftMetaStore() {
+    public partial class X1MetaStore : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged {
+        public X1MetaStore() {
         }
 
         private uint _magic;
@@ -323,69 +323,69 @@ namespace jalvetia.x1metav00 {
         /// Each of these lists follows the same rules as fba_instances: never null, appended to on
         /// decode, and changed without a notification.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<X1DraftMetaParamInstance> _param_instances = new global::System.Collections.Generic.List<X1DraftMetaParamInstance>();
+        private readonly global::System.Collections.Generic.List<X1MetaParamInstance> _param_instances = new global::System.Collections.Generic.List<X1MetaParamInstance>();
         [global::ProtoBuf.ProtoMemberAttribute(4, Name = @"param_instances", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaParamInstance> param_instances
+        public global::System.Collections.Generic.List<X1MetaParamInstance> param_instances
         {
             get { return _param_instances; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaEnumerationDefine> _enum_defines = new global::System.Collections.Generic.List<X1DraftMetaEnumerationDefine>();
+        private readonly global::System.Collections.Generic.List<X1MetaEnumerationDefine> _enum_defines = new global::System.Collections.Generic.List<X1MetaEnumerationDefine>();
         [global::ProtoBuf.ProtoMemberAttribute(5, Name = @"enum_defines", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaEnumerationDefine> enum_defines
+        public global::System.Collections.Generic.List<X1MetaEnumerationDefine> enum_defines
         {
             get { return _enum_defines; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaParamTypeInt32> _par_types_i32 = new global::System.Collections.Generic.List<X1DraftMetaParamTypeInt32>();
+        private readonly global::System.Collections.Generic.List<X1MetaParamTypeInt32> _par_types_i32 = new global::System.Collections.Generic.List<X1MetaParamTypeInt32>();
         [global::ProtoBuf.ProtoMemberAttribute(6, Name = @"par_types_i32", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaParamTypeInt32> par_types_i32
+        public global::System.Collections.Generic.List<X1MetaParamTypeInt32> par_types_i32
         {
             get { return _par_types_i32; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaParamTypeEnum> _par_types_enum = new global::System.Collections.Generic.List<X1DraftMetaParamTypeEnum>();
+        private readonly global::System.Collections.Generic.List<X1MetaParamTypeEnum> _par_types_enum = new global::System.Collections.Generic.List<X1MetaParamTypeEnum>();
         [global::ProtoBuf.ProtoMemberAttribute(7, Name = @"par_types_enum", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaParamTypeEnum> par_types_enum
+        public global::System.Collections.Generic.List<X1MetaParamTypeEnum> par_types_enum
         {
             get { return _par_types_enum; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaParamTypeF32> _par_types_f32 = new global::System.Collections.Generic.List<X1DraftMetaParamTypeF32>();
+        private readonly global::System.Collections.Generic.List<X1MetaParamTypeF32> _par_types_f32 = new global::System.Collections.Generic.List<X1MetaParamTypeF32>();
         [global::ProtoBuf.ProtoMemberAttribute(8, Name = @"par_types_f32", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaParamTypeF32> par_types_f32
+        public global::System.Collections.Generic.List<X1MetaParamTypeF32> par_types_f32
         {
             get { return _par_types_f32; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaFuncBlkType> _fb_types = new global::System.Collections.Generic.List<X1DraftMetaFuncBlkType>();
+        private readonly global::System.Collections.Generic.List<X1MetaFuncBlkType> _fb_types = new global::System.Collections.Generic.List<X1MetaFuncBlkType>();
         [global::ProtoBuf.ProtoMemberAttribute(9, Name = @"fb_types", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaFuncBlkType> fb_types
+        public global::System.Collections.Generic.List<X1MetaFuncBlkType> fb_types
         {
             get { return _fb_types; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaFuncBlkInstance> _fb_instances = new global::System.Collections.Generic.List<X1DraftMetaFuncBlkInstance>();
+        private readonly global::System.Collections.Generic.List<X1MetaFuncBlkInstance> _fb_instances = new global::System.Collections.Generic.List<X1MetaFuncBlkInstance>();
         [global::ProtoBuf.ProtoMemberAttribute(10, Name = @"fb_instances", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaFuncBlkInstance> fb_instances
+        public global::System.Collections.Generic.List<X1MetaFuncBlkInstance> fb_instances
         {
             get { return _fb_instances; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaFuncBlkArray> _fba_arrays = new global::System.Collections.Generic.List<X1DraftMetaFuncBlkArray>();
+        private readonly global::System.Collections.Generic.List<X1MetaFuncBlkArray> _fba_arrays = new global::System.Collections.Generic.List<X1MetaFuncBlkArray>();
         [global::ProtoBuf.ProtoMemberAttribute(11, Name = @"fba_arrays", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaFuncBlkArray> fba_arrays
+        public global::System.Collections.Generic.List<X1MetaFuncBlkArray> fba_arrays
         {
             get { return _fba_arrays; }
         }
 
-        private readonly global::System.Collections.Generic.List<X1DraftMetaParamTypeBin> _par_types_bin = new global::System.Collections.Generic.List<X1DraftMetaParamTypeBin>();
+        private readonly global::System.Collections.Generic.List<X1MetaParamTypeBin> _par_types_bin = new global::System.Collections.Generic.List<X1MetaParamTypeBin>();
         /// <summary>
         /// Field 12 follows 11 even though it belongs with the other par_types lists. Numbers only
         /// have to be unique, so a new member takes any unused one.
         /// </summary>
         [global::ProtoBuf.ProtoMemberAttribute(12, Name = @"par_types_bin", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<X1DraftMetaParamTypeBin> par_types_bin
+        public global::System.Collections.Generic.List<X1MetaParamTypeBin> par_types_bin
         {
             get { return _par_types_bin; }
         }

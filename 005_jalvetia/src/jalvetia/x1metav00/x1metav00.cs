@@ -1,6 +1,6 @@
 using ProtoBuf;
 
-namespace jalvetia.x1metav00
+namespace jalvetia.x1meta
 {
     /// <summary>
     /// Wire values are the numbers, so existing members must keep them.

@@ -53,6 +53,16 @@ namespace Jalvetia.Edes.Output
 		/// <summary>
 		/// 9
 		/// </summary>
-		EE_LANGUAGE_DANSK
+		EE_LANGUAGE_DANSK,
+
+		/// <summary>
+		/// The default language of the system's text files (language 0).
+		/// </summary>
+		Dflt = EE_LANGUAGE_ENGLISH,
+
+		/// <summary>
+		/// No language (e.g. a text block of a parameter file that holds no language setting).
+		/// </summary>
+		invalid = 0xFF
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jalvetia.x1meta;
 
-using Jalvetia.Obvono.Core.Utilities.Extensions;
 using Jalvetia.Obvono.Core.Utilities.Logging;
 using JetBrains.Annotations;
 using Jalvetia.Obvono.Core.Logic;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Jalvetia.Obvono.Core.Common;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 
 namespace Jalvetia.Obvono.Core.DataModel

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using jalvetia.x1menutree.v00;
-using Jalvetia.Obvono.Core.Common;
 
 namespace Jalvetia.Obvono.Core.DataModel
 {

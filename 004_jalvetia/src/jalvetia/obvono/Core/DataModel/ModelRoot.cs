@@ -4,10 +4,8 @@ using System.Linq;
 using Jalvetia.Edes.Output;
 using jalvetia.x1meta;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
-using Jalvetia.Obvono.Core.Handling;
 using Jalvetia.Obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.Utilities.Logging;
-using Jalvetia.Obvono.Core.Main.Backup;
 using Jalvetia.obvono.Core.Utilities;
 
 namespace Jalvetia.Obvono.Core.DataModel

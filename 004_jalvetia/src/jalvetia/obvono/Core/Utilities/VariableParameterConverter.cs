@@ -15,7 +15,7 @@ namespace Jalvetia.Obvono.Core.Utilities
         /// <param name="aValue">Value to round.</param>
         /// <param name="aFloat32Kind">Float32Kind.</param>
         /// <returns>Rounded float.</returns>
-        public static float ClipDigits(float aValue, Float32Kind aFloat32Kind)
+        public static float ClipDigits(this float aValue, Float32Kind aFloat32Kind)
         {
             float lRetVal = 0.0f;
 

@@ -437,7 +437,7 @@ namespace Jalvetia.Obvono.Core.Extensions.Parameter
                 }
                 else if (parameter is StringParameter stringParam)
                 {
-                    retVal = stringParam.ActualValue == stringParam.StringTypeRef.DefaultValue;
+                    retVal = stringParam.ActualValue == stringParam.DefaultValue;
                 }
             }
             return retVal;

@@ -6,7 +6,6 @@ using System.IO;
 using jalvetia.x1meta;
 using System.IO.Compression;
 using Jalvetia.Obvono.Core.Utilities;
-using Jalvetia.Obvono.Core.DataModel.Protobuf;
 using prineNia;
 using jalvetia.x1menutree.v00;
 using ProtoBuf;
@@ -88,7 +87,7 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00
             // Allowing older and new version of Meta Proto File (2 Magic is assigned for keep backward compatibility)
             if (Magic != 0xC1A6ED00 && Magic != 0xC1A6ED10)
             {
-                var ex = new ArgumentException($"Magic (proto-magic) does not match! \r\n Expected: {Jalvetia.Obvono.Core.Utilities.Magic.ProtoMetaMagic.ProtoMetaMagicV1} Incoming: {Magic}");
+                var ex = new ArgumentException($"Magic (proto-magic) does not match! \r\n Expected: {Jalvetia.Obvono.Core.Logic.Magic.ProtoMetaMagic.ProtoMetaMagicV1} Incoming: {Magic}");
                 ObvonoLogger.Log.Error(ex);
                 throw ex;
             }
@@ -187,7 +186,7 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00
 
                 foreach (X1MetaEnumerationDefine metDef in enuDefines)
                 {
-                    EnumStyle enumStyleLocal = metDef.enum_styleSpecified ? (EnumStyle)metDef.enum_style : EnumStyle.Default;
+                    EnumStyle enumStyleLocal = metDef.enum_styleSpecified ? (EnumStyle)metDef.enum_style : EnumStyle.Undefined;
 
                     EnumTypeDefinition enuDef = new EnumTypeDefinition()
                     {

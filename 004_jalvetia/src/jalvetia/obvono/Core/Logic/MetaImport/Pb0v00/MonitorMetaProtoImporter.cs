@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.IO;
 using Jalvetia.Obvono.Core.Logic.MetaImport;
-using Jalvetia.Obvono.Infrastructure;
 using jalvetia.monitortree;
 using jalvetia.x1meta;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Jalvetia.Obvono.Core.DataModel;
-using Jalvetia.ex1.ctypes;
 using jalvetia.monitortree;
 
 namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic
@@ -106,9 +105,9 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic
                 {
                     // Every entry that is not a FunctionalBlock is cast to FunctionalBlockArray.
                     // Any other EntityBase type throws InvalidCastException.
-                    foreach (KeyValuePair<uint, FunctionalBlock> aKvpFnBlock in ((FunctionalBlockArray)fnKvp.Value).FnBlocksByGuid)
+                    foreach (KeyValuePair<uint, FunctionalBlock> aKvpArrayFnBlock in ((FunctionalBlockArray)fnKvp.Value).FnBlocksByGuid)
                     {
-                        FunctionalBlock aFnBlock = aKvpFnBlock.Value;
+                        FunctionalBlock aFnBlock = aKvpArrayFnBlock.Value;
                         // Add its Params
                         if (aFnBlock.ParamsByGuid != null)
                         {

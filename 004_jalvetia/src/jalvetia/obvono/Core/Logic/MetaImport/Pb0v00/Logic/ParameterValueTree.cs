@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Jalvetia.Obvono.Core.DataModel;
-using Jalvetia.ex1.ctypes;
 using jalvetia.x1menutree.v00;
 
 namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic
@@ -84,9 +83,9 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic
                 {
                     // Entries that are not blocks are assumed to be FunctionalBlockArray, and any
                     // other type throws on this cast.
-                    foreach (KeyValuePair<uint, FunctionalBlock> aKvpFnBlock in ((FunctionalBlockArray) fnKvp.Value).FnBlocksByGuid)
+                    foreach (KeyValuePair<uint, FunctionalBlock> aKvpArrayFnBlock in ((FunctionalBlockArray) fnKvp.Value).FnBlocksByGuid)
                     {
-                        FunctionalBlock aFnBlock = aKvpFnBlock.Value;
+                        FunctionalBlock aFnBlock = aKvpArrayFnBlock.Value;
                         // Add its Params
                         if (aFnBlock.ParamsByGuid != null)
                         {
