@@ -69,9 +69,9 @@ namespace Jalvetia.Obvono.Core.Logic
 
         public static FilePreloadContent GetPreloadContentByKey(string aKey)
         {
-            // Matching is by substring, not exact key, and the first hit in dictionary order wins.
-            // "MONMETA" is not a substring of "MONMENU", and "MENU" matches only the "MENU" id.
-            // Any new key containing an existing key as a substring would make lookups ambiguous.
+            // Matching is by substring, not exact key, and the first hit in dictionary order wins:
+            // "MENU" is also in "MONMENU" and "META" in "MONMETA", so those lookups find the right
+            // item only because CreatePreloadInfoList adds MENU and META first.
             var item = _dictOfLoadedFilesById.FirstOrDefault(pair => pair.Key.Contains(aKey));
             var result = item.Value;
 
@@ -397,8 +397,8 @@ namespace Jalvetia.Obvono.Core.Logic
                 xfwList = Serializer.Deserialize<XfwList>(new MemoryStream(rawData, 0, rawData.Length - 4));
                 var oldCrc = BitConverter.ToUInt32(rawData, rawData.Length - 4);
                 // The checksum is computed over the whole buffer with the CRC field zeroed, so the
-                // four trailing bytes must be cleared before computing. This changes the caller's
-                // array in place: after the call its last four bytes are 0.
+                // four trailing bytes are cleared in a copy; the caller's array stays as it was.
+                rawData = (byte[])rawData.Clone();
                 rawData[rawData.Length - 4] = 0;
                 rawData[rawData.Length - 3] = 0;
                 rawData[rawData.Length - 2] = 0;

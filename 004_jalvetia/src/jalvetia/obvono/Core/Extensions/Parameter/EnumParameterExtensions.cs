@@ -21,7 +21,7 @@ namespace Jalvetia.Obvono.Core.Extensions.Parameter
         public static void SetValue(this EnumParameter parameter, uint value)
         {
             // Goes through the checked overload, so a value outside the set throws.
-            parameter.SetValue<EnumParameter, uint>(value, true);
+            parameter.SetValue(value, true);
         }
 
         /// <summary>

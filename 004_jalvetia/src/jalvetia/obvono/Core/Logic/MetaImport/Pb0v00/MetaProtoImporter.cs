@@ -812,7 +812,7 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00
             output.DisplayNameTextGuid = (uint)((input.name_txt_guidSpecified) ? input.name_txt_guid : 0);
             output.HelpTextGuid = (uint)((input.help_txt_guidSpecified) ? input.help_txt_guid : 0);
 
-            string access_rights = Convert.ToString(input.access_rights, 2).PadRight(8, '0');
+            string access_rights = Convert.ToString(input.access_rights, 2).PadLeft(8, '0');
             int bytew = Convert.ToInt32(new string(access_rights.Substring(0, 4).ToCharArray()), 2);
             output.WriteAccessGroup = (uint)((input.access_rightsSpecified) ? bytew : 0);
 

@@ -268,28 +268,27 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00 {
                 }
                 outConcPar.Kind = EntityKind.ConcreteParameter;
                 outConcPar.Guid = aProtoBufConcreteParam.inst_guid;
-                // Each slot is filled only when the list has exactly that length, and only that
-                // one slot gets a value. For example, a list of two fills MaxParRef_2 with element
-                // [1] and leaves MaxParRef_1 unset.
+                // As in the parameter import, the first three entries fill the three slots in
+                // order; further entries are ignored.
                 if(aProtoBufConcreteParam.MaxParRef != null) {
-                    if(aProtoBufConcreteParam.MaxParRef.Count == 1) {
+                    if(aProtoBufConcreteParam.MaxParRef.Count >= 1) {
                         outConcPar.MaxParRef_1 = aProtoBufConcreteParam.MaxParRef[0];
                     }
-                    if(aProtoBufConcreteParam.MaxParRef.Count == 2) {
+                    if(aProtoBufConcreteParam.MaxParRef.Count >= 2) {
                         outConcPar.MaxParRef_2 = aProtoBufConcreteParam.MaxParRef[1];
                     }
-                    if(aProtoBufConcreteParam.MaxParRef.Count == 3) { // whatsoever although max one instance possible...
+                    if(aProtoBufConcreteParam.MaxParRef.Count >= 3) { // whatsoever although max one instance possible...
                         outConcPar.MaxParRef_3 = aProtoBufConcreteParam.MaxParRef[2];
                     }
                 }
                 if(aProtoBufConcreteParam.MinParRef != null) {
-                    if(aProtoBufConcreteParam.MinParRef.Count == 1) {
+                    if(aProtoBufConcreteParam.MinParRef.Count >= 1) {
                         outConcPar.MinParRef_1 = aProtoBufConcreteParam.MinParRef[0];
                     }
-                    if(aProtoBufConcreteParam.MinParRef.Count == 2) {
+                    if(aProtoBufConcreteParam.MinParRef.Count >= 2) {
                         outConcPar.MinParRef_2 = aProtoBufConcreteParam.MinParRef[1];
                     }
-                    if(aProtoBufConcreteParam.MinParRef.Count == 3) { // whatsoever although max one instance possible...
+                    if(aProtoBufConcreteParam.MinParRef.Count >= 3) { // whatsoever although max one instance possible...
                         outConcPar.MinParRef_3 = aProtoBufConcreteParam.MinParRef[2];
                     }
                 }
