@@ -23,16 +23,16 @@ namespace jalvetia.x1menutree.v00
         /// </summary>
         public X1MenuNode(X1MenuNode node)
         {
-            guid = node.guid;
-            textguid = node.textguid;
-            if (node.orderSpecified) order = node.order;
-            if (node.flagsSpecified) flags = node.flags;
-            if (node.icon_guidSpecified) icon_guid = node.icon_guid;
-            if (node.HideIfDeviceNotPresentSpecified) HideIfDeviceNotPresent = node.HideIfDeviceNotPresent;
-            if (node.RefreshSpecified) Refresh = node.Refresh;
-            if (node.VisibleReferenceSpecified) VisibleReference = node.VisibleReference;
-            if (node.VisibleConditionSpecified) VisibleCondition = node.VisibleCondition;
-            if (node.VisibleValueSpecified) VisibleValue = node.VisibleValue;
+            _guid = node._guid;
+            _textguid = node._textguid;
+            _order = node._order;
+            _flags = node._flags;
+            _icon_guid = node._icon_guid;
+            _HideIfDeviceNotPresent = node._HideIfDeviceNotPresent;
+            _Refresh = node._Refresh;
+            _VisibleReference = node._VisibleReference;
+            _VisibleCondition = node._VisibleCondition;
+            _VisibleValue = node._VisibleValue;
             _leafs.AddRange(node.leafs);
             _sub_nodes.AddRange(node.sub_nodes.Select(subNode => new X1MenuNode(subNode)));
         }
