@@ -32,6 +32,16 @@ namespace Obvono.App
         /// </summary>
         public CanConnection Can { get; set; }
 
+        /// <summary>
+        /// The connected system's model (parameters, texts, menu, monitors) once it is read.
+        /// </summary>
+        public SystemModel System { get; set; }
+
+        public SystemModel RequireSystem()
+        {
+            return System ?? throw new InvalidOperationException("No system data; type connect can first.");
+        }
+
         public CanConnection RequireCan()
         {
             return Can ?? throw new InvalidOperationException("Not connected; type connect can first.");
@@ -42,6 +52,7 @@ namespace Obvono.App
             if (Can == null) return;
             CanConnection can = Can;
             Can = null;
+            System = null;
             can.Close();
             Startup.Info("Disconnected");
         }

@@ -4,6 +4,7 @@ using jalvetia.x1meta;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
+using Obvono.App;
 
 namespace Obvono.Tests.Model
 {
@@ -33,19 +34,15 @@ namespace Obvono.Tests.Model
                 item.Content = contents[item.Filename];
             }
 
-            Root = FilePreloadContentProvider.DoDeserializeMetaFileToDataModel(out X1MetaStore store);
-            MetaStore = store;
-            Dictionary<uint, string> texts = FilePreloadContentProvider.DoDeserializeTextsFileToDict(true);
-            Texts = new SystemLanguageStorage(texts, texts, null, null, ProtoApplicationContext.CurrentLanguage);
-            Root.SetTextContainer(Texts);
-            ParameterValueTree.CreateParamDict(Root);
-            Menu = ParameterValueTree.BuildSubNodesList(FilePreloadContentProvider.DoDeserializeMenuTree()[0], Texts);
+            Model = SystemModel.Import();
         }
 
-        public ModelRoot Root { get; }
-        public X1MetaStore MetaStore { get; }
-        public SystemLanguageStorage Texts { get; }
-        public List<MenuModelNode> Menu { get; }
+        public SystemModel Model { get; }
+        public ModelRoot Root => Model.Root;
+        public X1MetaStore MetaStore => Model.MetaStore;
+        public SystemLanguageStorage Texts => Model.Texts;
+        public List<MenuModelNode> Menu => Model.Menu;
+
 
         public T Param<T>(uint guid) where T : BaseParameter => (T)Root.GetParameterRef(guid);
 

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using jalvetia.x1meta;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// The connected system's data as the program shows it: the parameter model with its values, the
+    /// texts, the menu and the monitors, imported from the device files that FilePreloadContentProvider
+    /// holds.
+    /// </summary>
+    public class SystemModel
+    {
+        /// <summary>
+        /// Imports the meta, text, menu and monitor files that the preload list holds.
+        /// </summary>
+        public static SystemModel Import()
+        {
+            var model = new SystemModel();
+            model.Root = FilePreloadContentProvider.DoDeserializeMetaFileToDataModel(out X1MetaStore store);
+            if (model.Root == null) throw new System.IO.InvalidDataException("The system's parameter meta file could not be read.");
+            model.MetaStore = store;
+            Dictionary<uint, string> texts = FilePreloadContentProvider.DoDeserializeTextsFileToDict(true);
+            model.Texts = new SystemLanguageStorage(texts, texts, null, null, ProtoApplicationContext.CurrentLanguage);
+            model.Root.SetTextContainer(model.Texts);
+            ParameterValueTree.CreateParamDict(model.Root);
+            Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> menuTree = FilePreloadContentProvider.DoDeserializeMenuTree();
+            model.MenuTree = menuTree;
+            model.Menu = menuTree != null && menuTree.ContainsKey(0) ? ParameterValueTree.BuildSubNodesList(menuTree[0], model.Texts) : new List<MenuModelNode>();
+            if (FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.MONMETA_KEY).Content != null)
+            {
+                model.Monitors = FilePreloadContentProvider.DoDeserializeMonitorFileToDataModel(out X1MetaStore monitorStore);
+                model.Monitors?.SetTextContainer(model.Texts);
+            }
+            return model;
+        }
+
+        public ModelRoot Root { get; private set; }
+        public X1MetaStore MetaStore { get; private set; }
+        public SystemLanguageStorage Texts { get; private set; }
+        public Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> MenuTree { get; private set; }
+        public List<MenuModelNode> Menu { get; private set; }
+        public MonitorRoot Monitors { get; private set; }
+    }
+}
