@@ -51,7 +51,7 @@ namespace Jalvetia.Obvono.Cloud.Models
         /// </summary>
         [JsonProperty("feature")]
         [JsonConverter(typeof(SafeStringEnumConverter))]
-        public FeatureVisibility.FeatureType Feature { get; set; }
+        public Jalvetia.Obvono.Core.DataModel.FeatureVisibility.FeatureType Feature { get; set; }
 
 
         /// <summary>

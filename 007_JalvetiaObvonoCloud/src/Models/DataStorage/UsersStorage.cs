@@ -71,6 +71,7 @@ namespace Jalvetia.Obvono.Cloud.Models.DataStorage
             else if (!result.IsActive)
             {
                 ObvonoLogger.Log.Warn(ResponseStatusCode.USER_INACTIVE);
+                result.Details.StatusCode = ResponseStatusCode.USER_INACTIVE;
             }
             else if (result.IsPasswordOrPinValid(login))
             {

@@ -8,7 +8,6 @@ using Jalvetia.Obvono.Cloud.Models.Response;
 using Jalvetia.Obvono.Cloud.Utilities;
 using Jalvetia.Obvono.Core.DataModel.Branding;
 using Jalvetia.Obvono.Core.Logic.CloudClient;
-using Jalvetia.Obvono.Core.Models.ObvonoCloud;
 using Jalvetia.Obvono.Core.Utilities.Logging;
 using Jalvetia.Obvono.Core.Utilities.Security;
 using Jalvetia.Edes.Output;
