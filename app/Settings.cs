@@ -25,6 +25,13 @@ namespace Obvono.App
         public string DetailLog => Get("DetailLog", "obvono-detail.log");
         public string TraceLog => Get("TraceLog", "obvono-trace.log");
         public bool ShowMessageBox => Get("ShowMessageBox", "false") == "true";
+        public string CloudBaseUrl => Get("CloudBaseUrl", "http://127.0.0.1:5080/");
+        public string SignInAuthority => Get("SignInAuthority", "http://127.0.0.1:5080");
+        public string SignInClientId => Get("SignInClientId", "obvono");
+        public string SignInRedirectUri => Get("SignInRedirectUri", "http://127.0.0.1/obvono/signin");
+        public string LegacyCloudUrl => Get("LegacyCloudUrl", "http://127.0.0.1:5080/legacy");
+        public string UpdateServerUrl => Get("UpdateServerUrl", "http://127.0.0.1:5080/");
+        public string AppSettingsFolder => Get("AppSettingsFolder", "settings");
 
         public string Get(string key, string fallback)
         {

@@ -20,6 +20,7 @@ namespace Obvono.App
             Register("help", "help", "lists the commands", args => Help());
             Register("exit", "exit", "ends the program", args => { });
             TemplateCommands.Register(this);
+            CloudCommands.Register(this);
         }
 
         public Settings Settings { get; }
