@@ -36,14 +36,14 @@ namespace Obvono.App
     /// </summary>
     public static class CloudCommands
     {
-        private const string UsersStoragePass = "Obvono offline users";
-        private const string UsersStorageSalt = "Obvono users storage";
+        public const string UsersStoragePass = "Obvono offline users";
+        public const string UsersStorageSalt = "Obvono users storage";
 
         public static void Register(Shell shell)
         {
             var cloud = new Cloud(shell.Settings);
             const string loginUsage = "login <user> <password> [pin] | login offline <id> <pin>";
-            shell.Register("login", loginUsage, "signs in to the cloud (a PIN keeps the user for offline login)", args =>
+            shell.Register("login", "login <user> <password> [pin]", "signs in to the cloud, a PIN keeps the user for offline login; login offline <id> <pin>", args =>
             {
                 if (Shell.Arg(args, 0, loginUsage) == "offline")
                 {
@@ -79,7 +79,7 @@ namespace Obvono.App
             });
             shell.Register("features", "features [brand] [feature...]", "the cloud feature access of the signed-in user", args =>
                 cloud.Features(shell.Output, args.Length > 0 ? uint.Parse(args[0]) : (uint)BrandingFactory.Type, args.Skip(1)));
-            shell.Register("legacy", Legacy.Usage, "the legacy cloud service: access level, device, users, connection log, uploads", args =>
+            shell.Register("legacy", "legacy <subcommand> ...", "the legacy cloud service (legacy alone lists the subcommands)", args =>
                 cloud.Legacy.Run(shell.Output, args));
             const string downloadUsage = "download <url|name> <file>";
             shell.Register("download", downloadUsage, "downloads a file from the web update server", args =>

@@ -10,7 +10,7 @@ namespace Obvono.Tests
     /// </summary>
     public sealed class TestHost : IDisposable
     {
-        public TestHost(bool showMessageBox = false)
+        public TestHost(bool showMessageBox = false, NameValueCollection settings = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "obvono-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
@@ -20,7 +20,12 @@ namespace Obvono.Tests
                 { "DetailLog", Path.Combine(Folder, "logs", "detail.log") },
                 { "TraceLog", Path.Combine(Folder, "logs", "trace.log") },
                 { "ShowMessageBox", showMessageBox ? "true" : "false" },
+                { "AppSettingsFolder", Path.Combine(Folder, "settings") },
             };
+            if (settings != null)
+            {
+                foreach (string key in settings) values[key] = settings[key];
+            }
             Settings = new Settings(values);
             Startup.Initialize(Settings, Console);
             Shell = new Shell(Settings, Console);
