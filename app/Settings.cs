@@ -28,6 +28,13 @@ namespace Obvono.App
         public string CanAdapter => Get("CanAdapter", "simulated");
         public int CanChannel => int.Parse(Get("CanChannel", "1"));
         public string SimulatedSystem => Get("SimulatedSystem", "system");
+        public string CloudBaseUrl => Get("CloudBaseUrl", "http://127.0.0.1:5080/");
+        public string SignInAuthority => Get("SignInAuthority", "http://127.0.0.1:5080");
+        public string SignInClientId => Get("SignInClientId", "obvono");
+        public string SignInRedirectUri => Get("SignInRedirectUri", "http://127.0.0.1/obvono/signin");
+        public string LegacyCloudUrl => Get("LegacyCloudUrl", "http://127.0.0.1:5080/legacy");
+        public string UpdateServerUrl => Get("UpdateServerUrl", "http://127.0.0.1:5080/");
+        public string AppSettingsFolder => Get("AppSettingsFolder", "settings");
 
         public string Get(string key, string fallback)
         {

@@ -11,7 +11,7 @@ namespace Obvono.Tests
     /// </summary>
     public sealed class TestHost : IDisposable
     {
-        public TestHost(bool showMessageBox = false)
+        public TestHost(bool showMessageBox = false, NameValueCollection settings = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "obvono-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
@@ -29,7 +29,12 @@ namespace Obvono.Tests
                 { "TraceLog", Path.Combine(Folder, "logs", "trace.log") },
                 { "ShowMessageBox", showMessageBox ? "true" : "false" },
                 { "SimulatedSystem", Path.Combine(Folder, "system") },
+                { "AppSettingsFolder", Path.Combine(Folder, "settings") },
             };
+            if (settings != null)
+            {
+                foreach (string key in settings) values[key] = settings[key];
+            }
             Settings = new Settings(values);
             Startup.Initialize(Settings, Console);
             Shell = new Shell(Settings, Console);
