@@ -27,6 +27,11 @@ namespace Obvono.App
                 shell.Disconnect();
                 shell.Can = CanConnection.Open(shell.Settings);
                 Startup.Info("Connected over CAN: {0} devices", shell.Can.Devices.Count);
+                shell.System = shell.Can.ReadSystem(Path.Combine(shell.Settings.AppSettingsFolder, "MetaFiles"));
+                if (shell.System != null)
+                {
+                    Startup.Info("System data read: {0} parameters", shell.System.Root.CountOfParams);
+                }
             });
             shell.Register("disconnect", "disconnect", "closes the connection", args => shell.Disconnect());
             shell.Register("devices", "devices", "node states, devices with versions and identity", args => Devices(shell));

@@ -3,7 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GalviTix.CanOpen;
+using System.Threading;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.Obvono.Core.Utilities.Caching;
+using Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers;
 using Obvono.Stubs;
 using X1FlashWriterLib;
 using X1FlashWriterLib.Core;
@@ -24,6 +29,11 @@ namespace Obvono.App
         }
 
         public FlashWriter FlashWriter { get; }
+
+        /// <summary>
+        /// The system's values, files and programmer access through the CAN workers.
+        /// </summary>
+        public CanAccess Access { get; private set; }
         public SdoCommunication Sdo => FlashWriter.SdoCom;
         public List<Device> Devices { get; private set; }
 
@@ -52,6 +62,39 @@ namespace Obvono.App
         {
             Sdo.CloseGobex();
             Devices = FlashWriter.DoLoadNetTopo(true);
+        }
+
+        /// <summary>
+        /// Reads the system's data as the application did after connecting: the paths of the device
+        /// files from the logical master, the files (kept in the cache folder, whose name must hold
+        /// "MetaFiles" for FileCaching), the model imported
+        /// from them and all values in bulk. Null when the system has no logical master or meta file.
+        /// </summary>
+        public SystemModel ReadSystem(string cacheFolder)
+        {
+            if (Sdo.LogicalMaster == null) return null;
+            Directory.CreateDirectory(cacheFolder);
+            Access = new CanAccess(Sdo, Devices, new FileCaching(new List<string> { cacheFolder }));
+            GobexPreloadInfos files = null;
+            Wait(done => Access.DoPreloadGobexInfos((sender, args) => { files = ((BackgroundGobexWorker)sender).PreloadInfos; done(); }, null));
+            if (files?.ParamMeta == null || files.TxtPath == null || files.HlpPath == null) return null;
+            FilePreloadContentProvider.CreatePreloadInfoList(files);
+            Wait(done => Access.DoLoadFiles((sender, args) => done(), null));
+            SystemModel model = SystemModel.Import();
+            Wait(done => Access.DoLoadGobexValues((sender, args) => done(), null, model.Root));
+            return model;
+        }
+
+        /// <summary>
+        /// Starts a worker and waits until its completed handler has run.
+        /// </summary>
+        public static void Wait(Action<Action> start)
+        {
+            using (var finished = new ManualResetEvent(false))
+            {
+                start(() => finished.Set());
+                if (!finished.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("The system did not answer in time.");
+            }
         }
 
         /// <summary>
@@ -90,6 +133,7 @@ namespace Obvono.App
 
         public void Close()
         {
+            Access?.Dispose();
             Sdo.CloseGobex();
             FlashWriter.Disconnect(Devices);
         }

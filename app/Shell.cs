@@ -21,6 +21,7 @@ namespace Obvono.App
             Register("exit", "exit", "ends the program", args => { });
             TemplateCommands.Register(this);
             CanCommands.Register(this);
+            ParameterCommands.Register(this);
             RemoteControlCommands.Register(this);
             CloudCommands.Register(this);
         }

@@ -71,7 +71,7 @@ namespace Obvono.Tests.Can
 
                 host.Run("gobex write 0x80200101 42");
                 Assert.Contains("0x80200101 = 42", host.Run("gobex read 0x80200101"));
-                Assert.Contains("\"/meta/params.txt\"", host.Run("gobex string 0x81E20002"));
+                Assert.Contains("\"system/params.pb\"", host.Run("gobex string 0x81E20002"));
                 Assert.Contains("16 bytes: 01 01 20 80 2A 00 00 00 02 01 20 80 00 00 48 41", host.Run("gobex bulk 0x80200101 0x80200102"));
             }
         }

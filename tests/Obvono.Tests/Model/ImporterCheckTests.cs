@@ -10,6 +10,7 @@ using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00;
 using Jalvetia.Obvono.Core.Utilities;
 using ProtoBuf;
 using Xunit;
+using Obvono.SampleSystemBuilder;
 
 namespace Obvono.Tests.Model
 {

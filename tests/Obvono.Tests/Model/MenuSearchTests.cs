@@ -4,6 +4,7 @@ using jalvetia.x1menutree.v00;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Xunit;
+using Obvono.SampleSystemBuilder;
 
 namespace Obvono.Tests.Model
 {

@@ -6,6 +6,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
 using Xunit;
+using Obvono.SampleSystemBuilder;
 
 namespace Obvono.Tests.Model
 {

@@ -7,6 +7,7 @@ using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Utilities;
 using Xunit;
+using Obvono.SampleSystemBuilder;
 
 namespace Obvono.Tests.Model
 {

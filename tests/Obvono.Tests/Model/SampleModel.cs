@@ -5,6 +5,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
 using Obvono.App;
+using Obvono.SampleSystemBuilder;
 
 namespace Obvono.Tests.Model
 {

@@ -4,7 +4,7 @@ using System.IO.Compression;
 using Jalvetia.Obvono.Core.Utilities;
 using ProtoBuf;
 
-namespace Obvono.Tests.Model
+namespace Obvono.SampleSystemBuilder
 {
     /// <summary>
     /// Writes the system's new-gen file format, the inverse of LoadProtoBufFile.DoLoadNewGenFile:

@@ -7,7 +7,7 @@ using jalvetia.x1metav00;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Utilities;
 
-namespace Obvono.Tests.Model
+namespace Obvono.SampleSystemBuilder
 {
     /// <summary>
     /// The meta, text, menu and monitor files of a small sample system in the new-gen format: a

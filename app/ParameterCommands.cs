@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Extensions.Parameter;
+using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.obvono.Core.Utilities;
+using Jalvetia.Obvono.Core.Utilities;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// J09-J11: the system's parameters, menu and monitors, get and set of a parameter, menu search.
+    /// </summary>
+    public static class ParameterCommands
+    {
+        public static void Register(Shell shell)
+        {
+            shell.Register("params", "params", "lists the parameters with their values and ranges", args =>
+            {
+                foreach (BaseParameter parameter in Parameters(shell.RequireSystem().Root))
+                {
+                    shell.Output.WriteLine(Describe(parameter));
+                }
+            });
+            shell.Register("menu", "menu", "shows the system's menu with the values", args =>
+            {
+                foreach (MenuModelNode node in shell.RequireSystem().Menu)
+                {
+                    WriteMenu(shell, node, "");
+                }
+            });
+            shell.Register("monitor", "monitor", "reads and shows the monitor values", args => Monitor(shell));
+
+            const string getUsage = "get <parameter>";
+            shell.Register("get", getUsage, "reads a parameter (GUID, name or menu path) from the system", args =>
+            {
+                BaseParameter parameter = Find(shell.RequireSystem(), string.Join(" ", args), getUsage);
+                Read(shell, parameter);
+                shell.Output.WriteLine(Describe(parameter));
+            });
+
+            const string setUsage = "set <parameter> <value>";
+            shell.Register("set", setUsage, "sets a parameter within its range and step and writes it to the system", args =>
+            {
+                SystemModel system = shell.RequireSystem();
+                BaseParameter parameter = Find(system, string.Join(" ", args.Take(args.Length - 1)), setUsage);
+                Set(parameter, Shell.Arg(args, 1, setUsage) == null ? null : args[args.Length - 1]);
+                Write(shell, parameter);
+                Read(shell, parameter);
+                shell.Output.WriteLine(Describe(parameter));
+            });
+
+            const string searchUsage = "search <text>";
+            shell.Register("search", searchUsage, "finds menu entries and parameters by text", args =>
+            {
+                SystemModel system = shell.RequireSystem();
+                string text = Shell.Arg(args, 0, searchUsage) == null ? null : string.Join(" ", args);
+                List<MenuItemDefinition> hits = MenuItemSearchHandler.ProvideMenuItemsBySearchString(system.Menu, text, system.Root, system.Texts);
+                foreach (MenuItemDefinition hit in hits)
+                {
+                    shell.Output.WriteLine("{0}{1}", hit.MenuEntry?.Name,
+                        hit.ConcerningParameter != null ? "   " + Describe(hit.ConcerningParameter) : string.Empty);
+                }
+                Startup.Info("{0} entries found", hits.Count);
+            });
+        }
+
+        private static IEnumerable<BaseParameter> Parameters(ModelRoot root)
+        {
+            return root.ParameterReferences.Where(parameter => parameter != null).OrderBy(parameter => parameter.Guid);
+        }
+
+        /// <summary>
+        /// A parameter by its GUID (0x...), its name, or its menu path of names ("Drive/Speeds/Max speed").
+        /// </summary>
+        private static BaseParameter Find(SystemModel system, string key, string usage)
+        {
+            if (string.IsNullOrWhiteSpace(key)) throw new ArgumentException("Usage: " + usage);
+            if (key.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+            {
+                return system.Root.GetParameterRef(Numbers.ParseUInt(key)) as BaseParameter
+                    ?? throw new ArgumentException("No parameter " + key);
+            }
+            string[] names = key.Split('/');
+            if (names.Length > 1)
+            {
+                MenuModelNode node = system.Menu.FirstOrDefault(entry => entry.Name == names[0]);
+                for (int i = 1; node != null && i < names.Length - 1; i++)
+                {
+                    node = node.SubEntries.OfType<MenuModelNode>().FirstOrDefault(entry => entry.Name == names[i]);
+                }
+                return node?.Leafs.FirstOrDefault(leaf => leaf.Name == names[names.Length - 1])?.Param
+                    ?? throw new ArgumentException("No parameter at " + key);
+            }
+            List<BaseParameter> found = Parameters(system.Root).Where(parameter => parameter.ActLangDisplayName == key).ToList();
+            if (found.Count != 1) throw new ArgumentException(found.Count == 0 ? "No parameter " + key : key + " names " + found.Count + " parameters; give the GUID or the menu path");
+            return found[0];
+        }
+
+        public static string Value(BaseParameter parameter)
+        {
+            switch (parameter)
+            {
+                case EnumParameter enumParameter:
+                    return enumParameter.EnumParamTypeRef.EnumDispTypeRef?.FindDisplayNameByEnumType(enumParameter.ActualValue) ?? enumParameter.ActualValue.ToString();
+                case Float32Parameter floatParameter:
+                    return ParamHelper.FormatText(floatParameter.ActualValue.ToString(CultureInfo.InvariantCulture), parameter);
+                case StringParameter stringParameter:
+                    return "\"" + stringParameter.ActualValue + "\"";
+                default:
+                    return Convert.ToString(parameter.ActualValue, CultureInfo.InvariantCulture);
+            }
+        }
+
+        private static string Describe(BaseParameter parameter)
+        {
+            string range = string.Empty;
+            switch (parameter)
+            {
+                case Int32Parameter intParameter:
+                    intParameter.GetRange(out int min, out int max, out _, out _);
+                    range = string.Format(" [{0} .. {1}, step {2}]", min, max, intParameter.Int32ParamTypeRef.StepSize);
+                    break;
+                case Float32Parameter floatParameter:
+                    floatParameter.GetRange(out float fmin, out float fmax, out _, out _);
+                    range = string.Format(CultureInfo.InvariantCulture, " [{0} .. {1}, step {2}]", fmin, fmax, floatParameter.Float32ParamTypeRef.StepSize);
+                    break;
+                case EnumParameter enumParameter:
+                    range = " [" + string.Join(", ", enumParameter.EnumParamTypeRef.EnumDispTypeRef?.DisplayNames ?? new string[0]) + "]";
+                    break;
+            }
+            return string.Format("0x{0:X8} {1} = {2}{3}", parameter.Guid, parameter.ActLangDisplayName, Value(parameter), range);
+        }
+
+        /// <summary>
+        /// Takes the typed text as the parameter's new value with the rules of the parameter
+        /// extensions (range, references, step) and narrows the dependent parameters.
+        /// </summary>
+        private static void Set(BaseParameter parameter, string text)
+        {
+            switch (parameter)
+            {
+                case Int32Parameter intParameter:
+                    intParameter.SetValue(ParamHelper.ConvertToNumber<int>(text, parameter));
+                    break;
+                case Float32Parameter floatParameter:
+                    floatParameter.SetValue(ParamHelper.ConvertToNumber<float>(ParamHelper.FormatText(text, parameter), parameter));
+                    break;
+                case EnumParameter enumParameter:
+                    EnumTypeDefinition names = enumParameter.EnumParamTypeRef.EnumDispTypeRef;
+                    int index = names?.DisplayNames?.ToList().IndexOf(text) ?? -1;
+                    enumParameter.SetValue(index >= 0 ? names.FindEnumeratorValueByIndex(index) : uint.Parse(text, CultureInfo.InvariantCulture));
+                    break;
+                case StringParameter stringParameter:
+                    stringParameter.ActualValue = text;
+                    break;
+                default:
+                    throw new NotSupportedException("This parameter is not set by value: " + parameter.DataType);
+            }
+            if (parameter is Int32Parameter || parameter is Float32Parameter)
+            {
+                // Snaps to the step grid (Resolve puts an enum back to its default, so only numbers).
+                parameter.Resolve();
+            }
+        }
+
+        private static void Write(Shell shell, BaseParameter parameter)
+        {
+            Exception error = null;
+            CanConnection.Wait(done => shell.RequireCan().Access.DoWriteGobexValue(parameter, (sender, args) => { error = args.Error; done(); }, null));
+            if (error != null) throw error;
+        }
+
+        private static void Read(Shell shell, BaseParameter parameter)
+        {
+            Exception error = null;
+            CanConnection.Wait(done => shell.RequireCan().Access.DoReadGobexValue(parameter, (sender, args) => { error = args.Error; done(); }, null));
+            if (error != null) throw error;
+        }
+
+        private static void WriteMenu(Shell shell, MenuModelNode node, string indent)
+        {
+            shell.Output.WriteLine(indent + node.Name);
+            foreach (MenuModelNode sub in node.SubEntries?.OfType<MenuModelNode>() ?? Enumerable.Empty<MenuModelNode>())
+            {
+                WriteMenu(shell, sub, indent + "  ");
+            }
+            foreach (MenuModelParam leaf in node.Leafs ?? Enumerable.Empty<MenuModelParam>())
+            {
+                shell.Output.WriteLine("{0}  {1} = {2}", indent, leaf.Name, leaf.Param == null ? "?" : Value(leaf.Param));
+            }
+        }
+
+        private static void Monitor(Shell shell)
+        {
+            SystemModel system = shell.RequireSystem();
+            if (system.Monitors == null) throw new InvalidOperationException("The system has no monitor values.");
+            foreach (BaseMonitorValue monitor in system.Monitors.GetAllparamGuids().Select(system.Monitors.GetParameterRef).OfType<BaseMonitorValue>())
+            {
+                var data = new byte[8];
+                shell.RequireCan().Access.GetObjectEntry(monitor, data, out uint size);
+                MonitorRoot.SetMonitorValue(monitor, data);
+                shell.Output.WriteLine("0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, monitor.PatchedActualValue());
+            }
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using Xunit;
+
+namespace Obvono.Tests.Model
+{
+    /// <summary>
+    /// J09-J11 through the program's commands on the simulated system: its meta files and values
+    /// read on connect, parameters got and set on the device, the menu searched.
+    /// </summary>
+    public class ParameterCommandTests
+    {
+        [Fact]
+        public void ConnectReadsTheMetaFilesAndValuesIntoModelMenuAndMonitors()
+        {
+            using (var host = new TestHost())
+            {
+                Assert.Contains("System data read: 8 parameters", host.Run("connect can"));
+
+                Assert.Contains("0x80600005 Drive mode = Outdoor [Indoor, Outdoor, Kerb]", host.Run("params"));
+                Assert.Contains("    Max speed = 60", host.Run("menu"));
+                Assert.Contains("Battery voltage = 24", host.Run("monitor"));
+            }
+        }
+
+        [Fact]
+        public void SetSnapsToTheStepWritesTheDeviceAndReadsBack()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                Assert.Contains("Max speed = 75 [10 .. 80, step 5]", host.Run("set Drive/Speeds/Max speed 77"));
+                Assert.Contains("0x80600001 = 75", host.Run("gobex read 0x80600001"));
+                Assert.Contains("Drive mode = Kerb", host.Run("set Drive mode Kerb"));
+                Assert.Contains("Owner name = \"Bob\"", host.Run("set Owner name Bob"));
+            }
+        }
+
+        [Fact]
+        public void SetOutsideTheRangeOfTheReferenceParametersIsRefused()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                Assert.StartsWith("Error:", host.Run("set 0x80600001 85"));
+                Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
+            }
+        }
+
+        [Fact]
+        public void SearchFindsTheMenuEntriesOfTheText()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                string hits = host.Run("search speed");
+                Assert.Contains("Max speed = 60", hits);
+                Assert.DoesNotContain("Acceleration", hits);
+            }
+        }
+    }
+}
