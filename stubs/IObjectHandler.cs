@@ -1,6 +1,7 @@
 // Part of the stand-in for the wheelchair electronics (the simulated X1 system): one object of a node's object
-// dictionary that computes its answers itself (file transfer 0x2004, Gobex 0x2005, later the start manager,
-// programmer access, EEPROM dump, blob objects). Plugged per index with SimulatedNode.SetHandler.
+// dictionary that computes its answers itself (file transfer 0x2004, Gobex 0x2005, start manager 0x2FFF, update
+// requests 0x2FFE/0x2001, programmer access 0x2101, memory dump 0x2009). Plugged per index with
+// SimulatedNode.SetHandler.
 
 namespace Obvono.Stubs
 {

@@ -9,8 +9,10 @@ using System.Text;
 namespace Obvono.Stubs
 {
     /// <summary>
-    /// Reads node.ini into a SimulatedNode: identity 0x1018, version records 0x2FFD, plain objects [od], Gobex
-    /// values [gobex] (object 0x2005), and the file store files/ (object 0x2004).
+    /// Reads node.ini into a SimulatedNode: identity 0x1018, version records 0x2FFD (a software record installed
+    /// by a firmware update is kept in software.N.bin), plain objects [od], Gobex values [gobex] (object 0x2005),
+    /// the file store files/ (object 0x2004), the start manager 0x2FFF with its update requests 0x2FFE/0x2001,
+    /// programmer access [programmer] (0x2101) and the memory dump [eeprom] (0x2009).
     /// </summary>
     public static class NodeFile
     {
@@ -33,7 +35,9 @@ namespace Obvono.Stubs
             node.SetEntry(VersionIndex, 0, new byte[] { 9 }, true, false);
             for (uint sub = 1; sub <= 9; sub++)
             {
-                byte[] record = sub == 6 ? HardwareRecord(ini) : sub == 7 || sub == 8 ? ToolVersionsRecord(ini, "toolversions." + sub) : SoftwareRecord(ini, "software." + sub);
+                string flashed = Path.Combine(folder, "software." + sub + ".bin");
+                byte[] record = sub == 6 ? HardwareRecord(ini) : sub == 7 || sub == 8 ? ToolVersionsRecord(ini, "toolversions." + sub)
+                    : File.Exists(flashed) ? File.ReadAllBytes(flashed) : SoftwareRecord(ini, "software." + sub);
                 node.SetEntry(VersionIndex, sub, record, true, false);
             }
 
@@ -58,6 +62,19 @@ namespace Obvono.Stubs
             string files = Path.Combine(folder, "files");
             if (Directory.Exists(files))
                 node.SetHandler(FileTransferIndex, new FileTransferObject(files));
+
+            StartManagerObject startManager = new StartManagerObject(node, folder, ParseUInt(ini.Get("startmanager", "chunk", "1024")));
+            node.SetHandler(StartManagerObject.Index, startManager);
+            node.SetHandler(UpdateRequestObject.SlaveStartManagerIndex, new UpdateRequestObject(node, startManager, UpdateRequestObject.SlaveStartManagerIndex));
+            node.SetHandler(UpdateRequestObject.DeviceControlIndex, new UpdateRequestObject(node, startManager, UpdateRequestObject.DeviceControlIndex));
+            if (ini.HasSection("programmer"))
+                node.SetHandler(ProgrammerAccessObject.Index, new ProgrammerAccessObject(ParseUInt(ini.Get("programmer", "status", "12"))));
+            if (ini.HasSection("eeprom"))
+            {
+                string file = ini.Get("eeprom", "file", "");
+                node.SetHandler(MemoryDumpObject.Index, new MemoryDumpObject(ParseUInt(ini.Get("eeprom", "address", "0x00800000")),
+                    ParseUInt(ini.Get("eeprom", "size", "2048")), file.Length == 0 ? null : Path.Combine(folder, file)));
+            }
             return node;
         }
 

@@ -10,6 +10,7 @@ namespace Obvono.Stubs
     {
         public const uint None = 0;
         public const uint OutOfMemory = 0x05040005;
+        public const uint WriteOnly = 0x06010001;
         public const uint ReadOnly = 0x06010002;
         public const uint ObjectDoesNotExist = 0x06020000;
         public const uint LengthMismatch = 0x06070010;
