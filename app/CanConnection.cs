@@ -29,9 +29,23 @@ namespace Obvono.App
 
         /// <summary>
         /// Connects with the adapter and channel of the settings; the simulated adapter is the
-        /// stand-in bus with the system in the folder the settings name.
+        /// stand-in bus with the system in the folder the settings name, switched on anew unless
+        /// switchOn is false (then the system already on the bus stays as it is).
         /// </summary>
-        public static CanConnection Open(Settings settings)
+        public static CanConnection Open(Settings settings, bool switchOn = true)
+        {
+            CanDriverApi api = switchOn ? SwitchOn(settings) : Api(settings);
+            var connection = new CanConnection(new FlashWriter());
+            connection.FlashWriter.Connect(api, settings.CanChannel, false);
+            connection.LoadDevices();
+            return connection;
+        }
+
+        /// <summary>
+        /// Puts the simulated system of the settings on the stand-in bus, loaded from its folder as
+        /// if it was switched on; returns the adapter's API.
+        /// </summary>
+        public static CanDriverApi SwitchOn(Settings settings)
         {
             if (settings.CanAdapter == "simulated")
             {
@@ -41,17 +55,34 @@ namespace Obvono.App
                 }
                 Module1.AttachSystem(SimulatedX1System.Load(settings.SimulatedSystem));
             }
-            CanDriverApi api = settings.CanAdapter == "simulated" ? CanDriverApi.Peak : (CanDriverApi)Enum.Parse(typeof(CanDriverApi), settings.CanAdapter);
-            var connection = new CanConnection(new FlashWriter());
-            connection.FlashWriter.Connect(api, settings.CanChannel, false);
-            connection.LoadDevices();
-            return connection;
+            return Api(settings);
         }
 
+        public static CanDriverApi Api(Settings settings)
+        {
+            return settings.CanAdapter == "simulated" ? CanDriverApi.Peak : (CanDriverApi)Enum.Parse(typeof(CanDriverApi), settings.CanAdapter);
+        }
+
+        /// <summary>
+        /// Loads the devices as the flash writer does, waiting until the system is ready.
+        /// </summary>
         public void LoadDevices()
         {
             Sdo.CloseGobex();
-            Devices = FlashWriter.DoLoadNetTopo(true);
+            Devices = FlashWriter.DoLoadNetTopo();
+        }
+
+        /// <summary>
+        /// Closes the devices' sessions and loads the devices again (after node ids changed).
+        /// </summary>
+        public void Rescan()
+        {
+            Sdo.CloseGobex();
+            foreach (Device device in Devices)
+            {
+                Sdo.CloseSession(device.Session);
+            }
+            LoadDevices();
         }
 
         /// <summary>
