@@ -24,6 +24,7 @@ namespace Obvono.App
             ParameterCommands.Register(this);
             RemoteControlCommands.Register(this);
             CloudCommands.Register(this);
+            FlashCommands.Register(this);
         }
 
         public Settings Settings { get; }
