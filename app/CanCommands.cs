@@ -28,6 +28,7 @@ namespace Obvono.App
                 shell.Can = CanConnection.Open(shell.Settings);
                 Startup.Info("Connected over CAN: {0} devices", shell.Can.Devices.Count);
                 shell.System = shell.Can.ReadSystem(Path.Combine(shell.Settings.AppSettingsFolder, "MetaFiles"));
+                shell.Gobex = shell.Can.Access;
                 if (shell.System != null)
                 {
                     Startup.Info("System data read: {0} parameters", shell.System.Root.CountOfParams);

@@ -82,6 +82,7 @@ namespace Obvono.App
             {
                 shell.Can = CanConnection.Open(shell.Settings, false);
                 shell.System = shell.Can.ReadSystem(Path.Combine(shell.Settings.AppSettingsFolder, "MetaFiles"));
+                shell.Gobex = shell.Can.Access;
             }
             if (!updated) throw new InvalidOperationException("Firmware update with " + file + " failed.");
             Startup.Info("Firmware update with {0} done", file);

@@ -168,16 +168,12 @@ namespace Obvono.App
 
         private static void Write(Shell shell, BaseParameter parameter)
         {
-            Exception error = null;
-            CanConnection.Wait(done => shell.RequireCan().Access.DoWriteGobexValue(parameter, (sender, args) => { error = args.Error; done(); }, null));
-            if (error != null) throw error;
+            shell.RequireGobex().DoWriteGobexValueAsync(parameter).GetAwaiter().GetResult();
         }
 
         private static void Read(Shell shell, BaseParameter parameter)
         {
-            Exception error = null;
-            CanConnection.Wait(done => shell.RequireCan().Access.DoReadGobexValue(parameter, (sender, args) => { error = args.Error; done(); }, null));
-            if (error != null) throw error;
+            shell.RequireGobex().DoReadGobexValue(parameter);
         }
 
         private static void WriteMenu(Shell shell, MenuModelNode node, string indent)
@@ -200,7 +196,7 @@ namespace Obvono.App
             foreach (BaseMonitorValue monitor in system.Monitors.GetAllparamGuids().Select(system.Monitors.GetParameterRef).OfType<BaseMonitorValue>())
             {
                 var data = new byte[8];
-                shell.RequireCan().Access.GetObjectEntry(monitor, data, out uint size);
+                shell.RequireGobex().GetMonitorValue(monitor.Guid, data).GetAwaiter().GetResult();
                 MonitorRoot.SetMonitorValue(monitor, data);
                 shell.Output.WriteLine("0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, monitor.PatchedActualValue());
             }

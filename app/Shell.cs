@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Jalvetia.Obvono.Core.Logic;
 
 namespace Obvono.App
 {
@@ -40,6 +41,16 @@ namespace Obvono.App
         /// </summary>
         public SystemModel System { get; set; }
 
+        /// <summary>
+        /// Values and files of the connected system, over CAN or Bluetooth.
+        /// </summary>
+        public IGobexHandler Gobex { get; set; }
+
+        public IGobexHandler RequireGobex()
+        {
+            return Gobex ?? throw new InvalidOperationException("Not connected; type connect can first.");
+        }
+
         public SystemModel RequireSystem()
         {
             return System ?? throw new InvalidOperationException("No system data; type connect can first.");
@@ -56,6 +67,7 @@ namespace Obvono.App
             CanConnection can = Can;
             Can = null;
             System = null;
+            Gobex = null;
             can.Close();
             Startup.Info("Disconnected");
         }

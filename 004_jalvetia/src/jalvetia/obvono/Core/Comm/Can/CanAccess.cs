@@ -21,9 +21,10 @@ namespace Jalvetia.Obvono.Core.Comm.Can
 {
     /// <summary>
     /// The system over CAN: values by GUID (Gobex) and files (file transfer) on the logical master,
-    /// programmer access and files of any device, run by the CAN workers.
+    /// programmer access and files of any device, run by the CAN workers; the program's value and
+    /// file access (IGobexHandler) when connected over CAN.
     /// </summary>
-    public class CanAccess : ICanAccess, IPhotoDownloadDeviceAccess
+    public class CanAccess : ICanAccess, IGobexHandler, IPhotoDownloadDeviceAccess
     {
         private const uint SdoTimeout = 1000;
         private readonly SdoCommunication _sdoCommunication;
@@ -411,6 +412,83 @@ namespace Jalvetia.Obvono.Core.Comm.Can
         {
             return PortStack.CloseRtPdoConnection(pdoNumber);
         }
+
+        public BaseParameter DoReadGobexValue(BaseParameter baseParameter, int timeout = 350)
+        {
+            ModelRoot.SetGobexValue(baseParameter, ReadGobex(baseParameter.Guid));
+            baseParameter.ConnectValue = baseParameter.ActualValue;
+            baseParameter.ConnectValid = true;
+            return baseParameter;
+        }
+
+        public void DoWriteGobexValue(BaseParameter baseParameter, EventHandler<bool> completed)
+        {
+            bool written = WriteGobex(baseParameter.Guid, baseParameter.GetValueBytes());
+            completed?.Invoke(this, written);
+        }
+
+        public Task<BaseParameter> DoReadGobexValueAsync(BaseParameter baseParameter) => Task.Run(() => DoReadGobexValue(baseParameter));
+
+        public Task DoWriteGobexValueAsync(BaseParameter baseParameter) => Task.Run(() =>
+        {
+            if (!WriteGobex(baseParameter.Guid, baseParameter.GetValueBytes())) throw new IOException(string.Format("Couldn't write 0x{0:X8}", baseParameter.Guid));
+        });
+
+        public string ReadGobexString(uint guid) => DoReadGobexString(guid);
+
+        public Task<string> ReadGobexStringAsync(uint guid) => Task.Run(() => DoReadGobexString(guid));
+
+        public void DoReadGobexBulkValuesAsync(List<BaseParameter> baseParameters, ProgressChangedEventHandler progress, EventHandler<Dictionary<uint, byte[]>> completed)
+        {
+            Task.Run(() => completed?.Invoke(this, GetGobexValues(baseParameters.Select(parameter => parameter.Guid).ToList(), progress)));
+        }
+
+        public Task DoWriteGobexBulkValuesAsync(List<BaseParameter> baseParameters, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
+        {
+            return Task.Run(() => WriteGobexValues(baseParameters.ToDictionary(parameter => parameter.Guid, parameter => BitConverter.ToUInt32(parameter.GetValueBytes(), 0)), progress, completed));
+        }
+
+        public void DoLoadAllGobexValues(ModelRoot dataModel, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
+        {
+            DoLoadGobexValues(completed, progress, dataModel);
+        }
+
+        Task<bool> IGobexHandler.RemoveDirectory(string directory) => Task.Run(() => RemoveDirectory(directory));
+
+        public Task<bool> IsDirectoryExisting(string directoryPath) => DirectoryExist(directoryPath);
+
+        public Task<bool> IsFileExisting(string filePath) => Task.Run(() => DoFileExist(filePath, null));
+
+        private Task<SystemWritingResponse> WriteMessage<T>(uint guid, T message) => Task.Run(() =>
+        {
+            var data = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(data, message);
+            return WriteGobex(guid, data.ToArray()) ? SystemWritingResponse.Successful : SystemWritingResponse.WritingFailure;
+        });
+
+        public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList) => WriteMessage(MioMappingGuid, mappedIoList);
+
+        public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig) => WriteMessage(SeatConfigurationGuid, seatConfig);
+
+        public Task<SystemWritingResponse> DoResetBatteryStatisticConfigAsync(jalvetia_ex1_bbc_battery_statistic.BatteryStatisticData batteryStatisticData) => WriteMessage(BatteryStatisticsGuid, batteryStatisticData);
+
+        public Task<byte[]> ReadByteArrayFromSystemAsync(uint guid) => Task.Run(() => ReadGobex(guid));
+
+        public byte[] ReadByteArrayFromSystem(uint guid) => ReadGobex(guid);
+
+        public Task<bool> WriteByteArrayToSystem(uint guid, byte[] data) => Task.Run(() => WriteGobex(guid, data));
+
+        public Task<bool> GetMonitorValues(List<KeyValueObject> monitors) => Task.Run(() =>
+        {
+            GetMonitorValues(monitors, 0);
+            return monitors.All(monitor => monitor.Value != null);
+        });
+
+        public Task<bool> GetMonitorValue(uint monitorGuid, byte[] value) => Task.Run(() =>
+        {
+            GetMonitorValue(monitorGuid, value, out _);
+            return true;
+        });
 
         public Task<bool> DeleteFileAsync(string listPath) => Task.Run(() => DeleteFile(listPath));
 
