@@ -1,3 +1,5 @@
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
+
 namespace prineNia
 {
     /// <summary>
@@ -106,6 +108,30 @@ namespace prineNia
         /// The parameter that enables the chair four-speed limit, once looked up.
         /// </summary>
         public Jalvetia.Obvono.Core.DataModel.Int32Parameter ChairDriveLimit4Speed { get; set; }
+
+        /// <summary>
+        /// The chair drive limit as the brand keeps it: read from and written to the legacy fields
+        /// or chairDriveLimit by the brand's drive restriction rules.
+        /// </summary>
+        public uint ChairDriveLimit
+        {
+            get { return ObvonoInfrastructureProvider.InfrastructureManager.DriveRestrictionAbstraction.ChairDriveLimit(this); }
+            set
+            {
+                ObvonoInfrastructureProvider.InfrastructureManager.DriveRestrictionAbstraction.SetChairDriveLimit(this, value);
+                OnPropertyChanged("ChairDriveLimit");
+            }
+        }
+
+        /// <summary>
+        /// Whether the restriction uses the legacy drive limit form, as the brand works it out.
+        /// Setting it only tells the listeners to read it again.
+        /// </summary>
+        public bool DriveLimitIsLegacy
+        {
+            get { return ObvonoInfrastructureProvider.InfrastructureManager.DriveRestrictionAbstraction.DriveLimitIsLegacy(this); }
+            set { OnPropertyChanged("DriveLimitIsLegacy"); }
+        }
 
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 

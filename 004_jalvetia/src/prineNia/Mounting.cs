@@ -1,3 +1,8 @@
+using jalvetia.x1meta;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
+
 namespace prineNia
 {
     /// <summary>
@@ -137,6 +142,33 @@ namespace prineNia
         /// The Z axis orientation as a parameter of its type.
         /// </summary>
         public Jalvetia.Obvono.Core.DataModel.EnumParameter ZAxeOrientationParameter { get; set; }
+
+        /// <summary>
+        /// Attaches the axis orientation types of the meta store (by their features) and the
+        /// orientations as parameters of these types.
+        /// </summary>
+        public void InitializeDataModel(X1MetaStore metaDefinitions, SystemLanguageStorage textContainer)
+        {
+            XAxeOrientationParameter = Orientation(EnumFeature.XAxeOrientation, xAxeOrientation, metaDefinitions, textContainer);
+            YAxeOrientationParameter = Orientation(EnumFeature.YAxeOrientation, yAxeOrientation, metaDefinitions, textContainer);
+            ZAxeOrientationParameter = Orientation(EnumFeature.ZAxeOrientation, zAxeOrientation, metaDefinitions, textContainer);
+        }
+
+        /// <summary>
+        /// Sets the orientations to the default values of their types.
+        /// </summary>
+        public void SetDefaults()
+        {
+            if (XAxeOrientationParameter?.EnumParamTypeRef != null) xAxeOrientation = XAxeOrientationParameter.ActualValue = XAxeOrientationParameter.EnumParamTypeRef.DefaultValue;
+            if (YAxeOrientationParameter?.EnumParamTypeRef != null) yAxeOrientation = YAxeOrientationParameter.ActualValue = YAxeOrientationParameter.EnumParamTypeRef.DefaultValue;
+            if (ZAxeOrientationParameter?.EnumParamTypeRef != null) zAxeOrientation = ZAxeOrientationParameter.ActualValue = ZAxeOrientationParameter.EnumParamTypeRef.DefaultValue;
+        }
+
+        private static EnumParameter Orientation(EnumFeature feature, uint value, X1MetaStore metaDefinitions, SystemLanguageStorage textContainer)
+        {
+            EnumParameterType type = MetaTypeFactory.Instance.GetEnumTypeFromMetaStore(ObvonoInfrastructureProvider.GetFeatureGuids(feature).Item1, metaDefinitions, textContainer);
+            return new EnumParameter { EnumParamTypeRef = type, ActualValue = value };
+        }
 
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 

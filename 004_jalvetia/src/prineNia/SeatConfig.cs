@@ -3,6 +3,7 @@ using System.Linq;
 using jalvetia.x1meta;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 
 namespace prineNia
 {
@@ -57,6 +58,49 @@ namespace prineNia
         /// The texts the parameter types are shown with.
         /// </summary>
         public SystemLanguageStorage TextContainer { get; set; }
+
+        /// <summary>
+        /// Keeps the meta store and texts and attaches the parameter types that the meta store
+        /// gives by feature: the chair drive limit, the display indication, the memory function
+        /// and the actuator ids (the BBC actuator type). The other ...Type members stay unset: the
+        /// code names no type GUID for them.
+        /// </summary>
+        public void InitializeDataModel(X1MetaStore metaDefinitions, SystemLanguageStorage textContainer)
+        {
+            MetaDefinitions = metaDefinitions;
+            TextContainer = textContainer;
+            MetaTypeFactory factory = MetaTypeFactory.Instance;
+            EnumParameterType actuatorType = factory.GetEnumTypeFromMetaStore(EnumFeature.BbcActuatorType, metaDefinitions, textContainer);
+            foreach (Actuator actuator in actuators)
+            {
+                actuator.OutputIdType = actuatorType;
+            }
+            foreach (BasicSeatFunction function in basicFunctions)
+            {
+                function.ActuatorRefType = actuatorType;
+            }
+            foreach (Restriction restriction in restrictions)
+            {
+                if (restriction.driveRestriction != null)
+                {
+                    restriction.driveRestriction.ChairDriveLimitType = factory.GetEnumTypeFromMetaStore(EnumFeature.ChairDriveLimit, metaDefinitions, textContainer);
+                    restriction.driveRestriction.DisplayIndicationType = factory.GetEnumTypeFromMetaStore(EnumFeature.RestrictionDisplayIndication, metaDefinitions, textContainer);
+                }
+                if (restriction.memorySeatingRestriction != null)
+                {
+                    restriction.memorySeatingRestriction.MemoryFunctionIdType = factory.GetEnumTypeFromMetaStore(EnumFeature.MemoryFunctionType, metaDefinitions, textContainer);
+                }
+                if (restriction.actuatorRestriction != null)
+                {
+                    restriction.actuatorRestriction.ActuatorIdType = actuatorType;
+                }
+                foreach (Condition condition in restriction.conditions)
+                {
+                    if (condition.actuatorAngle != null) condition.actuatorAngle.ActuatorIdType = actuatorType;
+                    if (condition.actuatorPosition != null) condition.actuatorPosition.ActuatorIdType = actuatorType;
+                }
+            }
+        }
 
         /// <summary>
         /// The seat functions of the configuration (its basic functions) by id, named by the user

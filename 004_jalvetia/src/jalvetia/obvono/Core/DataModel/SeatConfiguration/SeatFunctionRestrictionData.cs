@@ -1,4 +1,3 @@
-using Jalvetia.X1Datastore;
 using System;
 using prineNia;
 using System.ComponentModel;

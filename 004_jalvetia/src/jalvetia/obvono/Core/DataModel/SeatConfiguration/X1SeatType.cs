@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using Jalvetia.X1Datastore;
-using Jalvetia.Obvono.Core.Interfaces;
 
 namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
 {

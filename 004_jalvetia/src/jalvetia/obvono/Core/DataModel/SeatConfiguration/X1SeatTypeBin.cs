@@ -1,4 +1,3 @@
-using Jalvetia.X1Datastore;
 
 namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Jalvetia.X1Datastore;
 
 namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
 {

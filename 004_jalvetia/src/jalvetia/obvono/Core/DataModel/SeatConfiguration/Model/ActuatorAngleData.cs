@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Interface;
-using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.ViewModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Utilities.Logging;
 using Core.Logic.XPAHandler.Data;
-using Jalvetia.Obvono.Core.ParameterTypeSystem.Definition;
-using Jalvetia.Obvono.Core.ParameterTypeSystem.Type;
-using Jalvetia.Edes.Parser.Data;
 using Jalvetia.Edes.Output;
 using jalvetia.x1menutree.v00;
 using prineNia;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using prineNia;
-using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Interface;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 
 namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model

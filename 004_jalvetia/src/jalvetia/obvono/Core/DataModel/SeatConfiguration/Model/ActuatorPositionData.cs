@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using prineNia;
-using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Interface;
-using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.ViewModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Utilities.Logging;
 

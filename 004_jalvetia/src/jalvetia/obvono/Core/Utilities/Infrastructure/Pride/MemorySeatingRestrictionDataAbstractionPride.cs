@@ -25,6 +25,6 @@ namespace Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride
         }
 
         public uint MemoryFunction(MemorySeatingRestriction memorySeatingRestrictionModel)
-            => memorySeatingRestrictionModel.memoryFunctionGEN;
+            => memorySeatingRestrictionModel.memoryFunctionQX1;
     }
 }
