@@ -22,6 +22,7 @@ namespace Obvono.App
             TemplateCommands.Register(this);
             CanCommands.Register(this);
             RemoteControlCommands.Register(this);
+            SeatCommands.Register(this);
             CloudCommands.Register(this);
         }
 

@@ -1,5 +1,11 @@
 using System;
 using System.IO;
+using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Core.DataModel.Branding;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure.Generic;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride;
 using Jalvetia.Obvono.Core.Utilities.Localization;
 using Jalvetia.Obvono.Resource.Localization;
 using MessageHandler;
@@ -25,6 +31,10 @@ namespace Obvono.App
             LogManager.Configuration = config;
 
             ObvonoResourceProvider.Initialize(AppResources.ResourceManager, settings.Language);
+            Dependencies.Localize();
+            ObvonoInfrastructureProvider.Initialize(BrandingFactory.Type == BrandingType.Pride
+                ? (IInfrastructureManager)new InfrastructureManagerPride()
+                : new InfrastructureManagerGeneric());
 
             var distributer = new MessageDistributer();
             distributer.AddSubscription(new ConsoleMessageReceiver(console));

@@ -43,5 +43,10 @@ namespace Obvono.App
         public Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> MenuTree { get; private set; }
         public List<MenuModelNode> Menu { get; private set; }
         public MonitorRoot Monitors { get; private set; }
+
+        /// <summary>
+        /// The connected system's values, byte arrays and files (the device side's IGobexHandler).
+        /// </summary>
+        public IGobexHandler Gobex { get; set; }
     }
 }

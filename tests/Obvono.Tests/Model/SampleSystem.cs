@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using jalvetia.monitortree;
 using jalvetia.x1menutree.v00;
@@ -89,13 +90,14 @@ namespace Obvono.Tests.Model
             store.param_instances.Add(Instance(OwnerName, OwnerType, DriveBlock, 0x83000006));
             store.param_instances.Add(Instance(BackAngle, ParameterPatching.InclinationSensorAngleType, DriveBlock, 0x83000007));
             store.param_instances.Add(Instance(ProfileSpeed, SpeedType, ProfileBlock, 0x83000001));
+            Seat.SampleSeatSystem.AddMetaTypes(store);
             return store;
         }
 
         public static X1DraftGuidToTextStore TextStore()
         {
             var store = new X1DraftGuidToTextStore { magic = Magic.ProtoTextsMagic, major_version = 0, minor_version = MinorVersion, language = "dflt" };
-            foreach (var text in Texts)
+            foreach (var text in Texts.Concat(Seat.SampleSeatSystem.Texts))
             {
                 store.g2t.Add(new X1DraftGuidToText { guid = text.Key, text = text.Value });
             }

@@ -180,6 +180,10 @@ namespace Jalvetia.Edes.Output
         // Gobex data read over SDO (UIDT_PARAMS_NANOPB, UIDT_MONS_ENUM, UIDT_MONS_HEX)
         GUID_PS_DEVICE_BRANDING = 0x81950001,
         GUID_PS_OEM_INCLUSION_LIST = 0x81950002,
+        GUID_PS_SEAT_CONFIGURATION = 0x81950003,        // chosen here (the code reads it through device workers not in the tree): prineNia SeatConfig
+        GUID_PS_MIO_MAPPING = 0x81950004,               // chosen here, as above: belviVel MappedIoConfig
+        GUID_PS_BATTERY_STATISTIC = 0x81950005,         // chosen here, as above: BatteryStatisticData
+        GUID_PS_IR_CONFIGURATION = 0x81950006,          // chosen here, as above: belviVel IRConfiguration
         PULSE_XL_DETECTION = 0x81A60001,
         CHARGER_ERRORS_HISTORY_DATA = 0x81A80001,
 

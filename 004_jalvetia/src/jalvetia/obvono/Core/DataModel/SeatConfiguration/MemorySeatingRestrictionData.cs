@@ -56,8 +56,8 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             // Unlike DriveRestrictionData, the handler is attached before ActualValue is assigned.
             // The initial load can therefore fire the handler and set restrictionTypeSpecified to
             // true.
-            _restrictionType.PropertyChanged += RestrictionTypeOnPropertyChanged;
             _restrictionType.EnumParamTypeRef = MemorySeatingRestrictionModel.RestrictionType;
+            _restrictionType.PropertyChanged += RestrictionTypeOnPropertyChanged;
             _restrictionType.ActualValue = MemorySeatingRestrictionModel.restrictionType;
 
             _memoryFunctionIdType.EnumParamTypeRef = MemorySeatingRestrictionModel.MemoryFunctionIdType;

@@ -1,0 +1,105 @@
+using System.IO;
+using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure.Generic;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride;
+using Obvono.Tests.Model;
+using prineNia;
+using ProtoBuf;
+using Xunit;
+
+namespace Obvono.Tests.Seat
+{
+    /// <summary>
+    /// J15: the seat configuration shown and changed through its restriction classes, and the brand
+    /// rules they rest on (drive limit mapping, memory function fields, feature types).
+    /// </summary>
+    public class SeatConfigurationTests
+    {
+        [Fact]
+        public void SeatShowsTheRestrictionsAndSetWritesOneSettingBack()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                string shown = host.Run("seat");
+                Assert.Contains("Actuator 2 Recline: cut-out current 12, resistance 0, inverted True", shown);
+                Assert.Contains("Function Tilt on Tilt: acceleration 5, deceleration 6, max speed 80, timeout 30", shown);
+                Assert.Contains("Restriction 1 when actuator Elevate position 20 (condition 1)\n  seat function Tilt: restriction 1\n"
+                    + "  drive: chair drive limit 4 levels (2), legacy drive limit 24, indication Slow drive (1)", shown.Replace("\r", ""));
+                Assert.Contains("memory seating: restriction 1, memory function Memory 2 (2)", shown);
+                Assert.Contains("Restriction 3 when end switch Elevate down", shown);
+
+                string set = host.Run("seat set 1 chairdrivelimit \"5 levels\"");
+                Assert.Contains("chair drive limit 5 levels (3), legacy drive limit 25", set);
+                SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                Assert.Equal(3u, written.restrictions[0].driveRestriction.chairDriveLimit);
+                Assert.Equal(25u, written.restrictions[0].driveRestriction.driveLimit_Legacy);
+                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.restrictionType);
+
+                host.Run("seat set 2 memoryfunction 1");
+                written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.memoryFunctionQX1);
+                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.restrictionType);
+                Assert.Contains("The restriction has no actuator", host.Run("seat set 1 actuator 2"));
+            }
+        }
+
+        [Fact]
+        public void PrideMapsTheLegacyDriveLimitAndKeepsTheMemoryFunctionInQx1()
+        {
+            ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());
+            Assert.Equal((uint)EChairDriveLimit.P5Levels, new DriveRestriction { driveLimit_Legacy = 25 }.ChairDriveLimit);
+            Assert.Equal((uint)EChairDriveLimit.P4Levels, new DriveRestriction { driveLimit_Legacy = 24 }.ChairDriveLimit);
+            Assert.Equal((uint)EChairDriveLimit.Normal, new DriveRestriction { driveLimit_Legacy = 23 }.ChairDriveLimit);
+            Assert.Equal((uint)EChairDriveLimit.I4Speeds, new DriveRestriction { driveLimit_Legacy = 25, startILevelReduction_Legacy = true }.ChairDriveLimit);
+            Assert.Equal(2u, new DriveRestriction { driveLimit_Legacy = 25, chairDriveLimit = 2 }.ChairDriveLimit);
+
+            var restriction = new DriveRestriction { ignoreInIlevelProfile = true };
+            restriction.ChairDriveLimit = (uint)EChairDriveLimit.I4Speeds;
+            Assert.True(restriction.startILevelReduction_Legacy);
+            Assert.False(restriction.ignoreInIlevelProfile);
+            Assert.Equal(0u, restriction.driveLimit_Legacy);
+
+            var memory = new MemorySeatingRestriction { memoryFunctionGEN = 1, memoryFunctionQX1 = 2 };
+            var data = new MemorySeatingRestrictionData(memory, false);
+            Assert.Equal(2u, data.MemoryFunctionId.ActualValue);
+            data.MemoryFunctionId.ActualValue = 0;
+            Assert.Equal(0u, memory.memoryFunctionQX1);
+            Assert.Equal(1u, memory.memoryFunctionGEN);
+            new MemorySeatingAbstractionPride().SetDefaults(memory, 5);
+            Assert.Equal(5u, memory.memoryFunctionQX1);
+        }
+
+        [Fact]
+        public void GenericKeepsTheChairDriveLimitAndMemoryFunctionInTheirOwnFieldsAndFindsTypesByBackupGuids()
+        {
+            try
+            {
+                ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerGeneric());
+                Assert.Equal(0u, new DriveRestriction { driveLimit_Legacy = 25 }.ChairDriveLimit);
+                var restriction = new DriveRestriction { driveLimit_Legacy = 24 };
+                restriction.ChairDriveLimit = (uint)EChairDriveLimit.I4Speeds;
+                Assert.Equal(1u, restriction.chairDriveLimit);
+                Assert.Equal(24u, restriction.driveLimit_Legacy);
+                Assert.False(restriction.DriveLimitIsLegacy);
+
+                var memory = new MemorySeatingRestriction { memoryFunctionGEN = 1, memoryFunctionQX1 = 2 };
+                var data = new MemorySeatingRestrictionData(memory, false);
+                Assert.Equal(1u, data.MemoryFunctionId.ActualValue);
+                data.MemoryFunctionId.ActualValue = 2;
+                Assert.Equal(2u, memory.memoryFunctionGEN);
+
+                // the sample meta holds the chair drive limit type under the Pride GUID only, which is
+                // the generic brand's backup GUID
+                var sample = new SampleModel();
+                MetaTypeFactory.Instance.Reset();
+                Assert.Equal((uint)Guids.Var_ChairDriveLimit, MetaTypeFactory.Instance.GetEnumTypeFromMetaStore(EnumFeature.ChairDriveLimit, sample.MetaStore, sample.Texts).Guid);
+            }
+            finally
+            {
+                ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.Logic.SystemFunctions;
+using Obvono.Tests.Can;
+using Obvono.Tests.Model;
+using Xunit;
+
+namespace Obvono.Tests.Seat
+{
+    /// <summary>
+    /// J16: a guided system function run step by step by ObvonoFunctionExecutor over the connected
+    /// system (values through IGobexHandler, system states on the simulated logical master).
+    /// </summary>
+    public class SystemFunctionTests
+    {
+        [Fact]
+        public void FunctionRunsItsStepsWritingMarkersAndAdjustedValuesOnButtonsThatCommitThem()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex, true))
+            {
+                string[] lines = host.Run("function 0x80900001 1 2").Replace("\r", "").Split('\n');
+                Assert.Equal(new[]
+                {
+                    "Step 0x80900001 (state 0, access mode 3)", "  adjust 0x80600002 Speed limit = 60", "  value 0x80600001 Max speed = 50",
+                    "  monitor 0x80800001 Battery voltage = 24.5", "Button 1", "Step 0x80900002 (state 1, access mode 3)",
+                    "  adjust 0x80600003 Speed limit = 10", "Button 2", "Step 0x80900003 (state 2, access mode 0), last"
+                }, lines.Take(9));
+
+                // step markers carry the step's data, the last one 150000; button 1 of step 1 (type 1)
+                // writes its adjusted value, button 2 of step 2 (type 2) does not
+                Assert.Equal(new[] { SampleSeatSystem.Step1, SampleSystem.SpeedLimit, SampleSeatSystem.Step2, SampleSeatSystem.Step3 }, gobex.Written);
+                Assert.Equal(new uint[] { 1, 2, 150000 }, new[] { SampleSeatSystem.Step1, SampleSeatSystem.Step2, SampleSeatSystem.Step3 }.Select(gobex.Value));
+                Assert.Contains("(3)", host.Run("sdo read 2 0x2101 1"));
+            }
+        }
+
+        [Fact]
+        public void SystemStatesAreSentAsProgrammerAccessCommands()
+        {
+            using (var bus = new SimulatedBus())
+            {
+                var session = bus.Open(2);
+                var access = new SystemAccess(new TestGobexHandler(), session);
+                foreach (var (mode, command) in new[]
+                         {
+                             (EAccessMode.EE_ACCESS_MODE_DRIVE_INHIBIT, EProgrammerAccessCommand.EE_PROGRAMMER_ACCESS_COMMAND_REQUEST_DRIVE_INHIBIT),
+                             (EAccessMode.EE_ACCESS_MODE_OUTPUT_INHIBIT, EProgrammerAccessCommand.EE_PROGRAMMER_ACCESS_COMMAND_REQUEST_OUTPUT_INHIBIT),
+                             (EAccessMode.EE_ACCESS_MODE_CONFIGURABLE, EProgrammerAccessCommand.EE_PROGRAMMER_ACCESS_COMMAND_REQUEST_CONFIGURABLE),
+                             (EAccessMode.EE_ACCESS_MODE_POWER_CYCLE_REQ, EProgrammerAccessCommand.EE_PROGRAMMER_ACCESS_COMMAND_SET_STATE_POWER_OFF_CYCLE_REQUIRED),
+                             (EAccessMode.EE_ACCESS_MODE_ALWAYS, EProgrammerAccessCommand.EE_PROGRAMMER_ACCESS_COMMAND_SET_STATE_NORMAL)
+                         })
+                {
+                    access.TriggerSystemState((uint)mode).Wait();
+                    Assert.Equal((uint)command, session.ReadUInt32(0x2101, 1, 1000));
+                }
+            }
+        }
+    }
+}
