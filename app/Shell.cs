@@ -24,6 +24,7 @@ namespace Obvono.App
             CanCommands.Register(this);
             ParameterCommands.Register(this);
             RemoteControlCommands.Register(this);
+            SeatCommands.Register(this);
             CloudCommands.Register(this);
             FlashCommands.Register(this);
         }

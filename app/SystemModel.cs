@@ -43,5 +43,6 @@ namespace Obvono.App
         public Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> MenuTree { get; private set; }
         public List<MenuModelNode> Menu { get; private set; }
         public MonitorRoot Monitors { get; private set; }
+
     }
 }

@@ -13,10 +13,10 @@ namespace Obvono.Stubs
     /// switched on anew:
     /// 1 set software update: ready for application update (12) or configurable (1) -> ready for software update (2);
     /// 2 power-off cycle required: 12, 1 or 3 -> wait for power cycle (3);
-    /// 3 set normal: ready for life operation (13), 1, output inhibited (4), drive inhibited (5) -> normal (6);
+    /// 3 set normal: ready for life operation (13), 12, 1, output inhibited (4), drive inhibited (5) -> normal (6);
     /// 4 request drive inhibit: 6 or 1 -> 5; 7 request output inhibit: 6, 1 or 5 -> 4;
-    /// 10 request configurable: 6, transient normal (14), transient normal inhibited (15), transient configurable
-    /// (16), 5, 4 or 1 -> 1.
+    /// 10 request configurable: 6, 12, transient normal (14), transient normal inhibited (15), transient
+    /// configurable (16), 5, 4 or 1 -> 1.
     /// </summary>
     public sealed class ProgrammerAccessObject : IObjectHandler
     {
@@ -26,10 +26,10 @@ namespace Obvono.Stubs
         {
             { 1, new KeyValuePair<uint[], uint>(new uint[] { 12, 1 }, 2) },
             { 2, new KeyValuePair<uint[], uint>(new uint[] { 12, 1, 3 }, 3) },
-            { 3, new KeyValuePair<uint[], uint>(new uint[] { 13, 1, 4, 5 }, 6) },
+            { 3, new KeyValuePair<uint[], uint>(new uint[] { 13, 12, 1, 4, 5 }, 6) },
             { 4, new KeyValuePair<uint[], uint>(new uint[] { 6, 1 }, 5) },
             { 7, new KeyValuePair<uint[], uint>(new uint[] { 6, 1, 5 }, 4) },
-            { 10, new KeyValuePair<uint[], uint>(new uint[] { 6, 14, 15, 16, 5, 4, 1 }, 1) },
+            { 10, new KeyValuePair<uint[], uint>(new uint[] { 6, 12, 14, 15, 16, 5, 4, 1 }, 1) },
         };
 
         private uint _command, _status;

@@ -1,11 +1,14 @@
 using System;
 using System.IO;
+using Jalvetia.Edes.Output;
 
 namespace Obvono.SampleSystemBuilder
 {
     /// <summary>
     /// Writes the sample system's device files into the file store of a node folder of a simulated
-    /// system: SampleSystemBuilder.exe stubs/sample-system/02-master
+    /// system (meta, texts, menu, monitors, error history, system functions) and its longer Gobex
+    /// values (seat configuration, MIO mapping, battery statistics, IR configuration) into the
+    /// node's gobex folder: SampleSystemBuilder.exe stubs/sample-system/02-master
     /// </summary>
     public static class Program
     {
@@ -23,7 +26,17 @@ namespace Obvono.SampleSystemBuilder
             File.WriteAllBytes(Path.Combine(meta, "menu.pb"), SampleSystem.MenuFile());
             File.WriteAllBytes(Path.Combine(meta, "monmeta.pb"), SampleSystem.MonitorMetaFile());
             File.WriteAllBytes(Path.Combine(meta, "montree.pb"), SampleSystem.MonitorTreeFile());
-            Console.WriteLine("Device files written to " + meta);
+            foreach (var file in SampleSeatSystem.Files())
+            {
+                File.WriteAllBytes(Path.Combine(args[0], "files", file.Key), file.Value);
+            }
+            string values = Path.Combine(args[0], "gobex");
+            Directory.CreateDirectory(values);
+            foreach (uint guid in new[] { (uint)Guids.GUID_PS_SEAT_CONFIGURATION, (uint)Guids.GUID_PS_MIO_MAPPING, (uint)Guids.GUID_PS_BATTERY_STATISTIC, (uint)Guids.GUID_PS_IR_CONFIGURATION })
+            {
+                File.WriteAllBytes(Path.Combine(values, "0x" + guid.ToString("X8") + ".bin"), SampleSeatSystem.GobexValues()[guid]);
+            }
+            Console.WriteLine("Device files written to " + meta + ", byte arrays to " + values);
             return 0;
         }
     }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using GalviTix.CanOpen;
+using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.Comm.Monitors;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
@@ -40,6 +41,9 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             CanMutex = new SemaphoreSlim(1, 1);
             FileTransferSdoIndex = 0x2004;
             GobexSdoIndex = 0x2005;
+            SeatConfigurationGuid = (uint)Guids.GUID_PS_SEAT_CONFIGURATION;
+            MioMappingGuid = (uint)Guids.GUID_PS_MIO_MAPPING;
+            BatteryStatisticsGuid = (uint)Guids.GUID_PS_BATTERY_STATISTIC;
             if (sdoCommunication.LogicalMaster != null)
             {
                 LogicalMasterDev = ToTopoDevice(sdoCommunication.LogicalMaster);
