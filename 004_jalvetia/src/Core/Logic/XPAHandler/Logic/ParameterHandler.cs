@@ -4,7 +4,6 @@ using jalvetia.ex1.logicalMaster.errorHandling;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.XpaHandler;
-using Jalvetia.Obvono.Core.MetaModel;
 using Core.Logic.XPAHandler.Data;
 using ProtoBuf;
 using System;

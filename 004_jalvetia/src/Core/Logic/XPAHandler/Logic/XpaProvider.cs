@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Core.Logic.XPAHandler.Data;
 using Core.Logic.XpaHandler;
 using Jalvetia.Obvono.Core.Utilities.Logging;
@@ -98,15 +99,7 @@ namespace Core.Logic.XPAHandler.Logic
             {
                 using (var stream = new FileStream(fileName, FileMode.Create))
                 {
-                    foreach (ConcreteDataBlock block in headerBlocks)
-                    {
-                        if (block != null)
-                        {
-                            byte[] raw = block.GetRawData();
-                            stream.Write(raw, 0, raw.Length);
-                        }
-                    }
-                    foreach (ConcreteDataBlock block in _dataBlocks)
+                    foreach (ConcreteDataBlock block in headerBlocks.Where(block => block != null).Concat(_dataBlocks))
                     {
                         byte[] raw = block.GetRawData();
                         stream.Write(raw, 0, raw.Length);
