@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using belviVel;
+using Core.Logic.XPAHandler;
+using Core.Logic.XPAHandler.Data;
+using Core.Logic.XPAHandler.Logic;
+using Core.Logic.XpaHandler;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.Obvono.Core.Logic.XPAHandler;
+using Jalvetia.Obvono.Core.Logic.XpaHandler;
+using Jalvetia.Obvono.Core.Utilities;
+using ProtoBuf;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// J12, J13: parameter files (.xpa) of the connected system, writing a file's values to the
+    /// system, cloning, and photo albums (.xph).
+    /// </summary>
+    public static class XpaCommands
+    {
+        private const string ActorName = "obvono";
+
+        public static void Register(Shell shell)
+        {
+            const string usage = "xpa save|load|apply <file>";
+            shell.Register("xpa", usage, "parameter files: save the system, show a file, apply its values", args =>
+            {
+                string file = Shell.Arg(args, 1, usage);
+                switch (args[0])
+                {
+                    case "save":
+                        Save(shell, file);
+                        break;
+                    case "load":
+                        Show(shell.Output, file, Load(file, false));
+                        break;
+                    case "apply":
+                        Apply(shell, file);
+                        break;
+                    default:
+                        throw new ArgumentException("Usage: " + usage);
+                }
+            });
+            shell.Register("clone", "clone <file>", "clones a parameter file's clonable values to the system", args => Clone(shell, Shell.Arg(args, 0, "clone <file>")));
+
+            const string photosUsage = "photos load|save <file.xph> [image...]";
+            shell.Register("photos", photosUsage, "lists a photo album, or saves images as one", args =>
+            {
+                string file = Shell.Arg(args, 1, photosUsage);
+                switch (args[0])
+                {
+                    case "load":
+                        ShowAlbum(shell.Output, file);
+                        break;
+                    case "save":
+                        SaveAlbum(file, args.Skip(2).ToList(), photosUsage);
+                        break;
+                    default:
+                        throw new ArgumentException("Usage: " + photosUsage);
+                }
+            });
+        }
+
+        private static void Save(Shell shell, string file)
+        {
+            SystemModel system = shell.RequireSystem();
+            ParameterValueHandler.DuplicateRootModelToContainer(system.Root, out ParameterValueDataContainer values);
+            var contents = new XpaContents
+            {
+                NetTopoDevs = shell.Can != null ? shell.Can.TopoDevices().ToArray() : new X1TopoDevice[0],
+                ParameterValueDataContainer = values,
+                PatchParameterValueDataContainer = ParameterValueHandler.CreatePatchParameterValueContainer(system.Root),
+                Version = typeof(XpaCommands).Assembly.GetName().Version.ToString()
+            };
+            var handler = new ParameterHandler(ActorName);
+            var errors = new List<string>();
+            handler.OnParameterHandlerError += errors.Add;
+            if (!handler.SaveXpaFile(contents, file))
+            {
+                throw new IOException(string.Format("{0} not written: {1}", file, string.Join("; ", errors)));
+            }
+            Startup.Info("Parameter file written to {0}: {1} values, {2} devices", file, Count(values), contents.NetTopoDevs.Length);
+        }
+
+        /// <summary>
+        /// Reads a parameter file; the preloaded files of the connected system are kept as they were,
+        /// though the reading replaces them on its way.
+        /// </summary>
+        private static ParameterHandler Load(string file, bool isOnlineSystem)
+        {
+            var handler = new ParameterHandler(ActorName);
+            var errors = new List<string>();
+            handler.OnParameterHandlerError += errors.Add;
+            FilePreloadContentContainer preloaded = FilePreloadContentContainer.CreateContainer();
+            try
+            {
+                if (!handler.LoadXpaFile(file, out bool crcOk, isOnlineSystem))
+                {
+                    throw new InvalidDataException(string.Format("{0} refused: {1}", file, errors.Count > 0 ? string.Join("; ", errors) : "no parameter data"));
+                }
+            }
+            finally
+            {
+                preloaded.SetToPreloadContentProvider();
+            }
+            ModelRoot root = handler.GetMetaData;
+            if (root != null && handler.GetDefaultTextData != null)
+            {
+                root.SetTextContainer(new SystemLanguageStorage(handler.GetDefaultTextData, handler.GetDefaultTextData, null, null, ProtoApplicationContext.CurrentLanguage));
+            }
+            return handler;
+        }
+
+        private static void Show(TextWriter output, string file, ParameterHandler handler)
+        {
+            XpaHeaderDataBlock header = handler.GetXpaHeaderData;
+            ParameterValueDataContainer values = handler.GetParameterValueData;
+            output.WriteLine("{0}: written by {1} {2}.{3}.{4}", file, header?.Programmertype, header?.Major, header?.Minor, header?.Release);
+            output.WriteLine("  devices: {0}", handler.GetDeviceList.Count);
+            foreach (X1TopoDevice device in handler.GetDeviceList)
+            {
+                output.WriteLine("    node {0}: model {1}, serial {2}", device.NodeId, device.HwVersion.ModelNumber.Trim(), device.HwVersion.SerialNumber);
+            }
+            PatchParameterValueDataContainer patch = handler.GetPatchParameterValueData;
+            output.WriteLine("  values: {0} enum, {1} int32, {2} float, {3} string; patch values: {4}", values.DataBlockEnumContainer.Count,
+                values.DataBlockInt32Container.Count, values.DataBlockFloatContainer.Count, values.DataBlockStringContainer.Count,
+                patch == null ? 0 : patch.DataBlockEnumContainer.Count + patch.DataBlockInt32Container.Count
+                + patch.DataBlockFloatContainer.Count + patch.DataBlockStringContainer.Count);
+            output.WriteLine("  texts: {0}, help texts: {1}, menu levels: {2}, monitors: {3}, seat presets: {4}, error history: {5}, byte arrays: {6}",
+                handler.GetDefaultTextData?.Count ?? 0, handler.GetDefaultHelpData?.Count ?? 0, handler.GetMenuTree?.Count ?? 0,
+                handler.GetMonitorData?.CountOfParams ?? 0, handler.SeatPresetStore?.Presets.Count ?? 0, handler.Exceptions.exception.Count,
+                handler.ByteArrays?.Count ?? 0);
+            ModelRoot root = handler.GetMetaData;
+            if (root == null)
+            {
+                return;
+            }
+            output.WriteLine("  parameters: {0}", root.CountOfParams);
+            foreach (uint guid in root.GetAllparamGuids())
+            {
+                var parameter = (BaseParameter)root.GetParameterRef(guid);
+                output.WriteLine("    0x{0:X8} {1} = {2}", guid, parameter.ActLangDisplayName, Text(parameter));
+            }
+        }
+
+        /// <summary>
+        /// Puts every value of the file into the connected system's model (by GUID; values of
+        /// parameters the system lacks are left out), then writes them to the system.
+        /// </summary>
+        private static void Apply(Shell shell, string file)
+        {
+            SystemModel system = shell.RequireSystem();
+            ParameterValueDataContainer values = Load(file, true).GetParameterValueData;
+            ParameterValueHandler.InitRootModel(system.Root, values);
+            var guids = new HashSet<uint>(values.DataBlockEnumContainer.Select(value => value.Guid)
+                .Concat(values.DataBlockInt32Container.Select(value => value.Guid))
+                .Concat(values.DataBlockFloatContainer.Select(value => value.Guid))
+                .Concat(values.DataBlockStringContainer.Select(value => value.Guid)));
+            WriteToSystem(shell, system.Root.ParameterReferences.Where(parameter => parameter != null && guids.Contains(parameter.Guid))
+                .Select(CloningHelper.SetActualValueAsPendingWiteValue).ToList());
+        }
+
+        /// <summary>
+        /// Takes the file's parameters that this system has and may clone, fitted to this system's
+        /// ranges, steps and limits (CloningHelper), into the model; then writes them to the system.
+        /// </summary>
+        private static void Clone(Shell shell, string file)
+        {
+            SystemModel system = shell.RequireSystem();
+            ModelRoot source = Load(file, true).GetMetaData
+                ?? throw new InvalidDataException(file + " holds no parameter meta data to clone from.");
+            CloningLogger.Clear();
+            List<BaseParameter> cloned = CloningHelper.PrepareCloningList(source.GetAllparamGuids(), source.ParameterReferences,
+                system.Root.ParameterReferences, false);
+            foreach (string entry in CloningLogger.LogEntries)
+            {
+                shell.Output.WriteLine("  " + entry);
+            }
+            WriteToSystem(shell, cloned);
+        }
+
+        /// <summary>
+        /// Shows the values to be written. Writing them to the device is the device side's bulk
+        /// write (IGobexHandler.DoWriteGobexBulkValuesAsync); until it is in the program the values
+        /// stay in the system model.
+        /// </summary>
+        private static void WriteToSystem(Shell shell, List<BaseParameter> parameters)
+        {
+            foreach (BaseParameter parameter in parameters)
+            {
+                shell.Output.WriteLine("    0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, Text(parameter));
+            }
+            Startup.Info("{0} values set in the system model; writing them to the device needs the device side's bulk write", parameters.Count);
+        }
+
+        private static int Count(ParameterValueDataContainer values)
+        {
+            return values.DataBlockEnumContainer.Count + values.DataBlockInt32Container.Count + values.DataBlockFloatContainer.Count
+                + values.DataBlockStringContainer.Count;
+        }
+
+        /// <summary>
+        /// A parameter's value as the user reads it; strings quoted.
+        /// </summary>
+        private static string Text(BaseParameter parameter)
+        {
+            if (parameter is StringParameter stringParameter)
+            {
+                return "\"" + stringParameter.ActualValue.Replace("\0", "\\0") + "\"";
+            }
+            return Convert.ToString(parameter.ActualValue, CultureInfo.InvariantCulture);
+        }
+
+        private static void ShowAlbum(TextWriter output, string file)
+        {
+            var album = new PhotoAlbumDataProvider();
+            if (!album.LoadXphFile(file))
+            {
+                throw new InvalidDataException(file + " refused: not a readable photo album (block CRC, header or photo table); see the error log.");
+            }
+            output.WriteLine("{0}: {1} photos", file, album.GetPhotoInfoData.Count);
+            foreach (Photo photo in album.GetPhotoInfoData)
+            {
+                FileData image = album.GetFileDatas.FirstOrDefault(data => data.Filename == photo.fileName);
+                output.WriteLine("  {0}  \"{1}\"  {2}", photo.fileName, photo.displayText, image == null ? "no image" : image.RawData.Length + " bytes");
+            }
+        }
+
+        /// <summary>
+        /// The album's header holds the photo table (protobuf) and after it a CRC-32 of the header
+        /// data with those four bytes zeroed, as the system's XFW list does; each image follows in a
+        /// block of its own, named by its file name.
+        /// </summary>
+        private static void SaveAlbum(string file, List<string> images, string usage)
+        {
+            if (images.Count == 0) throw new ArgumentException("Usage: " + usage);
+            var table = new MemoryStream();
+            Serializer.Serialize(table, images.Select(image => new Photo { fileName = Path.GetFileName(image), displayText = Path.GetFileNameWithoutExtension(image) }).ToList());
+            table.Write(new byte[4], 0, 4);
+            byte[] data = table.ToArray();
+            BitConverter.GetBytes(Crc32.Compute(data)).CopyTo(data, data.Length - 4);
+            var contents = new XphContents
+            {
+                XphHeaderDataBlock = new XphHeaderDataBlock { Data = data },
+                PhotoAlbumData = images.Select(image => new SpecificDataBlock { SpecificName = Path.GetFileName(image), Data = File.ReadAllBytes(image) }).ToList()
+            };
+            var album = new PhotoAlbumDataProvider();
+            var errors = new List<string>();
+            album.OnParameterHandlerError += errors.Add;
+            if (!album.SaveXphFile(contents, file))
+            {
+                throw new IOException(string.Format("{0} not written: {1}", file, string.Join("; ", errors)));
+            }
+            Startup.Info("Photo album written to {0}: {1} photos", file, images.Count);
+        }
+    }
+}
