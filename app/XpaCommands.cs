@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using belviVel;
@@ -144,7 +144,7 @@ namespace Obvono.App
             foreach (uint guid in root.GetAllparamGuids())
             {
                 var parameter = (BaseParameter)root.GetParameterRef(guid);
-                output.WriteLine("    0x{0:X8} {1} = {2}", guid, parameter.ActLangDisplayName, Text(parameter));
+                output.WriteLine("    0x{0:X8} {1} = {2}", guid, parameter.ActLangDisplayName, ParameterCommands.Value(parameter));
             }
         }
 
@@ -154,6 +154,7 @@ namespace Obvono.App
         /// </summary>
         private static void Apply(Shell shell, string file)
         {
+            shell.RequireGobex();
             SystemModel system = shell.RequireSystem();
             ParameterValueDataContainer values = Load(file, true).GetParameterValueData;
             ParameterValueHandler.InitRootModel(system.Root, values);
@@ -171,6 +172,7 @@ namespace Obvono.App
         /// </summary>
         private static void Clone(Shell shell, string file)
         {
+            shell.RequireGobex();
             SystemModel system = shell.RequireSystem();
             ModelRoot source = Load(file, true).GetMetaData
                 ?? throw new InvalidDataException(file + " holds no parameter meta data to clone from.");
@@ -185,35 +187,34 @@ namespace Obvono.App
         }
 
         /// <summary>
-        /// Shows the values to be written. Writing them to the device is the device side's bulk
-        /// write (IGobexHandler.DoWriteGobexBulkValuesAsync); until it is in the program the values
-        /// stay in the system model.
+        /// Lists the values and writes them to the system through the connection's Gobex handler:
+        /// numbers in one bulk write, strings one by one (the bulk write takes 32-bit values).
         /// </summary>
         private static void WriteToSystem(Shell shell, List<BaseParameter> parameters)
         {
+            IGobexHandler gobex = shell.RequireGobex();
             foreach (BaseParameter parameter in parameters)
             {
-                shell.Output.WriteLine("    0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, Text(parameter));
+                shell.Output.WriteLine("    0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, ParameterCommands.Value(parameter));
             }
-            Startup.Info("{0} values set in the system model; writing them to the device needs the device side's bulk write", parameters.Count);
+            RunWorkerCompletedEventArgs written = null;
+            CanConnection.Wait(done => gobex.DoWriteGobexBulkValuesAsync(parameters.Where(parameter => !(parameter is StringParameter)).ToList(), null,
+                (sender, args) => { written = args; done(); }));
+            if (written.Error != null || !(bool)written.Result)
+            {
+                throw new IOException("Not all values were written to the system.", written.Error);
+            }
+            foreach (BaseParameter parameter in parameters.OfType<StringParameter>())
+            {
+                gobex.DoWriteGobexValueAsync(parameter).GetAwaiter().GetResult();
+            }
+            Startup.Info("{0} values written to the system", parameters.Count);
         }
 
         private static int Count(ParameterValueDataContainer values)
         {
             return values.DataBlockEnumContainer.Count + values.DataBlockInt32Container.Count + values.DataBlockFloatContainer.Count
                 + values.DataBlockStringContainer.Count;
-        }
-
-        /// <summary>
-        /// A parameter's value as the user reads it; strings quoted.
-        /// </summary>
-        private static string Text(BaseParameter parameter)
-        {
-            if (parameter is StringParameter stringParameter)
-            {
-                return "\"" + stringParameter.ActualValue.Replace("\0", "\\0") + "\"";
-            }
-            return Convert.ToString(parameter.ActualValue, CultureInfo.InvariantCulture);
         }
 
         private static void ShowAlbum(TextWriter output, string file)
