@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Obvono.Tests.Xpa
+{
+    /// <summary>
+    /// J12 and J13 through the xpa and photos commands: a parameter file saved from the simulated
+    /// system, read back and written to it again; a photo album saved and listed.
+    /// </summary>
+    public class XpaCommandTests
+    {
+        [Fact]
+        public void SavedParameterFileShowsItsValuesAndIsWrittenBackToTheSystem()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                string saved = host.Run("xpa save " + host.PathOf("a.xpa"));
+                host.Run("set 0x80600001 75");
+                host.Run("set Drive mode Kerb");
+                string shown = host.Run("xpa load " + host.PathOf("a.xpa"));
+                string applied = host.Run("xpa apply " + host.PathOf("a.xpa"));
+
+                Assert.Contains("Parameter file written to " + host.PathOf("a.xpa") + ": 7 values, 3 devices", saved);
+                Assert.Contains(": written by ObvonoW 1.0.0" + Environment.NewLine + "  devices: 3" + Environment.NewLine
+                    + "    node 1: model A6-0064XXXX, serial 210001" + Environment.NewLine, shown);
+                Assert.Contains("values: 1 enum, 5 int32, 1 float, 0 string; patch values: 0", shown);
+                Assert.Contains("texts: 21, help texts: 0, menu levels: 1, monitors: 3,", shown);
+                Assert.Contains("    0x80600001 Max speed = 60" + Environment.NewLine, shown);
+                Assert.Contains("    0x80600005 Drive mode = Outdoor" + Environment.NewLine, shown);
+                Assert.Contains("7 values written to the system", applied);
+                Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
+                Assert.Contains("Drive mode = Outdoor", host.Run("get Drive mode"));
+            }
+        }
+
+        [Fact]
+        public void PhotoAlbumRoundTrip()
+        {
+            using (var host = new TestHost())
+            {
+                File.WriteAllBytes(host.PathOf("chair.png"), new byte[] { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 });
+                File.WriteAllBytes(host.PathOf("seat.jpg"), new byte[300]);
+                string saved = host.Run($"photos save {host.PathOf("album.xph")} {host.PathOf("chair.png")} {host.PathOf("seat.jpg")}");
+                string shown = host.Run("photos load " + host.PathOf("album.xph"));
+
+                Assert.Contains("Photo album written to " + host.PathOf("album.xph") + ": 2 photos", saved);
+                Assert.Equal(host.PathOf("album.xph") + ": 2 photos" + Environment.NewLine
+                    + "  chair.png  \"chair\"  7 bytes" + Environment.NewLine
+                    + "  seat.jpg  \"seat\"  300 bytes" + Environment.NewLine, shown);
+            }
+        }
+    }
+}
