@@ -27,6 +27,7 @@ namespace Obvono.App
             SeatCommands.Register(this);
             CloudCommands.Register(this);
             FlashCommands.Register(this);
+            XpaCommands.Register(this);
         }
 
         public Settings Settings { get; }
