@@ -40,6 +40,23 @@ namespace Jalvetia.Obvono.Core.DataModel
         }
 
         /// <summary>
+        /// The text of the GUID in the given language when that is the storage's language, else in
+        /// the default language; an empty string when there is none.
+        /// </summary>
+        public string GetTextFromDictionary(uint guid, ELanguage language)
+        {
+            return language == _language ? GetTextFromDictionary(guid) : GetDefaultTextFromDictionary(guid);
+        }
+
+        /// <summary>
+        /// The text of the GUID in the default language, else an empty string.
+        /// </summary>
+        public string GetDefaultTextFromDictionary(uint guid)
+        {
+            return Lookup(_defaultTexts, guid) ?? string.Empty;
+        }
+
+        /// <summary>
         /// Empties the storage's dictionaries.
         /// </summary>
         public void ClearAllTextDictonaries()

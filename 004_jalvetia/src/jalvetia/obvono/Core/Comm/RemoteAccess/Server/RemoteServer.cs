@@ -344,7 +344,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
 
         public void SendErrorMessage(RemoteServerError error, string message)
         {
-            var completeMessage = error + "\n" + message;
+            var completeMessage = error + ";" + message;
             SendMessage(Encoding.UTF8.GetBytes(completeMessage), MessageTypes.Error, false);
             ObvonoLogger.Log.Error("Send error message to client. Error: " + completeMessage);
             OnErrorOccured(new Exception(completeMessage));
@@ -501,7 +501,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
                     if (_channel.IsOpen)
                     {
                         _channel.BasicPublish(exchange: string.Empty, routingKey: _replyChannelName, mandatory: false,
-                            properties: replyProperties, body: messageBytes);
+                            basicProperties: replyProperties, body: messageBytes);
                     }
                 }
             }
@@ -644,7 +644,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
                             {
                                 _channel.BasicPublish(exchange: string.Empty,
                                     routingKey: receivedBasicProperties.ReplyTo, mandatory: false,
-                                    properties: properties, body: _encryption.EncryptBytes(buffer));
+                                    basicProperties: properties, body: _encryption.EncryptBytes(buffer));
                             }
 
                             _channel.BasicAck(deliveryTag: args.DeliveryTag, multiple: false);
@@ -683,7 +683,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
                     if (_channel.IsClosed == false)
                     {
                         _channel.BasicPublish(exchange: string.Empty, routingKey: _replyChannelName, mandatory: false,
-                            properties: replyProperties, body: _encryption.EncryptBytes(BitConverter.GetBytes(args.Progress)));
+                            basicProperties: replyProperties, body: _encryption.EncryptBytes(BitConverter.GetBytes(args.Progress)));
                     }
                 }
             }
