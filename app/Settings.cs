@@ -35,6 +35,9 @@ namespace Obvono.App
         public string LegacyCloudUrl => Get("LegacyCloudUrl", "http://127.0.0.1:5080/legacy");
         public string UpdateServerUrl => Get("UpdateServerUrl", "http://127.0.0.1:5080/");
         public string AppSettingsFolder => Get("AppSettingsFolder", "settings");
+        public string RemoteBrokerUri => Get("RemoteBrokerUri", "amqp://guest:guest@127.0.0.1:5672/");
+        public string DnsServers => Get("DnsServers", "127.0.0.1");
+        public int RemoteResponseTimeout => int.Parse(Get("RemoteResponseTimeout", "10000"));
 
         public string Get(string key, string fallback)
         {

@@ -26,6 +26,7 @@ namespace Obvono.App
             RemoteControlCommands.Register(this);
             CloudCommands.Register(this);
             FlashCommands.Register(this);
+            RemoteCommands.Register(this);
         }
 
         public Settings Settings { get; }
