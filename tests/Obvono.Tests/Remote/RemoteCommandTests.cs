@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Jalvetia.Obvono.Core.Comm.RemoteAccess;
+using Obvono.App;
+using Xunit;
+
+namespace Obvono.Tests.Remote
+{
+    using MessageHandler = Jalvetia.Obvono.Core.Comm.RemoteAccess.Client.MessageHandler;
+
+    /// <summary>
+    /// J19 through the local RabbitMQ broker (.ci/rabbitmq starts it): one program serves its
+    /// connected system on a channel, another (a second shell on the same console) calls its commands.
+    /// </summary>
+    public class RemoteCommandTests
+    {
+        [Fact]
+        public void ServedSystemAnswersTheRemoteClientsCallsAndChat()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                Assert.Contains("Serving the system on channel remote-test-calls", host.Run("remote serve remote-test-calls s3cret-key"));
+                var client = new Shell(host.Settings, host.Console);
+                try
+                {
+                    Assert.Contains("Connected to channel remote-test-calls: protocol version 1", Run(host, client, "remote connect remote-test-calls s3cret-key"));
+                    Assert.Contains("Remote server: ClientConnected", host.Console.ToString());
+
+                    Assert.Contains("0x80600001 = 75", Run(host, client, "remote call DoWriteGobexValue 0x80600001 75"));
+                    Assert.Contains("0x80600001 = 75", host.Run("gobex read 0x80600001"));
+
+                    File.WriteAllText(host.PathOf("note.txt"), "remote note");
+                    Assert.Contains("/meta/note.txt: True", Run(host, client, "remote call WriteFileAsync " + host.PathOf("note.txt") + " /meta/note.txt"));
+                    Run(host, client, "remote call ReadFileAsync /meta/note.txt " + host.PathOf("back.txt"));
+                    Assert.Equal("remote note", File.ReadAllText(host.PathOf("back.txt")));
+
+                    Assert.Contains("Info: Chat from the client: hello there", Run(host, client, "remote call SendChatMessage hello there"));
+                    host.Run("remote chat hi");
+                    Assert.True(Eventually(() => host.Console.ToString().Contains("Info: Chat from the server: hi")));
+                }
+                finally
+                {
+                    client.Execute("remote close");
+                    host.Run("remote close");
+                }
+            }
+        }
+
+        [Fact]
+        public void WrongSecretIsRefusedWithTheProgramsMessage()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("remote serve remote-test-secret s3cret-key");
+                var client = new Shell(host.Settings, host.Console);
+                try
+                {
+                    string output = Run(host, client, "remote connect remote-test-secret other-key");
+
+                    Assert.Contains("Error: wrongKey;Unable to decrypt message body. Wrong key?", output);
+                    Assert.Contains("Error: Wrong channel or key.", output);
+                    Assert.Contains("No remote channel", Run(host, client, "remote call Ping"));
+                }
+                finally
+                {
+                    host.Run("remote close");
+                }
+            }
+        }
+
+        [Fact]
+        public void CommandsOfAClientThatHasNotConnectedAreNotRun()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("remote serve remote-test-connect s3cret-key");
+                var client = new MessageHandler(new RemoteClientSettings(5000));
+                client.OpenChannel(new Uri(host.Settings.RemoteBrokerUri), "remote-test-connect", "s3cret-key");
+                try
+                {
+                    byte[] write = ProtoHelper.ToByteArray(new ParameterData { Guid = 0x80600001, ValueInt = 20 });
+
+                    Assert.True(client.SendMessage(write, out byte[] reply, null, "DoWriteGobexValue", 5000));
+                    Assert.Empty(reply);
+                    Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
+
+                    client.SendMessage(ProtoHelper.ToByteArray(new RemoteSettings { ProtocolVersion = 1 }), out _, null, "Connect", 5000);
+                    client.SendMessage(write, out reply, null, "DoWriteGobexValue", 5000);
+                    Assert.Equal(20, ProtoHelper.ToProtoBuffer<ParameterData>(reply).ValueInt);
+                    Assert.Contains("0x80600001 = 20", host.Run("gobex read 0x80600001"));
+                }
+                finally
+                {
+                    client.CloseChannel();
+                    host.Run("remote close");
+                }
+            }
+        }
+
+        private static string Run(TestHost host, Shell shell, string line)
+        {
+            host.Console.GetStringBuilder().Clear();
+            shell.Execute(line);
+            return host.Console.ToString();
+        }
+
+        private static bool Eventually(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(10)) return false;
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+    }
+}
