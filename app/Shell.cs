@@ -28,6 +28,7 @@ namespace Obvono.App
             CloudCommands.Register(this);
             FlashCommands.Register(this);
             XpaCommands.Register(this);
+            RemoteCommands.Register(this);
         }
 
         public Settings Settings { get; }
