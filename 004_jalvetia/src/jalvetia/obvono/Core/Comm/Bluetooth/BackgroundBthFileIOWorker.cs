@@ -142,7 +142,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
             while (ResponseWait && !CancellationPending)
             {
                 Thread.Sleep(40);
-                ReadBthMessages();
+                ReadBthMessages(null);
             }
 
             //If pending cancelation did not occurs, operation was complete;
