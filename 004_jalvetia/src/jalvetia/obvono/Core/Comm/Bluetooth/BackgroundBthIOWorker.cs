@@ -275,8 +275,8 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         }
 
         /// <summary>
-        /// Routes a file reply by its command id to the matching one-shot callback. All sector and
-        /// continue-path commands share the single IO callback.
+        /// Routes a file reply by its command id to the matching one-shot callback. The delete,
+        /// directory, sector and continue-path commands share the single IO callback.
         /// </summary>
         private void DoFileAccessResponse(x1bthcommands.X1FileTrans fileTrans)
         {
@@ -326,6 +326,10 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                     }
                     break;
 
+                case EFiletransferCommand.EE_FILETRANSFER_COMMAND_FILE_DELETE:
+                case EFiletransferCommand.EE_FILETRANSFER_COMMAND_MAKE_DIRECTORY:
+                case EFiletransferCommand.EE_FILETRANSFER_COMMAND_REMOVE_DIRECTORY:
+                case EFiletransferCommand.EE_FILETRANSFER_COMMAND_IS_EXISTING:
                 case EFiletransferCommand.SECTOR_READ:
                 case EFiletransferCommand.SECTOR_WRITE:
                 case EFiletransferCommand.SECTOR_READ_CRC:
