@@ -21,9 +21,15 @@ namespace Obvono.App
 
         public static void Register(Shell shell)
         {
-            shell.Register("connect", "connect can", "connects to the system over CAN (adapter from the settings)", args =>
+            shell.Register("connect", "connect can|bt", "connects to the system over CAN or Bluetooth (as the settings say)", args =>
             {
-                if (Shell.Arg(args, 0, "connect can|bt") != "can") throw new ArgumentException("Usage: connect can|bt");
+                string transport = Shell.Arg(args, 0, "connect can|bt");
+                if (transport == "bt")
+                {
+                    BluetoothCommands.Connect(shell);
+                    return;
+                }
+                if (transport != "can") throw new ArgumentException("Usage: connect can|bt");
                 shell.Disconnect();
                 shell.Can = CanConnection.Open(shell.Settings);
                 Startup.Info("Connected over CAN: {0} devices", shell.Can.Devices.Count);

@@ -28,6 +28,7 @@ namespace Obvono.App
         public string CanAdapter => Get("CanAdapter", "simulated");
         public int CanChannel => int.Parse(Get("CanChannel", "1"));
         public string SimulatedSystem => Get("SimulatedSystem", "system");
+        public string BluetoothLink => Get("BluetoothLink", "simulated");
         public string CloudBaseUrl => Get("CloudBaseUrl", "http://127.0.0.1:5080/");
         public string SignInAuthority => Get("SignInAuthority", "http://127.0.0.1:5080");
         public string SignInClientId => Get("SignInClientId", "obvono");

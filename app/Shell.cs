@@ -26,6 +26,7 @@ namespace Obvono.App
             RemoteControlCommands.Register(this);
             CloudCommands.Register(this);
             FlashCommands.Register(this);
+            BluetoothCommands.Register(this);
         }
 
         public Settings Settings { get; }
@@ -35,6 +36,11 @@ namespace Obvono.App
         /// The CAN connection after connect can, else null.
         /// </summary>
         public CanConnection Can { get; set; }
+
+        /// <summary>
+        /// The Bluetooth connection after connect bt, else null.
+        /// </summary>
+        public BluetoothConnection Bluetooth { get; set; }
 
         /// <summary>
         /// The connected system's model (parameters, texts, menu, monitors) once it is read.
@@ -48,12 +54,12 @@ namespace Obvono.App
 
         public IGobexHandler RequireGobex()
         {
-            return Gobex ?? throw new InvalidOperationException("Not connected; type connect can first.");
+            return Gobex ?? throw new InvalidOperationException("Not connected; type connect can or connect bt first.");
         }
 
         public SystemModel RequireSystem()
         {
-            return System ?? throw new InvalidOperationException("No system data; type connect can first.");
+            return System ?? throw new InvalidOperationException("No system data; type connect can or connect bt first.");
         }
 
         public CanConnection RequireCan()
@@ -61,14 +67,22 @@ namespace Obvono.App
             return Can ?? throw new InvalidOperationException("Not connected; type connect can first.");
         }
 
+        public BluetoothConnection RequireBluetooth()
+        {
+            return Bluetooth ?? throw new InvalidOperationException("Not connected over Bluetooth; type connect bt first.");
+        }
+
         public void Disconnect()
         {
-            if (Can == null) return;
+            if (Can == null && Bluetooth == null) return;
             CanConnection can = Can;
+            BluetoothConnection bluetooth = Bluetooth;
             Can = null;
+            Bluetooth = null;
             System = null;
             Gobex = null;
-            can.Close();
+            can?.Close();
+            bluetooth?.Close();
             Startup.Info("Disconnected");
         }
 

@@ -7,7 +7,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
 {
     /// <summary>
     /// Sends one file delete command for Path and waits for the reply. The result is true only when
-    /// the send succeeded and no cancellation is pending.
+    /// the device confirmed the delete and no cancellation is pending.
     /// </summary>
     public class BackgroundBthFileDeleteWorker : BackgroundBthIOWorker
     {
@@ -110,7 +110,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
             }
 
             //If pending cancelation did not occurs, operation was complete;
-            success = !CancellationPending;
+            success = !CancellationPending & success;
 
             return success;
 

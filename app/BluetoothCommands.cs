@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Extensions.Parameter;
+using Jalvetia.obvono.Core.Utilities;
+
+namespace Obvono.App
+{
+    /// <summary>
+    /// J20: connect over Bluetooth (connect bt) and the parameter and file jobs through the
+    /// Bluetooth workers.
+    /// </summary>
+    public static class BluetoothCommands
+    {
+        private const string Usage = "bt get <guid> | set <guid> <value> | bulk <guid[=raw]...> | sync | clone | files get|put|rm <path> [file]";
+
+        public static void Register(Shell shell)
+        {
+            shell.Register("bt", Usage, "parameter and file jobs over Bluetooth", args => Run(shell, args));
+        }
+
+        /// <summary>
+        /// Opens the Bluetooth connection and reads the system's model and values.
+        /// </summary>
+        public static void Connect(Shell shell)
+        {
+            shell.Disconnect();
+            shell.Bluetooth = BluetoothConnection.Open(shell.Settings);
+            shell.System = shell.Bluetooth.ReadSystem();
+            Startup.Info("Connected over Bluetooth to {0}: {1} parameters", shell.Bluetooth.Communication.Device.DeviceName, shell.System.Root.GetAllparamGuids().Count);
+        }
+
+        private static void Run(Shell shell, string[] args)
+        {
+            BluetoothConnection bt = shell.RequireBluetooth();
+            ModelRoot model = shell.RequireSystem().Root;
+            switch (Shell.Arg(args, 0, Usage))
+            {
+                case "get":
+                    BaseParameter read = bt.Gobex.DoReadGobexValue(Parameter(model, Shell.Arg(args, 1, Usage)));
+                    if (read == null) throw new TimeoutException("The system did not answer.");
+                    Print(shell, read);
+                    break;
+                case "set":
+                    BaseParameter parameter = Parameter(model, Shell.Arg(args, 1, Usage));
+                    SetValue(parameter, Shell.Arg(args, 2, Usage));
+                    bt.Gobex.DoWriteGobexValueAsync(parameter).GetAwaiter().GetResult();
+                    Print(shell, parameter);
+                    break;
+                case "bulk":
+                    Bulk(shell, bt, model, args.Skip(1).ToList());
+                    break;
+                case "sync":
+                    if (bt.Communication.SyncAccessory(model, null) == null) throw new TimeoutException("The system did not answer.");
+                    Startup.Info("Read the values of {0} parameters", model.GetAllparamGuids().Count);
+                    break;
+                case "clone":
+                    List<uint> guids = model.GetAllClonableParamGuids();
+                    int count = guids.Count;
+                    if (!bt.Communication.SendModelRoot(model, null, guids)) throw new IOException("The system did not take the values.");
+                    Startup.Info("Wrote the values of {0} parameters", count);
+                    break;
+                case "files":
+                    Files(bt, args);
+                    break;
+                default:
+                    throw new ArgumentException("Usage: " + Usage);
+            }
+        }
+
+        /// <summary>
+        /// GUIDs alone are read into their parameters; GUID=raw pairs are written as they are.
+        /// </summary>
+        private static void Bulk(Shell shell, BluetoothConnection bt, ModelRoot model, List<string> items)
+        {
+            if (items.Count == 0) throw new ArgumentException("Usage: " + Usage);
+            if (items.All(item => item.Contains('=')))
+            {
+                Dictionary<uint, uint> values = items.Select(item => item.Split('=')).ToDictionary(pair => Numbers.ParseUInt(pair[0]), pair => Numbers.ParseUInt(pair[1]));
+                bt.Communication.WriteGobexValues(values, null, null);
+                Startup.Info("Wrote {0} values", values.Count);
+                return;
+            }
+            List<BaseParameter> read = bt.Communication.ReadParamsBulk(items.Select(item => Parameter(model, item)).ToList(), null);
+            if (read == null) throw new TimeoutException("The system did not answer.");
+            read.ForEach(parameter => Print(shell, parameter));
+        }
+
+        private static void Files(BluetoothConnection bt, string[] args)
+        {
+            const string usage = "bt files get <path> <file> | bt files put <path> <file> | bt files rm <path>";
+            string path = Shell.Arg(args, 2, usage);
+            switch (Shell.Arg(args, 1, usage))
+            {
+                case "get":
+                    byte[] content = bt.Gobex.ReadFileAsync(path, null, false).GetAwaiter().GetResult();
+                    if (content == null) throw new IOException("The system could not read " + path);
+                    File.WriteAllBytes(Shell.Arg(args, 3, usage), content);
+                    Startup.Info("Read {0} ({1} bytes) to {2}", path, content.Length, args[3]);
+                    break;
+                case "put":
+                    if (!bt.Gobex.WriteFileAsync(path, File.ReadAllBytes(Shell.Arg(args, 3, usage)), null).GetAwaiter().GetResult()) throw new IOException("The system could not write " + path);
+                    Startup.Info("Wrote {0} to {1}", args[3], path);
+                    break;
+                case "rm":
+                    if (!bt.Gobex.DeleteFileAsync(path).GetAwaiter().GetResult()) throw new IOException("The system could not delete " + path);
+                    Startup.Info("Deleted {0}", path);
+                    break;
+                default:
+                    throw new ArgumentException("Usage: " + usage);
+            }
+        }
+
+        private static BaseParameter Parameter(ModelRoot model, string guid)
+        {
+            return model.GetParameterRef(Numbers.ParseUInt(guid)) as BaseParameter ?? throw new ArgumentException("No parameter " + guid);
+        }
+
+        private static void SetValue(BaseParameter parameter, string value)
+        {
+            switch (parameter)
+            {
+                case Int32Parameter int32Parameter:
+                    int32Parameter.SetValue(ParamHelper.ConvertToNumber<int>(value, parameter));
+                    break;
+                case Float32Parameter float32Parameter:
+                    float32Parameter.SetValue(ParamHelper.ConvertToNumber<float>(value, parameter));
+                    break;
+                case EnumParameter enumParameter:
+                    enumParameter.SetValue(Numbers.ParseUInt(value));
+                    break;
+                default:
+                    throw new ArgumentException("bt set writes numbers and enumerations only.");
+            }
+        }
+
+        private static void Print(Shell shell, BaseParameter parameter)
+        {
+            shell.Output.WriteLine("0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, Convert.ToString(parameter.ActualValue, CultureInfo.InvariantCulture));
+        }
+    }
+}
