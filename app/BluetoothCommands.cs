@@ -30,6 +30,7 @@ namespace Obvono.App
             shell.Disconnect();
             shell.Bluetooth = BluetoothConnection.Open(shell.Settings);
             shell.System = shell.Bluetooth.ReadSystem();
+            shell.Gobex = shell.Bluetooth.Gobex;
             Startup.Info("Connected over Bluetooth to {0}: {1} parameters", shell.Bluetooth.Communication.Device.DeviceName, shell.System.Root.GetAllparamGuids().Count);
         }
 

@@ -41,7 +41,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
 
         public void DoWriteGobexValue(BaseParameter baseParameter, EventHandler<bool> completed)
         {
-            bool written = _communication.SendParam(baseParameter, null);
+            bool written = Write(baseParameter);
             completed?.Invoke(this, written);
         }
 
@@ -54,11 +54,23 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         {
             return Task.Run(() =>
             {
-                if (!_communication.SendParam(baseParameter, null))
+                if (!Write(baseParameter))
                 {
                     throw new IOException($"The system did not take the value of 0x{baseParameter.Guid:X8}.");
                 }
             });
+        }
+
+        /// <summary>
+        /// The single-value worker carries numbers; texts and byte arrays go as byte blocks.
+        /// </summary>
+        private bool Write(BaseParameter baseParameter)
+        {
+            if (baseParameter.DataType == ParameterDataType.String || baseParameter.DataType == ParameterDataType.ByteArray)
+            {
+                return _communication.SendByteArray(baseParameter.Guid, baseParameter.GetValueBytes(), null) != null;
+            }
+            return _communication.SendParam(baseParameter, null);
         }
 
         /// <summary>

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Jalvetia.Obvono.Core.Comm.Bluetooth;
+using Jalvetia.Obvono.Core.Comm.Bluetooth.x1bthcommands;
+using Jalvetia.Obvono.Core.DataModel;
+using Obvono.Stubs;
+using Obvono.Stubs.BluetoothLink;
+using Obvono.SampleSystemBuilder;
+using Obvono.Tests.Model;
+using Xunit;
+
+namespace Obvono.Tests.Bluetooth
+{
+    /// <summary>
+    /// The rules the Bluetooth jobs rest on: the framing of the packing, the sequence numbers, the
+    /// bulk batches with the programmer GUID, and the reply timeout.
+    /// </summary>
+    public class BluetoothRuleTests
+    {
+        private const uint ProgrammerGuid = 0x81E10006;
+
+        [Fact]
+        public void FramesAreTakenWhenCompleteWhateverTheReadsCarry()
+        {
+            byte[] first = BluetoothPacking.Serialize(new X1Payload { gobex = new X1Gobex { guid = 0x80600001, simple_val = 7 } }, 1, 0);
+            byte[] second = BluetoothPacking.Serialize(new X1Payload { filetrans = new X1FileTrans { ftcmd_guid = 3, sector_data = new byte[300] } }, 2, 0);
+            byte[] other = BluetoothPacking.Serialize(new X1Payload { gobex = new X1Gobex { guid = 5 } }, 3, 1);
+            var wire = new MemoryStream();
+            var stream = new ObvonoStream<Stream>(wire);
+            var packing = new BluetoothPacking();
+
+            Feed(wire, new byte[] { 0x00, 0x13 }.Concat(first).Concat(second.Take(5)).ToArray());
+            packing.ReadFromStream(stream);
+            Assert.Single(packing.RxItems);
+
+            Feed(wire, second.Skip(5).Concat(other).ToArray());
+            packing.ReadFromStream(stream);
+
+            BthProtobufCmdV0[] commands = packing.RxItems.ToArray();
+            Assert.Equal(new uint[] { 1, 2 }, commands.Select(command => command.SequenceNumber));
+            Assert.Equal(7u, commands[0].PbCmd.gobex.simple_val);
+            Assert.Equal(300, commands[1].PbCmd.filetrans.sector_data.Length);
+            Assert.Equal(0, packing.ReadFromStream(stream));
+        }
+
+        [Fact]
+        public void EachRequestOfAWorkerTakesTheNextSequenceNumber()
+        {
+            using (var bench = new Bench())
+            {
+                Stream file = bench.Communication.ReadFile("system/params.pb", null, true);
+
+                Assert.Equal(File.ReadAllBytes(Path.Combine(bench.Folder, "02-master", "files", "system", "params.pb")), ((MemoryStream)file).ToArray());
+                // open, two reads of 256 bytes and the empty one, close
+                Assert.Equal(new uint[] { 1, 2, 3, 4, 5 }, bench.Received.Select(command => command.SequenceNumber));
+                Assert.Equal(new uint[] { 1, 3, 3, 3, 2 }, bench.Received.Select(command => command.PbCmd.filetrans.ftcmd_guid));
+            }
+        }
+
+        [Fact]
+        public void BulkReadsGoInBatchesOf31WithTheProgrammerGuid()
+        {
+            using (var bench = new Bench())
+            {
+                var model = new SampleModel();
+                List<BaseParameter> eight = model.Root.GetAllparamGuids().Select(guid => (BaseParameter)model.Root.GetParameterRef(guid)).ToList();
+                List<BaseParameter> forty = Enumerable.Repeat(eight, 5).SelectMany(list => list).ToList();
+
+                bench.Communication.ReadParamsBulk(forty, null);
+                bench.Communication.SyncAccessory(model.Root, null);
+
+                List<List<uint>> batches = bench.Received.Select(command => command.PbCmd.gobexbulk.guidlist).ToList();
+                Assert.Equal(new[] { 32, 10, 9 }, batches.Select(batch => batch.Count));
+                Assert.All(batches, batch => Assert.Equal(ProgrammerGuid, batch.Last()));
+                Assert.Equal(forty.Take(31).Select(parameter => parameter.Guid), batches[0].Take(31));
+                Assert.Equal(60, ((Int32Parameter)model.Root.GetParameterRef(SampleSystem.MaxSpeed)).ActualValue);
+            }
+        }
+
+        [Fact]
+        public void DirectoryCommandsAreAnsweredThroughTheFileCommandWorker()
+        {
+            using (var bench = new Bench())
+            {
+                var handler = new BluetoothGobexHandler(bench.Communication);
+
+                Assert.True(handler.MakeDirectory("system/new").Result);
+                Assert.True(Directory.Exists(Path.Combine(bench.Folder, "02-master", "files", "system", "new")));
+                Assert.True(handler.IsDirectoryExisting("system/new").Result);
+                Assert.True(handler.RemoveDirectory("system/new").Result);
+                Assert.False(handler.IsDirectoryExisting("system/new").Result);
+                Assert.False(handler.RemoveDirectory("system/new").Result);
+            }
+        }
+
+        [Fact]
+        public void AWorkerWithoutReplyIsCancelledAfterItsTimeout()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                using (var client = new TcpClient())
+                {
+                    client.Connect((IPEndPoint)silent.LocalEndpoint);
+                    var model = new SampleModel();
+                    var worker = new QuickReadWorker(new ObvonoStream<Stream>(client.GetStream()), (BaseParameter)model.Root.GetParameterRef(SampleSystem.MaxSpeed));
+                    RunWorkerCompletedEventArgs outcome = null;
+                    var done = new ManualResetEventSlim();
+                    worker.RunWorkerCompleted += (sender, e) => { outcome = e; done.Set(); };
+                    Stopwatch watch = Stopwatch.StartNew();
+
+                    worker.RunWorkerAsync();
+
+                    Assert.True(done.Wait(5000));
+                    Assert.True(outcome.Cancelled);
+                    Assert.InRange(watch.ElapsedMilliseconds, 250, 3000);
+                }
+            }
+            finally
+            {
+                silent.Stop();
+            }
+        }
+
+        private static void Feed(MemoryStream wire, byte[] bytes)
+        {
+            long position = wire.Position;
+            wire.Seek(0, SeekOrigin.End);
+            wire.Write(bytes, 0, bytes.Length);
+            wire.Position = position;
+        }
+
+        /// <summary>
+        /// The single-value worker with a reply timeout of 300 ms instead of 12 s.
+        /// </summary>
+        private sealed class QuickReadWorker : BackgroundBthParamRWWorker
+        {
+            public QuickReadWorker(IObvonoStream stream, BaseParameter parameter) : base(stream, parameter, false)
+            {
+            }
+
+            protected override int AccessoryTimeoutMS => 300;
+        }
+
+        /// <summary>
+        /// The program's Bluetooth connection over the stand-in link to a fresh copy of the sample
+        /// system, with the commands the device received.
+        /// </summary>
+        private sealed class Bench : IDisposable
+        {
+            private readonly SimulatedBluetoothLink _link;
+
+            public Bench()
+            {
+                Folder = Path.Combine(Path.GetTempPath(), "obvono-bt-" + Guid.NewGuid().ToString("N"));
+                string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-system");
+                foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
+                {
+                    string copy = Path.Combine(Folder, file.Substring(sample.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                    File.Copy(file, copy);
+                }
+                _link = new SimulatedBluetoothLink(SimulatedX1System.Load(Folder));
+                _link.Received += command => { lock (Received) Received.Add(command); };
+                Communication = new BluetoothCommunication(_link.Open, new[] { _link.Device });
+                Communication.Connect(_link.Device);
+            }
+
+            public string Folder { get; }
+            public BluetoothCommunication Communication { get; }
+            public List<BthProtobufCmdV0> Received { get; } = new List<BthProtobufCmdV0>();
+
+            public void Dispose()
+            {
+                Communication.Disconnect();
+                _link.Dispose();
+                try { Directory.Delete(Folder, true); } catch (IOException) { }
+            }
+        }
+    }
+}
