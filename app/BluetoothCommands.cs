@@ -19,7 +19,7 @@ namespace Obvono.App
 
         public static void Register(Shell shell)
         {
-            shell.Register("bt", Usage, "parameter and file jobs over Bluetooth", args => Run(shell, args));
+            shell.Register("bt", "bt get|set|bulk|sync|clone|files ...", "jobs over Bluetooth: get <guid>, set <guid> <value>, bulk <guid[=raw]...>, sync, clone, files get|put|rm <path> [file]", args => Run(shell, args));
         }
 
         /// <summary>
