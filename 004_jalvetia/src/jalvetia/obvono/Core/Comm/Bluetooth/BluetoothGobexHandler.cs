@@ -199,19 +199,29 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
 
         #region Configurations
 
+        /// <summary>
+        /// Sends a message as the byte array the system keeps under its GUID.
+        /// </summary>
+        private async Task<SystemWritingResponse> WriteMessage<T>(Jalvetia.Edes.Output.Guids guid, T message)
+        {
+            var data = new System.IO.MemoryStream();
+            ProtoBuf.Serializer.Serialize(data, message);
+            return await WriteByteArrayToSystem((uint)guid, data.ToArray()) ? SystemWritingResponse.Successful : SystemWritingResponse.WritingFailure;
+        }
+
         public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList)
         {
-            throw new NotSupportedException("The Bluetooth connection has no way to write the MIO configuration.");
+            return WriteMessage(Jalvetia.Edes.Output.Guids.GUID_PS_MIO_MAPPING, mappedIoList);
         }
 
         public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig)
         {
-            throw new NotSupportedException("The Bluetooth connection has no way to write the seat configuration.");
+            return WriteMessage(Jalvetia.Edes.Output.Guids.GUID_PS_SEAT_CONFIGURATION, seatConfig);
         }
 
         public Task<SystemWritingResponse> DoResetBatteryStatisticConfigAsync(jalvetia_ex1_bbc_battery_statistic.BatteryStatisticData batteryStatisticData)
         {
-            throw new NotSupportedException("The Bluetooth connection has no way to reset the battery statistics.");
+            return WriteMessage(Jalvetia.Edes.Output.Guids.GUID_PS_BATTERY_STATISTIC, batteryStatisticData);
         }
 
         #endregion
