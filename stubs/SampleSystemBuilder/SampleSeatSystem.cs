@@ -1,3 +1,6 @@
+// Part of the stand-in for the wheelchair electronics (the simulated X1 system): the builder of the sample
+// system's device files (stubs/sample-system), in the formats the program reads from a real system.
+
 using System;
 using System.Collections.Generic;
 using System.IO;
