@@ -55,6 +55,43 @@ namespace belviVel
         private bool ShouldSerializefunctionId() { return functionIdSpecified; }
         private void ResetfunctionId() { functionIdSpecified = false; }
 
+        /// <summary>
+        /// The switch input mapped (inputId).
+        /// </summary>
+        public uint SwitchGuid
+        {
+            get { return inputId; }
+        }
+
+        /// <summary>
+        /// The function mapped (functionId), 0 when none.
+        /// </summary>
+        public uint FunctionGuid
+        {
+            get { return functionId; }
+        }
+
+        // The references below are the editors' links to the definitions and the device; they are
+        // not serialized.
+        public global::Jalvetia.Obvono.Core.DataModel.X1TopoDevice DeviceReference { get; set; }
+
+        public global::Jalvetia.Obvono.Core.DataModel.SwitchDefinition SwitchReference { get; set; }
+
+        private global::Jalvetia.Obvono.Core.DataModel.FunctionDefinition _functionReference;
+        /// <summary>
+        /// Setting it sets functionId to the function's GUID (0 for none).
+        /// </summary>
+        public global::Jalvetia.Obvono.Core.DataModel.FunctionDefinition FunctionReference
+        {
+            get { return _functionReference; }
+            set
+            {
+                _functionReference = value;
+                functionId = value != null ? value.Guid : 0U;
+                OnPropertyChanged("FunctionReference");
+            }
+        }
+
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         protected virtual void OnPropertyChanged(string propertyName)
