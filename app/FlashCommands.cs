@@ -26,8 +26,8 @@ namespace Obvono.App
             shell.Register("flash", "flash <file.xfp|file.xfw> [model-number ...]", "firmware update of the compatible devices (only those of the model numbers given)", args => Flash(shell, args));
             shell.Register("lss", "lss [first-node-id]", "gives node ids (from 16) to the devices that have none", args => Lss(shell, args));
 
-            const string brandingUsage = "branding read [node] | branding write <node> <oemId>";
-            shell.Register("branding", brandingUsage, "device branding (on the logical master also the OEM inclusion list)", args => Branding(shell, args, brandingUsage));
+            const string brandingUsage = "branding read [node] | branding write <node> <oemId> | branding request [node]";
+            shell.Register("branding", brandingUsage, "device branding (on the logical master also the OEM inclusion list); request: the start manager's branding request", args => Branding(shell, args, brandingUsage));
 
             const string xfwListUsage = "xfwlist write <file.xfp> | xfwlist has|get|delete";
             shell.Register("xfwlist", xfwListUsage, "the XFW package list on the logical master", args => XfwList(shell, args, xfwListUsage));
@@ -141,6 +141,12 @@ namespace Obvono.App
                 }
                 Startup.Info("Node {0} branded for OEM {1}", device.Session.NodeId, oemId);
             }
+            else if (args[0] == "request")
+            {
+                Device device = DeviceOrMaster(shell, args, 1);
+                flashWriter.RequestBranding(device);
+                Startup.Info("Branding request sent to node {0}", device.Session.NodeId);
+            }
             else throw new ArgumentException("Usage: " + usage);
         }
 
@@ -151,6 +157,7 @@ namespace Obvono.App
             {
                 case "write":
                     string file = Shell.Arg(args, 1, usage);
+                    if (!Path.GetExtension(file).Equals(".xfp")) throw new ArgumentException("Unsupported file type: " + file);
                     flashWriter.WriteXfp(new XfpFile(file, File.ReadAllBytes(file)), false);
                     Startup.Info("Package list written from {0}", file);
                     break;
@@ -158,7 +165,7 @@ namespace Obvono.App
                     shell.Output.WriteLine("Package list on the device: {0}", flashWriter.HasXfwList() ? "yes" : "no");
                     break;
                 case "get":
-                    shell.Output.WriteLine(flashWriter.GetXfwList());
+                    shell.Output.WriteLine(flashWriter.HasXfwList() ? flashWriter.GetXfwList() : "The device has no package list.");
                     break;
                 case "delete":
                     flashWriter.DeleteXfwList();

@@ -46,7 +46,12 @@ namespace X1FlashWriterSimple
             try
             {
                 up.Connect(api, channel);
-                up.DoUpdate(updateFile, modelNumbers);
+                // With model numbers, compatible devices of other models are skipped: an update
+                // that wrote no device is no success.
+                if (up.DoUpdate(updateFile, modelNumbers).Count == 0)
+                {
+                    throw new Exception("No device of the model numbers " + string.Join(", ", modelNumbers ?? new List<string>()) + " was updated!");
+                }
                 up.Disconnect();
                 Console.WriteLine("*** FW Update successful ***");
                 return true;                

@@ -55,6 +55,7 @@ namespace Obvono.Tests.Flash
                 string devices = host.Run("devices");
                 Assert.Contains("application: 04.001.000", devices);
                 Assert.Contains("application: 03.002.007", devices);
+                Assert.Contains("No device of the model numbers A6-9999XXXX was updated!", host.Run("flash " + package + " A6-9999XXXX"));
             }
         }
 
@@ -105,7 +106,9 @@ namespace Obvono.Tests.Flash
                 string package = Firmware.Write(host.PathOf("system.xfp"), Firmware.Xfp(new[] { PowerBaseType, MasterType }, null, PowerBase330, Master410));
                 host.Run("connect can");
 
+                Assert.Contains("The device has no package list.", host.Run("xfwlist get"));
                 host.Run("xfwlist write " + package);
+                Assert.Contains("Error: Unsupported file type", host.Run("xfwlist write " + Firmware.Write(host.PathOf("pb.xfw"), PowerBase330)));
                 Assert.Contains("Package list on the device: yes", host.Run("xfwlist has"));
                 string list = host.Run("xfwlist get");
                 Assert.Contains("FileName: 81000002.xfw\nVersion: 3.3.0", list);
@@ -130,7 +133,7 @@ namespace Obvono.Tests.Flash
         }
 
         [Fact]
-        public void TestSoftwareStartReachesTheStartManager()
+        public void TestSoftwareStartAndBrandingRequestReachTheStartManager()
         {
             using (var host = new TestHost())
             {
@@ -138,6 +141,8 @@ namespace Obvono.Tests.Flash
 
                 host.Run("testsw 5");
                 Assert.Contains("2FFF:2  4 bytes: 05 00 00 00", host.Run("sdo read 5 0x2FFF 2"));
+                host.Run("branding request 5");
+                Assert.Contains("2FFF:2  4 bytes: 09 00 00 00", host.Run("sdo read 5 0x2FFF 2"));
             }
         }
 
