@@ -24,8 +24,11 @@ using Jalvetia.Obvono.Core.Logic.CloudClient;
 using Jalvetia.Obvono.Core.Utilities.Security;
 using Jalvetia.Obvono.Logic.CloudClient;
 using Obvono.Stubs.Cloud;
+using X1FlashWriterLib.Core;
 using BaseResponse = Jalvetia.Obvono.Cloud.Models.Response.BaseResponse;
 using RegisteredDevice = Jalvetia.Obvono.Cloud.Models.RegisteredDevice;
+using Exception = jalvetia.ex1.logicalMaster.errorHandling.Exception;
+using Device = X1FlashWriterLib.Core.Device;
 
 namespace Obvono.App
 {
@@ -80,7 +83,7 @@ namespace Obvono.App
             shell.Register("features", "features [brand] [feature...]", "the cloud feature access of the signed-in user", args =>
                 cloud.Features(shell.Output, args.Length > 0 ? uint.Parse(args[0]) : (uint)BrandingFactory.Type, args.Skip(1)));
             shell.Register("legacy", "legacy <subcommand> ...", "the legacy cloud service (legacy alone lists the subcommands)", args =>
-                cloud.Legacy.Run(shell.Output, args));
+                cloud.Legacy.Run(shell, args));
             const string downloadUsage = "download <url|name> <file>";
             shell.Register("download", downloadUsage, "downloads a file from the web update server", args =>
             {
@@ -224,6 +227,7 @@ namespace Obvono.App
             public void Login(string username, string password, string pin)
             {
                 _signedIn = false;
+                Online.CurrentUserDetails = null;
                 _browser.Username = username;
                 _browser.Password = password;
                 Accepted(Wait(Online.GetAuthorization()), "Sign-in");
@@ -239,7 +243,9 @@ namespace Obvono.App
 
             public void LoginOffline(int id, string pin)
             {
-                UserDetailsResponse user = Accepted(Online.GetUserDetailsOffline(new OfflineLogin { Id = id, Pin = pin }), "Offline login");
+                UserDetailsResponse user = Online.GetUserDetailsOffline(new OfflineLogin { Id = id, Pin = pin });
+                _signedIn &= user.StatusCode == ResponseStatusCode.GENERAL_SUCCESS;
+                Accepted(user, "Offline login");
                 Startup.Info("Signed in offline as {0} {1} (user {2}); offline time left {3:d\\d\\ hh\\:mm}.", user.FirstName, user.LastName, user.Id, Online.OfflineTimeCountdown);
             }
 
@@ -318,13 +324,15 @@ namespace Obvono.App
                 _service = service;
             }
 
-            public void Run(TextWriter output, string[] args)
+            public void Run(Shell shell, string[] args)
             {
+                TextWriter output = shell.Output;
                 string command = Shell.Arg(args, 0, Usage);
                 string sub = args.Length > 1 ? args[1] : null;
                 if (command == "login")
                 {
                     var login = new CloudUserLogin { Username = Shell.Arg(args, 1, Usage), Password = Shell.Arg(args, 2, Usage) };
+                    _login = null;
                     _user = Accepted(Wait(_service.GetUserDetails(login)), "Legacy sign-in");
                     _login = login;
                     Describe(output, _user);
@@ -342,11 +350,11 @@ namespace Obvono.App
                         WriteUsers(output, Wait(_service.QueryUsers(_login, Ids(args.Skip(1), Usage))));
                         break;
                     case "log":
-                        Wait(_client.AddConnectionLogEntryAsync(LogEntry(Shell.Arg(args, 1, Usage))));
+                        Wait(_client.AddConnectionLogEntryAsync(LogEntry(shell.Can, Shell.Arg(args, 1, Usage))));
                         Startup.Info("Connection logged.");
                         break;
                     case "session start":
-                        ConnectionLogEntry entry = LogEntry(Shell.Arg(args, 2, Usage));
+                        ConnectionLogEntry entry = LogEntry(shell.Can, Shell.Arg(args, 2, Usage));
                         _sessionId = Wait(_client.CreateConnectionLogSessionAsync(new ConnectionLogSessionCreate
                         {
                             UserEmail = entry.UserEmail, Password = entry.Password, UserIdObvonoW = entry.UserIdObvonoW, IpAddressObvonoW = entry.IpAddressObvonoW,
@@ -387,7 +395,8 @@ namespace Obvono.App
                         Wait(_client.SendErrorLog(new ChairDiagnostics
                         {
                             UserEmail = _login.Username, Password = _login.Password, ChairInformations = new ChairInfo { ChairSerialNumber = Shell.Arg(args, 2, Usage) },
-                            SystemDetails = new SystemInfo[0], ErrorLog = new Error[0]
+                            SystemDetails = shell.Can?.Devices.Select(SystemDetail).ToArray() ?? new SystemInfo[0],
+                            ErrorLog = shell.Can == null ? new Error[0] : SeatCommands.ReadErrors(shell, SeatCommands.ErrorHandler(shell)).Select(ErrorEntry).ToArray()
                         }));
                         Startup.Info("Diagnostics uploaded.");
                         break;
@@ -402,17 +411,40 @@ namespace Obvono.App
             }
 
             /// <summary>
-            /// This program is the writing side; the remote (reading) side and the system's parts are
-            /// not known here.
+            /// This program is the writing side; the remote (reading) side is not known here. The
+            /// logical master and power base are those of the system connected over CAN, if any.
             /// </summary>
-            private ConnectionLogEntry LogEntry(string chair)
+            private ConnectionLogEntry LogEntry(CanConnection can, string chair)
             {
+                HwVersion master = can?.Sdo.LogicalMaster?.HwVersion, powerBase = can?.Sdo.PowerBase?.HwVersion;
                 return new ConnectionLogEntry
                 {
                     UserEmail = _login.Username, Password = _login.Password, UserIdObvonoW = _user.Id.ToString(), IpAddressObvonoW = string.Empty,
                     AccessLevelObvonoW = _user.Access?.FirstOrDefault()?.AccessLevel.ToString() ?? string.Empty, UserIdObvonoR = string.Empty,
-                    IpAddressObvonoR = string.Empty, AccessLevelObvonoR = string.Empty, WheelchairSn = chair, LogicalMasterSn = string.Empty,
-                    LogicalMasterModel = string.Empty, PowerbaseSn = string.Empty, PowerbaseModel = string.Empty, SessionID = _sessionId ?? string.Empty
+                    IpAddressObvonoR = string.Empty, AccessLevelObvonoR = string.Empty, WheelchairSn = chair, LogicalMasterSn = master?.SerialNumber().ToString() ?? string.Empty,
+                    LogicalMasterModel = master?.ModelNumber() ?? string.Empty, PowerbaseSn = powerBase?.SerialNumber().ToString() ?? string.Empty,
+                    PowerbaseModel = powerBase?.ModelNumber() ?? string.Empty, SessionID = _sessionId ?? string.Empty
+                };
+            }
+
+            private static SystemInfo SystemDetail(Device device)
+            {
+                HwVersion hardware = device.HwVersion;
+                return new SystemInfo
+                {
+                    SystemName = device.DeviceName, OemInfo = hardware.OemInformation().Trim(), Model = hardware.ModelNumber(),
+                    SwVersion = device.MainApplicationSwVersion?.GetVersionString() ?? string.Empty,
+                    HwVersion = hardware.MajorHwVersion() + "." + hardware.MinorHwVersion(), SerialNumber = hardware.SerialNumber().ToString()
+                };
+            }
+
+            private static Error ErrorEntry(Exception error)
+            {
+                return new Error
+                {
+                    ErrorId = error.id.ToString(), DeviceType = error.deviceType.ToString(), DeviceSerialNumber = error.deviceSerialNumber.ToString(),
+                    Date = string.Format("{0:D4}-{1:D2}-{2:D2} {3:D2}:{4:D2}:{5:D2}", error.timestamp.date.year, error.timestamp.date.month, error.timestamp.date.day,
+                        error.timestamp.time.hours, error.timestamp.time.minutes, error.timestamp.time.seconds)
                 };
             }
         }

@@ -101,16 +101,14 @@ namespace Obvono.App
             const string errorsUsage = "errors | errors save|load <file>";
             shell.Register("errors", errorsUsage, "the system's error history; save: as one history message; load: a system error file", args =>
             {
-                var handler = new X1ExceptionHandlerIO();
-                handler.OnReadError += (code, name) => shell.Output.WriteLine("Error file {0}: read error {1} ({2})", name, code, ReadErrorText(code));
+                X1ExceptionHandlerIO handler = ErrorHandler(shell);
                 if (args.Length > 0 && args[0] == "load")
                 {
                     PrintErrors(shell.Output, handler.ReadX1ExceptionFromFile(Shell.Arg(args, 1, errorsUsage)));
                     return;
                 }
                 SystemModel system = shell.RequireSystem();
-                string path = shell.RequireGobex().ReadGobexString(ErrorDataPathGuid);
-                List<Exception> exceptions = handler.GetExceptionData(shell.RequireGobex().ReadFileAsync(path, null, false).Result, path);
+                List<Exception> exceptions = ReadErrors(shell, handler);
                 if (args.Length == 0)
                 {
                     PrintErrors(shell.Output, exceptions);
@@ -363,6 +361,25 @@ namespace Obvono.App
             {
                 output.WriteLine("  monitor 0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, monitor.ActualValue);
             }
+        }
+
+        /// <summary>
+        /// The error file reader; a record it cannot read is told on the shell's output and ends the reading.
+        /// </summary>
+        public static X1ExceptionHandlerIO ErrorHandler(Shell shell)
+        {
+            var handler = new X1ExceptionHandlerIO();
+            handler.OnReadError += (code, name) => shell.Output.WriteLine("Error file {0}: read error {1} ({2})", name, code, ReadErrorText(code));
+            return handler;
+        }
+
+        /// <summary>
+        /// The connected system's error history: the file whose path the logical master gives.
+        /// </summary>
+        public static List<Exception> ReadErrors(Shell shell, X1ExceptionHandlerIO handler)
+        {
+            string path = shell.RequireGobex().ReadGobexString(ErrorDataPathGuid);
+            return handler.GetExceptionData(shell.RequireGobex().ReadFileAsync(path, null, false).Result, path);
         }
 
         private static void PrintErrors(TextWriter output, List<Exception> exceptions)

@@ -14,6 +14,11 @@ namespace CloudServer
 {
     public partial class StandInCloud
     {
+        /// <summary>
+        /// The domain of the legacy service: the client files its access answer under this domain (Quantum).
+        /// </summary>
+        private const uint LegacyDomain = 10;
+
         private readonly Dictionary<string, (User User, bool Open, int Changes)> _sessions = new Dictionary<string, (User, bool, int)>();
 
         /// <summary>
@@ -112,10 +117,19 @@ namespace CloudServer
             switch (name)
             {
                 case "accesslevelget_v2":
-                    JObject access = user.Access.FirstOrDefault();
+                    // The answer is the access for the legacy service's domain; it holds until the
+                    // earlier of its access-level and licence expiry, so an expired access is refused.
+                    JObject access = user.Access.FirstOrDefault(a => (uint?)a["domainCode"] == LegacyDomain);
+                    DateTime end = new[] { access?["accessLevelExpiration"], access?["licenseExpiration"] }.Min(date => (DateTime?)date ?? DateTime.MinValue);
+                    if (end <= DateTime.Now)
+                    {
+                        SendJson(response, 200, Status("INVALID_USER_OR_PASSWORD", access == null ? $"No access for domain {LegacyDomain}" : $"Access for domain {LegacyDomain} expired"));
+                        break;
+                    }
+
                     JObject reply = Status("USER_VALIDATION_SUCCESS", string.Empty);
-                    reply["accessLevel"] = (string)access?["accessLevel"] ?? "User";
-                    reply["grantedAccessPeriod"] = ((int?)access?["revalidatePeriod"] ?? 0).ToString();
+                    reply["accessLevel"] = (string)access["accessLevel"] ?? "User";
+                    reply["grantedAccessPeriod"] = ((int)Math.Min((int?)access["revalidatePeriod"] ?? 0, (end - DateTime.Now).TotalSeconds)).ToString();
                     reply["deviceOSList"] = new JArray(Enumerable.Range(0, user.MaxNrDevices).Select(slot => slot < user.Devices.Count ? user.Devices[slot].OperatingSystem : string.Empty));
                     reply["listOfRegisteredDevice"] = new JArray(user.Devices.Select(d => new JObject { ["deviceHash"] = d.Uuid, ["deviceName"] = d.Name, ["deviceOS"] = d.OperatingSystem }));
                     reply["userName"] = user.FirstName + " " + user.LastName;

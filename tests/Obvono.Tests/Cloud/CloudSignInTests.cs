@@ -38,6 +38,10 @@ namespace Obvono.Tests.Cloud
                 Assert.Contains("Error: Sign-in refused: INTERNAL_FAILURE (access_denied: Invalid user or password)", cloud.Run("login anna.berg wrong"));
                 Assert.Contains("Error: Sign-in refused: INTERNAL_FAILURE (access_denied: Login failed: password expired)", cloud.Run("login eva.holm old-pass"));
                 Assert.Contains("Error: Not signed in to the cloud; use login first.", cloud.Run("user"));
+                Assert.Contains("Error: Not signed in; use login first.", cloud.Run("features 9"));
+                cloud.Run("login anna.berg dealer-pass 4711");
+                Assert.Contains("Error: Offline login refused: INVALID_USER_OR_PASSWORD", cloud.Run("login offline 5 0000"));
+                Assert.Contains("Error: Not signed in to the cloud; use login first.", cloud.Run("user"));
             }
         }
 

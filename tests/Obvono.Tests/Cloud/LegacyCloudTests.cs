@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Jalvetia.Obvono.Core.Logic.CloudClient;
@@ -18,11 +19,12 @@ namespace Obvono.Tests.Cloud
             {
                 string user = cloud.Run("legacy login anna.berg dealer-pass");
                 Assert.Contains("User 5: Anna Berg", user);
-                Assert.Contains("brand 10 Quantum: Dealer until", user);
+                Assert.Contains("brand 10 Quantum: Service until", user);
                 Assert.Contains("licence Unlimited until 9999-12-31 23:59, revalidate every 604800 s, None, 0 feature rules: valid", user);
                 Assert.Contains("devices: 1 of 2", user);
                 Assert.Contains("Info: Device registered with the legacy cloud service.", cloud.Run("legacy register bench"));
                 Assert.Contains("eva.holm", cloud.Run("legacy users 9"));
+                cloud.Run("connect can");
                 cloud.Run("legacy log SN-1");
                 cloud.Run("legacy session start SN-1");
                 cloud.Run("legacy session add MaxSpeed 60 70");
@@ -33,8 +35,12 @@ namespace Obvono.Tests.Cloud
 
                 Assert.Equal(2, cloud.Server.Users[0].Devices.Count);
                 Assert.Equal("SN-1", (string)cloud.Server.ConnectionLog.Single()["wheelchairSN"]);
+                Assert.Equal("210417 A6-0102XXXX 210001 A6-0064XXXX", string.Join(" ", new[] { "logicalMasterSN", "logicalMasterModel", "powerbaseSN", "powerbaseModel" }
+                    .Select(field => (string)cloud.Server.ConnectionLog.Single()[field])));
                 Assert.Equal(new byte[] { 0, 10, 13, 255, 45, 45 }, cloud.Server.Configurations["SN-1/chair.xpa"]);
                 Assert.Equal("SN-1", (string)cloud.Server.Diagnostics.Single()["chairInfo"]["chairSerialNumber"]);
+                Assert.Equal(new[] { "210001", "210417", "200933" }, cloud.Server.Diagnostics.Single()["systemDetail"].Select(device => (string)device["serialNumber"]));
+                Assert.Equal(new[] { "2022-01-20 23:59:58", "2021-06-02 17:04:09", "2021-06-01 08:15:03" }, cloud.Server.Diagnostics.Single()["errorLog"].Select(error => (string)error["date"]));
             }
         }
 
@@ -51,6 +57,9 @@ namespace Obvono.Tests.Cloud
                 cloud.Run("legacy session start SN-2");
                 cloud.Server.Users[1].Password = "changed";
                 Assert.Contains("Error: Invalid user or password", cloud.Run("legacy session add MaxSpeed 1 2"));
+                cloud.Server.Users[0].Access[1]["licenseExpiration"] = new DateTime(2022, 6, 30);
+                Assert.Contains("Error: Legacy sign-in refused: INVALID_USER_OR_PASSWORD", cloud.Run("legacy login anna.berg dealer-pass"));
+                Assert.Contains("Error: Not signed in to the legacy cloud service", cloud.Run("legacy register"));
             }
         }
 
