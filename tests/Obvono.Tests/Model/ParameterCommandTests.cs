@@ -36,6 +36,18 @@ namespace Obvono.Tests.Model
         }
 
         [Fact]
+        public void NegativeIntegersKeepTheirTypesMinimum()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                Assert.Contains("Back angle = -10 [-45 .. 45, step 1]", host.Run("set Back angle -10"));
+                Assert.Contains("0x80600007 = 4294967286", host.Run("gobex read 0x80600007"));
+            }
+        }
+
+        [Fact]
         public void SetOutsideTheRangeOfTheReferenceParametersIsRefused()
         {
             using (var host = new TestHost())

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 
 namespace Jalvetia.Obvono.Core.DataModel
@@ -261,7 +262,7 @@ namespace Jalvetia.Obvono.Core.DataModel
             ConnectValue = par.ActualValue;//is correct because in the edit model the value is identical in X1Comm
         }
 
-        protected override void OnPropertyChanged(string propertyName = null)
+        protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
 
