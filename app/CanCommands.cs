@@ -163,7 +163,12 @@ namespace Obvono.App
                         ext != null && ext.Length > 0 ? "  data: " + Numbers.Hex(ext, ext.Length) : string.Empty);
                     break;
                 case "string":
-                    shell.Output.WriteLine("0x{0:X8} = \"{1}\"", guid, can.Sdo.ReadGobexString(guid));
+                    string text = can.Sdo.ReadGobexString(guid);
+                    if (text == null && can.Sdo.Gobex.Status != GobexStatus.ReadingExtDone && can.Sdo.Gobex.Status != GobexStatus.ReadingSimpleDone)
+                    {
+                        throw new IOException(string.Format("Couldn't read 0x{0:X8}! {1}", guid, can.Sdo.GobexInfo));
+                    }
+                    shell.Output.WriteLine("0x{0:X8} = \"{1}\"", guid, text);
                     break;
                 case "write":
                     string value = Shell.Arg(args, 2, usage);
