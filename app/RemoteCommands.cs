@@ -180,7 +180,7 @@ namespace Obvono.App
                 {
                     // The value is sent in the parameter's type, which the parameter's current value tells.
                     BaseParameter parameter = Parameter(call(client, "DoReadGobexValue", Guid(Shell.Arg(args, 0, usage))));
-                    string text = Shell.Arg(args, 1, usage);
+                    string text = Shell.Arg(args, 1, usage) == null ? null : string.Join(" ", args.Skip(1));
                     object value = parameter is Int32Parameter ? int.Parse(text, CultureInfo.InvariantCulture)
                         : parameter is Float32Parameter ? float.Parse(text, CultureInfo.InvariantCulture)
                         : parameter is EnumParameter ? uint.Parse(text, CultureInfo.InvariantCulture)
