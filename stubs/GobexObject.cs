@@ -11,7 +11,8 @@ namespace Obvono.Stubs
     /// Read answers a value of up to 4 bytes in data (DataReady) and a longer one in extended data
     /// (ExtDataReady); an empty value completes at once (Ready). GUIDs written to sub 8 make the next Read
     /// answer GUID/value pairs of their 4-byte values. WriteExt waits (ExtWriteReady) for size bytes in sub 7.
-    /// Finish and Cancel end an exchange; an error status is reported once, then the engine is Ready.
+    /// Finish and Cancel end an exchange; an error status is reported once, then the engine is Ready. Written values
+    /// are kept in the node's folder (SimulatedNode.StoreGobexValue).
     /// </summary>
     public sealed class GobexObject : IObjectHandler
     {
@@ -20,15 +21,17 @@ namespace Obvono.Stubs
         private const uint CmdRead = 1, CmdWrite = 2, CmdWriteExt = 3, CmdFinish = 4, CmdCancel = 5;
         private const uint Ready = 2, DataReady = 3, ExtDataReady = 4, ExtWriteReady = 5, Error = 6, UnhandledObject = 10;
 
+        private readonly SimulatedNode _node;
         private readonly Dictionary<uint, byte[]> _values;
         private uint _guid, _command, _status = Ready, _size, _errorInfo;
         private byte[] _data = new byte[0];
         private byte[] _extData = new byte[0];
         private uint[] _bulkGuids;
 
-        public GobexObject(Dictionary<uint, byte[]> values)
+        public GobexObject(SimulatedNode node)
         {
-            _values = values;
+            _node = node;
+            _values = node.GobexValues;
         }
 
         public uint Read(uint sub, out byte[] data)
@@ -162,7 +165,7 @@ namespace Obvono.Stubs
 
         private void Store(byte[] value)
         {
-            _values[_guid] = value;
+            _node.StoreGobexValue(_guid, value);
             _status = Ready;
         }
 

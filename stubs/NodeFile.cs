@@ -56,16 +56,16 @@ namespace Obvono.Stubs
                     bool anyLength;
                     node.GobexValues[ParseUInt(pair.Key)] = ParseValue(pair.Value, out anyLength);
                 }
-                string values = Path.Combine(folder, "gobex");
+                string values = node.GobexFolder = Path.Combine(folder, "gobex");
                 if (Directory.Exists(values))
                 {
-                    // Longer values stand in files of the gobex folder, named by their GUID (0x81950003.bin).
+                    // Longer values and the values written stand in files of the gobex folder, named by their GUID (0x81950003.bin).
                     foreach (string file in Directory.GetFiles(values, "0x*.bin"))
                     {
                         node.GobexValues[ParseUInt(Path.GetFileNameWithoutExtension(file))] = File.ReadAllBytes(file);
                     }
                 }
-                node.SetHandler(GobexIndex, new GobexObject(node.GobexValues));
+                node.SetHandler(GobexIndex, new GobexObject(node));
             }
 
             string files = Path.Combine(folder, "files");

@@ -2,6 +2,7 @@
 // NMT state, object dictionary (index/sub -> bytes) and the objects that compute their own answers.
 
 using System.Collections.Generic;
+using System.IO;
 
 namespace Obvono.Stubs
 {
@@ -46,6 +47,21 @@ namespace Obvono.Stubs
         /// Gobex values by GUID, served by the Gobex object (0x2005) when the node has one.
         /// </summary>
         public Dictionary<uint, byte[]> GobexValues { get; } = new Dictionary<uint, byte[]>();
+
+        /// <summary>
+        /// Folder that keeps the Gobex values written to the node (&lt;GUID&gt;.bin), so they last when the system is
+        /// switched on anew; null keeps them in memory only.
+        /// </summary>
+        public string GobexFolder { get; set; }
+
+        public void StoreGobexValue(uint guid, byte[] value)
+        {
+            GobexValues[guid] = value;
+            if (GobexFolder == null)
+                return;
+            Directory.CreateDirectory(GobexFolder);
+            File.WriteAllBytes(Path.Combine(GobexFolder, "0x" + guid.ToString("X8") + ".bin"), value);
+        }
 
         public void SetHandler(uint index, IObjectHandler handler)
         {

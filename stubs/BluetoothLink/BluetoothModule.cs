@@ -106,7 +106,7 @@ namespace Obvono.Stubs.BluetoothLink
         private uint Store(uint guid, byte[] value)
         {
             if (!_node.GobexValues.ContainsKey(guid)) return SdoAbort.ObjectDoesNotExist;
-            _node.GobexValues[guid] = value;
+            _node.StoreGobexValue(guid, value);
             return SdoAbort.None;
         }
 
