@@ -140,7 +140,8 @@ namespace Obvono.App
 
         private static void Print(Shell shell, BaseParameter parameter)
         {
-            shell.Output.WriteLine("0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, Convert.ToString(parameter.ActualValue, CultureInfo.InvariantCulture));
+            string value = parameter is StringParameter text ? "\"" + text.ActualValue + "\"" : Convert.ToString(parameter.ActualValue, CultureInfo.InvariantCulture);
+            shell.Output.WriteLine("0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, value);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Obvono.App
 
         /// <summary>
         /// Reads the device files the model needs (their paths are Gobex strings) into the preload
-        /// list, imports the model and reads its values.
+        /// list, imports the model and reads its values, then its texts.
         /// </summary>
         public SystemModel ReadSystem()
         {
@@ -66,6 +66,7 @@ namespace Obvono.App
             }
             SystemModel model = SystemModel.Import();
             if (Communication.SyncAccessory(model.Root, null) == null) throw new TimeoutException("The system did not answer with its parameter values.");
+            model.ReadTexts(Gobex.ReadGobexString);
             return model;
         }
 

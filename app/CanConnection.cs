@@ -99,7 +99,8 @@ namespace Obvono.App
         /// Reads the system's data as the application did after connecting: the paths of the device
         /// files from the logical master, the files (kept in the cache folder, whose name must hold
         /// "MetaFiles" for FileCaching), the model imported
-        /// from them and all values in bulk. Null when the system has no logical master or meta file.
+        /// from them, all values in bulk and then the texts. Null when the system has no logical
+        /// master or meta file.
         /// </summary>
         public SystemModel ReadSystem(string cacheFolder)
         {
@@ -113,6 +114,7 @@ namespace Obvono.App
             Wait(done => Access.DoLoadFiles((sender, args) => done(), null));
             SystemModel model = SystemModel.Import();
             Wait(done => Access.DoLoadGobexValues((sender, args) => done(), null, model.Root));
+            model.ReadTexts(Access.DoReadGobexString);
             return model;
         }
 

@@ -173,7 +173,7 @@ namespace Obvono.App
 
         private static void Read(Shell shell, BaseParameter parameter)
         {
-            shell.RequireGobex().DoReadGobexValue(parameter);
+            if (shell.RequireGobex().DoReadGobexValue(parameter) == null) throw new TimeoutException("The system did not answer.");
         }
 
         private static void WriteMenu(Shell shell, MenuModelNode node, string indent)

@@ -1,7 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using jalvetia.x1meta;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
+using Core.Logic.XPAHandler;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
 
 namespace Obvono.App
@@ -35,6 +39,21 @@ namespace Obvono.App
                 model.Monitors?.SetTextContainer(model.Texts);
             }
             return model;
+        }
+
+        /// <summary>
+        /// Reads every text parameter from the system after the values (the bulk read carries numbers
+        /// only) and sets it as the parameter's actual and connect value; a failed read throws.
+        /// </summary>
+        public void ReadTexts(Func<uint, string> read)
+        {
+            List<StringParameter> texts = ParameterValueHandler.GetStringParameterList(Root).Select(text => new StringParameter(text)).ToList();
+            foreach (StringParameter text in texts)
+            {
+                text.ActualValue = read(text.Guid) ?? throw new IOException(string.Format("Couldn't read the text 0x{0:X8}", text.Guid));
+                text.ConnectValue = text.ActualValue;
+            }
+            ParameterValueHandler.WriteStringParameterValue(Root, texts);
         }
 
         public ModelRoot Root { get; private set; }

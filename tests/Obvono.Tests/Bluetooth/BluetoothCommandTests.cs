@@ -23,6 +23,8 @@ namespace Obvono.Tests.Bluetooth
                 Assert.Equal(60, ((Int32Parameter)root.GetParameterRef(SampleSystem.MaxSpeed)).ActualValue);
                 Assert.Equal(3f, ((Float32Parameter)root.GetParameterRef(SampleSystem.Acceleration)).ActualValue);
                 Assert.Equal(1u, ((EnumParameter)root.GetParameterRef(SampleSystem.DriveMode)).ActualValue);
+                Assert.Equal("Anna", ((StringParameter)root.GetParameterRef(SampleSystem.OwnerName)).ActualValue);
+                Assert.Contains("Owner name = \"Anna\"", host.Run("bt get 0x80600006"));
                 Assert.NotEmpty(host.Shell.System.Menu);
             }
         }

@@ -22,6 +22,19 @@ namespace Obvono.Tests.Model
         }
 
         [Fact]
+        public void TextParametersAreReadFromTheDevice()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                Assert.Contains("0x80600006 Owner name = \"Anna\"", host.Run("params"));
+
+                host.Run("gobex write 0x80600006 str:Carla");
+                Assert.Contains("0x80600006 Owner name = \"Carla\"", host.Run("get 0x80600006"));
+            }
+        }
+
+        [Fact]
         public void SetSnapsToTheStepWritesTheDeviceAndReadsBack()
         {
             using (var host = new TestHost())

@@ -32,10 +32,17 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
 
         /// <summary>
         /// The Bluetooth workers keep their own reply timeout, so timeout is not used. Null when the
-        /// system did not answer.
+        /// system did not answer. The single-value worker carries numbers; a text is read as a byte block.
         /// </summary>
         public BaseParameter DoReadGobexValue(BaseParameter baseParameter, int timeout = 350)
         {
+            if (baseParameter is StringParameter text)
+            {
+                string value = ReadGobexString(text.Guid);
+                if (value == null) return null;
+                text.ActualValue = value;
+                return text;
+            }
             return _communication.ReadParam(baseParameter, null);
         }
 
@@ -74,13 +81,13 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         }
 
         /// <summary>
-        /// The text of a byte block, up to its closing NULs; null when there is none.
+        /// The text of a byte block, up to its closing NULs; null when the system sent no block
+        /// (an empty one is what the worker gives when it failed).
         /// </summary>
         public string ReadGobexString(uint guid)
         {
             byte[] bytes = _communication.ReadByteArray(guid, null);
-            string text = bytes == null ? null : Encoding.UTF8.GetString(bytes).TrimEnd((char)0);
-            return string.IsNullOrEmpty(text) ? null : text;
+            return bytes == null || bytes.Length == 0 ? null : Encoding.UTF8.GetString(bytes).TrimEnd((char)0);
         }
 
         public Task<string> ReadGobexStringAsync(uint guid)

@@ -417,9 +417,19 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             return PortStack.CloseRtPdoConnection(pdoNumber);
         }
 
+        /// <summary>
+        /// A text is read as a string (SetGobexValue sets numbers only); a failed read throws.
+        /// </summary>
         public BaseParameter DoReadGobexValue(BaseParameter baseParameter, int timeout = 350)
         {
-            ModelRoot.SetGobexValue(baseParameter, ReadGobex(baseParameter.Guid));
+            if (baseParameter is StringParameter text)
+            {
+                text.ActualValue = DoReadGobexString(text.Guid) ?? throw new IOException(string.Format("Couldn't read 0x{0:X8}", text.Guid));
+            }
+            else
+            {
+                ModelRoot.SetGobexValue(baseParameter, ReadGobex(baseParameter.Guid));
+            }
             baseParameter.ConnectValue = baseParameter.ActualValue;
             baseParameter.ConnectValid = true;
             return baseParameter;
