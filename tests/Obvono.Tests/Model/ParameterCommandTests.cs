@@ -22,6 +22,19 @@ namespace Obvono.Tests.Model
         }
 
         [Fact]
+        public void TextParametersAreReadFromTheDevice()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                Assert.Contains("0x80600006 Owner name = \"Anna\"", host.Run("params"));
+
+                host.Run("gobex write 0x80600006 str:Carla");
+                Assert.Contains("0x80600006 Owner name = \"Carla\"", host.Run("get 0x80600006"));
+            }
+        }
+
+        [Fact]
         public void SetSnapsToTheStepWritesTheDeviceAndReadsBack()
         {
             using (var host = new TestHost())
@@ -32,6 +45,18 @@ namespace Obvono.Tests.Model
                 Assert.Contains("0x80600001 = 75", host.Run("gobex read 0x80600001"));
                 Assert.Contains("Drive mode = Kerb", host.Run("set Drive mode Kerb"));
                 Assert.Contains("Owner name = \"Bob\"", host.Run("set Owner name Bob"));
+            }
+        }
+
+        [Fact]
+        public void NegativeIntegersKeepTheirTypesMinimum()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                Assert.Contains("Back angle = -10 [-45 .. 45, step 1]", host.Run("set Back angle -10"));
+                Assert.Contains("0x80600007 = 4294967286", host.Run("gobex read 0x80600007"));
             }
         }
 
