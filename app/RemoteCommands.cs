@@ -5,7 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.Comm.RemoteAccess;
+using Jalvetia.Obvono.Core.Comm.RemoteAccess.Client;
 using Jalvetia.Obvono.Core.Comm.RemoteAccess.Server;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
@@ -24,17 +27,21 @@ namespace Obvono.App
     /// </summary>
     public static class RemoteCommands
     {
-        private const string Usage = "remote serve|connect|call|chat|close";
-        private const string Full = "remote serve <channel> <secret> | remote connect <channel> <secret> | remote call <command> [args] | remote chat <text> | remote close";
-        private const string Calls = "Ping, GetServerTime, DoReadGobexValue <guid>, DoWriteGobexValue <guid> <value>, ReadGobexString <guid>, "
-            + "ReadFileAsync <path> [file], WriteFileAsync <file> <path>, DeleteFileAsync|IsFileExisting|IsDirectoryExisting|MakeDirectory|RemoveDirectory <path>, "
-            + "SendChatMessage <text>";
+        private const string Usage = "remote serve|connect|call|chat|media|changes|close";
+        private const string Full = "remote serve <channel> [secret] | remote connect <channel> <secret> | remote call <command> [args] | remote chat <text> | remote media <file> | remote changes | remote close";
+        private const string Calls = "Ping, ClearFileCache, GetServerTime, ServerDelay <ms>, CheckSendConnectionSpeed|CheckReceiveConnectionSpeed <bytes>, Authenticate <user> [access level], "
+            + "DoReadGobexValue[Async] <guid>, DoWriteGobexValue[Async] <guid> <value>, DoReadGobexBulkValuesAsync <guid>..., DoWriteGobexBulkValuesAsync <guid> <value> [<guid> <value>]..., "
+            + "ReadGobexString[Async] <guid>, ReadGobexStringsBulk <guid>..., ReadByteArrayFromSystem[Async] <guid> [file], ReadByteArrayFromSystemBulk <guid>..., WriteByteArrayToSystem <guid> <file>, "
+            + "GetMonitorValue <guid> [bytes], GetMonitorValues <guid>..., DoWriteMioConfigAsync|DoWriteSeatConfigValueAsync|DoResetBatteryStatisticConfigAsync <file.pb>, "
+            + "ReadFileAsync|ReceiveFileInChunks <path> [file], WriteFileAsync|SendFileInChunks <file> <path>, DeleteFileAsync|IsFileExisting|IsDirectoryExisting|MakeDirectory|RemoveDirectory <path>, "
+            + "GetOnlineXpaContainer <file.xpa>, GetSystemProgrammerState, SetSystemProgrammerState <command>, SendChatMessage <text>, SendMediaFile <file>";
 
         public static void Register(Shell shell)
         {
             RemoteServer server = null;
             MessageHandler client = null;
             string fatalError = null;
+            int fileChunkSize = 0;
 
             void Close()
             {
@@ -60,20 +67,21 @@ namespace Obvono.App
             // The channel is closed when the program ends, so the other side is told.
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => Close();
 
-            shell.Register("remote", Usage, "remote assistance: serve <channel> <secret>, connect <channel> <secret>, call <command> [args], chat <text>, close", args =>
+            shell.Register("remote", Usage, "remote assistance: serve <channel> [secret], connect <channel> <secret>, call <command> [args], chat <text>, media <file>, changes, close", args =>
             {
                 switch (Shell.Arg(args, 0, Full))
                 {
                     case "serve":
                     {
-                        string channel = Shell.Arg(args, 1, Full), secret = Shell.Arg(args, 2, Full);
+                        string channel = Shell.Arg(args, 1, Full), secret = args.Length > 2 ? args[2] : null;
                         SystemModel system = shell.RequireSystem();
                         var gobex = new GobexHandlerRemote(shell.RequireGobex());
                         Close();
                         Dns.Servers = shell.Settings.DnsServers.Split(',').Select(IPAddress.Parse).ToArray();
                         var settings = new RemoteServerSettings();
-                        var commands = new ServerCommands(gobex, system.Root, settings.FileChunkSize);
+                        var commands = new ServerCommands(gobex, system.Root, settings.FileChunkSize) { ProgrammerAccess = shell.Gobex as ICanAccess };
                         var opening = new RemoteServer(new FileCaching(new List<string> { Path.Combine(shell.Settings.AppSettingsFolder, "MetaFiles") }));
+                        secret = secret ?? opening.GenerateUniqueKey(8);
                         opening.Init(settings, gobex, commands);
                         bool open = false;
                         Exception failure = null;
@@ -89,10 +97,25 @@ namespace Obvono.App
                         };
                         opening.AnalyzeChanel += (sender, text) => opening.SendErrorMessage(RemoteServerError.wrongKey, text);
                         opening.RemoteServerErrorEvent += text => Startup.Info("Remote server: {0}", text);
-                        opening.ConnectionToClientLost += (sender, e) => Startup.Info("Remote server: connection to the client lost");
+                        opening.ConnectionToClientLost += (sender, e) =>
+                        {
+                            Startup.Info("Remote server: connection to the client lost");
+                            opening.SendAuthLostMessage();
+                        };
                         commands.ChatMessageReceived += (sender, text) => Startup.Info("Chat from the client: {0}", text);
                         commands.ChatMediaFileReceived += (sender, file) => Startup.Info("Media file from the client: {0} ({1} bytes)", file.fileName, file.data.Length);
-                        commands.ClientAuthenticated += (sender, data) => Startup.Info("Remote client authenticated as {0}", data.User?.Name);
+                        commands.ClientAuthenticated += (sender, data) =>
+                        {
+                            Startup.Info("Remote client authenticated as {0}", data.User?.Name);
+                            opening.SendAuthenticatedMessage();
+                        };
+                        commands.GetOnlineXpa += (sender, response) =>
+                        {
+                            string file = Path.GetTempFileName();
+                            XpaCommands.Save(shell, file);
+                            response.Data = File.ReadAllBytes(file);
+                            File.Delete(file);
+                        };
                         opening.OpenChannel(new Uri(shell.Settings.RemoteBrokerUri), channel, secret, ProtoApplicationContext.CurrentLanguage);
                         if (!open)
                         {
@@ -100,7 +123,7 @@ namespace Obvono.App
                             throw new IOException("The channel was not opened: " + failure?.Message);
                         }
                         server = opening;
-                        Startup.Info("Serving the system on channel {0}", channel);
+                        Startup.Info("Serving the system on channel {0}{1}", channel, args.Length > 2 ? string.Empty : " with the secret key " + secret);
                         break;
                     }
                     case "connect":
@@ -117,25 +140,21 @@ namespace Obvono.App
                         handler.ChatMessageReceived += (sender, text) => Startup.Info("Chat from the server: {0}", text);
                         handler.MediaFileReceived += (sender, file) => Startup.Info("Media file from the server: {0} ({1} bytes)", file.fileName, file.data.Length);
                         handler.Command += (sender, command) => Startup.Info("Remote server command: {0}", command);
-                        handler.OpenChannel(new Uri(shell.Settings.RemoteBrokerUri), channel, secret);
+                        handler.ConnectionQualityChanged += (sender, e) => Startup.Info("Remote connection quality: {0} (ping {1} ms)", e.Quality, e.Ping);
                         var hello = new RemoteSettings { ProtocolVersion = CommunicationSettings.ProtocolVersion, Language = (int)ProtoApplicationContext.CurrentLanguage };
-                        RemoteSettings answer;
-                        try
+                        ConnectError error = handler.Connect(new Uri(shell.Settings.RemoteBrokerUri), channel, secret, hello, out RemoteSettings answer);
+                        if (error != ConnectError.Ok)
                         {
-                            answer = ProtoHelper.ToProtoBuffer<RemoteSettings>(Call(handler, "Connect", ProtoHelper.ToByteArray(hello)));
-                        }
-                        catch
-                        {
-                            handler.CloseChannel();
-                            throw;
+                            throw new IOException((fatalError != null ? ObvonoResourceProvider.FindResource(fatalError) : "Not connected to channel " + channel + ".") + " (" + error + ")");
                         }
                         client = handler;
+                        fileChunkSize = answer.FileChunkSize;
                         Startup.Info("Connected to channel {0}: protocol version {1}, file chunk size {2}", channel, answer.ProtocolVersion, answer.FileChunkSize);
                         break;
                     }
                     case "call":
                         CallCommand(shell, client ?? throw new InvalidOperationException("No remote channel; type remote connect first."),
-                            Shell.Arg(args, 1, "remote call <command> [args]; commands: " + Calls), args.Skip(2).ToArray(), Call);
+                            Shell.Arg(args, 1, "remote call <command> [args]; commands: " + Calls), args.Skip(2).ToArray(), Call, fileChunkSize);
                         break;
                     case "chat":
                     {
@@ -145,6 +164,20 @@ namespace Obvono.App
                         else throw new InvalidOperationException("No remote channel; type remote serve or remote connect first.");
                         break;
                     }
+                    case "media":
+                    {
+                        string file = Shell.Arg(args, 1, Full);
+                        if (server != null) server.SendMediaFile(Path.GetFileName(file), File.ReadAllBytes(file), null);
+                        else if (client != null) CallCommand(shell, client, "SendMediaFile", new[] { file }, Call, fileChunkSize);
+                        else throw new InvalidOperationException("No remote channel; type remote serve or remote connect first.");
+                        break;
+                    }
+                    case "changes":
+                        foreach (IRemoteChangeLog change in (client ?? throw new InvalidOperationException("No remote channel; type remote connect first.")).ChangeLog)
+                        {
+                            shell.Output.WriteLine("{0:yyyy-MM-dd HH:mm:ss} {1}", change.Timestamp, change);
+                        }
+                        break;
                     case "close":
                         Close();
                         Startup.Info("Remote channel closed");
@@ -159,7 +192,7 @@ namespace Obvono.App
         /// Encodes the arguments of a server command as the server decodes them, runs it and shows
         /// the answer.
         /// </summary>
-        private static void CallCommand(Shell shell, MessageHandler client, string command, string[] args, Func<MessageHandler, string, byte[], byte[]> call)
+        private static void CallCommand(Shell shell, MessageHandler client, string command, string[] args, Func<MessageHandler, string, byte[], byte[]> call, int fileChunkSize)
         {
             string usage = "remote call " + command + " ...; commands: " + Calls;
             switch (command)
@@ -167,6 +200,44 @@ namespace Obvono.App
                 case "Ping":
                     shell.Output.WriteLine(Encoding.UTF8.GetString(call(client, command, Encoding.UTF8.GetBytes(command))));
                     break;
+                case "ClearFileCache":
+                    call(client, command, new byte[0]);
+                    shell.Output.WriteLine("The server's file cache is cleared");
+                    break;
+                case "ServerDelay":
+                {
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    call(client, command, BitConverter.GetBytes(int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture)));
+                    shell.Output.WriteLine("Answered after {0} ms", watch.ElapsedMilliseconds);
+                    break;
+                }
+                case "CheckSendConnectionSpeed":
+                case "CheckReceiveConnectionSpeed":
+                {
+                    int size = int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture);
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    byte[] reply = call(client, command, command == "CheckSendConnectionSpeed" ? new byte[size] : BitConverter.GetBytes(size));
+                    int bytes = command == "CheckSendConnectionSpeed" ? BitConverter.ToInt32(Answer(reply), 0) : reply.Length;
+                    shell.Output.WriteLine("{0} bytes in {1} ms: {2:0} bit/s", bytes, watch.ElapsedMilliseconds, bytes * 8000.0 / Math.Max(watch.ElapsedMilliseconds, 1));
+                    break;
+                }
+                case "Authenticate":
+                {
+                    var user = new UserInfo { Name = Shell.Arg(args, 0, usage), UserId = Shell.Arg(args, 0, usage), AccessLevel = args.Length > 1 ? args[1] : string.Empty };
+                    AuthenticationResponse response = ProtoHelper.ToProtoBuffer<AuthenticationResponse>(Answer(call(client, command, ProtoHelper.ToByteArray(user))));
+                    shell.Output.WriteLine("{0}: {1}", response.User?.Name, (AuthenticationResult)response.AuthResult);
+                    break;
+                }
+                case "GetSystemProgrammerState":
+                    shell.Output.WriteLine((EProgrammerAccessStatus)BitConverter.ToUInt32(Answer(call(client, command, new byte[0])), 0));
+                    break;
+                case "SetSystemProgrammerState":
+                {
+                    string name = Shell.Arg(args, 0, usage);
+                    var state = (EProgrammerAccessCommand)(Enum.TryParse(name, out EProgrammerAccessCommand parsed) ? (uint)parsed : Numbers.ParseUInt(name));
+                    shell.Output.WriteLine("{0}: {1}", state, Bool(call(client, command, BitConverter.GetBytes((uint)state))));
+                    break;
+                }
                 case "GetServerTime":
                     long milliseconds = BitConverter.ToInt64(call(client, command, new byte[0]), 0);
                     shell.Output.WriteLine(DateTimeOffset.FromUnixTimeMilliseconds(milliseconds).ToString("yyyy-MM-dd HH:mm:ss 'UTC'", CultureInfo.InvariantCulture));
@@ -179,20 +250,131 @@ namespace Obvono.App
                 case "DoWriteGobexValueAsync":
                 {
                     // The value is sent in the parameter's type, which the parameter's current value tells.
-                    BaseParameter parameter = Parameter(call(client, "DoReadGobexValue", Guid(Shell.Arg(args, 0, usage))));
+                    byte[] before = call(client, "DoReadGobexValue", Guid(Shell.Arg(args, 0, usage)));
+                    BaseParameter parameter = Parameter(before);
                     string text = Shell.Arg(args, 1, usage);
                     object value = parameter is Int32Parameter ? int.Parse(text, CultureInfo.InvariantCulture)
                         : parameter is Float32Parameter ? float.Parse(text, CultureInfo.InvariantCulture)
                         : parameter is EnumParameter ? uint.Parse(text, CultureInfo.InvariantCulture)
                         : (object)text;
+                    ParameterData old = ProtoHelper.ToProtoBuffer<ParameterData>(before);
                     ParameterData data = ProtoHelper.ToParameterDataProto(parameter, value, 0, "Written by the remote client");
-                    ShowParameter(shell, call(client, command, ProtoHelper.ToByteArray(data)));
+                    data.LogText = new ParameterChangeLog(ActionType.paramChanged, old, data).ToString();
+                    byte[] reply = call(client, command, ProtoHelper.ToByteArray(data));
+                    ShowParameter(shell, reply);
+                    client.ChangeLog.Add(new ParameterChangeLog(ActionType.paramChanged, old, ProtoHelper.ToProtoBuffer<ParameterData>(reply)));
+                    break;
+                }
+                case "DoReadGobexBulkValuesAsync":
+                {
+                    var bulk = new ParameterBulk();
+                    bulk.ParameterData.AddRange(args.Select(guid => new ParameterData { Guid = Numbers.ParseUInt(guid) }));
+                    foreach (ParameterData data in ProtoHelper.ToProtoBuffer<ParameterBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterData)
+                    {
+                        ShowParameter(shell, ProtoHelper.ToByteArray(data));
+                    }
+                    break;
+                }
+                case "DoWriteGobexBulkValuesAsync":
+                {
+                    // Each value is sent in its parameter's type, which its current value tells.
+                    var bulk = new ParameterBulk();
+                    var old = new List<ParameterData>();
+                    for (int i = 0; i + 1 < args.Length || i == 0; i += 2)
+                    {
+                        old.Add(ProtoHelper.ToProtoBuffer<ParameterData>(call(client, "DoReadGobexValue", Guid(Shell.Arg(args, i, usage)))));
+                        BaseParameter parameter = Parameter(ProtoHelper.ToByteArray(old[old.Count - 1]));
+                        ParameterData data = ProtoHelper.ToParameterDataProto(parameter, Value(parameter, Shell.Arg(args, i + 1, usage)));
+                        data.LogText = new ParameterChangeLog(ActionType.bulkParamChanged, old[old.Count - 1], data).ToString();
+                        bulk.ParameterData.Add(data);
+                    }
+                    List<ParameterData> written = ProtoHelper.ToProtoBuffer<ParameterBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterData;
+                    for (int i = 0; i < written.Count; i++)
+                    {
+                        ShowParameter(shell, ProtoHelper.ToByteArray(written[i]));
+                        client.ChangeLog.Add(new ParameterChangeLog(ActionType.bulkParamChanged, old[i], written[i]));
+                    }
                     break;
                 }
                 case "ReadGobexString":
                 case "ReadGobexStringAsync":
                     shell.Output.WriteLine(Encoding.UTF8.GetString(call(client, command, Guid(Shell.Arg(args, 0, usage)))));
                     break;
+                case "ReadGobexStringsBulk":
+                {
+                    var bulk = new ParameterBulk();
+                    bulk.ParameterData.AddRange(args.Select(guid => new ParameterData { Guid = Numbers.ParseUInt(guid) }));
+                    foreach (ParameterData data in ProtoHelper.ToProtoBuffer<ParameterBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterData)
+                    {
+                        shell.Output.WriteLine("0x{0:X8} = \"{1}\"", data.Guid, Encoding.UTF8.GetString(data.ValueString ?? new byte[0]).TrimEnd('\0'));
+                    }
+                    break;
+                }
+                case "ReadByteArrayFromSystem":
+                case "ReadByteArrayFromSystemAsync":
+                {
+                    var request = new ParameterBinaryData { Guid = Numbers.ParseUInt(Shell.Arg(args, 0, usage)) };
+                    ParameterBinaryData data = ProtoHelper.ToProtoBuffer<ParameterBinaryData>(Answer(call(client, command, ProtoHelper.ToByteArray(request))));
+                    if (args.Length > 1) File.WriteAllBytes(args[1], data.Data ?? new byte[0]);
+                    shell.Output.WriteLine("0x{0:X8}: {1} bytes{2}", data.Guid, data.Data?.Length ?? 0, args.Length > 1 ? " written to " + args[1] : string.Empty);
+                    break;
+                }
+                case "ReadByteArrayFromSystemBulk":
+                {
+                    var bulk = new ParameterBinaryBulk();
+                    bulk.ParameterBinaryData.AddRange(args.Select(guid => new ParameterBinaryData { Guid = Numbers.ParseUInt(guid) }));
+                    foreach (ParameterBinaryData data in ProtoHelper.ToProtoBuffer<ParameterBinaryBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterBinaryData)
+                    {
+                        shell.Output.WriteLine("0x{0:X8}: {1} bytes", data.Guid, data.Data?.Length ?? 0);
+                    }
+                    break;
+                }
+                case "WriteByteArrayToSystem":
+                {
+                    var data = new ParameterBinaryData { Guid = Numbers.ParseUInt(Shell.Arg(args, 0, usage)), Data = File.ReadAllBytes(Shell.Arg(args, 1, usage)), LogText = "Written by the remote client" };
+                    shell.Output.WriteLine("0x{0:X8}: {1}", data.Guid, Bool(call(client, command, ProtoHelper.ToByteArray(data))));
+                    break;
+                }
+                case "GetMonitorValue":
+                {
+                    var request = new MonitorData { Guid = Numbers.ParseUInt(Shell.Arg(args, 0, usage)) };
+                    if (args.Length > 1) request.DataSize = int.Parse(args[1], CultureInfo.InvariantCulture);
+                    ShowMonitor(shell, ProtoHelper.ToProtoBuffer<MonitorData>(Answer(call(client, command, ProtoHelper.ToByteArray(request)))));
+                    break;
+                }
+                case "GetMonitorValues":
+                {
+                    var bulk = new MonitorDataBulk();
+                    bulk.MonitorData.AddRange(args.Select(guid => new MonitorData { Guid = Numbers.ParseUInt(guid) }));
+                    foreach (MonitorData data in ProtoHelper.ToProtoBuffer<MonitorDataBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).MonitorData)
+                    {
+                        ShowMonitor(shell, data);
+                    }
+                    break;
+                }
+                case "DoWriteMioConfigAsync":
+                case "DoWriteSeatConfigValueAsync":
+                case "DoResetBatteryStatisticConfigAsync":
+                {
+                    // The file holds the protobuf message the command takes (MappedIoConfig, SeatConfig, BatteryStatisticData).
+                    string file = Shell.Arg(args, 0, usage);
+                    shell.Output.WriteLine("{0}: {1}", file, Bool(call(client, command, File.ReadAllBytes(file))));
+                    break;
+                }
+                case "GetOnlineXpaContainer":
+                {
+                    byte[] xpa = Answer(call(client, command, new byte[0]));
+                    File.WriteAllBytes(Shell.Arg(args, 0, usage), xpa);
+                    shell.Output.WriteLine("{0}: {1} bytes", args[0], xpa.Length);
+                    break;
+                }
+                case "SendMediaFile":
+                {
+                    string file = Shell.Arg(args, 0, usage);
+                    if (!client.SendMediaFile(Path.GetFileName(file), File.ReadAllBytes(file))) throw new TimeoutException("No answer to " + command);
+                    shell.Output.WriteLine("{0} sent", Path.GetFileName(file));
+                    break;
+                }
                 case "ReadFileAsync":
                 {
                     string path = Shell.Arg(args, 0, usage);
@@ -202,10 +384,38 @@ namespace Obvono.App
                     shell.Output.WriteLine("{0}: {1} bytes{2}", path, file.data.Length, args.Length > 1 ? " written to " + args[1] : string.Empty);
                     break;
                 }
+                case "ReceiveFileInChunks":
+                {
+                    string path = Shell.Arg(args, 0, usage);
+                    var received = new List<byte>();
+                    FileData chunk;
+                    do
+                    {
+                        chunk = ProtoHelper.ToProtoBuffer<FileData>(Answer(call(client, command, ProtoHelper.ToByteArray(new FileData { fileName = path, offset = received.Count }))));
+                        received.AddRange(chunk.data ?? new byte[0]);
+                    }
+                    while (chunk.data?.Length > 0 && received.Count < chunk.totalSize);
+                    if (args.Length > 1) File.WriteAllBytes(args[1], received.ToArray());
+                    shell.Output.WriteLine("{0}: {1} bytes{2}", path, received.Count, args.Length > 1 ? " written to " + args[1] : string.Empty);
+                    break;
+                }
+                case "SendFileInChunks":
+                {
+                    byte[] file = File.ReadAllBytes(Shell.Arg(args, 0, usage));
+                    string path = Shell.Arg(args, 1, usage);
+                    bool taken = true;
+                    for (int offset = 0; taken && (offset == 0 || offset < file.Length); offset += fileChunkSize)
+                    {
+                        var chunk = new FileData { fileName = path, data = file.Skip(offset).Take(fileChunkSize).ToArray(), offset = offset, totalSize = file.Length, LogText = "Written by the remote client" };
+                        taken = Bool(call(client, command, ProtoHelper.ToByteArray(chunk)));
+                    }
+                    shell.Output.WriteLine("{0}: {1}", path, taken);
+                    break;
+                }
                 case "WriteFileAsync":
                 {
                     var file = new FileData { fileName = Shell.Arg(args, 1, usage), data = File.ReadAllBytes(args[0]), LogText = "Written by the remote client" };
-                    shell.Output.WriteLine("{0}: {1}", file.fileName, BitConverter.ToBoolean(call(client, command, ProtoHelper.ToByteArray(file)), 0));
+                    shell.Output.WriteLine("{0}: {1}", file.fileName, Bool(call(client, command, ProtoHelper.ToByteArray(file))));
                     break;
                 }
                 case "DeleteFileAsync":
@@ -215,7 +425,7 @@ namespace Obvono.App
                 case "RemoveDirectory":
                 {
                     var file = new FileData { fileName = Shell.Arg(args, 0, usage), LogText = "Removed by the remote client" };
-                    shell.Output.WriteLine("{0}: {1}", file.fileName, BitConverter.ToBoolean(call(client, command, ProtoHelper.ToByteArray(file)), 0));
+                    shell.Output.WriteLine("{0}: {1}", file.fileName, Bool(call(client, command, ProtoHelper.ToByteArray(file))));
                     break;
                 }
                 case "SendChatMessage":
@@ -229,6 +439,32 @@ namespace Obvono.App
         private static byte[] Guid(string text)
         {
             return ProtoHelper.ToByteArray(new ParameterData { Guid = Numbers.ParseUInt(text) });
+        }
+
+        /// <summary>
+        /// The reply of a command; an empty one means the server failed, and its log says why.
+        /// </summary>
+        private static byte[] Answer(byte[] reply)
+        {
+            return reply.Length > 0 ? reply : throw new IOException("The server did not carry out the command; its log tells why.");
+        }
+
+        private static bool Bool(byte[] reply)
+        {
+            return BitConverter.ToBoolean(Answer(reply), 0);
+        }
+
+        private static object Value(BaseParameter parameter, string text)
+        {
+            return parameter is Int32Parameter ? int.Parse(text, CultureInfo.InvariantCulture)
+                : parameter is Float32Parameter ? float.Parse(text, CultureInfo.InvariantCulture)
+                : parameter is EnumParameter ? uint.Parse(text, CultureInfo.InvariantCulture)
+                : (object)text;
+        }
+
+        private static void ShowMonitor(Shell shell, MonitorData data)
+        {
+            shell.Output.WriteLine("0x{0:X8} = {1}", data.Guid, data.Ok ? Numbers.Hex(data.Data, data.Data?.Length ?? 0) : "not read");
         }
 
         private static BaseParameter Parameter(byte[] reply)

@@ -66,7 +66,7 @@ namespace Obvono.App
             });
         }
 
-        private static void Save(Shell shell, string file)
+        internal static void Save(Shell shell, string file)
         {
             SystemModel system = shell.RequireSystem();
             ParameterValueHandler.DuplicateRootModelToContainer(system.Root, out ParameterValueDataContainer values);

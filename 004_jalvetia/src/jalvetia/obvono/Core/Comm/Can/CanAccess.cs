@@ -292,16 +292,38 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             return true;
         }
 
+        /// <summary>
+        /// False when the system refuses (no such directory); the reason is logged.
+        /// </summary>
         public bool RemoveDirectory(string directory)
         {
-            _sdoCommunication.RemoveDirectory(directory, DeviceOf(null));
-            return true;
+            try
+            {
+                _sdoCommunication.RemoveDirectory(directory, DeviceOf(null));
+                return true;
+            }
+            catch (Exception e)
+            {
+                ObvonoLogger.Log.Error(e);
+                return false;
+            }
         }
 
+        /// <summary>
+        /// False when the system refuses (no such file); the reason is logged.
+        /// </summary>
         public bool DeleteFile(string listPath)
         {
-            _sdoCommunication.DeleteFile(listPath, DeviceOf(null));
-            return true;
+            try
+            {
+                _sdoCommunication.DeleteFile(listPath, DeviceOf(null));
+                return true;
+            }
+            catch (Exception e)
+            {
+                ObvonoLogger.Log.Error(e);
+                return false;
+            }
         }
 
         public void GobexCancel()

@@ -14,8 +14,19 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
   /// </summary>
   public class ChangeLogHelper {
 
+    /// <summary>
+    /// The server's action texts, with texts of its own for parameter changes, which the server
+    /// leaves empty.
+    /// </summary>
     public static string GetActionName(ActionType action) {
-      return "";
+      switch (action) {
+        case ActionType.paramChanged:
+          return "Parameter changed";
+        case ActionType.bulkParamChanged:
+          return "Parameters changed";
+        default:
+          return Server.ChangeLogHelper.GetActionName(action);
+      }
     }
 
     /// <summary>

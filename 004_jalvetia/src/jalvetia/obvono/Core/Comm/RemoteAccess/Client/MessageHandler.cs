@@ -47,6 +47,15 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
     // Buffer for storing received file transfer data
     private readonly Dictionary<string, byte[]> _fileTransferBuffer = new Dictionary<string, byte[]>();
 
+    /// <summary>
+    /// Milliseconds between keep-alive pings; the server takes a client silent for 10 s as lost.
+    /// </summary>
+    private const int KeepAlivePeriod = 4000;
+
+    private Timer _keepAliveTimer;
+
+    private ConnectionQuality? _quality;
+
     public MessageHandler(ClientSettings clientSettings) {
       _clientSettings = clientSettings;
       _messageList = new List<Message>();
@@ -64,6 +73,11 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
 
     public event EventHandler<string> Command;
 
+    /// <summary>
+    /// Raised when a keep-alive ping grades the link other than the last one did.
+    /// </summary>
+    public event EventHandler<ConnectionQualityEventArgs> ConnectionQualityChanged;
+
     #endregion
 
     #region Properties
@@ -74,6 +88,11 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
     /// Check if message channel is open
     /// </summary>
     public bool IsOpen => _channel != null && _channel.IsOpen;
+
+    /// <summary>
+    /// The changes this client made on the remote system, oldest first.
+    /// </summary>
+    public List<IRemoteChangeLog> ChangeLog { get; } = new List<IRemoteChangeLog>();
 
     #endregion
 
@@ -144,6 +163,8 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
     /// COM Disposal unmanaged
     /// </summary>
     public void CloseChannel() {
+      _keepAliveTimer?.Dispose();
+      _keepAliveTimer = null;
       _disconnectedByUser = true;
       Interlocked.Exchange(ref _disconnectRequested, 1);
 
@@ -255,9 +276,79 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
       return true;
     }
 
+    /// <summary>
+    /// Opens the channel and introduces the client (Connect with its protocol version and
+    /// language); on success the server's settings come back and the keep-alive pings start.
+    /// </summary>
+    public ConnectError Connect(Uri uri, string channelName, string sharedSecret, RemoteSettings settings, out RemoteSettings serverSettings) {
+      serverSettings = null;
+      try {
+        OpenChannel(uri, channelName, sharedSecret);
+      }
+      catch (Exception ex) {
+        ObvonoLogger.Log.Error(ex);
+        return ConnectError.ConnectFailed;
+      }
+      string fatalError = null;
+      EventHandler<string> onFatalError = (sender, key) => fatalError = key;
+      CommunicationFatalError += onFatalError;
+      bool answered = SendMessage(ProtoHelper.ToByteArray(settings), out byte[] reply, null, "Connect", _clientSettings.ResponseTimeout);
+      CommunicationFatalError -= onFatalError;
+      ConnectError error = fatalError == "Msg_WrongChannelOrKey" ? ConnectError.WrongChannelOrKey
+        : !answered || reply.Length == 0 ? ConnectError.ConnectFailed
+        : (serverSettings = ProtoHelper.ToProtoBuffer<RemoteSettings>(reply)).ProtocolVersion != settings.ProtocolVersion ? ConnectError.ProtocolError
+        : ConnectError.Ok;
+      if (error == ConnectError.Ok) {
+        _quality = null;
+        _keepAliveTimer = new Timer(state => KeepAlive(), null, KeepAlivePeriod, Timeout.Infinite);
+      }
+      else {
+        CloseChannel();
+      }
+      return error;
+    }
+
+    /// <summary>
+    /// Sends a chat media file in chunks of the media chunk size, each answered by the server.
+    /// </summary>
+    public bool SendMediaFile(string fileName, byte[] fileData, EventHandler<int> progress = null) {
+      for (int offset = 0; offset == 0 || offset < fileData.Length; offset += CommunicationSettings.MediaFileChunkSize) {
+        var chunk = new FileData { fileName = fileName, data = fileData.Skip(offset).Take(CommunicationSettings.MediaFileChunkSize).ToArray(), offset = offset, totalSize = fileData.Length };
+        if (!SendMessage(ProtoHelper.ToByteArray(chunk), out _, null, MessageTypes.ChatMediaFile, _clientSettings.FileResponseTimeout)) {
+          return false;
+        }
+        progress?.Invoke(this, (int)(100L * (offset + chunk.data.Length) / Math.Max(fileData.Length, 1)));
+      }
+      return true;
+    }
+
     #endregion
 
     #region Private Methods
+
+    /// <summary>
+    /// Pings the server (PingTs), which keeps the server's heart-beat watch content, and grades
+    /// the round trip by the ping limits of the client settings.
+    /// </summary>
+    private void KeepAlive() {
+      var quality = new ConnectionQualityEventArgs { Quality = ConnectionQuality.Bad, Ping = _clientSettings.PingResponseTimeout };
+      if (SendMessage(Encoding.UTF8.GetBytes(PingMessage), out byte[] reply, null, PingMessage, _clientSettings.PingResponseTimeout)) {
+        string[] pong = Encoding.UTF8.GetString(reply).Split(',');
+        if (pong.Length == 3 && long.TryParse(pong[1], out long sent) && long.TryParse(pong[2], out long server)) {
+          quality.Ping = (int)(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - sent);
+          quality.PingServer = (int)(server - sent);
+          quality.Quality = quality.Ping <= ClientSettings.PingOk ? ConnectionQuality.Good
+            : quality.Ping <= ClientSettings.PingSlow ? ConnectionQuality.Slow
+            : quality.Ping <= ClientSettings.PingVerySlow ? ConnectionQuality.VerySlow
+            : ConnectionQuality.Bad;
+        }
+      }
+      if (quality.Quality != _quality) {
+        _quality = quality.Quality;
+        ConnectionQualityChanged?.Invoke(this, quality);
+      }
+      _keepAliveTimer?.Change(KeepAlivePeriod, Timeout.Infinite);
+    }
 
     private bool SendMessageAndReceiveResponse(byte[] messageBytes,
       out byte[] responseBytes, out IBasicProperties basicProperties, out string corrId, EventHandler<int> progress, string caller, int timeout = 0) {
@@ -266,6 +357,10 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
       props.ReplyTo = _replyChannelName;
       props.CorrelationId = corrId;
       props.Type = caller;
+      if (caller == MessageTypes.PingTs) {
+        // The server answers "Pong,<this timestamp>,<its own time>".
+        props.Headers = new Dictionary<string, object> { { "timestamp_in_ms", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() } };
+      }
 
       // wait object for response
       Message message = new Message {

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using belviVel;
 using jalvetia_ex1_bbc_battery_statistic;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.Comm.Monitors;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.ModelsAndServices.Comm.RemoteAccess.Server;
@@ -61,14 +63,41 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             return new byte[BitConverter.ToInt32(body, 0)];
         }
 
+        /// <summary>
+        /// The connected system's programmer access (the logical master's state machine), which
+        /// the flash writer and the system functions move too; none over Bluetooth.
+        /// </summary>
+        public ICanAccess ProgrammerAccess { get; set; }
+
+        /// <summary>
+        /// Replies with the programmer access state (an EProgrammerAccessStatus, uint32).
+        /// </summary>
         public byte[] GetSystemProgrammerState(byte[] body)
         {
-            throw new NotSupportedException("The programmer state is not reached through IGobexHandlerRemote.");
+            RunWorkerCompletedEventArgs state = RunProgrammerAccess(completed => ProgrammerAccess.DoGetProgrammerAccessSmStatus(completed));
+            return state.Cancelled ? throw new IOException("The programmer access state was not read.") : BitConverter.GetBytes((uint)state.Result);
         }
 
+        /// <summary>
+        /// Sends the command of the body (an EProgrammerAccessCommand, uint32) to the programmer
+        /// access; replies whether the system took it.
+        /// </summary>
         public byte[] SetSystemProgrammerState(byte[] body)
         {
-            throw new NotSupportedException("The programmer state is not reached through IGobexHandlerRemote.");
+            uint command = BitConverter.ToUInt32(body, 0);
+            return BitConverter.GetBytes(!RunProgrammerAccess(completed => ProgrammerAccess.DoSendProgrammerAccessSmCommand(completed, command)).Cancelled);
+        }
+
+        private RunWorkerCompletedEventArgs RunProgrammerAccess(Action<RunWorkerCompletedEventHandler> start)
+        {
+            if (ProgrammerAccess == null)
+            {
+                throw new NotSupportedException("The connected system has no programmer access (CAN only).");
+            }
+            var done = new TaskCompletionSource<RunWorkerCompletedEventArgs>();
+            start((sender, args) => done.TrySetResult(args));
+            RunWorkerCompletedEventArgs result = done.Task.GetAwaiter().GetResult();
+            return result.Error != null ? throw result.Error : result;
         }
 
         public byte[] SendChatMessage(byte[] body)
@@ -130,7 +159,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
             BaseParameter parameter = Parameter(data);
             _gobexHandler.DoReadGobexValue(parameter, data.Timeout > 0 ? data.Timeout : 3200);
-            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter));
+            return Named(parameter);
         }
 
         public byte[] DoWriteGobexValue(byte[] body)
@@ -145,7 +174,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         {
             BaseParameter parameter = Parameter(ProtoHelper.ToProtoBuffer<ParameterData>(body));
             _gobexHandler.DoReadGobexValueAsync(parameter).GetAwaiter().GetResult();
-            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter));
+            return Named(parameter);
         }
 
         public byte[] DoWriteGobexValueAsync(byte[] body)
@@ -404,6 +433,15 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
                     break;
             }
             return parameter;
+        }
+
+        /// <summary>
+        /// The parameter's value (ParameterData) with its name, as the change log shows it, in LogText.
+        /// </summary>
+        private static byte[] Named(BaseParameter parameter)
+        {
+            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter, parameter.ActualValue, 0,
+                Client.ChangeLogHelper.GetParameterName(parameter, null)));
         }
 
         private static byte[] Bulk(IEnumerable<BaseParameter> parameters)
