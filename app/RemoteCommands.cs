@@ -253,12 +253,8 @@ namespace Obvono.App
                     byte[] before = call(client, "DoReadGobexValue", Guid(Shell.Arg(args, 0, usage)));
                     BaseParameter parameter = Parameter(before);
                     string text = Shell.Arg(args, 1, usage);
-                    object value = parameter is Int32Parameter ? int.Parse(text, CultureInfo.InvariantCulture)
-                        : parameter is Float32Parameter ? float.Parse(text, CultureInfo.InvariantCulture)
-                        : parameter is EnumParameter ? uint.Parse(text, CultureInfo.InvariantCulture)
-                        : (object)text;
                     ParameterData old = ProtoHelper.ToProtoBuffer<ParameterData>(before);
-                    ParameterData data = ProtoHelper.ToParameterDataProto(parameter, value, 0, "Written by the remote client");
+                    ParameterData data = ProtoHelper.ToParameterDataProto(parameter, Value(parameter, text));
                     data.LogText = new ParameterChangeLog(ActionType.paramChanged, old, data).ToString();
                     byte[] reply = call(client, command, ProtoHelper.ToByteArray(data));
                     ShowParameter(shell, reply);

@@ -50,6 +50,68 @@ namespace Obvono.Tests.Remote
         }
 
         [Fact]
+        public void EveryServerCommandAnswersFromTheConnectedSystemAndChangesAreListed()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("remote serve remote-test-all s3cret-key");
+                var client = new Shell(host.Settings, host.Console);
+                try
+                {
+                    Run(host, client, "remote connect remote-test-all s3cret-key");
+
+                    Assert.Contains("0x81E20003 = \"system/menu.pb\"", Run(host, client, "remote call ReadGobexStringsBulk 0x81E20002 0x81E20003"));
+                    Assert.Contains("EE_PROGRAMMER_ACCESS_STATUS_READY_FOR_APPLICATION_UPDATE", Run(host, client, "remote call GetSystemProgrammerState"));
+                    Assert.Contains(": True", Run(host, client, "remote call SetSystemProgrammerState EE_PROGRAMMER_ACCESS_COMMAND_REQUEST_CONFIGURABLE"));
+                    Assert.Contains("EE_PROGRAMMER_ACCESS_STATUS_CONFIGURABLE", Run(host, client, "remote call GetSystemProgrammerState"));
+                    Assert.Contains("/nosuch.bin: False", Run(host, client, "remote call DeleteFileAsync /nosuch.bin"));
+                    Assert.Contains("/no-such-dir: False", Run(host, client, "remote call RemoveDirectory /no-such-dir"));
+
+                    Run(host, client, "remote call DoWriteGobexBulkValuesAsync 0x80600001 70");
+                    Run(host, client, "remote call DoWriteGobexValue 0x80600001 75");
+                    string changes = Run(host, client, "remote changes");
+                    Assert.Contains("Parameters changed: Max speed: 60 -> 70", changes);
+                    Assert.Contains("Parameter changed: Max speed: 70 -> 75", changes);
+                }
+                finally
+                {
+                    client.Execute("remote close");
+                    host.Run("remote close");
+                }
+            }
+        }
+
+        [Fact]
+        public void MediaFilesGoBothWaysAndTheLinkStaysAliveWhileIdle()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("remote serve remote-test-media s3cret-key");
+                var client = new Shell(host.Settings, host.Console);
+                try
+                {
+                    Run(host, client, "remote connect remote-test-media s3cret-key");
+                    File.WriteAllBytes(host.PathOf("photo.png"), new byte[100000]);
+
+                    Assert.Contains("Media file from the client: photo.png (100000 bytes)", Run(host, client, "remote media " + host.PathOf("photo.png")));
+                    host.Run("remote media " + host.PathOf("photo.png"));
+                    Assert.True(Eventually(() => host.Console.ToString().Contains("Media file from the server: photo.png (100000 bytes)")));
+
+                    Thread.Sleep(12000);
+                    Assert.Contains("Remote connection quality: Good", host.Console.ToString());
+                    Assert.DoesNotContain("connection to the client lost", host.Console.ToString());
+                }
+                finally
+                {
+                    client.Execute("remote close");
+                    host.Run("remote close");
+                }
+            }
+        }
+
+        [Fact]
         public void WrongSecretIsRefusedWithTheProgramsMessage()
         {
             using (var host = new TestHost())
@@ -62,7 +124,7 @@ namespace Obvono.Tests.Remote
                     string output = Run(host, client, "remote connect remote-test-secret other-key");
 
                     Assert.Contains("Error: wrongKey;Unable to decrypt message body. Wrong key?", output);
-                    Assert.Contains("Error: Wrong channel or key.", output);
+                    Assert.Contains("Error: Wrong channel or key. (WrongChannelOrKey)", output);
                     Assert.Contains("No remote channel", Run(host, client, "remote call Ping"));
                 }
                 finally
