@@ -92,7 +92,7 @@ namespace Obvono.App
                         };
                         opening.ErrorOccured += (sender, e) =>
                         {
-                            if (open) Startup.ReportError(e);
+                            if (open) Startup.ReportError(e.GetBaseException());
                             else failure = e;
                         };
                         opening.AnalyzeChanel += (sender, text) => opening.SendErrorMessage(RemoteServerError.wrongKey, text);
