@@ -328,11 +328,13 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
 
     /// <summary>
     /// Pings the server (PingTs), which keeps the server's heart-beat watch content, and grades
-    /// the round trip by the ping limits of the client settings.
+    /// the round trip by the ping limits of the client settings. A ping without answer has told
+    /// the lost connection (CommunicationFatalError) and ends the pinging.
     /// </summary>
     private void KeepAlive() {
       var quality = new ConnectionQualityEventArgs { Quality = ConnectionQuality.Bad, Ping = _clientSettings.PingResponseTimeout };
-      if (SendMessage(Encoding.UTF8.GetBytes(PingMessage), out byte[] reply, null, PingMessage, _clientSettings.PingResponseTimeout)) {
+      bool answered = SendMessage(Encoding.UTF8.GetBytes(PingMessage), out byte[] reply, null, PingMessage, _clientSettings.PingResponseTimeout);
+      if (answered) {
         string[] pong = Encoding.UTF8.GetString(reply).Split(',');
         if (pong.Length == 3 && long.TryParse(pong[1], out long sent) && long.TryParse(pong[2], out long server)) {
           quality.Ping = (int)(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - sent);
@@ -347,7 +349,9 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
         _quality = quality.Quality;
         ConnectionQualityChanged?.Invoke(this, quality);
       }
-      _keepAliveTimer?.Change(KeepAlivePeriod, Timeout.Infinite);
+      if (answered) {
+        _keepAliveTimer?.Change(KeepAlivePeriod, Timeout.Infinite);
+      }
     }
 
     private bool SendMessageAndReceiveResponse(byte[] messageBytes,
