@@ -256,7 +256,9 @@ namespace Obvono.App
                 case "function":
                     var function = new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false);
                     int index = function.AvailableSeatFunctionIds.Values.ToList().IndexOf(value);
-                    function.FunctionId = index >= 0 ? (uint)index : Numbers.ParseUInt(value);
+                    uint position = index >= 0 ? (uint)index : Numbers.ParseUInt(value);
+                    if (position >= function.AvailableSeatFunctionIds.Count) throw new ArgumentException(string.Format("No seat function {0} [{1}].", value, string.Join(", ", function.AvailableSeatFunctionIds.Values)));
+                    function.FunctionId = position;
                     break;
                 case "functionrestriction":
                     SetEnum(new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false).RestrictionType, value);
@@ -293,12 +295,14 @@ namespace Obvono.App
         }
 
         /// <summary>
-        /// A number sets the value; a name selects the entry of the type's list with that name.
+        /// A number sets the value, when the type holds it; a name selects the entry of the type's
+        /// list with that name.
         /// </summary>
         private static void SetEnum(X1SeatTypeEnum target, string value)
         {
-            if (uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number)) target.ActualValue = number;
-            else target.ActualSelection = value;
+            if (!uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number)) target.ActualSelection = value;
+            else if (target.EnumParamTypeRef != null && !target.EnumParamTypeRef.EnumDispTypeRef.HasEnumType(number)) throw new ArgumentException(string.Format("The type holds no value {0}.", number));
+            else target.ActualValue = number;
         }
 
         /// <summary>

@@ -46,6 +46,23 @@ namespace Obvono.Tests.Seat
         }
 
         [Fact]
+        public void SetWritesTheEntrysValueAndRefusesWhatTheTypeDoesNotHold()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                host.Run("seat set 2 actuator Elevate");
+                SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                Assert.Equal(3u, written.restrictions[1].actuatorRestriction.actuatorId);
+                gobex.Written.Clear();
+                Assert.Contains("'7 levels' is no entry of the type", host.Run("seat set 1 chairdrivelimit \"7 levels\""));
+                Assert.Contains("The type holds no value 9", host.Run("seat set 1 indication 9"));
+                Assert.Contains("'Blocked' is no entry of the type", host.Run("seat set 1 functionrestriction Blocked"));
+                Assert.Contains("No seat function 7", host.Run("seat set 1 function 7"));
+                Assert.Empty(gobex.Written);
+            }
+        }
+
+        [Fact]
         public void PrideMapsTheLegacyDriveLimitAndKeepsTheMemoryFunctionInQx1()
         {
             ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());

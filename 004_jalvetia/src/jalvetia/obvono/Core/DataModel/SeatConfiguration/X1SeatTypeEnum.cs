@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 
 namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
@@ -29,25 +30,16 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
                 if (this.ActualSelection != value)
                 {
                     var data = EnumParamTypeRef;
-                    if (data != null)
+                    // The value is set to the value of the entry with that name in the visible
+                    // list. It is filtered when a display-name filter is active. A name that is
+                    // not in the list, or a type without names, is refused.
+                    var names = data == null ? new string[0] : data.EnumDispTypeRef.HasDisplayNameFilter ? data.EnumDispTypeRef.FilteredDisplayNames : data.EnumDispTypeRef.DisplayNames;
+                    int index = names.ToList().IndexOf(value);
+                    if (index < 0)
                     {
-                        // The value is set to the position of the name in the visible list. It is
-                        // filtered when a display-name filter is active. A name that is not found
-                        // gives IndexOf -1, which casts to uint.MaxValue.
-                        if (data.EnumDispTypeRef.HasDisplayNameFilter)
-                        {
-                            this.ActualValue =
-                                (uint)
-                                    (data.EnumDispTypeRef.FilteredDisplayNames.ToList()
-                                        .IndexOf(value));
-                        }
-                        else
-                        {
-                            this.ActualValue =
-                                (uint)(data.EnumDispTypeRef.DisplayNames.ToList().IndexOf(value));
-                        }
+                        throw new ArgumentException(string.Format("'{0}' is no entry of the type [{1}].", value, string.Join(", ", names)));
                     }
-                    // Raised even when no type is attached and ActualValue does not change.
+                    this.ActualValue = data.EnumDispTypeRef.HasDisplayNameFilter ? data.EnumDispTypeRef.FilteredEnumeratorValues[index] : data.EnumDispTypeRef.EnumeratorValues[index];
                     OnPropertyChanged("ActualSelection");
                 }
             }
