@@ -16,6 +16,7 @@ using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.ExceptionHandler;
 using Jalvetia.Obvono.Core.Logic.MetaExport;
 using Jalvetia.Obvono.Core.Logic.SystemFunctions;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 using prineNia;
 using ProtoBuf;
 using Exception = jalvetia.ex1.logicalMaster.errorHandling.Exception;
@@ -149,6 +150,14 @@ namespace Obvono.App
             XpaDataContainerBase.SetCurrent(new XpaDataContainerBase { Modelroot = system.Root, MetaStore = system.MetaStore, TextContainer = system.Texts });
             MetaTypeFactory.Instance.Reset();
             config.InitializeDataModel(system.MetaStore, system.Texts);
+            if (ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported())
+            {
+                foreach (MemorySeatingRestriction memory in config.restrictions.Select(item => item.memorySeatingRestriction)
+                             .Where(item => item != null && !item.memoryFunctionGENSpecified && !item.memoryFunctionQX1Specified))
+                {
+                    ObvonoInfrastructureProvider.MemorySeatingAbstraction.SetDefaults(memory, memory.MemoryFunctionIdType?.DefaultValue ?? 0);
+                }
+            }
             return config;
         }
 
@@ -161,6 +170,9 @@ namespace Obvono.App
 
         private static void ShowSeat(TextWriter output, SeatConfig config)
         {
+            ISeatRestrictionBranding brand = ObvonoInfrastructureProvider.SeatRestrictionAbstraction;
+            output.WriteLine("Brand supports: memory seating {0}, drive condition {1}, unreliable angle {2}, polarity definition {3}", YesNo(brand.IsMemorySeatingRestrictionSupported()),
+                YesNo(brand.IsDriveConditionSupported()), YesNo(brand.IsUnreliableAngleSupported()), YesNo(brand.IsPolarityDefinitionRestrictionSupported()));
             foreach (Actuator actuator in config.actuators)
             {
                 var data = new ActuatorData(actuator, config);
@@ -198,12 +210,12 @@ namespace Obvono.App
                 output.WriteLine("  drive: chair drive limit {0}, {1}drive limit {2}, indication {3}", Named(data.ChairDriveLimit),
                     restriction.driveRestriction.DriveLimitIsLegacy ? "legacy " : string.Empty, data.DriveLimit.ActualValue, Named(data.DisplayIndication));
             }
-            if (restriction.memorySeatingRestriction != null)
+            if (restriction.memorySeatingRestriction != null && ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported())
             {
                 var data = new MemorySeatingRestrictionData(restriction.memorySeatingRestriction, false);
                 output.WriteLine("  memory seating: restriction {0}, memory function {1}", Named(data.RestrictionType), Named(data.MemoryFunctionId));
             }
-            if (restriction.polarityDefinitionRestriction != null)
+            if (restriction.polarityDefinitionRestriction != null && ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsPolarityDefinitionRestrictionSupported())
             {
                 output.WriteLine("  polarity definition");
             }
@@ -279,10 +291,10 @@ namespace Obvono.App
                     SetEnum(new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).DisplayIndication, value);
                     break;
                 case "memoryrestriction":
-                    SetEnum(new MemorySeatingRestrictionData(Need(restriction.memorySeatingRestriction, setting), false).RestrictionType, value);
+                    SetEnum(new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).RestrictionType, value);
                     break;
                 case "memoryfunction":
-                    SetEnum(new MemorySeatingRestrictionData(Need(restriction.memorySeatingRestriction, setting), false).MemoryFunctionId, value);
+                    SetEnum(new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).MemoryFunctionId, value);
                     break;
                 default:
                     throw new ArgumentException("Unknown setting " + setting);
@@ -293,6 +305,14 @@ namespace Obvono.App
         {
             return part ?? throw new ArgumentException(string.Format("The restriction has no {0}.", setting));
         }
+
+        private static MemorySeatingRestriction NeedMemorySeating(Restriction restriction, string setting)
+        {
+            if (!ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported()) throw new ArgumentException("The brand does not support memory seating.");
+            return Need(restriction.memorySeatingRestriction, setting);
+        }
+
+        private static string YesNo(bool supported) => supported ? "yes" : "no";
 
         /// <summary>
         /// A number sets the value, when the type holds it; a name selects the entry of the type's

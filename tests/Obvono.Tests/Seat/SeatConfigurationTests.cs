@@ -27,7 +27,6 @@ namespace Obvono.Tests.Seat
                 Assert.Contains("Function Tilt on Tilt: acceleration 5, deceleration 6, max speed 80, timeout 30", shown);
                 Assert.Contains("Restriction 1 when actuator Elevate position 20 (condition 1)\n  seat function Tilt: restriction 1\n"
                     + "  drive: chair drive limit 4 levels (2), legacy drive limit 24, indication Slow drive (1)", shown.Replace("\r", ""));
-                Assert.Contains("memory seating: restriction 1, memory function Memory 2 (2)", shown);
                 Assert.Contains("Restriction 3 when end switch Elevate down", shown);
 
                 string set = host.Run("seat set 1 chairdrivelimit \"5 levels\"");
@@ -36,12 +35,34 @@ namespace Obvono.Tests.Seat
                 Assert.Equal(3u, written.restrictions[0].driveRestriction.chairDriveLimit);
                 Assert.Equal(25u, written.restrictions[0].driveRestriction.driveLimit_Legacy);
                 Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.restrictionType);
-
-                host.Run("seat set 2 memoryfunction 1");
-                written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
-                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.memoryFunctionQX1);
-                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.restrictionType);
                 Assert.Contains("The restriction has no actuator", host.Run("seat set 1 actuator 2"));
+            }
+        }
+
+        [Fact]
+        public void SeatShowsAndChangesOnlyWhatTheBrandSupports()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                string shown = host.Run("seat");
+                Assert.Contains("Brand supports: memory seating no, drive condition no, unreliable angle no, polarity definition yes", shown);
+                Assert.DoesNotContain("memory seating:", shown);
+                Assert.Contains("polarity definition\n", shown.Replace("\r", ""));
+                Assert.Contains("The brand does not support memory seating", host.Run("seat set 2 memoryfunction 1"));
+                try
+                {
+                    ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerGeneric());
+                    shown = host.Run("seat");
+                    Assert.Contains("memory seating: restriction 1, memory function Memory 1 (1)", shown);
+                    Assert.DoesNotContain("polarity definition\n", shown.Replace("\r", ""));
+                    host.Run("seat set 2 memoryfunction 2");
+                    SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                    Assert.Equal(2u, written.restrictions[1].memorySeatingRestriction.memoryFunctionGEN);
+                }
+                finally
+                {
+                    ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());
+                }
             }
         }
 

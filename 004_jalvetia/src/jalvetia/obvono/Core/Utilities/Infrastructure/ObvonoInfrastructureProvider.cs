@@ -19,6 +19,16 @@ namespace Jalvetia.Obvono.Core.Utilities.Infrastructure
             _infrastructureManager = infrastructureManager;
         }
 
+        /// <summary>
+        /// The brand's rules on the sections of a seat restriction.
+        /// </summary>
+        public static ISeatRestrictionBranding SeatRestrictionAbstraction => InfrastructureManager.SeatRestrictionAbstraction;
+
+        /// <summary>
+        /// The brand's defaults of a memory seating restriction.
+        /// </summary>
+        public static IMemorySeatingRestrictionBranding MemorySeatingAbstraction => InfrastructureManager.MemorySeatingAbstraction;
+
         public static (Guids, Guids) GetFeatureGuids(EnumFeature featureKey)
         {
             var manager = InfrastructureManager;
