@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -9,6 +10,8 @@ using jalvetia.ex1.logicalMaster.errorHandling;
 using jalvetia.systemfunctions;
 using jalvetia_ex1_bbc_battery_statistic;
 using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.Comm;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model;
@@ -52,12 +55,7 @@ namespace Obvono.App
                 if (number < 1 || number > config.restrictions.Count) throw new ArgumentException(string.Format("No restriction {0}; the configuration has {1}.", number, config.restrictions.Count));
                 Restriction restriction = config.restrictions[number - 1];
                 Set(config, restriction, Shell.Arg(args, 2, seatUsage), Shell.Arg(args, 3, seatUsage));
-                SeatExporter.SerializeSeatConfig(config, out MemoryStream stream);
-                if (!shell.RequireGobex().WriteByteArrayToSystem((uint)Guids.GUID_PS_SEAT_CONFIGURATION, stream.ToArray()).Result)
-                {
-                    throw new IOException("The seat configuration could not be written to the system.");
-                }
-                Startup.Info("Seat configuration written ({0} bytes)", stream.Length);
+                WriteSeatConfig(shell.RequireGobex(), config);
                 ShowRestriction(shell.Output, config, restriction, number);
             });
 
@@ -74,10 +72,10 @@ namespace Obvono.App
                         SeatExporter.SerializeSeatConfig(ReadSeatConfig(system, shell.RequireGobex()), out stream);
                         break;
                     case "mio":
-                        MioMappingExporter.SerializeMioMapping(Read<MappedIoConfig>(shell.RequireGobex(), Guids.GUID_PS_MIO_MAPPING), out stream);
+                        MioMappingExporter.SerializeMioMapping(ReadMioMapping(shell.RequireGobex()), out stream);
                         break;
                     case "battery":
-                        BatteryStatisticDataExporter.SerializeBatteryStatisticData(Read<BatteryStatisticData>(shell.RequireGobex(), Guids.GUID_PS_BATTERY_STATISTIC), out stream);
+                        BatteryStatisticDataExporter.SerializeBatteryStatisticData(Read<BatteryStatisticData>(shell.RequireGobex(), Guids.GUID_PS_BATTERY_STATISTIC, (can, completed) => can.BatteryStatisticsRead(completed, null)), out stream);
                         break;
                     case "ir":
                         InfraredExporter.SerializeIrMenuConfig(Read<IRConfiguration>(shell.RequireGobex(), Guids.GUID_PS_IR_CONFIGURATION), out stream);
@@ -146,7 +144,7 @@ namespace Obvono.App
         /// </summary>
         public static SeatConfig ReadSeatConfig(SystemModel system, IGobexHandler gobex)
         {
-            SeatConfig config = Read<SeatConfig>(gobex, Guids.GUID_PS_SEAT_CONFIGURATION);
+            SeatConfig config = Read<SeatConfig>(gobex, Guids.GUID_PS_SEAT_CONFIGURATION, (can, completed) => can.DoReadSeatConfiguraition(completed, null));
             XpaDataContainerBase.SetCurrent(new XpaDataContainerBase { Modelroot = system.Root, MetaStore = system.MetaStore, TextContainer = system.Texts });
             MetaTypeFactory.Instance.Reset();
             config.InitializeDataModel(system.MetaStore, system.Texts);
@@ -161,11 +159,45 @@ namespace Obvono.App
             return config;
         }
 
-        private static T Read<T>(IGobexHandler gobex, Guids guid)
+        /// <summary>
+        /// Writes the whole seat configuration back (IGobexHandler.DoWriteSeatConfigValueAsync).
+        /// </summary>
+        public static void WriteSeatConfig(IGobexHandler gobex, SeatConfig config)
         {
-            byte[] data = gobex.ReadByteArrayFromSystem((uint)guid);
+            SystemWritingResponse response = gobex.DoWriteSeatConfigValueAsync(config).GetAwaiter().GetResult();
+            if (response != SystemWritingResponse.Successful) throw new IOException("The seat configuration could not be written to the system: " + response);
+            SeatExporter.SerializeSeatConfig(config, out MemoryStream stream);
+            Startup.Info("Seat configuration written ({0} bytes)", stream.Length);
+        }
+
+        public static MappedIoConfig ReadMioMapping(IGobexHandler gobex)
+        {
+            return Read<MappedIoConfig>(gobex, Guids.GUID_PS_MIO_MAPPING, (can, completed) => can.MioMappingRead(completed, null));
+        }
+
+        /// <summary>
+        /// A configuration of the logical master: over CAN through the CAN access member that reads
+        /// it (canRead), else as the byte array under its GUID.
+        /// </summary>
+        private static T Read<T>(IGobexHandler gobex, Guids guid, Action<ICanAccess, RunWorkerCompletedEventHandler> canRead = null)
+        {
+            byte[] data = gobex is ICanAccess can && canRead != null ? (byte[])Completed(completed => canRead(can, completed)) : gobex.ReadByteArrayFromSystem((uint)guid);
             if (data == null) throw new InvalidDataException(string.Format("The system has no {0}.", guid));
             return Serializer.Deserialize<T>(new MemoryStream(data));
+        }
+
+        /// <summary>
+        /// Starts a CAN access job and waits for its result; null when it was cancelled.
+        /// </summary>
+        private static object Completed(Action<RunWorkerCompletedEventHandler> start)
+        {
+            var done = new TaskCompletionSource<object>();
+            start((sender, args) =>
+            {
+                if (args.Error != null) done.SetException(args.Error);
+                else done.SetResult(args.Cancelled ? null : args.Result);
+            });
+            return done.Task.GetAwaiter().GetResult();
         }
 
         private static void ShowSeat(TextWriter output, SeatConfig config)

@@ -1,15 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.Comm;
 using Jalvetia.Obvono.Core.Comm.Monitors;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
 using Obvono.SampleSystemBuilder;
+using ProtoBuf;
 
 namespace Obvono.Tests.Seat
 {
@@ -57,6 +60,18 @@ namespace Obvono.Tests.Seat
             return Task.FromResult(true);
         }
 
+        public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList) => WriteMessage(Guids.GUID_PS_MIO_MAPPING, mappedIoList);
+        public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig) => WriteMessage(Guids.GUID_PS_SEAT_CONFIGURATION, seatConfig);
+        public Task<SystemWritingResponse> DoResetBatteryStatisticConfigAsync(jalvetia_ex1_bbc_battery_statistic.BatteryStatisticData batteryStatisticData) => WriteMessage(Guids.GUID_PS_BATTERY_STATISTIC, batteryStatisticData);
+
+        private Task<SystemWritingResponse> WriteMessage<T>(Guids guid, T message)
+        {
+            var data = new MemoryStream();
+            Serializer.Serialize(data, message);
+            WriteByteArrayToSystem((uint)guid, data.ToArray());
+            return Task.FromResult(SystemWritingResponse.Successful);
+        }
+
         public Task<byte[]> ReadFileAsync(string filePath, EventHandler<int> progress, bool useCaching) => Task.FromResult(Files[filePath]);
 
         public Task<bool> GetMonitorValues(List<KeyValueObject> monitors)
@@ -80,9 +95,6 @@ namespace Obvono.Tests.Seat
         public Task<bool> IsDirectoryExisting(string directoryPath) => throw new NotSupportedException();
         public Task<bool> IsFileExisting(string filePath) => throw new NotSupportedException();
         public Task<bool> MakeDirectory(string directoryPath) => throw new NotSupportedException();
-        public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList) => throw new NotSupportedException();
-        public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig) => throw new NotSupportedException();
-        public Task<SystemWritingResponse> DoResetBatteryStatisticConfigAsync(jalvetia_ex1_bbc_battery_statistic.BatteryStatisticData batteryStatisticData) => throw new NotSupportedException();
         public Task<byte[]> ReadByteArrayFromSystemAsync(uint guid) => throw new NotSupportedException();
         public Task<bool> GetMonitorValue(uint monitorGuid, byte[] value) => throw new NotSupportedException();
     }

@@ -463,18 +463,24 @@ namespace Jalvetia.Obvono.Core.Comm.Can
 
         public Task<bool> IsFileExisting(string filePath) => Task.Run(() => DoFileExist(filePath, null));
 
-        private Task<SystemWritingResponse> WriteMessage<T>(uint guid, T message) => Task.Run(() =>
+        /// <summary>
+        /// Writes a message through the CAN access member that writes it; completes with whether
+        /// the system took it.
+        /// </summary>
+        private static Task<SystemWritingResponse> WriteMessage<T>(T message, Action<RunWorkerCompletedEventHandler, ProgressChangedEventHandler, MemoryStream> write)
         {
             var data = new MemoryStream();
             ProtoBuf.Serializer.Serialize(data, message);
-            return WriteGobex(guid, data.ToArray()) ? SystemWritingResponse.Successful : SystemWritingResponse.WritingFailure;
-        });
+            var written = new TaskCompletionSource<SystemWritingResponse>();
+            write((sender, args) => written.SetResult(args.Error == null && !args.Cancelled && (bool)args.Result ? SystemWritingResponse.Successful : SystemWritingResponse.WritingFailure), null, data);
+            return written.Task;
+        }
 
-        public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList) => WriteMessage(MioMappingGuid, mappedIoList);
+        public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList) => WriteMessage(mappedIoList, DoWriteMioMapping);
 
-        public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig) => WriteMessage(SeatConfigurationGuid, seatConfig);
+        public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig) => WriteMessage(seatConfig, DoWriteSeatConfiguraition);
 
-        public Task<SystemWritingResponse> DoResetBatteryStatisticConfigAsync(jalvetia_ex1_bbc_battery_statistic.BatteryStatisticData batteryStatisticData) => WriteMessage(BatteryStatisticsGuid, batteryStatisticData);
+        public Task<SystemWritingResponse> DoResetBatteryStatisticConfigAsync(jalvetia_ex1_bbc_battery_statistic.BatteryStatisticData batteryStatisticData) => WriteMessage(batteryStatisticData, ResetBatteryStatistics);
 
         public Task<byte[]> ReadByteArrayFromSystemAsync(uint guid) => Task.Run(() => ReadGobex(guid));
 
