@@ -40,6 +40,7 @@ namespace Obvono.App
 
         public static void Register(Shell shell)
         {
+            MioCommands.Register(shell);
             const string seatUsage = "seat [set <n> <setting> <value>]";
             shell.Register("seat", seatUsage, "seat configuration; set changes restriction n: function, functionrestriction, actuator, actuatorrestriction, chairdrivelimit, drivelimit, indication, memoryrestriction, memoryfunction", args =>
             {

@@ -10,6 +10,8 @@ using jalvetia.ex1.logicalMaster.errorHandling;
 using jalvetia.systemfunctions;
 using jalvetia.x1meta;
 using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.DataModel.Mio;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00;
 using prineNia;
@@ -35,7 +37,10 @@ namespace Obvono.SampleSystemBuilder
         public const uint Tilt = 1, Recline = 2, Elevate = 3;
 
         // seat functions (Dependencies.BasicSeatFunctionIds) and sensors, end switches
-        public const uint SeatTilt = 2213609473, SeatRecline = 2213609476, SeatElevate = 2213609491;
+        public const uint SeatTilt = 2213609473, SeatRecline = 2213609476, SeatElevate = 2213609491, SeatBack = 2213609488;
+
+        // the device type of the ESM module of the MIO switches
+        public const uint EsmModule = 2147549215;
         public const uint ReclineSensor = 2161246214, ElevateDownSwitch = 2226126850;
 
         // system function steps: a calibration in three steps
@@ -64,6 +69,26 @@ namespace Obvono.SampleSystemBuilder
             AddEnum(store, Guids.Par_BrushlessActuators_Configuration, 0x80500101, 0x83000110, new uint[] { Tilt, Recline, Elevate }, Tilt);
             AddEnum(store, Guids.Defs_Rest_MemoryFunction, 0x80500102, 0x83000120, new uint[] { 0, 1, 2 }, 0);
             AddEnum(store, Guids.Par_IndicationMessage, 0x80500103, 0x83000130, new uint[] { 0, 1, 2 }, 0);
+            AddMioDefinitions(store);
+        }
+
+        /// <summary>
+        /// The MIO definitions: the sixteen ESM switch inputs (two pages of the ESM editor) of an
+        /// ESM module, the seat functions an ESM button can take (not the back) and the tilt with
+        /// recline pair as a combined function.
+        /// </summary>
+        private static void AddMioDefinitions(X1MetaStore store)
+        {
+            foreach (uint input in MioTools.SwitchPosition.Keys)
+            {
+                store.MioSwitches.Add(new SwitchDefinition { Guid = input, DeviceGuids = { EsmModule } });
+            }
+            foreach (uint function in new[] { SeatTilt, SeatRecline, SeatElevate })
+            {
+                store.MioFunctions.Add(new FunctionDefinition { Guid = function, EsmEnabled = 1 });
+            }
+            store.MioFunctions.Add(new FunctionDefinition { Guid = SeatBack, EsmEnabled = 0 });
+            store.CombinedMioFunctions.Add(new CombinedFunctionDefinition { GuidFunctionOne = SeatTilt, GuidFunctionTwo = SeatRecline });
         }
 
         private static void AddEnum(X1MetaStore store, Guids type, uint enumGuid, uint nameGuid, uint[] values, uint defaultValue)
@@ -132,11 +157,17 @@ namespace Obvono.SampleSystemBuilder
             };
         }
 
+        /// <summary>
+        /// ESM page 0: tilt, recline and elevate on buttons 0-2 and recline on button 4, which with
+        /// the tilt above it is the combined function.
+        /// </summary>
         public static MappedIoConfig MioMapping()
         {
             var config = new MappedIoConfig();
             config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000001, functionId = SeatTilt });
             config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000002, functionId = SeatRecline });
+            config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000003, functionId = SeatElevate });
+            config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000005, functionId = SeatRecline });
             return config;
         }
 

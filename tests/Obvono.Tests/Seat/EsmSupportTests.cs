@@ -1,8 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using belviVel;
+using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.Mio;
+using Obvono.SampleSystemBuilder;
+using ProtoBuf;
 using Xunit;
 
 namespace Obvono.Tests.Seat
@@ -12,6 +16,31 @@ namespace Obvono.Tests.Seat
     /// </summary>
     public class EsmSupportTests
     {
+        [Fact]
+        public void MioMapsAndClearsButtonsByTheEditorsRulesAndWritesTheMapping()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                MappedIoConfig Written() => Serializer.Deserialize<MappedIoConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_MIO_MAPPING]));
+                Assert.Contains("button 0 (switch 0x8A000001): Tilt (combined)", host.Run("mio"));
+                Assert.Contains("Back is no ESM function [Tilt, Recline, Elevate]", host.Run("mio set 0 6 Back"));
+                Assert.Empty(gobex.Written);
+
+                Assert.Contains("button 6 (switch 0x8A000007): Elevate", host.Run("mio set 0 6 Elevate"));
+                Assert.Equal(SampleSeatSystem.SeatElevate, Written().mappedIo.Single(mapped => mapped.inputId == 0x8A000007).functionId);
+                // the combined partner below button 0 goes with it
+                host.Run("mio clear 0 0");
+                Assert.DoesNotContain(Written().mappedIo, mapped => mapped.inputId == 0x8A000001 || mapped.inputId == 0x8A000005);
+                // a page with fewer than three buttons is cleaned
+                host.Run("mio set 1 0 Tilt 1 Recline");
+                Assert.DoesNotContain(Written().mappedIo, mapped => mapped.inputId == 0x8A000009);
+                Assert.Equal(3, Written().mappedIo.Count);
+
+                host.Run("export mio " + host.PathOf("mio.pb"));
+                Assert.Equal(gobex.Values[(uint)Guids.GUID_PS_MIO_MAPPING], File.ReadAllBytes(host.PathOf("mio.pb")));
+            }
+        }
+
         [Fact]
         public void EsmEditorMapsAFunctionToTheButtonsSwitchAndSelectingTheButtonClearsIt()
         {

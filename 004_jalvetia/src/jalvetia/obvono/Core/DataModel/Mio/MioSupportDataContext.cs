@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using belviVel;
 
 namespace Jalvetia.Obvono.Core.DataModel.Mio
@@ -40,6 +41,22 @@ namespace Jalvetia.Obvono.Core.DataModel.Mio
         }
 
         public List<CombinedFunctionDefinition> MioCombinedFunctionData { get; set; }
+
+        /// <summary>
+        /// Links the mappings read from the system to their switch, device and function
+        /// definitions, as the editors show them; a function the definitions do not know keeps
+        /// only its GUID.
+        /// </summary>
+        public void ResolveMappings()
+        {
+            foreach (MappedIo mapped in MioMappingData)
+            {
+                mapped.SwitchReference = MioSwitchData.FirstOrDefault(item => item.Guid == mapped.inputId);
+                mapped.DeviceReference = DeviceDataList.FirstOrDefault(device => device.HwVersion?.DeviceTypeGuid == mapped.deciveId);
+                FunctionDefinition function = MioFunctionData.FirstOrDefault(item => item.Guid == mapped.functionId);
+                if (function != null) mapped.FunctionReference = function;
+            }
+        }
 
         protected virtual void Changed(string propertyName)
         {
