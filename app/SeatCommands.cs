@@ -94,6 +94,15 @@ namespace Obvono.App
                 Startup.Info("Exported {0}: {1} bytes to {2}", kind, stream.Length, file);
             });
 
+            const string batteryUsage = "battery reset";
+            shell.Register("battery", batteryUsage, "resets the system's battery statistics", args =>
+            {
+                if (Shell.Arg(args, 0, batteryUsage) != "reset") throw new ArgumentException("Usage: " + batteryUsage);
+                SystemWritingResponse response = shell.RequireGobex().DoResetBatteryStatisticConfigAsync(new BatteryStatisticData()).GetAwaiter().GetResult();
+                if (response != SystemWritingResponse.Successful) throw new IOException("The battery statistics could not be reset: " + response);
+                Startup.Info("Battery statistics reset");
+            });
+
             const string functionUsage = "function <id> [1|2 ...]";
             shell.Register("function", functionUsage, "runs guided system function <id>, pressing the buttons given (else 1)", args =>
                 RunFunction(shell, Numbers.ParseUInt(Shell.Arg(args, 0, functionUsage)), args.Skip(1).Select(int.Parse).ToList()));

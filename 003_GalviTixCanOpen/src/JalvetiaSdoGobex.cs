@@ -116,8 +116,9 @@ namespace GalviTix.CanOpen
         }
 
         /// <summary>
-        /// Reads the value of Guid into ExtData (and SimpleValue for a short one). False if the device
-        /// was not ready or answered otherwise than with data; Status then tells.
+        /// Reads the value of Guid into ExtData (and SimpleValue for a short one); an empty value
+        /// gives an empty ExtData. False if the device was not ready or answered otherwise than
+        /// with data or Ready; Status then tells.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Read()
@@ -191,6 +192,14 @@ namespace GalviTix.CanOpen
         {
             session_.WriteUInt32(sdoIndex_, (UInt32)GobexSubIndex.Command, DefaultTimeout, (UInt32)GobexCommand.Read);
             GobexStatus replied = WaitWhileBusy();
+            if (replied == GobexStatus.Ready)
+            {
+                // an empty value: the exchange is complete at once
+                dataSize_ = 0;
+                extData_ = new byte[0];
+                simpleValue_ = 0;
+                return true;
+            }
             if (replied != GobexStatus.DataReady && replied != GobexStatus.ExtDataReady)
                 return Failed("Read");
 

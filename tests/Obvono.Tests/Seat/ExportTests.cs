@@ -5,6 +5,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic.MetaExport;
 using jalvetia_ex1_bbc_battery_statistic;
 using Obvono.Tests.Model;
+using prineNia;
 using ProtoBuf;
 using Xunit;
 using Obvono.SampleSystemBuilder;
@@ -17,6 +18,25 @@ namespace Obvono.Tests.Seat
     /// </summary>
     public class ExportTests
     {
+        [Fact]
+        public void SeatSetAndBatteryResetReachTheSystemOverCanAndBluetooth()
+        {
+            using (var host = new TestHost())
+            {
+                foreach (string connect in new[] { "connect can", "connect bt" })
+                {
+                    host.Run(connect);
+                    host.Run("seat set 1 chairdrivelimit \"5 levels\"");
+                    host.Run("export seat " + host.PathOf("seat.pb"));
+                    Assert.Equal(3u, Serializer.Deserialize<SeatConfig>(new MemoryStream(File.ReadAllBytes(host.PathOf("seat.pb")))).restrictions[0].driveRestriction.chairDriveLimit);
+                    Assert.Contains("Exported battery: 8 bytes", host.Run("export battery " + host.PathOf("battery.pb")));
+                    Assert.Contains("Battery statistics reset", host.Run("battery reset"));
+                    Assert.Contains("Exported battery: 0 bytes", host.Run("export battery " + host.PathOf("battery.pb")));
+                    host.Run("disconnect");
+                }
+            }
+        }
+
         [Fact]
         public void ExportsWriteTheSystemsDataAsItStoresIt()
         {
