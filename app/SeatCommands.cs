@@ -15,6 +15,7 @@ using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.ExceptionHandler;
 using Jalvetia.Obvono.Core.Logic.MetaExport;
@@ -41,14 +42,19 @@ namespace Obvono.App
         public static void Register(Shell shell)
         {
             MioCommands.Register(shell);
-            const string seatUsage = "seat [set <n> <setting> <value>]";
-            shell.Register("seat", seatUsage, "seat configuration; set changes restriction n: function, functionrestriction, actuator, actuatorrestriction, chairdrivelimit, drivelimit, indication, memoryrestriction, memoryfunction", args =>
+            const string seatUsage = "seat [set <n> <setting> <value>] | seat mounting [actuator|endswitch|sensor <name> <module> [<output|input>]]";
+            shell.Register("seat", seatUsage, "seat configuration; set changes restriction n: function, functionrestriction, actuator, actuatorrestriction, chairdrivelimit, drivelimit, indication, memoryrestriction, memoryfunction; mounting shows the module bindings and changes one", args =>
             {
                 SystemModel system = shell.RequireSystem();
                 SeatConfig config = ReadSeatConfig(system, shell.RequireGobex());
                 if (args.Length == 0)
                 {
                     ShowSeat(shell.Output, config);
+                    return;
+                }
+                if (args[0] == "mounting")
+                {
+                    Mounting(shell, config, args.Skip(1).ToArray());
                     return;
                 }
                 if (args[0] != "set") throw new ArgumentException("Usage: " + seatUsage);
@@ -195,6 +201,69 @@ namespace Obvono.App
             if (data == null) throw new InvalidDataException(string.Format("The system has no {0}.", guid));
             return Serializer.Deserialize<T>(new MemoryStream(data));
         }
+
+        /// <summary>
+        /// J28: the module bindings of the actuators, end switches and inclination sensors of the
+        /// configuration (HardwareAssignmentData, completed by Update); a change sets one binding's
+        /// module (and output or input) and writes the configuration back.
+        /// </summary>
+        private static void Mounting(Shell shell, SeatConfig config, string[] args)
+        {
+            const string usage = "seat mounting [actuator|endswitch|sensor <name> <module> [<output|input>]]";
+            var hardware = new HardwareAssignmentData(config, config.hardwareAssignment ?? new HardwareAssignment());
+            hardware.Update(config);
+            if (args.Length > 0)
+            {
+                string name = Shell.Arg(args, 1, usage), module = Shell.Arg(args, 2, usage);
+                if (!SeatConfig.ModuleNames.ContainsKey(module)) throw new ArgumentException(string.Format("No module {0} [{1}].", module, string.Join(", ", SeatConfig.ModuleNames.Keys.Where(key => key.Length > 0))));
+                switch (args[0])
+                {
+                    case "actuator":
+                        ActuatorBindingData actuator = Binding(hardware.ActuatorBindings, binding => binding.ActuatorId, name);
+                        actuator.Module = module;
+                        if (args.Length > 3) actuator.BbcId = Choice(actuator.BbcIds, args[3], "output");
+                        break;
+                    case "endswitch":
+                        EndSwitchBindingData endSwitch = Binding(hardware.EndSwitchBindings, binding => binding.LogicalEndSwitch, name);
+                        endSwitch.Module = module;
+                        if (args.Length > 3) endSwitch.PhysicalEndSwitch = Choice(endSwitch.PhysicalEndSwitches, args[3], "input");
+                        break;
+                    case "sensor":
+                        Binding(hardware.MountingBindings, binding => binding.InclinationSensor, name).Module = module;
+                        break;
+                    default:
+                        throw new ArgumentException("Usage: " + usage);
+                }
+                hardware.UpdateModules();
+                config.hardwareAssignment = hardware.HwAssignmentModel;
+                WriteSeatConfig(shell.RequireGobex(), config);
+            }
+            foreach (ActuatorBindingData binding in hardware.ActuatorBindings)
+            {
+                shell.Output.WriteLine("Actuator {0}: module {1}, output {2}", binding.ActuatorId, Text(binding.Module), Text(binding.BbcId));
+            }
+            foreach (EndSwitchBindingData binding in hardware.EndSwitchBindings)
+            {
+                shell.Output.WriteLine("End switch {0}: module {1}, input {2}", binding.LogicalEndSwitch, Text(binding.Module), Text(binding.PhysicalEndSwitch));
+            }
+            foreach (MountingViewData binding in hardware.MountingBindings)
+            {
+                shell.Output.WriteLine("Inclination sensor {0}: module {1}", binding.InclinationSensor, Text(binding.Module));
+            }
+        }
+
+        private static T Binding<T>(IEnumerable<T> bindings, Func<T, string> name, string wanted)
+        {
+            return bindings.FirstOrDefault(binding => name(binding) == wanted)
+                ?? throw new ArgumentException(string.Format("No binding {0} [{1}].", wanted, string.Join(", ", bindings.Select(name))));
+        }
+
+        private static string Choice(List<string> choices, string value, string kind)
+        {
+            return choices.Contains(value) ? value : throw new ArgumentException(string.Format("No {0} {1} on this module [{2}].", kind, value, string.Join(", ", choices.Select(choice => choice.Trim()))));
+        }
+
+        private static string Text(string value) => string.IsNullOrWhiteSpace(value) ? "-" : value;
 
         /// <summary>
         /// Starts a CAN access job and waits for its result; null when it was cancelled.

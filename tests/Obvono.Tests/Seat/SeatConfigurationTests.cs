@@ -1,9 +1,11 @@
 using System.IO;
+using System.Linq;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Generic;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride;
+using Obvono.SampleSystemBuilder;
 using Obvono.Tests.Model;
 using prineNia;
 using ProtoBuf;
@@ -80,6 +82,27 @@ namespace Obvono.Tests.Seat
                 Assert.Contains("'Blocked' is no entry of the type", host.Run("seat set 1 functionrestriction Blocked"));
                 Assert.Contains("No seat function 7", host.Run("seat set 1 function 7"));
                 Assert.Empty(gobex.Written);
+            }
+        }
+
+        [Fact]
+        public void SeatMountingShowsTheModuleBindingsAndWritesAChangedOne()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                string shown = host.Run("seat mounting");
+                Assert.Contains("Actuator Tilt: module AM3, output Output A1", shown);
+                Assert.Contains("Actuator Recline: module -, output -", shown);
+                Assert.Contains("End switch Elevate down: module AM3, input Switch 1", shown);
+                Assert.Contains("Inclination sensor Recline: module AM3", shown);
+                Assert.Contains("No output Output A7 on this module", host.Run("seat mounting actuator Recline AM2 \"Output A7\""));
+                Assert.Empty(gobex.Written);
+
+                Assert.Contains("Actuator Recline: module AM2, output Output A2", host.Run("seat mounting actuator Recline AM2 \"Output A2\""));
+                SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                ActuatorBinding binding = written.hardwareAssignment.requiredModules.Single(module => module.assignedDeviceTypeId == SeatConfig.ModuleNames["AM2"]).actuatorBindings.Single();
+                Assert.Equal(SampleSeatSystem.Recline, binding.logicalActuatorId);
+                Assert.Equal(2147942424u, binding.assignedBbcId);
             }
         }
 
