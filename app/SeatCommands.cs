@@ -63,7 +63,7 @@ namespace Obvono.App
                 Restriction restriction = config.restrictions[number - 1];
                 Set(config, restriction, Shell.Arg(args, 2, seatUsage), Shell.Arg(args, 3, seatUsage));
                 WriteSeatConfig(shell.RequireGobex(), config);
-                ShowRestriction(shell.Output, config, restriction, number);
+                ShowRestriction(shell.Output, config, new InclinationConditionRestrictionData(restriction, config, false), number);
             });
 
             const string exportUsage = "export <kind> [<guid>] <file>";
@@ -296,40 +296,58 @@ namespace Obvono.App
                 output.WriteLine("Function {0} on {1}: acceleration {2}, deceleration {3}, max speed {4}, timeout {5}",
                     data.Type, data.ActuatorName, data.Acceleration.ActualValue, data.Deceleration.ActualValue, data.MaxSpeed.ActualValue, data.Timeout.ActualValue);
             }
-            for (int i = 0; i < config.restrictions.Count; i++)
+            // in the dealer view's order: by the actuator or seat function restricted
+            foreach (InclinationConditionRestrictionData data in config.restrictions.Select(restriction => new InclinationConditionRestrictionData(restriction, config, false))
+                         .OrderBy(data => data, Comparer<IInclinationConditionRestrictionData>.Create(DealerViewTools.OrderActuatorMovementTable)))
             {
-                ShowRestriction(output, config, config.restrictions[i], i + 1);
+                ShowRestriction(output, config, data, config.restrictions.IndexOf(data.RestrictionModel) + 1);
             }
         }
 
-        private static void ShowRestriction(TextWriter output, SeatConfig config, Restriction restriction, int number)
+        private static void ShowRestriction(TextWriter output, SeatConfig config, InclinationConditionRestrictionData data, int number)
         {
-            output.WriteLine("Restriction {0} when {1}", number, string.Join(" and ", restriction.conditions.Select(condition => Describe(config, condition))));
-            if (restriction.seatFunctionRestriction != null)
+            Restriction restriction = data.RestrictionModel;
+            output.WriteLine("Restriction {0}{1} when {2}", number, LimitationText(config, restriction), string.Join(" and ", restriction.conditions.Select(condition => Describe(config, condition))));
+            if (data.FunctionRestriction != null)
             {
-                var data = new SeatFunctionRestrictionData(restriction.seatFunctionRestriction, config, false);
-                output.WriteLine("  seat function {0}: restriction {1}", data.AvailableSeatFunctionIds.Values.ElementAtOrDefault((int)data.FunctionId), Named(data.RestrictionType));
+                output.WriteLine("  seat function {0}: restriction {1}", data.FunctionRestriction.AvailableSeatFunctionIds.Values.ElementAtOrDefault((int)data.FunctionRestriction.FunctionId), Named(data.FunctionRestriction.RestrictionType));
             }
-            if (restriction.actuatorRestriction != null)
+            if (data.ActuatorRestriction != null)
             {
-                var data = new ActuatorRestrictionData(restriction.actuatorRestriction, false);
-                output.WriteLine("  actuator {0}: restriction {1}", Named(data.ActuatorId), Named(data.Restriction));
+                output.WriteLine("  actuator {0}: restriction {1}", Named(data.ActuatorRestriction.ActuatorId), Named(data.ActuatorRestriction.Restriction));
             }
-            if (restriction.driveRestriction != null)
+            if (data.DriveRestriction != null)
             {
-                var data = new DriveRestrictionData(restriction.driveRestriction, config, false);
-                output.WriteLine("  drive: chair drive limit {0}, {1}drive limit {2}, indication {3}", Named(data.ChairDriveLimit),
-                    restriction.driveRestriction.DriveLimitIsLegacy ? "legacy " : string.Empty, data.DriveLimit.ActualValue, Named(data.DisplayIndication));
+                output.WriteLine("  drive: chair drive limit {0}, {1}drive limit {2}, indication {3}", Named(data.DriveRestriction.ChairDriveLimit),
+                    restriction.driveRestriction.DriveLimitIsLegacy ? "legacy " : string.Empty, data.DriveRestriction.DriveLimit.ActualValue, Named(data.DriveRestriction.DisplayIndication));
             }
             if (restriction.memorySeatingRestriction != null && ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported())
             {
-                var data = new MemorySeatingRestrictionData(restriction.memorySeatingRestriction, false);
-                output.WriteLine("  memory seating: restriction {0}, memory function {1}", Named(data.RestrictionType), Named(data.MemoryFunctionId));
+                var memory = new MemorySeatingRestrictionData(restriction.memorySeatingRestriction, false);
+                output.WriteLine("  memory seating: restriction {0}, memory function {1}", Named(memory.RestrictionType), Named(memory.MemoryFunctionId));
             }
             if (restriction.polarityDefinitionRestriction != null && ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsPolarityDefinitionRestrictionSupported())
             {
-                output.WriteLine("  polarity definition");
+                var polarity = new PolarityDefinitionRestrictionData(restriction.polarityDefinitionRestriction, false);
+                output.WriteLine("  polarity definition{0}", polarity.IsFallback ? " (fallback)" : string.Empty);
             }
+        }
+
+        /// <summary>
+        /// The dealer view's condition limitation text of the restriction (actuator, threshold,
+        /// "when elevated"), from the condition data of its first angle, inclination and position
+        /// conditions; empty when it has none.
+        /// </summary>
+        private static string LimitationText(SeatConfig config, Restriction restriction)
+        {
+            List<uint> actuators = config.AvailableActuatorsIds.Keys.ToList();
+            ActuatorAngle angle = restriction.conditions.Select(condition => condition.actuatorAngle).FirstOrDefault(item => item != null);
+            InclinationSensorAngle inclination = restriction.conditions.Select(condition => condition.inclinationSensorAngle).FirstOrDefault(item => item != null);
+            ActuatorPosition position = restriction.conditions.Select(condition => condition.actuatorPosition).FirstOrDefault(item => item != null);
+            string text = DealerViewTools.CreateConditionLimitationText(angle == null ? null : new ActuatorAngleConditionData(angle, actuators),
+                inclination == null ? null : new InclinationSensorConditionData(inclination, false), position == null ? null : new ActuatorPositionData(position, actuators), restriction.conditions);
+            text = string.Join(" ", text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            return text.Length == 0 ? string.Empty : " (" + text + ")";
         }
 
         /// <summary>
@@ -340,20 +358,29 @@ namespace Obvono.App
             return value.EnumParamTypeRef == null ? value.ActualValue.ToString() : string.Format("{0} ({1})", value.ActualSelection, value.ActualValue);
         }
 
+        /// <summary>
+        /// One condition with its values, read through its condition data class.
+        /// </summary>
         private static string Describe(SeatConfig config, Condition condition)
         {
+            List<uint> actuators = config.AvailableActuatorsIds.Keys.ToList();
             if (condition.actuatorAngle != null)
             {
-                return string.Format("actuator {0} angle {1} (condition {2})", ActuatorName(config, condition.actuatorAngle.actuatorId), condition.actuatorAngle.angle, condition.actuatorAngle.tresholdCondition);
+                var data = new ActuatorAngleConditionData(condition.actuatorAngle, actuators);
+                return string.Format("actuator {0} angle {1} ({2})", ActuatorName(config, data.ActuatorAngleDataModel.actuatorId), data.ActuatorAngleDataModel.angle,
+                    Threshold(data.TresholdConditionTexts, data.TresholdConditionId, data.ActuatorAngleDataModel.tresholdCondition));
             }
             if (condition.actuatorPosition != null)
             {
-                return string.Format("actuator {0} position {1} (condition {2})", ActuatorName(config, condition.actuatorPosition.actuatorId), condition.actuatorPosition.position, condition.actuatorPosition.tresholdCondition);
+                var data = new ActuatorPositionData(condition.actuatorPosition, actuators);
+                return string.Format("actuator {0} position {1} ({2})", ActuatorName(config, data.ActuatorPositionModel.actuatorId), data.ActuatorPositionType.ActualValue,
+                    Threshold(data.TresholdConditionTexts, data.TresholdConditionId, data.ActuatorPositionModel.tresholdCondition));
             }
             if (condition.inclinationSensorAngle != null)
             {
-                Dependencies.InclinationSensorIds.TryGetValue(condition.inclinationSensorAngle.assignedlogicalInclinationSensorId, out string sensor);
-                return string.Format("inclination sensor {0} angle {1} (condition {2})", sensor, condition.inclinationSensorAngle.angle, condition.inclinationSensorAngle.tresholdCondition);
+                var data = new InclinationSensorConditionData(condition.inclinationSensorAngle, false);
+                return string.Format("inclination sensor {0} angle {1} ({2})", Dependencies.InclinationSensorIds.Values.ElementAtOrDefault((int)data.InclinationSensorId),
+                    data.InclinationSensorDataModel.angle, Threshold(data.TresholdConditionTexts, data.TresholdConditionId, data.InclinationSensorDataModel.tresholdCondition));
             }
             if (condition.endSwitch != null)
             {
@@ -361,6 +388,14 @@ namespace Obvono.App
                 return "end switch " + endSwitch;
             }
             return "always";
+        }
+
+        /// <summary>
+        /// The threshold condition's text, or its number where its type gives no texts.
+        /// </summary>
+        private static string Threshold(string[] texts, uint index, uint value)
+        {
+            return texts != null && index < texts.Length ? texts[index] : "threshold " + value;
         }
 
         private static string ActuatorName(SeatConfig config, uint actuatorId)

@@ -27,9 +27,10 @@ namespace Obvono.Tests.Seat
                 string shown = host.Run("seat");
                 Assert.Contains("Actuator 2 Recline: cut-out current 12, resistance 0, inverted True", shown);
                 Assert.Contains("Function Tilt on Tilt: acceleration 5, deceleration 6, max speed 80, timeout 30", shown);
-                Assert.Contains("Restriction 1 when actuator Elevate position 20 (condition 1)\n  seat function Tilt: restriction 1\n"
+                Assert.Contains("Restriction 1 (Elevate When elevated) when actuator Elevate position 20 (threshold 1)\n  seat function Tilt: restriction 1\n"
                     + "  drive: chair drive limit 4 levels (2), legacy drive limit 24, indication Slow drive (1)", shown.Replace("\r", ""));
-                Assert.Contains("Restriction 3 when end switch Elevate down", shown);
+                Assert.Contains("Restriction 2 when inclination sensor Recline angle 30 (threshold 0)", shown);
+                Assert.Contains("Restriction 3 (When elevated) when end switch Elevate down", shown);
 
                 string set = host.Run("seat set 1 chairdrivelimit \"5 levels\"");
                 Assert.Contains("chair drive limit 5 levels (3), legacy drive limit 25", set);

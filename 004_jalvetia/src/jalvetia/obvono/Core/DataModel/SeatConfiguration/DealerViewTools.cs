@@ -138,16 +138,16 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             }
             else if (conditionActuatorStrokeCondition != null)
             {
-                // The id is bounds-checked with Length >= id + 1. For example, three texts allow
-                // ids 0 to 2.
-                if (conditionActuatorStrokeCondition?.TresholdConditionTexts != null && conditionActuatorStrokeCondition.TresholdConditionTexts.Length >= conditionActuatorStrokeCondition.TresholdConditionId + 1)
+                // The id is bounds-checked with Length > id. For example, three texts allow ids 0
+                // to 2; an id not found (uint.MaxValue) gives no text.
+                if (conditionActuatorStrokeCondition?.TresholdConditionTexts != null && conditionActuatorStrokeCondition.TresholdConditionTexts.Length > conditionActuatorStrokeCondition.TresholdConditionId)
                 {
                     result = conditionActuatorStrokeCondition?.TresholdConditionTexts?[conditionActuatorStrokeCondition.TresholdConditionId];
                 }
             }
             else if (conditionInclinationCondition != null)
             {
-                if (conditionInclinationCondition?.TresholdConditionTexts != null && conditionInclinationCondition.TresholdConditionTexts.Length >= conditionInclinationCondition.TresholdConditionId + 1)
+                if (conditionInclinationCondition?.TresholdConditionTexts != null && conditionInclinationCondition.TresholdConditionTexts.Length > conditionInclinationCondition.TresholdConditionId)
                 {
                     result = conditionInclinationCondition?.TresholdConditionTexts?[conditionInclinationCondition.TresholdConditionId];
                 }
