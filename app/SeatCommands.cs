@@ -10,6 +10,7 @@ using jalvetia.ex1.logicalMaster.errorHandling;
 using jalvetia.systemfunctions;
 using jalvetia_ex1_bbc_battery_statistic;
 using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Branding;
 using Jalvetia.Obvono.Core.Comm;
 using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel;
@@ -301,6 +302,18 @@ namespace Obvono.App
                          .OrderBy(data => data, Comparer<IInclinationConditionRestrictionData>.Create(DealerViewTools.OrderActuatorMovementTable)))
             {
                 ShowRestriction(output, config, data, config.restrictions.IndexOf(data.RestrictionModel) + 1);
+            }
+            bool updateEnabled = BrandingFactory.CreateProcessManager().Process.IsSeatPresetUpdateEnabled();
+            if (FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.SEAT_PRESET_KEY)?.Content == null
+                || !FilePreloadContentProvider.DoDeserializeSeatPresetsToDataModel(out SeatPresetStore presets, out uint updateNo))
+            {
+                output.WriteLine("Seat presets: none (preset update {0})", updateEnabled ? "enabled" : "not enabled");
+                return;
+            }
+            output.WriteLine("Seat presets: {0} ({1}, update {2}; preset update {3})", presets.Presets.Count, presets.magic, updateNo, updateEnabled ? "enabled" : "not enabled");
+            for (int i = 0; i < presets.Presets.Count; i++)
+            {
+                output.WriteLine("  preset {0}: {1} bytes", i + 1, presets.Presets[i].Length);
             }
         }
 

@@ -32,6 +32,7 @@ namespace Obvono.SampleSystemBuilder
     {
         public const string ErrorFilePath = "system/exceptions.bin";
         public const string SystemFunctionsPath = "system/sysfnct.pb";
+        public const string SeatPresetsPath = "system/seatpresets.pb";
 
         // actuators (values of the BBC actuator type)
         public const uint Tilt = 1, Recline = 2, Elevate = 3;
@@ -243,6 +244,20 @@ namespace Obvono.SampleSystemBuilder
             return data;
         }
 
+        /// <summary>
+        /// The seat presets file: two presets, each an encoded seat configuration (the sample's
+        /// and the same without restrictions).
+        /// </summary>
+        public static byte[] SeatPresetsFile()
+        {
+            var store = new SeatPresetStore { magic = SeatPresetStoreMagic.CURRENT };
+            SeatConfig withoutRestrictions = SeatConfig();
+            withoutRestrictions.restrictions.Clear();
+            store.Presets.Add(Encode(SeatConfig()));
+            store.Presets.Add(Encode(withoutRestrictions));
+            return NewGenFile.Write((uint)Magic.MetaMagic.MetaMagicV1, Magic.SeatPresetsMagic, store);
+        }
+
         public static byte[] SystemFunctionsFile() => NewGenFile.Write(Magic.SystemFunctionsMagic, Magic.SystemFunctionInternalMagic, SystemFunctions());
 
         /// <summary>
@@ -273,7 +288,8 @@ namespace Obvono.SampleSystemBuilder
             return new Dictionary<string, byte[]>
             {
                 { ErrorFilePath, ErrorFile(Errors()) },
-                { SystemFunctionsPath, SystemFunctionsFile() }
+                { SystemFunctionsPath, SystemFunctionsFile() },
+                { SeatPresetsPath, SeatPresetsFile() }
             };
         }
 

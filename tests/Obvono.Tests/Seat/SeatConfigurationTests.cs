@@ -31,6 +31,7 @@ namespace Obvono.Tests.Seat
                     + "  drive: chair drive limit 4 levels (2), legacy drive limit 24, indication Slow drive (1)", shown.Replace("\r", ""));
                 Assert.Contains("Restriction 2 when inclination sensor Recline angle 30 (threshold 0)", shown);
                 Assert.Contains("Restriction 3 (When elevated) when end switch Elevate down", shown);
+                Assert.Contains("Seat presets: 2 (CURRENT, update 1; preset update enabled)\n  preset 1: 211 bytes\n  preset 2: 132 bytes", shown.Replace("\r", ""));
 
                 string set = host.Run("seat set 1 chairdrivelimit \"5 levels\"");
                 Assert.Contains("chair drive limit 5 levels (3), legacy drive limit 25", set);

@@ -6,7 +6,7 @@ namespace Obvono.Tests.Seat
 {
     /// <summary>
     /// The program with the sample system's model as if connected: its values and files reached
-    /// through a TestGobexHandler, its system functions file preloaded; over CAN when asked (the
+    /// through a TestGobexHandler, its system functions and seat presets files preloaded; over CAN when asked (the
     /// functions set system states on the simulated logical master).
     /// </summary>
     internal static class SeatHost
@@ -17,6 +17,7 @@ namespace Obvono.Tests.Seat
             if (overCan) host.Run("connect can");
             var sample = new SampleModel();
             FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.SYSFNCT_KEY).Content = SampleSeatSystem.SystemFunctionsFile();
+            FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.SEAT_PRESET_KEY).Content = SampleSeatSystem.SeatPresetsFile();
             gobex = new TestGobexHandler();
             host.Shell.Gobex = gobex;
             host.Shell.System = sample.Model;
