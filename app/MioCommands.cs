@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using belviVel;
 using Jalvetia.Obvono.Core.Comm;
 using Jalvetia.Obvono.Core.Comm.Can;
@@ -93,7 +94,7 @@ namespace Obvono.App
         /// The editor's property of a button of the page: buttons 0-3 are FunctionPos0-3, buttons
         /// 4-7 the second functions FunctionPos0a-3a below them.
         /// </summary>
-        private static System.Reflection.PropertyInfo ButtonProperty(string button)
+        private static PropertyInfo ButtonProperty(string button)
         {
             int number = int.Parse(button);
             if (number < 0 || number >= EsmSupportDataContext.ButtonsInPage) throw new ArgumentException(string.Format("No button {0}; a page has buttons 0-7.", button));
