@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -9,13 +10,18 @@ using jalvetia.ex1.logicalMaster.errorHandling;
 using jalvetia.systemfunctions;
 using jalvetia_ex1_bbc_battery_statistic;
 using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Core.Comm;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.ExceptionHandler;
 using Jalvetia.Obvono.Core.Logic.MetaExport;
 using Jalvetia.Obvono.Core.Logic.SystemFunctions;
+using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 using prineNia;
 using ProtoBuf;
 using Exception = jalvetia.ex1.logicalMaster.errorHandling.Exception;
@@ -36,8 +42,9 @@ namespace Obvono.App
 
         public static void Register(Shell shell)
         {
-            const string seatUsage = "seat [set <n> <setting> <value>]";
-            shell.Register("seat", seatUsage, "seat configuration; set changes restriction n: function, functionrestriction, actuator, actuatorrestriction, chairdrivelimit, drivelimit, indication, memoryrestriction, memoryfunction", args =>
+            MioCommands.Register(shell);
+            const string seatUsage = "seat [set <n> <setting> <value>] | seat mounting [actuator|endswitch|sensor <name> <module> [<output|input>]]";
+            shell.Register("seat", seatUsage, "seat configuration; set changes restriction n: function, functionrestriction, actuator, actuatorrestriction, chairdrivelimit, drivelimit, indication, memoryrestriction, memoryfunction; mounting shows the module bindings and changes one", args =>
             {
                 SystemModel system = shell.RequireSystem();
                 SeatConfig config = ReadSeatConfig(system, shell.RequireGobex());
@@ -46,18 +53,18 @@ namespace Obvono.App
                     ShowSeat(shell.Output, config);
                     return;
                 }
+                if (args[0] == "mounting")
+                {
+                    Mounting(shell, config, args.Skip(1).ToArray());
+                    return;
+                }
                 if (args[0] != "set") throw new ArgumentException("Usage: " + seatUsage);
                 int number = int.Parse(Shell.Arg(args, 1, seatUsage), CultureInfo.InvariantCulture);
                 if (number < 1 || number > config.restrictions.Count) throw new ArgumentException(string.Format("No restriction {0}; the configuration has {1}.", number, config.restrictions.Count));
                 Restriction restriction = config.restrictions[number - 1];
                 Set(config, restriction, Shell.Arg(args, 2, seatUsage), Shell.Arg(args, 3, seatUsage));
-                SeatExporter.SerializeSeatConfig(config, out MemoryStream stream);
-                if (!shell.RequireGobex().WriteByteArrayToSystem((uint)Guids.GUID_PS_SEAT_CONFIGURATION, stream.ToArray()).Result)
-                {
-                    throw new IOException("The seat configuration could not be written to the system.");
-                }
-                Startup.Info("Seat configuration written ({0} bytes)", stream.Length);
-                ShowRestriction(shell.Output, config, restriction, number);
+                WriteSeatConfig(shell.RequireGobex(), config);
+                ShowRestriction(shell.Output, config, new InclinationConditionRestrictionData(restriction, config, false), number);
             });
 
             const string exportUsage = "export <kind> [<guid>] <file>";
@@ -73,10 +80,10 @@ namespace Obvono.App
                         SeatExporter.SerializeSeatConfig(ReadSeatConfig(system, shell.RequireGobex()), out stream);
                         break;
                     case "mio":
-                        MioMappingExporter.SerializeMioMapping(Read<MappedIoConfig>(shell.RequireGobex(), Guids.GUID_PS_MIO_MAPPING), out stream);
+                        MioMappingExporter.SerializeMioMapping(ReadMioMapping(shell.RequireGobex()), out stream);
                         break;
                     case "battery":
-                        BatteryStatisticDataExporter.SerializeBatteryStatisticData(Read<BatteryStatisticData>(shell.RequireGobex(), Guids.GUID_PS_BATTERY_STATISTIC), out stream);
+                        BatteryStatisticDataExporter.SerializeBatteryStatisticData(Read<BatteryStatisticData>(shell.RequireGobex(), Guids.GUID_PS_BATTERY_STATISTIC, (can, completed) => can.BatteryStatisticsRead(completed, null)), out stream);
                         break;
                     case "ir":
                         InfraredExporter.SerializeIrMenuConfig(Read<IRConfiguration>(shell.RequireGobex(), Guids.GUID_PS_IR_CONFIGURATION), out stream);
@@ -92,6 +99,15 @@ namespace Obvono.App
                 if (stream == null) throw new InvalidDataException("The " + kind + " export failed (see the trace log).");
                 File.WriteAllBytes(file, stream.ToArray());
                 Startup.Info("Exported {0}: {1} bytes to {2}", kind, stream.Length, file);
+            });
+
+            const string batteryUsage = "battery reset";
+            shell.Register("battery", batteryUsage, "resets the system's battery statistics", args =>
+            {
+                if (Shell.Arg(args, 0, batteryUsage) != "reset") throw new ArgumentException("Usage: " + batteryUsage);
+                SystemWritingResponse response = shell.RequireGobex().DoResetBatteryStatisticConfigAsync(new BatteryStatisticData()).GetAwaiter().GetResult();
+                if (response != SystemWritingResponse.Successful) throw new IOException("The battery statistics could not be reset: " + response);
+                Startup.Info("Battery statistics reset");
             });
 
             const string functionUsage = "function <id> [1|2 ...]";
@@ -143,22 +159,130 @@ namespace Obvono.App
         /// </summary>
         public static SeatConfig ReadSeatConfig(SystemModel system, IGobexHandler gobex)
         {
-            SeatConfig config = Read<SeatConfig>(gobex, Guids.GUID_PS_SEAT_CONFIGURATION);
+            SeatConfig config = Read<SeatConfig>(gobex, Guids.GUID_PS_SEAT_CONFIGURATION, (can, completed) => can.DoReadSeatConfiguraition(completed, null));
             XpaDataContainerBase.SetCurrent(new XpaDataContainerBase { Modelroot = system.Root, MetaStore = system.MetaStore, TextContainer = system.Texts });
             MetaTypeFactory.Instance.Reset();
             config.InitializeDataModel(system.MetaStore, system.Texts);
+            if (ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported())
+            {
+                foreach (MemorySeatingRestriction memory in config.restrictions.Select(item => item.memorySeatingRestriction)
+                             .Where(item => item != null && !item.memoryFunctionGENSpecified && !item.memoryFunctionQX1Specified))
+                {
+                    ObvonoInfrastructureProvider.MemorySeatingAbstraction.SetDefaults(memory, memory.MemoryFunctionIdType?.DefaultValue ?? 0);
+                }
+            }
             return config;
         }
 
-        private static T Read<T>(IGobexHandler gobex, Guids guid)
+        /// <summary>
+        /// Writes the whole seat configuration back (IGobexHandler.DoWriteSeatConfigValueAsync).
+        /// </summary>
+        public static void WriteSeatConfig(IGobexHandler gobex, SeatConfig config)
         {
-            byte[] data = gobex.ReadByteArrayFromSystem((uint)guid);
+            SystemWritingResponse response = gobex.DoWriteSeatConfigValueAsync(config).GetAwaiter().GetResult();
+            if (response != SystemWritingResponse.Successful) throw new IOException("The seat configuration could not be written to the system: " + response);
+            SeatExporter.SerializeSeatConfig(config, out MemoryStream stream);
+            Startup.Info("Seat configuration written ({0} bytes)", stream.Length);
+        }
+
+        public static MappedIoConfig ReadMioMapping(IGobexHandler gobex)
+        {
+            return Read<MappedIoConfig>(gobex, Guids.GUID_PS_MIO_MAPPING, (can, completed) => can.MioMappingRead(completed, null));
+        }
+
+        /// <summary>
+        /// A configuration of the logical master: over CAN through the CAN access member that reads
+        /// it (canRead), else as the byte array under its GUID.
+        /// </summary>
+        private static T Read<T>(IGobexHandler gobex, Guids guid, Action<ICanAccess, RunWorkerCompletedEventHandler> canRead = null)
+        {
+            byte[] data = gobex is ICanAccess can && canRead != null ? (byte[])Completed(completed => canRead(can, completed)) : gobex.ReadByteArrayFromSystem((uint)guid);
             if (data == null) throw new InvalidDataException(string.Format("The system has no {0}.", guid));
             return Serializer.Deserialize<T>(new MemoryStream(data));
         }
 
+        /// <summary>
+        /// J28: the module bindings of the actuators, end switches and inclination sensors of the
+        /// configuration (HardwareAssignmentData, completed by Update); a change sets one binding's
+        /// module (and output or input) and writes the configuration back.
+        /// </summary>
+        private static void Mounting(Shell shell, SeatConfig config, string[] args)
+        {
+            const string usage = "seat mounting [actuator|endswitch|sensor <name> <module> [<output|input>]]";
+            var hardware = new HardwareAssignmentData(config, config.hardwareAssignment ?? new HardwareAssignment());
+            hardware.Update(config);
+            if (args.Length > 0)
+            {
+                string name = Shell.Arg(args, 1, usage), module = Shell.Arg(args, 2, usage);
+                if (!SeatConfig.ModuleNames.ContainsKey(module)) throw new ArgumentException(string.Format("No module {0} [{1}].", module, string.Join(", ", SeatConfig.ModuleNames.Keys.Where(key => key.Length > 0))));
+                switch (args[0])
+                {
+                    case "actuator":
+                        ActuatorBindingData actuator = Binding(hardware.ActuatorBindings, binding => binding.ActuatorId, name);
+                        actuator.Module = module;
+                        if (args.Length > 3) actuator.BbcId = Choice(actuator.BbcIds, args[3], "output");
+                        break;
+                    case "endswitch":
+                        EndSwitchBindingData endSwitch = Binding(hardware.EndSwitchBindings, binding => binding.LogicalEndSwitch, name);
+                        endSwitch.Module = module;
+                        if (args.Length > 3) endSwitch.PhysicalEndSwitch = Choice(endSwitch.PhysicalEndSwitches, args[3], "input");
+                        break;
+                    case "sensor":
+                        Binding(hardware.MountingBindings, binding => binding.InclinationSensor, name).Module = module;
+                        break;
+                    default:
+                        throw new ArgumentException("Usage: " + usage);
+                }
+                hardware.UpdateModules();
+                config.hardwareAssignment = hardware.HwAssignmentModel;
+                WriteSeatConfig(shell.RequireGobex(), config);
+            }
+            foreach (ActuatorBindingData binding in hardware.ActuatorBindings)
+            {
+                shell.Output.WriteLine("Actuator {0}: module {1}, output {2}", binding.ActuatorId, Text(binding.Module), Text(binding.BbcId));
+            }
+            foreach (EndSwitchBindingData binding in hardware.EndSwitchBindings)
+            {
+                shell.Output.WriteLine("End switch {0}: module {1}, input {2}", binding.LogicalEndSwitch, Text(binding.Module), Text(binding.PhysicalEndSwitch));
+            }
+            foreach (MountingViewData binding in hardware.MountingBindings)
+            {
+                shell.Output.WriteLine("Inclination sensor {0}: module {1}", binding.InclinationSensor, Text(binding.Module));
+            }
+        }
+
+        private static T Binding<T>(IEnumerable<T> bindings, Func<T, string> name, string wanted)
+        {
+            return bindings.FirstOrDefault(binding => name(binding) == wanted)
+                ?? throw new ArgumentException(string.Format("No binding {0} [{1}].", wanted, string.Join(", ", bindings.Select(name))));
+        }
+
+        private static string Choice(List<string> choices, string value, string kind)
+        {
+            return choices.Contains(value) ? value : throw new ArgumentException(string.Format("No {0} {1} on this module [{2}].", kind, value, string.Join(", ", choices.Select(choice => choice.Trim()))));
+        }
+
+        private static string Text(string value) => string.IsNullOrWhiteSpace(value) ? "-" : value;
+
+        /// <summary>
+        /// Starts a CAN access job and waits for its result; null when it was cancelled.
+        /// </summary>
+        private static object Completed(Action<RunWorkerCompletedEventHandler> start)
+        {
+            var done = new TaskCompletionSource<object>();
+            start((sender, args) =>
+            {
+                if (args.Error != null) done.SetException(args.Error);
+                else done.SetResult(args.Cancelled ? null : args.Result);
+            });
+            return done.Task.GetAwaiter().GetResult();
+        }
+
         private static void ShowSeat(TextWriter output, SeatConfig config)
         {
+            ISeatRestrictionBranding brand = ObvonoInfrastructureProvider.SeatRestrictionAbstraction;
+            output.WriteLine("Brand supports: memory seating {0}, drive condition {1}, unreliable angle {2}, polarity definition {3}", YesNo(brand.IsMemorySeatingRestrictionSupported()),
+                YesNo(brand.IsDriveConditionSupported()), YesNo(brand.IsUnreliableAngleSupported()), YesNo(brand.IsPolarityDefinitionRestrictionSupported()));
             foreach (Actuator actuator in config.actuators)
             {
                 var data = new ActuatorData(actuator, config);
@@ -171,40 +295,70 @@ namespace Obvono.App
                 output.WriteLine("Function {0} on {1}: acceleration {2}, deceleration {3}, max speed {4}, timeout {5}",
                     data.Type, data.ActuatorName, data.Acceleration.ActualValue, data.Deceleration.ActualValue, data.MaxSpeed.ActualValue, data.Timeout.ActualValue);
             }
-            for (int i = 0; i < config.restrictions.Count; i++)
+            // in the dealer view's order: by the actuator or seat function restricted
+            foreach (InclinationConditionRestrictionData data in config.restrictions.Select(restriction => new InclinationConditionRestrictionData(restriction, config, false))
+                         .OrderBy(data => data, Comparer<IInclinationConditionRestrictionData>.Create(DealerViewTools.OrderActuatorMovementTable)))
             {
-                ShowRestriction(output, config, config.restrictions[i], i + 1);
+                ShowRestriction(output, config, data, config.restrictions.IndexOf(data.RestrictionModel) + 1);
+            }
+            bool updateEnabled = BrandingFactory.CreateProcessManager().Process.IsSeatPresetUpdateEnabled();
+            if (FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.SEAT_PRESET_KEY)?.Content == null
+                || !FilePreloadContentProvider.DoDeserializeSeatPresetsToDataModel(out SeatPresetStore presets, out uint updateNo))
+            {
+                output.WriteLine("Seat presets: none (preset update {0})", updateEnabled ? "enabled" : "not enabled");
+                return;
+            }
+            output.WriteLine("Seat presets: {0} ({1}, update {2}; preset update {3})", presets.Presets.Count, presets.magic, updateNo, updateEnabled ? "enabled" : "not enabled");
+            for (int i = 0; i < presets.Presets.Count; i++)
+            {
+                output.WriteLine("  preset {0}: {1} bytes", i + 1, presets.Presets[i].Length);
             }
         }
 
-        private static void ShowRestriction(TextWriter output, SeatConfig config, Restriction restriction, int number)
+        private static void ShowRestriction(TextWriter output, SeatConfig config, InclinationConditionRestrictionData data, int number)
         {
-            output.WriteLine("Restriction {0} when {1}", number, string.Join(" and ", restriction.conditions.Select(condition => Describe(config, condition))));
-            if (restriction.seatFunctionRestriction != null)
+            Restriction restriction = data.RestrictionModel;
+            output.WriteLine("Restriction {0}{1} when {2}", number, LimitationText(config, restriction), string.Join(" and ", restriction.conditions.Select(condition => Describe(config, condition))));
+            if (data.FunctionRestriction != null)
             {
-                var data = new SeatFunctionRestrictionData(restriction.seatFunctionRestriction, config, false);
-                output.WriteLine("  seat function {0}: restriction {1}", data.AvailableSeatFunctionIds.Values.ElementAtOrDefault((int)data.FunctionId), Named(data.RestrictionType));
+                output.WriteLine("  seat function {0}: restriction {1}", data.FunctionRestriction.AvailableSeatFunctionIds.Values.ElementAtOrDefault((int)data.FunctionRestriction.FunctionId), Named(data.FunctionRestriction.RestrictionType));
             }
-            if (restriction.actuatorRestriction != null)
+            if (data.ActuatorRestriction != null)
             {
-                var data = new ActuatorRestrictionData(restriction.actuatorRestriction, false);
-                output.WriteLine("  actuator {0}: restriction {1}", Named(data.ActuatorId), Named(data.Restriction));
+                output.WriteLine("  actuator {0}: restriction {1}", Named(data.ActuatorRestriction.ActuatorId), Named(data.ActuatorRestriction.Restriction));
             }
-            if (restriction.driveRestriction != null)
+            if (data.DriveRestriction != null)
             {
-                var data = new DriveRestrictionData(restriction.driveRestriction, config, false);
-                output.WriteLine("  drive: chair drive limit {0}, {1}drive limit {2}, indication {3}", Named(data.ChairDriveLimit),
-                    restriction.driveRestriction.DriveLimitIsLegacy ? "legacy " : string.Empty, data.DriveLimit.ActualValue, Named(data.DisplayIndication));
+                output.WriteLine("  drive: chair drive limit {0}, {1}drive limit {2}, indication {3}", Named(data.DriveRestriction.ChairDriveLimit),
+                    restriction.driveRestriction.DriveLimitIsLegacy ? "legacy " : string.Empty, data.DriveRestriction.DriveLimit.ActualValue, Named(data.DriveRestriction.DisplayIndication));
             }
-            if (restriction.memorySeatingRestriction != null)
+            if (restriction.memorySeatingRestriction != null && ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported())
             {
-                var data = new MemorySeatingRestrictionData(restriction.memorySeatingRestriction, false);
-                output.WriteLine("  memory seating: restriction {0}, memory function {1}", Named(data.RestrictionType), Named(data.MemoryFunctionId));
+                var memory = new MemorySeatingRestrictionData(restriction.memorySeatingRestriction, false);
+                output.WriteLine("  memory seating: restriction {0}, memory function {1}", Named(memory.RestrictionType), Named(memory.MemoryFunctionId));
             }
-            if (restriction.polarityDefinitionRestriction != null)
+            if (restriction.polarityDefinitionRestriction != null && ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsPolarityDefinitionRestrictionSupported())
             {
-                output.WriteLine("  polarity definition");
+                var polarity = new PolarityDefinitionRestrictionData(restriction.polarityDefinitionRestriction, false);
+                output.WriteLine("  polarity definition{0}", polarity.IsFallback ? " (fallback)" : string.Empty);
             }
+        }
+
+        /// <summary>
+        /// The dealer view's condition limitation text of the restriction (actuator, threshold,
+        /// "when elevated"), from the condition data of its first angle, inclination and position
+        /// conditions; empty when it has none.
+        /// </summary>
+        private static string LimitationText(SeatConfig config, Restriction restriction)
+        {
+            List<uint> actuators = config.AvailableActuatorsIds.Keys.ToList();
+            ActuatorAngle angle = restriction.conditions.Select(condition => condition.actuatorAngle).FirstOrDefault(item => item != null);
+            InclinationSensorAngle inclination = restriction.conditions.Select(condition => condition.inclinationSensorAngle).FirstOrDefault(item => item != null);
+            ActuatorPosition position = restriction.conditions.Select(condition => condition.actuatorPosition).FirstOrDefault(item => item != null);
+            string text = DealerViewTools.CreateConditionLimitationText(angle == null ? null : new ActuatorAngleConditionData(angle, actuators),
+                inclination == null ? null : new InclinationSensorConditionData(inclination, false), position == null ? null : new ActuatorPositionData(position, actuators), restriction.conditions);
+            text = string.Join(" ", text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            return text.Length == 0 ? string.Empty : " (" + text + ")";
         }
 
         /// <summary>
@@ -215,20 +369,29 @@ namespace Obvono.App
             return value.EnumParamTypeRef == null ? value.ActualValue.ToString() : string.Format("{0} ({1})", value.ActualSelection, value.ActualValue);
         }
 
+        /// <summary>
+        /// One condition with its values, read through its condition data class.
+        /// </summary>
         private static string Describe(SeatConfig config, Condition condition)
         {
+            List<uint> actuators = config.AvailableActuatorsIds.Keys.ToList();
             if (condition.actuatorAngle != null)
             {
-                return string.Format("actuator {0} angle {1} (condition {2})", ActuatorName(config, condition.actuatorAngle.actuatorId), condition.actuatorAngle.angle, condition.actuatorAngle.tresholdCondition);
+                var data = new ActuatorAngleConditionData(condition.actuatorAngle, actuators);
+                return string.Format("actuator {0} angle {1} ({2})", ActuatorName(config, data.ActuatorAngleDataModel.actuatorId), data.ActuatorAngleDataModel.angle,
+                    Threshold(data.TresholdConditionTexts, data.TresholdConditionId, data.ActuatorAngleDataModel.tresholdCondition));
             }
             if (condition.actuatorPosition != null)
             {
-                return string.Format("actuator {0} position {1} (condition {2})", ActuatorName(config, condition.actuatorPosition.actuatorId), condition.actuatorPosition.position, condition.actuatorPosition.tresholdCondition);
+                var data = new ActuatorPositionData(condition.actuatorPosition, actuators);
+                return string.Format("actuator {0} position {1} ({2})", ActuatorName(config, data.ActuatorPositionModel.actuatorId), data.ActuatorPositionType.ActualValue,
+                    Threshold(data.TresholdConditionTexts, data.TresholdConditionId, data.ActuatorPositionModel.tresholdCondition));
             }
             if (condition.inclinationSensorAngle != null)
             {
-                Dependencies.InclinationSensorIds.TryGetValue(condition.inclinationSensorAngle.assignedlogicalInclinationSensorId, out string sensor);
-                return string.Format("inclination sensor {0} angle {1} (condition {2})", sensor, condition.inclinationSensorAngle.angle, condition.inclinationSensorAngle.tresholdCondition);
+                var data = new InclinationSensorConditionData(condition.inclinationSensorAngle, false);
+                return string.Format("inclination sensor {0} angle {1} ({2})", Dependencies.InclinationSensorIds.Values.ElementAtOrDefault((int)data.InclinationSensorId),
+                    data.InclinationSensorDataModel.angle, Threshold(data.TresholdConditionTexts, data.TresholdConditionId, data.InclinationSensorDataModel.tresholdCondition));
             }
             if (condition.endSwitch != null)
             {
@@ -236,6 +399,14 @@ namespace Obvono.App
                 return "end switch " + endSwitch;
             }
             return "always";
+        }
+
+        /// <summary>
+        /// The threshold condition's text, or its number where its type gives no texts.
+        /// </summary>
+        private static string Threshold(string[] texts, uint index, uint value)
+        {
+            return texts != null && index < texts.Length ? texts[index] : "threshold " + value;
         }
 
         private static string ActuatorName(SeatConfig config, uint actuatorId)
@@ -254,7 +425,9 @@ namespace Obvono.App
                 case "function":
                     var function = new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false);
                     int index = function.AvailableSeatFunctionIds.Values.ToList().IndexOf(value);
-                    function.FunctionId = index >= 0 ? (uint)index : Numbers.ParseUInt(value);
+                    uint position = index >= 0 ? (uint)index : Numbers.ParseUInt(value);
+                    if (position >= function.AvailableSeatFunctionIds.Count) throw new ArgumentException(string.Format("No seat function {0} [{1}].", value, string.Join(", ", function.AvailableSeatFunctionIds.Values)));
+                    function.FunctionId = position;
                     break;
                 case "functionrestriction":
                     SetEnum(new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false).RestrictionType, value);
@@ -275,10 +448,10 @@ namespace Obvono.App
                     SetEnum(new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).DisplayIndication, value);
                     break;
                 case "memoryrestriction":
-                    SetEnum(new MemorySeatingRestrictionData(Need(restriction.memorySeatingRestriction, setting), false).RestrictionType, value);
+                    SetEnum(new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).RestrictionType, value);
                     break;
                 case "memoryfunction":
-                    SetEnum(new MemorySeatingRestrictionData(Need(restriction.memorySeatingRestriction, setting), false).MemoryFunctionId, value);
+                    SetEnum(new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).MemoryFunctionId, value);
                     break;
                 default:
                     throw new ArgumentException("Unknown setting " + setting);
@@ -290,13 +463,23 @@ namespace Obvono.App
             return part ?? throw new ArgumentException(string.Format("The restriction has no {0}.", setting));
         }
 
+        private static MemorySeatingRestriction NeedMemorySeating(Restriction restriction, string setting)
+        {
+            if (!ObvonoInfrastructureProvider.SeatRestrictionAbstraction.IsMemorySeatingRestrictionSupported()) throw new ArgumentException("The brand does not support memory seating.");
+            return Need(restriction.memorySeatingRestriction, setting);
+        }
+
+        private static string YesNo(bool supported) => supported ? "yes" : "no";
+
         /// <summary>
-        /// A number sets the value; a name selects the entry of the type's list with that name.
+        /// A number sets the value, when the type holds it; a name selects the entry of the type's
+        /// list with that name.
         /// </summary>
         private static void SetEnum(X1SeatTypeEnum target, string value)
         {
-            if (uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number)) target.ActualValue = number;
-            else target.ActualSelection = value;
+            if (!uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number)) target.ActualSelection = value;
+            else if (target.EnumParamTypeRef != null && !target.EnumParamTypeRef.EnumDispTypeRef.HasEnumType(number)) throw new ArgumentException(string.Format("The type holds no value {0}.", number));
+            else target.ActualValue = number;
         }
 
         /// <summary>

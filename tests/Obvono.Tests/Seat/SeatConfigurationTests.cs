@@ -1,9 +1,11 @@
 using System.IO;
+using System.Linq;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Generic;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride;
+using Obvono.SampleSystemBuilder;
 using Obvono.Tests.Model;
 using prineNia;
 using ProtoBuf;
@@ -25,10 +27,11 @@ namespace Obvono.Tests.Seat
                 string shown = host.Run("seat");
                 Assert.Contains("Actuator 2 Recline: cut-out current 12, resistance 0, inverted True", shown);
                 Assert.Contains("Function Tilt on Tilt: acceleration 5, deceleration 6, max speed 80, timeout 30", shown);
-                Assert.Contains("Restriction 1 when actuator Elevate position 20 (condition 1)\n  seat function Tilt: restriction 1\n"
+                Assert.Contains("Restriction 1 (Elevate When elevated) when actuator Elevate position 20 (threshold 1)\n  seat function Tilt: restriction 1\n"
                     + "  drive: chair drive limit 4 levels (2), legacy drive limit 24, indication Slow drive (1)", shown.Replace("\r", ""));
-                Assert.Contains("memory seating: restriction 1, memory function Memory 2 (2)", shown);
-                Assert.Contains("Restriction 3 when end switch Elevate down", shown);
+                Assert.Contains("Restriction 2 when inclination sensor Recline angle 30 (threshold 0)", shown);
+                Assert.Contains("Restriction 3 (When elevated) when end switch Elevate down", shown);
+                Assert.Contains("Seat presets: 2 (CURRENT, update 1; preset update enabled)\n  preset 1: 211 bytes\n  preset 2: 132 bytes", shown.Replace("\r", ""));
 
                 string set = host.Run("seat set 1 chairdrivelimit \"5 levels\"");
                 Assert.Contains("chair drive limit 5 levels (3), legacy drive limit 25", set);
@@ -36,12 +39,72 @@ namespace Obvono.Tests.Seat
                 Assert.Equal(3u, written.restrictions[0].driveRestriction.chairDriveLimit);
                 Assert.Equal(25u, written.restrictions[0].driveRestriction.driveLimit_Legacy);
                 Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.restrictionType);
-
-                host.Run("seat set 2 memoryfunction 1");
-                written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
-                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.memoryFunctionQX1);
-                Assert.Equal(1u, written.restrictions[1].memorySeatingRestriction.restrictionType);
                 Assert.Contains("The restriction has no actuator", host.Run("seat set 1 actuator 2"));
+            }
+        }
+
+        [Fact]
+        public void SeatShowsAndChangesOnlyWhatTheBrandSupports()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                string shown = host.Run("seat");
+                Assert.Contains("Brand supports: memory seating no, drive condition no, unreliable angle no, polarity definition yes", shown);
+                Assert.DoesNotContain("memory seating:", shown);
+                Assert.Contains("polarity definition\n", shown.Replace("\r", ""));
+                Assert.Contains("The brand does not support memory seating", host.Run("seat set 2 memoryfunction 1"));
+                try
+                {
+                    ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerGeneric());
+                    shown = host.Run("seat");
+                    Assert.Contains("memory seating: restriction 1, memory function Memory 1 (1)", shown);
+                    Assert.DoesNotContain("polarity definition\n", shown.Replace("\r", ""));
+                    host.Run("seat set 2 memoryfunction 2");
+                    SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                    Assert.Equal(2u, written.restrictions[1].memorySeatingRestriction.memoryFunctionGEN);
+                }
+                finally
+                {
+                    ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());
+                }
+            }
+        }
+
+        [Fact]
+        public void SetWritesTheEntrysValueAndRefusesWhatTheTypeDoesNotHold()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                host.Run("seat set 2 actuator Elevate");
+                SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                Assert.Equal(3u, written.restrictions[1].actuatorRestriction.actuatorId);
+                gobex.Written.Clear();
+                Assert.Contains("'7 levels' is no entry of the type", host.Run("seat set 1 chairdrivelimit \"7 levels\""));
+                Assert.Contains("The type holds no value 9", host.Run("seat set 1 indication 9"));
+                Assert.Contains("'Blocked' is no entry of the type", host.Run("seat set 1 functionrestriction Blocked"));
+                Assert.Contains("No seat function 7", host.Run("seat set 1 function 7"));
+                Assert.Empty(gobex.Written);
+            }
+        }
+
+        [Fact]
+        public void SeatMountingShowsTheModuleBindingsAndWritesAChangedOne()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                string shown = host.Run("seat mounting");
+                Assert.Contains("Actuator Tilt: module AM3, output Output A1", shown);
+                Assert.Contains("Actuator Recline: module -, output -", shown);
+                Assert.Contains("End switch Elevate down: module AM3, input Switch 1", shown);
+                Assert.Contains("Inclination sensor Recline: module AM3", shown);
+                Assert.Contains("No output Output A7 on this module", host.Run("seat mounting actuator Recline AM2 \"Output A7\""));
+                Assert.Empty(gobex.Written);
+
+                Assert.Contains("Actuator Recline: module AM2, output Output A2", host.Run("seat mounting actuator Recline AM2 \"Output A2\""));
+                SeatConfig written = Serializer.Deserialize<SeatConfig>(new MemoryStream(gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION]));
+                ActuatorBinding binding = written.hardwareAssignment.requiredModules.Single(module => module.assignedDeviceTypeId == SeatConfig.ModuleNames["AM2"]).actuatorBindings.Single();
+                Assert.Equal(SampleSeatSystem.Recline, binding.logicalActuatorId);
+                Assert.Equal(2147942424u, binding.assignedBbcId);
             }
         }
 
