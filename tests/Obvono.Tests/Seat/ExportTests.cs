@@ -21,9 +21,10 @@ namespace Obvono.Tests.Seat
         [Fact]
         public void SeatSetAndBatteryResetReachTheSystemOverCanAndBluetooth()
         {
-            using (var host = new TestHost())
+            foreach (string connect in new[] { "connect can", "connect bt" })
             {
-                foreach (string connect in new[] { "connect can", "connect bt" })
+                // A fresh system each time: the simulated system keeps what was written to it.
+                using (var host = new TestHost())
                 {
                     host.Run(connect);
                     host.Run("seat set 1 chairdrivelimit \"5 levels\"");
