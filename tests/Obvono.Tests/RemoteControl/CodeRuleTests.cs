@@ -25,6 +25,21 @@ namespace Obvono.Tests.RemoteControl
             Assert.Equal(pause, parsed.FramePause);
         }
 
+        /// <summary>
+        /// A parsed code (frame pause forced, last RC5 timing capped in its hex form) is written and read back unchanged.
+        /// </summary>
+        [Fact]
+        public void ACodeReadBackEqualsTheCodeWritten()
+        {
+            var code = new Code(RcSamples.Code(3600, 1, RcSamples.Rc5Times).HexString);
+
+            var back = new Code(code.HexString);
+
+            Assert.Equal(code.HexString, back.HexString);
+            Assert.Equal(RcSamples.Rc5Times, back.Frames[0].Times);
+            Assert.Equal(code.FramePause, back.FramePause);
+        }
+
         [Fact]
         public void ToggleOffTravelsInTheLastFrequencyDigit()
         {

@@ -137,7 +137,7 @@ namespace Jalvetia.RemoteControl
                     }
                     data += ToHexString(timeOffsetCounter, 2) + ToHexString(timingsLength) +
                            ToHexString(frame.Repetition == 0 ? Ne50 : frame.Repetition) +
-                           ToHexString((int)Math.Round((FramePause + frameDuration) / HexTimeFactor), 4);
+                           ToHexString((int)Math.Round(frameDuration / HexTimeFactor), 4);
                     timeOffsetCounter += timingsLength;
                 }
                 return data + timingsString;
@@ -207,7 +207,7 @@ namespace Jalvetia.RemoteControl
                     {
                         var time = (int)Math.Round(GetByteValues(timings, j, 2) * HexTimeFactor);
                         // All timings but the last are subtracted from the frame length; a larger
-                        // remainder restores the pause that the encoder folded into the length.
+                        // remainder restores a last timing that was capped at 65535.
                         if (j < timings.Length - 4)
                             frameRemains -= time;
                         frame.Times.Add((int)time);
