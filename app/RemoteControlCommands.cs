@@ -82,28 +82,51 @@ namespace Obvono.App
         }
 
         /// <summary>
-        /// Converts the project to the handset's IR protobuf, writes its menu configuration to the file
-        /// and shows the project read back from that file and the code sets.
+        /// Converts the project to the handset's IR protobuf and, once converted, writes its menu configuration to the
+        /// file and each code set to a folder named after its id in the folder &lt;file&gt;.codes: the screen that uses
+        /// it (screen.pb) and its codes (&lt;code id&gt;.pb). Shows the project read back from the written files.
         /// </summary>
         private static void ConvertPB(TextWriter output, ObservableCollection<Entry> entries, string file)
         {
             var configuration = new IRConfiguration();
             var codeSets = new List<IRCodeSet>();
-            X1Project.ConvertPB(entries, configuration, codeSets);
+            if (!X1Project.ConvertPB(entries, configuration, codeSets)) throw new InvalidDataException("The project could not be converted to the IR protobuf.");
             InfraredExporter.SerializeIrMenuConfig(configuration, out MemoryStream stream);
             File.WriteAllBytes(file, stream.ToArray());
-            output.WriteLine("IR protobuf: {0} screens, code sets {1}, {2} codes; menu configuration of {3} bytes written to {4}",
-                configuration.irScreens.Count, string.Join(" ", codeSets.Select(s => "0x" + s.id.ToString("X8"))),
-                codeSets.Sum(s => s.irCode.Count), stream.Length, file);
-
-            IRConfiguration read;
-            using (FileStream input = File.OpenRead(file))
+            string folder = Path.ChangeExtension(file, "codes");
+            foreach (IRScreen screen in configuration.irScreens)
             {
-                read = Serializer.Deserialize<IRConfiguration>(input);
+                string set = Directory.CreateDirectory(Path.Combine(folder, screen.irCodeSetId.ToString("X8"))).FullName;
+                InfraredExporter.SerializeIrScreen(screen, out MemoryStream screenStream);
+                File.WriteAllBytes(Path.Combine(set, "screen.pb"), screenStream.ToArray());
+                foreach (IRCode code in codeSets.Single(s => s.id == screen.irCodeSetId).irCode)
+                {
+                    InfraredExporter.SerializeIrCodeConfig(code, out MemoryStream codeStream);
+                    File.WriteAllBytes(Path.Combine(set, code.id + ".pb"), codeStream.ToArray());
+                }
+            }
+            output.WriteLine("IR protobuf: {0} screens, code sets {1}, {2} codes; menu configuration of {3} bytes written to {4}, code sets to {5}",
+                configuration.irScreens.Count, string.Join(" ", codeSets.Select(s => "0x" + s.id.ToString("X8"))),
+                codeSets.Sum(s => s.irCode.Count), stream.Length, file, folder);
+
+            var readSets = new List<IRCodeSet>();
+            foreach (string set in Directory.Exists(folder) ? Directory.GetDirectories(folder) : new string[0])
+            {
+                var codeSet = new IRCodeSet { id = Read<IRScreen>(Path.Combine(set, "screen.pb")).irCodeSetId };
+                codeSet.irCode.AddRange(Directory.GetFiles(set).Where(f => Path.GetFileName(f) != "screen.pb").Select(Read<IRCode>));
+                readSets.Add(codeSet);
             }
             var back = new ObservableCollection<Entry>();
-            bool ok = X1Project.UnconvertPB(back, read, codeSets);
+            bool ok = X1Project.UnconvertPB(back, Read<IRConfiguration>(file), readSets);
             Show(output, ok ? "read back" : "read back (codes missing)", back);
+        }
+
+        private static T Read<T>(string file)
+        {
+            using (FileStream input = File.OpenRead(file))
+            {
+                return Serializer.Deserialize<T>(input);
+            }
         }
 
         private static Project Loaded(Project project)

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using belviVel;
+using Jalvetia.RemoteControl;
 using ProtoBuf;
 using Xunit;
 
@@ -164,6 +166,35 @@ namespace Obvono.Tests.RemoteControl
                 string back = converted.Substring(converted.IndexOf(Environment.NewLine) + Environment.NewLine.Length);
                 Assert.StartsWith("read back: ", back);
                 Assert.Equal(Body(imported), Body(back));
+            }
+        }
+
+        /// <summary>
+        /// rc pb converts any project as rc import does (a folder, type 9 with functions, becomes a six-key screen; a
+        /// tractor screen, type 12, is left out) and reads it back from the written menu and code sets.
+        /// </summary>
+        [Fact]
+        public void IrProtobufConvertsAnyProjectAsImportDoesAndReadsBackTheWrittenCodeSets()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("a.rcm"));
+                host.Run("rc save " + host.PathOf("codes"));
+                string converted = host.Run("rc pb " + host.PathOf("menu.pb"));
+
+                Assert.Equal(Body(host.Run("rc import " + host.PathOf("a.rcm"))), Body(converted.Substring(converted.IndexOf("read back"))));
+                // Main's code set: the screen that uses it, Power and Mute.
+                Assert.Equal(new[] { "1.pb", "2.pb", "screen.pb" }, Directory.GetFiles(host.PathOf("menu.codes/8FA00002")).Select(Path.GetFileName).OrderBy(n => n));
+                host.Run("rc load " + host.PathOf("codes"));
+                string folder = host.Run("rc pb " + host.PathOf("folder.pb"));
+                Assert.Contains("    Main [type 20]: " + Mute + ", " + Power + ",  (),  (),  (),  ()" + Environment.NewLine, folder.Substring(folder.IndexOf("read back")));
+
+                var tractor = new Entry("Tractor", EntryType.Tractor);
+                tractor.Functions.Add(new Function { Label = "Lift" });
+                new Project(new ObservableCollection<Entry> { tractor }, true).Save(host.PathOf("t.rcx"));
+                host.Run("rc load " + host.PathOf("t.rcx"));
+                Assert.EndsWith("read back: 0 entries (0 menus, 0 screens), 0 functions, 0 codes" + Environment.NewLine, host.Run("rc pb " + host.PathOf("t.pb")));
             }
         }
     }

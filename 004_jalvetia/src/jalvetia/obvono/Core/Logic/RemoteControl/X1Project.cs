@@ -149,8 +149,9 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
 
         public static bool ConvertPB(ObservableCollection<Entry> entries, IRConfiguration configuration, List<IRCodeSet> codes)
         {
-            X1Project project = new X1Project();
-            project.Entries = entries;
+            // A copy in the handset's entry types, as Import converts them; the caller's entries stay as they are.
+            X1Project project = new X1Project(entries);
+            project.ConvertEntriesTypeToX1();
 
             return project.ConvertPB(configuration, codes);
         }
@@ -299,7 +300,8 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     entry.Type == EntryType.Standard4 ||
                     entry.Type == EntryType.User4 ||
                     entry.Type == EntryType.KeyField6 ||
-                    entry.Type == EntryType.KeyField12)
+                    entry.Type == EntryType.KeyField12 ||
+                    (entry.Type == X1EntryType.Menu && entry.Functions.Count > 0))
                 {
                     entry.Type = X1EntryType.Button6;
                     if (entry.Functions.Count == 0)
@@ -318,8 +320,12 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                         entry.Functions.Add(new Function());
                     }
                 }
-                else if (entry.Type == EntryType.Direct)
+                else if (entry.Type != X1EntryType.Menu &&
+                    entry.Type != X1EntryType.Button6 &&
+                    entry.Type != X1EntryType.Remote &&
+                    entry.Type != X1EntryType.FunctionRemote)
                 {
+                    // Types without a counterpart on the handset (not set, mouse, direct send, tractor, ...) are left out.
                     // Collected first and removed afterwards, because removing from a collection
                     // while enumerating it throws.
                     removedEntries.Add(entry);
