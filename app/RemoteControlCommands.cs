@@ -36,20 +36,26 @@ namespace Obvono.App
                     case "import":
                         var entries = new ObservableCollection<Entry>();
                         if (!X1Project.Import(entries, file)) throw new InvalidDataException(string.Format("'{0}' is not a remote-control project.", file));
-                        project = new Project(entries, true);
+                        project = new X1Project(entries, true);
                         Show(shell.Output, file, project.Entries);
                         break;
                     case "save":
+                    case "export":
                         if (".CPF".Equals(Path.GetExtension(file), StringComparison.OrdinalIgnoreCase))
                         {
                             throw new NotSupportedException(".CPF files are read only: the program has no writer for them.");
                         }
-                        Loaded(project).Save(file, false, Version(file));
-                        Startup.Info("Project saved to {0}", file);
-                        break;
-                    case "export":
-                        X1Project.Export(Loaded(project).Entries, file, false, Version(file));
-                        Startup.Info("Handset project exported to {0}", file);
+                        // An export, an imported project and the handset's .XRP go through X1Project.Export, which
+                        // converts the handset's types to the general ones for every other extension.
+                        if (verb == "export" || Loaded(project) is X1Project || ".XRP".Equals(Path.GetExtension(file), StringComparison.OrdinalIgnoreCase))
+                        {
+                            X1Project.Export(project.Entries, file, false, Version(file));
+                        }
+                        else
+                        {
+                            project.Save(file, false, Version(file));
+                        }
+                        Startup.Info(verb == "save" ? "Project saved to {0}" : "Handset project exported to {0}", file);
                         break;
                     case "pb":
                         ConvertPB(shell.Output, Loaded(project).Entries, file);
@@ -66,7 +72,9 @@ namespace Obvono.App
                         }
                         else
                         {
-                            var function = new Function(file);
+                            var function = new Function();
+                            // Function.Load reads any file but an .IRC as XML; one that is no function XML holds no code.
+                            try { function.Load(file); } catch (Exception) when (File.Exists(file)) { }
                             if (!function.HasCode) throw new InvalidDataException(string.Format("'{0}' holds no IR code.", file));
                             shell.Output.WriteLine("{0}: {1}", function.Label, Describe(function));
                             foreach (Code code in function.Codes)
@@ -83,7 +91,7 @@ namespace Obvono.App
 
         /// <summary>
         /// Converts the project to the handset's IR protobuf and, once converted, writes its menu configuration to the
-        /// file and each code set to a folder named after its id in the folder &lt;file&gt;.codes: the screen that uses
+        /// file and each code set to a folder named after its id in the folder &lt;name&gt;.codes: the screen that uses
         /// it (screen.pb) and its codes (&lt;code id&gt;.pb). Shows the project read back from the written files.
         /// </summary>
         private static void ConvertPB(TextWriter output, ObservableCollection<Entry> entries, string file)

@@ -197,5 +197,46 @@ namespace Obvono.Tests.RemoteControl
                 Assert.EndsWith("read back: 0 entries (0 menus, 0 screens), 0 functions, 0 codes" + Environment.NewLine, host.Run("rc pb " + host.PathOf("t.pb")));
             }
         }
+
+        [Fact]
+        public void ImportedProjectIsSavedInTheGeneralTypes()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("a.rcm"));
+                host.Run("rc import " + host.PathOf("a.rcm"));
+                host.Run("rc save " + host.PathOf("b.rcm"));
+                host.Run("rc save " + host.PathOf("b.irm"));
+
+                foreach (string name in new[] { "b.rcm", "b.irm" })
+                {
+                    string shown = host.Run("rc load " + host.PathOf(name));
+                    Assert.Contains("  Light [type 5]: On (Unknown 38.00 kHz 1 frames), Off ()" + Environment.NewLine, shown);
+                    Assert.Contains("    Main [type 5] \"Television\": " + Power + ", " + Mute + Environment.NewLine, shown);
+                }
+            }
+        }
+
+        /// <summary>
+        /// .XRP is written as the handset's XML and .RCX as the general XML by save and export alike; .CPF is refused.
+        /// </summary>
+        [Fact]
+        public void EachProjectExtensionGetsItsOwnFormat()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("rc load " + RcSamples.SaveProject(host, "a.rcx"));
+                host.Run("rc save " + host.PathOf("a.rcm"));
+                host.Run("rc save " + host.PathOf("h.xrp"));
+                string imported = host.Run("rc import " + host.PathOf("h.xrp"));
+                host.Run("rc export " + host.PathOf("b.rcx"));
+
+                Assert.Equal(Body(host.Run("rc import " + host.PathOf("a.rcm"))), Body(imported));
+                Assert.Contains("    Main [type 5] \"Television\": " + Power + ", " + Mute + ",  (),", Body(host.Run("rc load " + host.PathOf("b.rcx"))));
+                Assert.StartsWith("Error: .CPF files are read only", host.Run("rc export " + host.PathOf("b.cpf")));
+                Assert.Equal("Error: '" + host.PathOf("b.rcx") + "' holds no IR code." + Environment.NewLine, host.Run("rc function " + host.PathOf("b.rcx")));
+            }
+        }
     }
 }

@@ -507,7 +507,7 @@ namespace Jalvetia.RemoteControl
                     int level = int.Parse(this.GetValue(line)) + 1;
                     if (level > 1)
                     {
-                        if (level < parents.Count)
+                        if (level <= parents.Count)
                         {
                             parents[level - 1] = entry;
                             for (int k = parents.Count; k > level; k--)

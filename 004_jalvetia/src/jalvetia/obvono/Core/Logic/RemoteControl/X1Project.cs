@@ -76,6 +76,11 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                 project.ConvertEntriesTypeFromX1();
             }
 
+            // ".RCX" is the general project's XML, which X1Project.Save would write as a text menu.
+            if (ext.ToUpper().Equals(new Project().XmlExtension))
+            {
+                return new Project(project.Entries, true).Save(path, menuOnly, version);
+            }
             return project.Save(path, menuOnly, version);
         }
 
