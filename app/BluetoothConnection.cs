@@ -66,7 +66,7 @@ namespace Obvono.App
             }
             SystemModel model = SystemModel.Import();
             if (Communication.SyncAccessory(model.Root, null) == null) throw new TimeoutException("The system did not answer with its parameter values.");
-            return model;
+            return model.ValuesRead(Gobex);
         }
 
         public void Close()

@@ -5,6 +5,7 @@ using System.Text;
 using GalviTix.CanOpen;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Branding.Logic.Process;
 using X1FileExplorerLib;
 using X1FlashWriterLib.Core;
@@ -205,8 +206,8 @@ namespace Obvono.App
             }
             shell.Output.WriteLine("Web update: {0}", process.WebUpdateUri());
             shell.Output.WriteLine("Seat preset update: {0}", process.IsSeatPresetUpdateEnabled());
-            var accessLevels = BrandingFactory.CreateAccessLevelModel().BrandedAccessLevel;
-            shell.Output.WriteLine("Access levels: {0} defined", accessLevels.AccessLevel.Count);
+            shell.Output.WriteLine("Access levels: {0} defined; brand {1}: {2}", AccessLevelContext.Model.BrandedAccessLevel.AccessLevel.Count,
+                AccessLevelContext.SystemBrandId, AccessLevelContext.UserAccessLevel);
         }
     }
 }

@@ -113,7 +113,7 @@ namespace Obvono.App
             Wait(done => Access.DoLoadFiles((sender, args) => done(), null));
             SystemModel model = SystemModel.Import();
             Wait(done => Access.DoLoadGobexValues((sender, args) => done(), null, model.Root));
-            return model;
+            return model.ValuesRead(Access);
         }
 
         /// <summary>

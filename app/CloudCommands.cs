@@ -6,7 +6,9 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using Core.Logic;
+using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Cloud.DataTypes.Enums;
 using Jalvetia.Obvono.Cloud.Extensions;
 using Jalvetia.Obvono.Cloud.Logic;
@@ -233,6 +235,7 @@ namespace Obvono.App
                 {
                     Online.UpdateUserStorage(new OfflineLogin { Id = user.Id, Pin = pin }, user);
                 }
+                SetAccessLevels(user);
 
                 Startup.Info("Signed in as {0} {1} (user {2}){3}.", user.FirstName, user.LastName, user.Id, pin != null ? "; kept for offline login" : string.Empty);
             }
@@ -240,7 +243,18 @@ namespace Obvono.App
             public void LoginOffline(int id, string pin)
             {
                 UserDetailsResponse user = Accepted(Online.GetUserDetailsOffline(new OfflineLogin { Id = id, Pin = pin }), "Offline login");
+                SetAccessLevels(user);
                 Startup.Info("Signed in offline as {0} {1} (user {2}); offline time left {3:d\\d\\ hh\\:mm}.", user.FirstName, user.LastName, user.Id, Online.OfflineTimeCountdown);
+            }
+
+            /// <summary>
+            /// The brand's access-level model takes the user's level per brand from the user's
+            /// unexpired access entries.
+            /// </summary>
+            private static void SetAccessLevels(UserDetailsResponse user)
+            {
+                AccessLevelContext.SetUserAccessLevels((user.Access ?? new List<CloudUserAccess>()).Where(access => access.IsValid())
+                    .Select(access => new KeyValuePair<uint, EAccessLevel>(access.DomainCode, access.AccessLevel)));
             }
 
             public UserDetailsResponse UserDetails()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
@@ -19,7 +20,7 @@ namespace Obvono.App
         {
             shell.Register("params", "params", "lists the parameters with their values and ranges", args =>
             {
-                foreach (BaseParameter parameter in Parameters(shell.RequireSystem().Root))
+                foreach (BaseParameter parameter in Parameters(shell.RequireSystem().Root).Where(AccessLevelContext.MayRead))
                 {
                     shell.Output.WriteLine(Describe(parameter));
                 }
@@ -37,6 +38,7 @@ namespace Obvono.App
             shell.Register("get", getUsage, "reads a parameter (GUID, name or menu path) from the system", args =>
             {
                 BaseParameter parameter = Find(shell.RequireSystem(), string.Join(" ", args), getUsage);
+                AccessLevelContext.CheckRead(parameter);
                 Read(shell, parameter);
                 shell.Output.WriteLine(Describe(parameter));
             });
@@ -46,10 +48,11 @@ namespace Obvono.App
             {
                 SystemModel system = shell.RequireSystem();
                 BaseParameter parameter = Find(system, string.Join(" ", args.Take(args.Length - 1)), setUsage);
-                Set(parameter, Shell.Arg(args, 1, setUsage) == null ? null : args[args.Length - 1]);
-                Write(shell, parameter);
+                List<BaseParameter> changed = Set(system, parameter, Shell.Arg(args, 1, setUsage) == null ? null : args[args.Length - 1], out List<string> deviations);
+                changed.ForEach(written => Write(shell, written));
                 Read(shell, parameter);
-                shell.Output.WriteLine(Describe(parameter));
+                changed.ForEach(written => shell.Output.WriteLine(Describe(written)));
+                deviations.ForEach(deviation => Startup.Info(deviation));
             });
 
             const string searchUsage = "search <text>";
@@ -136,44 +139,45 @@ namespace Obvono.App
 
         /// <summary>
         /// Takes the typed text as the parameter's new value with the rules of the parameter
-        /// extensions (range, references, step) and narrows the dependent parameters.
+        /// extensions (access level, range, references, step) and resolves the dependent parameters;
+        /// returns the parameters that changed.
         /// </summary>
-        private static void Set(BaseParameter parameter, string text)
+        private static List<BaseParameter> Set(SystemModel system, BaseParameter parameter, string text, out List<string> deviations)
         {
+            object value = text;
             switch (parameter)
             {
-                case Int32Parameter intParameter:
-                    intParameter.SetValue(ParamHelper.ConvertToNumber<int>(text, parameter));
+                case Int32Parameter _:
+                    value = ParamHelper.ConvertToNumber<int>(text, parameter);
                     break;
-                case Float32Parameter floatParameter:
-                    floatParameter.SetValue(ParamHelper.ConvertToNumber<float>(ParamHelper.FormatText(text, parameter), parameter));
+                case Float32Parameter _:
+                    value = ParamHelper.ConvertToNumber<float>(ParamHelper.FormatText(text, parameter), parameter);
                     break;
                 case EnumParameter enumParameter:
                     EnumTypeDefinition names = enumParameter.EnumParamTypeRef.EnumDispTypeRef;
                     int index = names?.DisplayNames?.ToList().IndexOf(text) ?? -1;
-                    enumParameter.SetValue(index >= 0 ? names.FindEnumeratorValueByIndex(index) : uint.Parse(text, CultureInfo.InvariantCulture));
+                    value = index >= 0 ? names.FindEnumeratorValueByIndex(index) : uint.Parse(text, CultureInfo.InvariantCulture);
                     break;
-                case StringParameter stringParameter:
-                    stringParameter.ActualValue = text;
-                    break;
-                default:
-                    throw new NotSupportedException("This parameter is not set by value: " + parameter.DataType);
             }
-            if (parameter is Int32Parameter || parameter is Float32Parameter)
-            {
-                // Snaps to the step grid (Resolve puts an enum back to its default, so only numbers).
-                parameter.Resolve();
-            }
+            return ParameterChangeHandler.SetValue(parameter, value, system.Root, out deviations);
         }
 
+        /// <summary>
+        /// Writes the value as the device holds it (without the patching's shift).
+        /// </summary>
         private static void Write(Shell shell, BaseParameter parameter)
         {
-            shell.RequireGobex().DoWriteGobexValueAsync(parameter).GetAwaiter().GetResult();
+            shell.RequireGobex().DoWriteGobexValueAsync(ParameterPatching.GetUnpatchedParameter(parameter)).GetAwaiter().GetResult();
         }
 
+        /// <summary>
+        /// Reads the device's value; a patched parameter shows it with the patching's shift.
+        /// </summary>
         private static void Read(Shell shell, BaseParameter parameter)
         {
+            ParameterPatching.TryRemovePathValue(parameter);
             shell.RequireGobex().DoReadGobexValue(parameter);
+            ParameterPatching.TrySetPathValue(parameter);
         }
 
         private static void WriteMenu(Shell shell, MenuModelNode node, string indent)
@@ -183,7 +187,7 @@ namespace Obvono.App
             {
                 WriteMenu(shell, sub, indent + "  ");
             }
-            foreach (MenuModelParam leaf in node.Leafs ?? Enumerable.Empty<MenuModelParam>())
+            foreach (MenuModelParam leaf in (node.Leafs ?? Enumerable.Empty<MenuModelParam>()).Where(leaf => leaf.Param == null || AccessLevelContext.MayRead(leaf.Param)))
             {
                 shell.Output.WriteLine("{0}  {1} = {2}", indent, leaf.Name, leaf.Param == null ? "?" : Value(leaf.Param));
             }

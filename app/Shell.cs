@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.Logic;
 
 namespace Obvono.App
@@ -18,6 +20,7 @@ namespace Obvono.App
         {
             Settings = settings;
             Output = output;
+            AccessLevelContext.Model = BrandingFactory.CreateAccessLevelModel();
             Register("help", "help", "lists the commands", args => Help());
             Register("exit", "exit", "ends the program", args => { });
             TemplateCommands.Register(this);

@@ -1,8 +1,14 @@
 using System.Collections.Generic;
+using cyvaRel;
 using jalvetia.x1meta;
+using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
+using Jalvetia.Obvono.Core.Comm.RemoteAccess;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
+using Jalvetia.Obvono.Core.Utilities;
 
 namespace Obvono.App
 {
@@ -35,6 +41,20 @@ namespace Obvono.App
                 model.Monitors?.SetTextContainer(model.Texts);
             }
             return model;
+        }
+
+        /// <summary>
+        /// Once the values are read: the angle parameters take the patching's shift, and the
+        /// connected system's brand (the logical master's device branding after the brand's
+        /// pre-processing) chooses the signed-in user's access level.
+        /// </summary>
+        public SystemModel ValuesRead(IGobexHandler gobex)
+        {
+            ParameterPatching.PathModelRoot(Root);
+            DeviceBranding branding = ProtoHelper.ToProtoBuffer<DeviceBranding>(gobex.ReadByteArrayFromSystem((uint)Guids.GUID_PS_DEVICE_BRANDING));
+            BrandingFactory.CreateProcessManager().Process.PreProcessBrandData(branding);
+            AccessLevelContext.SystemBrandId = branding.oemId;
+            return this;
         }
 
         public ModelRoot Root { get; private set; }

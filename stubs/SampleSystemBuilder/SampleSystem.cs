@@ -69,9 +69,10 @@ namespace Obvono.SampleSystemBuilder
             array.fba_instances.Add(ProfileBlock);
             store.fba_arrays.Add(array);
 
-            // one byte of access groups: write 6 (dealer) in the high nibble, read 3 (service) in the low one
+            // one byte of access groups: the write level in the high nibble, the read level in the low one
+            // (speeds: write 6 dealer, read 3 service; limits: write 3 service, read 0 user)
             store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(SpeedType, 0x83000001, 0x63), abs_minimum = 0, abs_maximum = 100, step_size = 5, default_val = 50 });
-            store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(LimitType, 0x83000002), abs_minimum = 0, abs_maximum = 100, step_size = 1, default_val = 100 });
+            store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(LimitType, 0x83000002, 0x30), abs_minimum = 0, abs_maximum = 100, step_size = 1, default_val = 100 });
             store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(ParameterPatching.InclinationSensorAngleType, 0x83000007), abs_minimum = -45, abs_maximum = 45, step_size = 1 });
             store.par_types_f32.Add(new X1MetaParamTypeF32 { pt_common = Common(AccelerationType, 0x83000004), abs_minimum = 0.5f, abs_maximum = 10f, step_size = 0.25f,
                 default_val = 2f, target_scale = 10f, f32_kind = X1DM_F32_KIND.X1F32K_TWO_DEC });

@@ -2,6 +2,7 @@ using System.IO;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Obvono.SampleSystemBuilder;
+using Obvono.Tests.Cloud;
 using Xunit;
 
 namespace Obvono.Tests.Bluetooth
@@ -119,8 +120,10 @@ namespace Obvono.Tests.Bluetooth
         [Fact]
         public void TheParameterCommandsGoOverBluetooth()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect bt");
 
                 Assert.Contains("Max speed = 75 [10 .. 80, step 5]", host.Run("set Drive/Speeds/Max speed 77"));

@@ -1,3 +1,4 @@
+using Obvono.Tests.Cloud;
 using Xunit;
 
 namespace Obvono.Tests.Model
@@ -16,7 +17,7 @@ namespace Obvono.Tests.Model
                 Assert.Contains("System data read: 8 parameters", host.Run("connect can"));
 
                 Assert.Contains("0x80600005 Drive mode = Outdoor [Indoor, Outdoor, Kerb]", host.Run("params"));
-                Assert.Contains("    Max speed = 60", host.Run("menu"));
+                Assert.Contains("    Speed limit = 80", host.Run("menu"));
                 Assert.Contains("Battery voltage = 24", host.Run("monitor"));
             }
         }
@@ -24,8 +25,10 @@ namespace Obvono.Tests.Model
         [Fact]
         public void SetSnapsToTheStepWritesTheDeviceAndReadsBack()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect can");
 
                 Assert.Contains("Max speed = 75 [10 .. 80, step 5]", host.Run("set Drive/Speeds/Max speed 77"));
@@ -38,12 +41,53 @@ namespace Obvono.Tests.Model
         [Fact]
         public void SetOutsideTheRangeOfTheReferenceParametersIsRefused()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect can");
 
-                Assert.StartsWith("Error:", host.Run("set 0x80600001 85"));
+                Assert.StartsWith("Error: Specified argument was out of the range", host.Run("set 0x80600001 85"));
                 Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
+            }
+        }
+
+        [Fact]
+        public void SetResolvesTheDependentParametersAndWritesThem()
+        {
+            using (var cloud = new CloudHost())
+            {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
+                host.Run("connect can");
+
+                // Max speed (60) follows its speed limit down, then its minimum up
+                Assert.Contains("0x80600001 Max speed = 50 [10 .. 50, step 5]", host.Run("set 0x80600002 50"));
+                Assert.Contains("0x80600001 = 50", host.Run("gobex read 0x80600001"));
+                host.Run("set 0x80600002 80");
+                Assert.Contains("0x80600001 Max speed = 60 [60 .. 80, step 5]", host.Run("set 0x80600003 60"));
+                Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
+            }
+        }
+
+        [Fact]
+        public void TheSignedInUsersAccessLevelLimitsWhatIsShownAndWritten()
+        {
+            using (var cloud = new CloudHost())
+            {
+                TestHost host = cloud.Host;
+                host.Run("connect can");
+
+                // nobody signed in: the user level reads the speed limit but not Max speed, and writes neither
+                Assert.DoesNotContain("Max speed", host.Run("params"));
+                Assert.Contains("Error: 0x80600001 Max speed: read access needs Service; the access level for brand 9 is User.", host.Run("get 0x80600001"));
+                Assert.Contains("Error: 0x80600002 Speed limit: write access needs Service; the access level for brand 9 is User.", host.Run("set 0x80600002 50"));
+                Assert.Contains("0x80600002 = 80", host.Run("gobex read 0x80600002"));
+
+                host.Run("login anna.berg dealer-pass");
+                Assert.Contains("Access levels: 1 defined; brand 9: Dealer", host.Run("brand"));
+                Assert.Contains("0x80600001 Max speed = 60", host.Run("params"));
+                Assert.Contains("0x80600002 Speed limit = 50", host.Run("set 0x80600002 50"));
             }
         }
 

@@ -2,6 +2,8 @@ namespace Jalvetia.Obvono.Core.Logic
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
+    using Jalvetia.obvono.Core.Utilities;
     using Jalvetia.Obvono.Core.DataModel;
     using Jalvetia.Obvono.Core.Extensions.Parameter;
     using static System.Math;
@@ -101,6 +103,37 @@ namespace Jalvetia.Obvono.Core.Logic
             }
 
             return currentParameter;
+        }
+
+        /// <summary>
+        /// After a change: each parameter whose references leave it out of its range or step
+        /// (ParamHelper.HasDependencies, IsParamCorrupt) is fitted in the order of its resolve list
+        /// on clones (ParamHelper.FillResolveListClone), whose own types take the limits of the
+        /// references (RestrictParameterRange) so that the shared types keep theirs; the model's
+        /// parameters take the fitted values. Returns the parameters that changed; deviations lists
+        /// what the fitted parameters still break (ModelRoot.IsConsistent).
+        /// </summary>
+        public static List<BaseParameter> ResolveDependentParameters(ModelRoot modelRoot, out List<string> deviations)
+        {
+            var resolved = new List<BaseParameter>();
+            var dependents = modelRoot.ParameterReferences.Where(parameter => parameter != null && ParamHelper.HasDependencies(parameter) && parameter.IsParamCorrupt()).ToList();
+            foreach (var dependent in dependents)
+            {
+                var resolveList = new List<BaseParameter>();
+                ParamHelper.FillResolveListClone(dependent, resolveList);
+                foreach (var clone in resolveList)
+                {
+                    RestrictParameterRange(clone, modelRoot).Resolve();
+                    var parameter = (BaseParameter)modelRoot.GetParameterRef(clone.Guid);
+                    if (!Equals(parameter.ActualValue, clone.ActualValue))
+                    {
+                        parameter.ActualValue = clone.ActualValue;
+                        resolved.Add(parameter);
+                    }
+                }
+            }
+            modelRoot.IsConsistent(out deviations, dependents.Select(parameter => parameter.Guid).ToList());
+            return resolved;
         }
 
         private static float GetMaxFloatRange(List<Float32Parameter> parameterList, out bool necessaryToChange)

@@ -158,6 +158,17 @@ namespace Jalvetia.Obvono.Core.Utilities
         }
 
         /// <summary>
+        /// A copy of the parameter without the 90 degrees of the patching: the value the device holds
+        /// and is written
+        /// </summary>
+        public static BaseParameter GetUnpatchedParameter(BaseParameter parameter)
+        {
+            var tempParam = parameter.Clone();
+            TryRemovePathValue(tempParam);
+            return tempParam;
+        }
+
+        /// <summary>
         /// Tries to set path values to given parameter
         /// </summary>
         public static void TrySetPathValue(BaseParameter baseParameter)
