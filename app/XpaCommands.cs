@@ -8,6 +8,7 @@ using Core.Logic.XPAHandler;
 using Core.Logic.XPAHandler.Data;
 using Core.Logic.XPAHandler.Logic;
 using Core.Logic.XpaHandler;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.XPAHandler;
@@ -69,6 +70,8 @@ namespace Obvono.App
         private static void Save(Shell shell, string file)
         {
             SystemModel system = shell.RequireSystem();
+            // the file holds the values as the device does, without the patching's shift
+            ParameterPatching.RemovePathModelRoot(system.Root);
             ParameterValueHandler.DuplicateRootModelToContainer(system.Root, out ParameterValueDataContainer values);
             var contents = new XpaContents
             {
@@ -77,6 +80,7 @@ namespace Obvono.App
                 PatchParameterValueDataContainer = ParameterValueHandler.CreatePatchParameterValueContainer(system.Root),
                 Version = typeof(XpaCommands).Assembly.GetName().Version.ToString()
             };
+            ParameterPatching.PathModelRoot(system.Root);
             var handler = new ParameterHandler(ActorName);
             var errors = new List<string>();
             handler.OnParameterHandlerError += errors.Add;
@@ -140,55 +144,92 @@ namespace Obvono.App
             {
                 return;
             }
+            ParameterPatching.PathModelRoot(root);
+            ParameterValueHandler.InitPatchParameters(root, patch);
             output.WriteLine("  parameters: {0}", root.CountOfParams);
             foreach (uint guid in root.GetAllparamGuids())
             {
                 var parameter = (BaseParameter)root.GetParameterRef(guid);
-                output.WriteLine("    0x{0:X8} {1} = {2}", guid, parameter.ActLangDisplayName, ParameterCommands.Value(parameter));
+                output.WriteLine("    0x{0:X8} {1} = {2}{3}", guid, parameter.ActLangDisplayName, ParameterCommands.Value(parameter), parameter.AddToPatch ? "  (patch)" : string.Empty);
             }
         }
 
         /// <summary>
-        /// Puts every value of the file into the connected system's model (by GUID; values of
-        /// parameters the system lacks are left out), then writes them to the system.
+        /// Puts every value of the file that the user may write into the connected system's model
+        /// (by GUID; values of parameters the system lacks are left out) and marks the file's patch
+        /// parameters, then writes them to the system.
         /// </summary>
         private static void Apply(Shell shell, string file)
         {
             shell.RequireGobex();
             SystemModel system = shell.RequireSystem();
-            ParameterValueDataContainer values = Load(file, true).GetParameterValueData;
+            ParameterHandler handler = Load(file, true);
+            ParameterValueDataContainer values = handler.GetParameterValueData;
+            HashSet<uint> guids = Writable(system.Root, values);
+            values.DataBlockEnumContainer.RemoveAll(value => !guids.Contains(value.Guid));
+            values.DataBlockInt32Container.RemoveAll(value => !guids.Contains(value.Guid));
+            values.DataBlockFloatContainer.RemoveAll(value => !guids.Contains(value.Guid));
+            values.DataBlockStringContainer.RemoveAll(value => !guids.Contains(value.Guid));
+            ParameterPatching.RemovePathModelRoot(system.Root);
             ParameterValueHandler.InitRootModel(system.Root, values);
-            var guids = new HashSet<uint>(values.DataBlockEnumContainer.Select(value => value.Guid)
-                .Concat(values.DataBlockInt32Container.Select(value => value.Guid))
-                .Concat(values.DataBlockFloatContainer.Select(value => value.Guid))
-                .Concat(values.DataBlockStringContainer.Select(value => value.Guid)));
+            ParameterValueHandler.InitPatchParameters(system.Root, handler.GetPatchParameterValueData);
+            ParameterPatching.PathModelRoot(system.Root);
             WriteToSystem(shell, system.Root.ParameterReferences.Where(parameter => parameter != null && guids.Contains(parameter.Guid))
                 .Select(CloningHelper.SetActualValueAsPendingWiteValue).ToList());
         }
 
         /// <summary>
-        /// Takes the file's parameters that this system has and may clone, fitted to this system's
-        /// ranges, steps and limits (CloningHelper), into the model; then writes them to the system.
+        /// Takes the file's parameters that this system has and the user may write and that may be
+        /// cloned, fitted to this system's ranges, steps and limits (CloningHelper), into the model;
+        /// then writes them to the system. A parameter the file holds no value of is left as it is.
         /// </summary>
         private static void Clone(Shell shell, string file)
         {
             shell.RequireGobex();
             SystemModel system = shell.RequireSystem();
-            ModelRoot source = Load(file, true).GetMetaData
+            ParameterHandler handler = Load(file, true);
+            ModelRoot source = handler.GetMetaData
                 ?? throw new InvalidDataException(file + " holds no parameter meta data to clone from.");
+            HashSet<uint> guids = Writable(system.Root, handler.GetParameterValueData);
             CloningLogger.Clear();
-            List<BaseParameter> cloned = CloningHelper.PrepareCloningList(source.GetAllparamGuids(), source.ParameterReferences,
+            ParameterPatching.RemovePathModelRoot(system.Root);
+            List<BaseParameter> cloned = CloningHelper.PrepareCloningList(guids.ToList(), source.ParameterReferences,
                 system.Root.ParameterReferences, false);
+            ParameterPatching.PathModelRoot(system.Root);
             foreach (string entry in CloningLogger.LogEntries)
             {
                 shell.Output.WriteLine("  " + entry);
             }
-            WriteToSystem(shell, cloned);
+            WriteToSystem(shell, system.Root.ParameterReferences.Where(parameter => parameter != null && cloned.Any(clone => clone.Guid == parameter.Guid)).ToList());
         }
 
         /// <summary>
-        /// Lists the values and writes them to the system through the connection's Gobex handler:
-        /// numbers in one bulk write, strings one by one (the bulk write takes 32-bit values).
+        /// The GUIDs of the file's values but those of the system's parameters that the signed-in
+        /// user may not write; each of those is refused with the reason.
+        /// </summary>
+        private static HashSet<uint> Writable(ModelRoot root, ParameterValueDataContainer values)
+        {
+            var guids = new HashSet<uint>();
+            foreach (uint guid in values.DataBlockEnumContainer.Select(value => value.Guid).Concat(values.DataBlockInt32Container.Select(value => value.Guid))
+                .Concat(values.DataBlockFloatContainer.Select(value => value.Guid)).Concat(values.DataBlockStringContainer.Select(value => value.Guid)))
+            {
+                try
+                {
+                    if (root.GetParameterRef(guid) is BaseParameter parameter) AccessLevelContext.CheckWrite(parameter);
+                    guids.Add(guid);
+                }
+                catch (UnauthorizedAccessException refused)
+                {
+                    Startup.ReportError(refused);
+                }
+            }
+            return guids;
+        }
+
+        /// <summary>
+        /// Lists the values and writes them to the system through the connection's Gobex handler as
+        /// the device holds them (without the patching's shift): numbers in one bulk write, strings
+        /// one by one (the bulk write takes 32-bit values).
         /// </summary>
         private static void WriteToSystem(Shell shell, List<BaseParameter> parameters)
         {
@@ -198,6 +239,7 @@ namespace Obvono.App
                 shell.Output.WriteLine("    0x{0:X8} {1} = {2}", parameter.Guid, parameter.ActLangDisplayName, ParameterCommands.Value(parameter));
             }
             RunWorkerCompletedEventArgs written = null;
+            parameters = parameters.Select(ParameterPatching.GetUnpatchedParameter).ToList();
             CanConnection.Wait(done => gobex.DoWriteGobexBulkValuesAsync(parameters.Where(parameter => !(parameter is StringParameter)).ToList(), null,
                 (sender, args) => { written = args; done(); }));
             if (written.Error != null || !(bool)written.Result)

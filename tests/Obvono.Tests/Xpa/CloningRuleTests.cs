@@ -1,3 +1,4 @@
+using Obvono.Tests.Cloud;
 using Xunit;
 
 namespace Obvono.Tests.Xpa
@@ -11,8 +12,10 @@ namespace Obvono.Tests.Xpa
         [Fact]
         public void ClonesOnlyClonableValuesHeldToTheTargetsOwnLimits()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect can");
                 host.Run("xpa save " + host.PathOf("source.xpa"));
                 host.Run("set 0x80600002 50");

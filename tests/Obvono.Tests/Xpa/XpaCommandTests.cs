@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Obvono.Tests.Cloud;
 using Xunit;
 
 namespace Obvono.Tests.Xpa
@@ -13,8 +14,10 @@ namespace Obvono.Tests.Xpa
         [Fact]
         public void SavedParameterFileShowsItsValuesAndIsWrittenBackToTheSystem()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect can");
                 string saved = host.Run("xpa save " + host.PathOf("a.xpa"));
                 host.Run("set 0x80600001 75");
@@ -32,6 +35,36 @@ namespace Obvono.Tests.Xpa
                 Assert.Contains("7 values written to the system", applied);
                 Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
                 Assert.Contains("Drive mode = Outdoor", host.Run("get Drive mode"));
+            }
+        }
+
+        [Fact]
+        public void ApplyAndCloneLandTheFilesValuesOnTheSystemAndInTheModel()
+        {
+            using (var cloud = new CloudHost())
+            {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
+                host.Run("connect can");
+                host.Run("set 0x80600002 90");
+                host.Run("set 0x80600001 85");
+                host.Run("xpa save " + host.PathOf("fast.xpa"));
+                host.Run("set 0x80600001 60");
+                host.Run("set 0x80600002 80");
+                host.Run("set Owner name Bob");
+
+                // Max speed 85 lands although the system's speed limit (80) comes after it in the file
+                host.Run("xpa apply " + host.PathOf("fast.xpa"));
+                Assert.Contains("0x80600001 = 85", host.Run("gobex read 0x80600001"));
+                Assert.Contains("0x80600001 Max speed = 85 [10 .. 90, step 5]", host.Run("params"));
+
+                // cloning does the same, and leaves the owner name, which the file does not hold
+                host.Run("set 0x80600001 60");
+                host.Run("set 0x80600002 80");
+                host.Run("clone " + host.PathOf("fast.xpa"));
+                Assert.Contains("0x80600001 = 85", host.Run("gobex read 0x80600001"));
+                Assert.Contains("0x80600001 Max speed = 85 [10 .. 90, step 5]", host.Run("params"));
+                Assert.Equal("Bob", host.Shell.Gobex.ReadGobexString(0x80600006));
             }
         }
 

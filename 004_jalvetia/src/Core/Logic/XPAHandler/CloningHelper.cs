@@ -38,9 +38,12 @@ namespace Core.Logic.XPAHandler
             List<BaseParameter> cloneParamList = new List<BaseParameter>();
             // Uses a non-short-circuit OR, so a GUID matches when the parameter is clonable or
             // includeNonClonable is true.
+            // Parameters whose limits other parameters set come after those, so that the target takes
+            // their values within the limits already cloned, not clipped to its limits before.
             foreach (var parameter in parameterList.Select(guid =>
                     _targetMeta.FirstOrDefault(parameter =>
-                        parameter.Guid == guid && (!(parameter.NonClonable)) | includeNonClonable)).ToList())
+                        parameter.Guid == guid && (!(parameter.NonClonable)) | includeNonClonable))
+                    .OrderBy(parameter => parameter != null && ParamHelper.HasDependencies(parameter)).ToList())
             {
                 if (parameter != null)
                 {

@@ -7,6 +7,7 @@ using System.Collections;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Utilities;
+using Jalvetia.obvono.Core.Utilities;
 using Core.Logic.XPAHandler.Data;
 namespace Core.Logic.XPAHandler
 {
@@ -499,6 +500,8 @@ namespace Core.Logic.XPAHandler
         /// <summary>
         /// Writes every value in the container back into the model. Actual and connect values are
         /// both overwritten. Guids the model lacks, and type mismatches, are silently skipped.
+        /// Parameters whose limits other parameters set come after those, so that the setter does
+        /// not clip their values to the limits the model held before.
         /// </summary>
         private static void DuplicateContainerToRootModel(ModelRoot metaData, ParameterValueDataContainer parameterValues)
         {
@@ -508,13 +511,13 @@ namespace Core.Logic.XPAHandler
                 var enumParameter = parameterEntity as EnumParameter;
                 SetEnumParam(enumParameter, enumParam);
             }
-            foreach (DataBlockInt32 intParam in parameterValues.DataBlockInt32Container)
+            foreach (DataBlockInt32 intParam in parameterValues.DataBlockInt32Container.OrderBy(value => HasDependencies(metaData, value.Guid)))
             {
                 var parameterEntity = metaData.GetParameterRef(intParam.Guid);
                 var intParameter = parameterEntity as Int32Parameter;
                 SetIntegerParam(intParameter, intParam);
             }
-            foreach (DataBlockFloat floatParam in parameterValues.DataBlockFloatContainer)
+            foreach (DataBlockFloat floatParam in parameterValues.DataBlockFloatContainer.OrderBy(value => HasDependencies(metaData, value.Guid)))
             {
                 var parameterEntity = metaData.GetParameterRef(floatParam.Guid);
                 var floatParameter = parameterEntity as Float32Parameter;
@@ -528,6 +531,11 @@ namespace Core.Logic.XPAHandler
             }
         }
 
+
+        private static bool HasDependencies(ModelRoot metaData, uint guid)
+        {
+            return metaData.GetParameterRef(guid) is BaseParameter parameter && ParamHelper.HasDependencies(parameter);
+        }
 
         private static void SetEnumParam(EnumParameter enumParameter, DataBlockEnum enumParam)
         {
