@@ -9,6 +9,8 @@ using belviVel;
 using jalvetia_ex1_bbc_battery_statistic;
 using Jalvetia.Obvono.Core.Comm.Monitors;
 using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.Obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.ModelsAndServices.Comm.RemoteAccess.Server;
 using Jalvetia.Obvono.Core.Utilities.Helpers;
 using prineNia;
@@ -136,8 +138,13 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         public byte[] DoWriteGobexValue(byte[] body)
         {
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
-            BaseParameter parameter = SetValue(data);
-            _gobexHandler.DoWriteGobexValue(parameter, data.LogText);
+            BaseParameter parameter = Parameter(data);
+            // the rules of set: access level, range, step and the dependent parameters; the device
+            // takes the values without the patching's shift
+            foreach (BaseParameter changed in ParameterChangeHandler.SetValue(parameter, ProtoHelper.ToBaseParameter(data, out _)?.ActualValue, _model, out _))
+            {
+                _gobexHandler.DoWriteGobexValue(ParameterPatching.GetUnpatchedParameter(changed), data.LogText);
+            }
             return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter));
         }
 
