@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using Jalvetia.Obvono.Core.Comm.RemoteAccess;
 using Obvono.App;
+using Obvono.Tests.Cloud;
 using Xunit;
 
 namespace Obvono.Tests.Remote
@@ -19,11 +20,14 @@ namespace Obvono.Tests.Remote
         [Fact]
         public void ServedSystemAnswersTheRemoteClientsCallsAndChat()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
                 host.Run("connect can");
                 Assert.Contains("Serving the system on channel remote-test-calls", host.Run("remote serve remote-test-calls s3cret-key"));
                 var client = new Shell(host.Settings, host.Console);
+                // the server's user may write Max speed (the client's shell starts with nobody signed in)
+                host.Run("login anna.berg dealer-pass");
                 try
                 {
                     Assert.Contains("Connected to channel remote-test-calls: protocol version 1", Run(host, client, "remote connect remote-test-calls s3cret-key"));
@@ -75,8 +79,10 @@ namespace Obvono.Tests.Remote
         [Fact]
         public void CommandsOfAClientThatHasNotConnectedAreNotRun()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect can");
                 host.Run("remote serve remote-test-connect s3cret-key");
                 var client = new MessageHandler(new RemoteClientSettings(5000));
