@@ -52,7 +52,7 @@ namespace Obvono.App
                 changed.ForEach(written => Write(shell, written));
                 Read(shell, parameter);
                 changed.ForEach(written => shell.Output.WriteLine(Describe(written)));
-                deviations.ForEach(deviation => Startup.Info(deviation));
+                deviations.ForEach(deviation => Startup.Info("{0}", deviation));
             });
 
             const string searchUsage = "search <text>";
