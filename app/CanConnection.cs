@@ -115,7 +115,7 @@ namespace Obvono.App
             SystemModel model = SystemModel.Import();
             Wait(done => Access.DoLoadGobexValues((sender, args) => done(), null, model.Root));
             model.ReadTexts(Access.DoReadGobexString);
-            return model;
+            return model.ValuesRead(Access);
         }
 
         /// <summary>
