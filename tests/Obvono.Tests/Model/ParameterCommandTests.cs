@@ -58,7 +58,8 @@ namespace Obvono.Tests.Model
             {
                 host.Run("connect can");
 
-                Assert.Contains("Back angle = -10 [-45 .. 45, step 1]", host.Run("set Back angle -10"));
+                // the patching shows the back angle 90 degrees up: 80 is the device's -10
+                Assert.Contains("Back angle = 80 [45 .. 135, step 1]", host.Run("set Back angle 80"));
                 Assert.Contains("0x80600007 = 4294967286", host.Run("gobex read 0x80600007"));
             }
         }
@@ -110,7 +111,7 @@ namespace Obvono.Tests.Model
                 Assert.Contains("0x80600002 = 80", host.Run("gobex read 0x80600002"));
 
                 host.Run("login anna.berg dealer-pass");
-                Assert.Contains("Access levels: 1 defined; brand 9: Dealer", host.Run("brand"));
+                Assert.Contains("Access levels: 2 defined; brand 9: Dealer", host.Run("brand"));
                 Assert.Contains("0x80600001 Max speed = 60", host.Run("params"));
                 Assert.Contains("0x80600002 Speed limit = 50", host.Run("set 0x80600002 50"));
             }
