@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Core.Logic.XPAHandler;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
@@ -161,8 +162,10 @@ namespace Obvono.App
             }
             if (parameter is Int32Parameter || parameter is Float32Parameter)
             {
-                // Snaps to the step grid (Resolve puts an enum back to its default, so only numbers).
+                // Snaps to the step grid (Resolve puts an enum back to its default, so only numbers);
+                // the snapped value is the one a write sends.
                 parameter.Resolve();
+                CloningHelper.SetActualValueAsPendingWiteValue(parameter);
             }
         }
 

@@ -109,8 +109,7 @@ namespace Obvono.App
                     return;
                 }
                 SystemModel system = shell.RequireSystem();
-                string path = shell.RequireGobex().ReadGobexString(ErrorDataPathGuid);
-                List<Exception> exceptions = handler.GetExceptionData(shell.RequireGobex().ReadFileAsync(path, null, false).Result, path);
+                List<Exception> exceptions = ReadErrors(shell.RequireGobex(), handler);
                 if (args.Length == 0)
                 {
                     PrintErrors(shell.Output, exceptions);
@@ -122,6 +121,7 @@ namespace Obvono.App
                     var history = new ExceptionHistory();
                     history.exception.AddRange(exceptions);
                     handler.WriteX1ExceptionToFile(file, history);
+                    if (!File.Exists(file)) throw new IOException(string.Format("The history could not be written to {0} (see the trace log).", file));
                     Startup.Info("Saved {0} errors to {1}", exceptions.Count, file);
                 }
                 else throw new ArgumentException("Usage: " + errorsUsage);
@@ -137,6 +137,17 @@ namespace Obvono.App
                 shell.Output.WriteLine("date {0} = {1} days, time {2} = {3} ms; back: {4:yyyy-MM-dd} {5}", date.ToString("yyyy-MM-dd"), days, time, milliseconds,
                     DayTimeInfoProvider.NoOfDaysToDayTime(days), DayTimeInfoProvider.TotalMillisecondsToTimeSpan(milliseconds));
             });
+        }
+
+        /// <summary>
+        /// The system's error history: the file whose path the logical master gives, read by the
+        /// handler; a path to no file is refused with the reason.
+        /// </summary>
+        public static List<Exception> ReadErrors(IGobexHandler gobex, X1ExceptionHandlerIO handler)
+        {
+            string path = gobex.ReadGobexString(ErrorDataPathGuid);
+            if (!gobex.IsFileExisting(path).Result) throw new FileNotFoundException(string.Format("The system's error history file {0} does not exist.", path));
+            return handler.GetExceptionData(gobex.ReadFileAsync(path, null, false).Result, path);
         }
 
         /// <summary>
@@ -315,9 +326,12 @@ namespace Obvono.App
             }
             functions.ResolveReferences(system.Root, system.Monitors);
             SystemFunctionStep step = functions.steps.FirstOrDefault(item => item.Guid == id) ?? throw new ArgumentException(string.Format("No system function step 0x{0:X8}.", id));
+            SystemFunctionStep before = functions.steps.FirstOrDefault(item => item.NextStep1GuidRef == id || item.NextStep2GuidRef == id);
+            if (before != null) throw new ArgumentException(string.Format("0x{0:X8} is no system function: it is a step reached from step 0x{1:X8}.", id, before.Guid));
             using (var executor = new ObvonoFunctionExecutor())
             {
-                var access = new SystemAccess(shell.RequireGobex(), shell.RequireCan().Sdo.LogicalMaster.Session);
+                var access = new SystemAccess(shell.RequireGobex(), shell.RequireCan().Access);
+                executor.InitialProgrammerState = access.ReadSystemState().Result;
                 executor.SetCommInterface(access);
                 executor.CurrentStep = step;
                 executor.TriggerStepChange(step, null, 0).Wait();

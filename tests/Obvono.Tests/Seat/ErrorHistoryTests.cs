@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using jalvetia.ex1.logicalMaster.errorHandling;
 using Jalvetia.Obvono.Core.Logic.ExceptionHandler;
 using ProtoBuf;
+using Obvono.App;
 using Xunit;
 using Exception = jalvetia.ex1.logicalMaster.errorHandling.Exception;
 using Obvono.SampleSystemBuilder;
@@ -31,12 +33,18 @@ namespace Obvono.Tests.Seat
                 ExceptionHistory history = Serializer.Deserialize<ExceptionHistory>(new MemoryStream(File.ReadAllBytes(saved)));
                 Assert.Equal(new uint[] { 0x02000003, 0x02020011, 0x82010005 }, history.exception.Select(e => e.id));
                 Assert.Contains("exists", host.Run("errors save " + saved));
+                Assert.StartsWith("Error: The history could not be written to", host.Run("errors save " + host.PathOf("no/such/history.pb")));
 
                 string device = host.PathOf("exceptions.bin");
                 File.WriteAllBytes(device, gobex.Files[SampleSeatSystem.ErrorFilePath]);
                 Assert.Contains("ERROR      2311", host.Run("errors load " + device));
                 // a saved history is no record file: its first byte is no record magic
                 Assert.Contains("read error 2 (not a record of an error file)", host.Run("errors load " + saved));
+                File.WriteAllBytes(device, new byte[] { 0xEC, 0x01 });
+                Assert.Contains("read error 2 (not a record of an error file)", host.Run("errors load " + device));
+
+                gobex.Values[SeatCommands.ErrorDataPathGuid] = Encoding.UTF8.GetBytes("system/none.bin\0");
+                Assert.StartsWith("Error: The system's error history file system/none.bin does not exist.", host.Run("errors"));
             }
         }
 

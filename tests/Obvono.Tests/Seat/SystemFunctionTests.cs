@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.Logic.SystemFunctions;
-using Obvono.Tests.Can;
 using Obvono.Tests.Model;
 using Xunit;
 using Obvono.SampleSystemBuilder;
@@ -32,17 +31,37 @@ namespace Obvono.Tests.Seat
                 // writes its adjusted value, button 2 of step 2 (type 2) does not
                 Assert.Equal(new[] { SampleSeatSystem.Step1, SampleSystem.SpeedLimit, SampleSeatSystem.Step2, SampleSeatSystem.Step3 }, gobex.Written);
                 Assert.Equal(new uint[] { 1, 2, 150000 }, new[] { SampleSeatSystem.Step1, SampleSeatSystem.Step2, SampleSeatSystem.Step3 }.Select(gobex.Value));
-                Assert.Contains("(3)", host.Run("sdo read 2 0x2101 1"));
+                // the system started in state 12, not normal: the last step (mode 0) leaves it configurable
+                Assert.Contains("(10)", host.Run("sdo read 2 0x2101 1"));
+            }
+        }
+
+        [Fact]
+        public void OverCanAFunctionStartsFromTheSystemsStateAndMarksItsStepsAndAStepIdIsRefused()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("sdo write 2 0x2101 1 3");
+                Assert.Contains("System function 0x80900001 done", host.Run("function 0x80900001 1 2"));
+                Assert.Contains("0x80900001 = 1 ", host.Run("gobex read 0x80900001"));
+                Assert.Contains("0x80900002 = 2 ", host.Run("gobex read 0x80900002"));
+                Assert.Contains("0x80900003 = 150000 ", host.Run("gobex read 0x80900003"));
+                // started in normal: the last step sets it again
+                Assert.Contains("(6)", host.Run("sdo read 2 0x2101 2"));
+
+                Assert.StartsWith("Error: 0x80900002 is no system function: it is a step reached from step 0x80900001.", host.Run("function 0x80900002"));
             }
         }
 
         [Fact]
         public void SystemStatesAreSentAsProgrammerAccessCommands()
         {
-            using (var bus = new SimulatedBus())
+            using (var host = new TestHost())
             {
-                var session = bus.Open(2);
-                var access = new SystemAccess(new TestGobexHandler(), session);
+                host.Run("connect can");
+                var session = host.Shell.Can.Access.SdoSession;
+                var access = new SystemAccess(new TestGobexHandler(), host.Shell.Can.Access);
                 foreach (var (mode, command) in new[]
                          {
                              // in an order the system's programmer access states allow

@@ -78,7 +78,7 @@ namespace Obvono.Tests.Seat
         public Task<bool> DeleteFileAsync(string filePath) => throw new NotSupportedException();
         public Task<bool> RemoveDirectory(string directory) => throw new NotSupportedException();
         public Task<bool> IsDirectoryExisting(string directoryPath) => throw new NotSupportedException();
-        public Task<bool> IsFileExisting(string filePath) => throw new NotSupportedException();
+        public Task<bool> IsFileExisting(string filePath) => Task.FromResult(Files.ContainsKey(filePath));
         public Task<bool> MakeDirectory(string directoryPath) => throw new NotSupportedException();
         public Task<SystemWritingResponse> DoWriteMioConfigAsync(belviVel.MappedIoConfig mappedIoList) => throw new NotSupportedException();
         public Task<SystemWritingResponse> DoWriteSeatConfigValueAsync(prineNia.SeatConfig seatConfig) => throw new NotSupportedException();

@@ -245,7 +245,7 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             gobex.Guid = guid;
             gobex.DataSize = (uint)data.Length;
             gobex.ExtData = data;
-            return gobex.Poll() && gobex.WriteExt();
+            return Exclusive(() => gobex.Poll() && gobex.WriteExt());
         }
 
         private byte[] ReadGobex(uint guid)
@@ -253,11 +253,27 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             JalvetiaSdoGobex gobex = NewGobex();
             gobex.Guid = guid;
             gobex.ExtData = null;
-            if (!gobex.Poll() || !gobex.Read())
+            if (!Exclusive(() => gobex.Poll() && gobex.Read()))
             {
                 throw new IOException(string.Format("Couldn't read 0x{0:X8} (Gobex: {1})", guid, gobex.Status));
             }
             return gobex.ExtData != null && gobex.ExtData.Length > 0 ? gobex.ExtData : BitConverter.GetBytes(gobex.SimpleValue);
+        }
+
+        /// <summary>
+        /// Runs one Gobex exchange holding CanMutex, so the exchanges of other threads wait for its end.
+        /// </summary>
+        private T Exclusive<T>(Func<T> exchange)
+        {
+            CanMutex.Wait();
+            try
+            {
+                return exchange();
+            }
+            finally
+            {
+                CanMutex.Release();
+            }
         }
 
         public Task<byte[]> DoReadFile(string listPath, bool useCaching)
@@ -356,7 +372,7 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             var result = new Dictionary<uint, byte[]>();
             JalvetiaSdoGobex gobex = NewGobex();
             gobex.BulkGuids = values.ToArray();
-            if (!gobex.Poll() || !gobex.ReadBulk() || gobex.ExtData == null)
+            if (!Exclusive(() => gobex.Poll() && gobex.ReadBulk()) || gobex.ExtData == null)
             {
                 return result;
             }
@@ -433,9 +449,15 @@ namespace Jalvetia.Obvono.Core.Comm.Can
 
         public Task<BaseParameter> DoReadGobexValueAsync(BaseParameter baseParameter) => Task.Run(() => DoReadGobexValue(baseParameter));
 
+        /// <summary>
+        /// Writes the pending write value of a number, as the Bluetooth worker does; a text or byte
+        /// array goes as its bytes.
+        /// </summary>
         public Task DoWriteGobexValueAsync(BaseParameter baseParameter) => Task.Run(() =>
         {
-            if (!WriteGobex(baseParameter.Guid, baseParameter.GetValueBytes())) throw new IOException(string.Format("Couldn't write 0x{0:X8}", baseParameter.Guid));
+            byte[] data = baseParameter.DataType == ParameterDataType.String || baseParameter.DataType == ParameterDataType.ByteArray
+                ? baseParameter.GetValueBytes() : BitConverter.GetBytes(baseParameter.PendingWriteValueAsUInt());
+            if (!WriteGobex(baseParameter.Guid, data)) throw new IOException(string.Format("Couldn't write 0x{0:X8}", baseParameter.Guid));
         });
 
         public string ReadGobexString(uint guid) => DoReadGobexString(guid);

@@ -71,8 +71,13 @@ namespace Jalvetia.Obvono.Core.Logic.ExceptionHandler
             {
                 if (cnt < rawData.Length)
                 {
-                    // This needs 4 bytes at cnt. A truncated tail of 1 to 3 bytes makes ToUInt32
-                    // throw.
+                    // A tail of 1 to 3 bytes is too short for a record header: no record.
+                    if (rawData.Length - cnt < STANDARDOFFSET)
+                    {
+                        OnReadError?.Invoke(ERROR_FILEMAGIC, fileName);
+                        return rawDataExceptions;
+                    }
+
                     uint preloadData = BitConverter.ToUInt32(rawData, cnt);
                     X1ErrorHandlerHeader header = GetX1ErrorHandlerHeader(preloadData);
 

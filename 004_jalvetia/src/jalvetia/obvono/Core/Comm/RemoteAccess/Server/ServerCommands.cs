@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using belviVel;
+using Core.Logic.XPAHandler;
 using jalvetia_ex1_bbc_battery_statistic;
 using Jalvetia.Obvono.Core.Comm.Monitors;
 using Jalvetia.Obvono.Core.DataModel;
@@ -378,7 +379,8 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         }
 
         /// <summary>
-        /// Gives the parameter of the data the data's value, which must be of the parameter's type.
+        /// Gives the parameter of the data the data's value, which must be of the parameter's type,
+        /// also as its pending write value (the value a write sends).
         /// </summary>
         private BaseParameter SetValue(ParameterData data)
         {
@@ -403,7 +405,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
                     stringParameter.ActualValue = ((StringParameter)value).ActualValue;
                     break;
             }
-            return parameter;
+            return CloningHelper.SetActualValueAsPendingWiteValue(parameter);
         }
 
         private static byte[] Bulk(IEnumerable<BaseParameter> parameters)
