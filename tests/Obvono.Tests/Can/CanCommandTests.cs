@@ -1,4 +1,8 @@
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Jalvetia.Obvono.Core.Comm.Can;
+using Jalvetia.Obvono.Core.DataModel;
 using Xunit;
 
 namespace Obvono.Tests.Can
@@ -73,6 +77,20 @@ namespace Obvono.Tests.Can
                 Assert.Contains("0x80200101 = 42", host.Run("gobex read 0x80200101"));
                 Assert.Contains("\"system/params.pb\"", host.Run("gobex string 0x81E20002"));
                 Assert.Contains("16 bytes: 01 01 20 80 2A 00 00 00 02 01 20 80 00 00 48 41", host.Run("gobex bulk 0x80200101 0x80200102"));
+            }
+        }
+
+        [Fact]
+        public void GobexExchangesOfManyThreadsTakeTurns()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                CanAccess can = host.Shell.Can.Access;
+
+                Task<BaseParameter>[] reads = Enumerable.Range(0, 40)
+                    .Select(i => can.DoReadGobexValueAsync(new Int32Parameter { Guid = 0x80200101, DataType = ParameterDataType.Int32 })).ToArray();
+                Assert.Equal(40, Task.WhenAll(reads).Result.Length);
             }
         }
 
