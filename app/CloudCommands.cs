@@ -412,7 +412,7 @@ namespace Obvono.App
                         {
                             UserEmail = _login.Username, Password = _login.Password, ChairInformations = new ChairInfo { ChairSerialNumber = Shell.Arg(args, 2, Usage) },
                             SystemDetails = shell.Can?.Devices.Select(SystemDetail).ToArray() ?? new SystemInfo[0],
-                            ErrorLog = shell.Can == null ? new Error[0] : SeatCommands.ReadErrors(shell, SeatCommands.ErrorHandler(shell)).Select(ErrorEntry).ToArray()
+                            ErrorLog = shell.Can == null ? new Error[0] : SeatCommands.ReadErrors(shell.RequireGobex(), SeatCommands.ErrorHandler(shell)).Select(ErrorEntry).ToArray()
                         }));
                         Startup.Info("Diagnostics uploaded.");
                         break;

@@ -56,11 +56,13 @@ namespace Obvono.Tests.Remote
         [Fact]
         public void EveryServerCommandAnswersFromTheConnectedSystemAndChangesAreListed()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
                 host.Run("connect can");
                 host.Run("remote serve remote-test-all s3cret-key");
                 var client = new Shell(host.Settings, host.Console);
+                host.Run("login anna.berg dealer-pass");
                 try
                 {
                     Run(host, client, "remote connect remote-test-all s3cret-key");

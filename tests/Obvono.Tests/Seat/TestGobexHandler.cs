@@ -93,7 +93,7 @@ namespace Obvono.Tests.Seat
         public Task<bool> DeleteFileAsync(string filePath) => throw new NotSupportedException();
         public Task<bool> RemoveDirectory(string directory) => throw new NotSupportedException();
         public Task<bool> IsDirectoryExisting(string directoryPath) => throw new NotSupportedException();
-        public Task<bool> IsFileExisting(string filePath) => throw new NotSupportedException();
+        public Task<bool> IsFileExisting(string filePath) => Task.FromResult(Files.ContainsKey(filePath));
         public Task<bool> MakeDirectory(string directoryPath) => throw new NotSupportedException();
         public Task<byte[]> ReadByteArrayFromSystemAsync(uint guid) => throw new NotSupportedException();
         public Task<bool> GetMonitorValue(uint monitorGuid, byte[] value) => throw new NotSupportedException();

@@ -3,6 +3,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using System;
 using System.Linq;
 using Jalvetia.obvono.Core.Utilities;
+using Core.Logic.XPAHandler;
 
 namespace Jalvetia.Obvono.Core.Utilities
 {
@@ -159,13 +160,13 @@ namespace Jalvetia.Obvono.Core.Utilities
 
         /// <summary>
         /// A copy of the parameter without the 90 degrees of the patching: the value the device holds
-        /// and is written
+        /// and is written (also as the pending write value, which a write sends)
         /// </summary>
         public static BaseParameter GetUnpatchedParameter(BaseParameter parameter)
         {
             var tempParam = parameter.Clone();
             TryRemovePathValue(tempParam);
-            return tempParam;
+            return CloningHelper.SetActualValueAsPendingWiteValue(tempParam);
         }
 
         /// <summary>

@@ -160,36 +160,40 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         {
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
             BaseParameter parameter = Parameter(data);
+            // as get reads it: the device's value with the patching's shift
+            ParameterPatching.TryRemovePathValue(parameter);
             _gobexHandler.DoReadGobexValue(parameter, data.Timeout > 0 ? data.Timeout : 3200);
+            ParameterPatching.TrySetPathValue(parameter);
             return Named(parameter);
         }
 
         public byte[] DoWriteGobexValue(byte[] body)
         {
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
-            BaseParameter parameter = Parameter(data);
-            // the rules of set: access level, range, step and the dependent parameters; the device
-            // takes the values without the patching's shift
-            foreach (BaseParameter changed in ParameterChangeHandler.SetValue(parameter, ProtoHelper.ToBaseParameter(data, out _)?.ActualValue, _model, out _))
+            foreach (BaseParameter changed in SetValue(data))
             {
-                _gobexHandler.DoWriteGobexValue(ParameterPatching.GetUnpatchedParameter(changed), data.LogText);
+                _gobexHandler.DoWriteGobexValue(changed, data.LogText);
             }
-            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter));
+            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(Parameter(data)));
         }
 
         public byte[] DoReadGobexValueAsync(byte[] body)
         {
             BaseParameter parameter = Parameter(ProtoHelper.ToProtoBuffer<ParameterData>(body));
+            ParameterPatching.TryRemovePathValue(parameter);
             _gobexHandler.DoReadGobexValueAsync(parameter).GetAwaiter().GetResult();
+            ParameterPatching.TrySetPathValue(parameter);
             return Named(parameter);
         }
 
         public byte[] DoWriteGobexValueAsync(byte[] body)
         {
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
-            BaseParameter parameter = SetValue(data);
-            _gobexHandler.DoWriteGobexValueAsync(parameter, data.LogText).GetAwaiter().GetResult();
-            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter));
+            foreach (BaseParameter changed in SetValue(data))
+            {
+                _gobexHandler.DoWriteGobexValueAsync(changed, data.LogText).GetAwaiter().GetResult();
+            }
+            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(Parameter(data)));
         }
 
         /// <summary>
@@ -226,7 +230,9 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             Dictionary<uint, byte[]> values = _gobexHandler.DoReadGobexBulkValues(parameters, ProgressOf(correlationId));
             foreach (BaseParameter parameter in parameters.Where(parameter => values.ContainsKey(parameter.Guid)))
             {
+                ParameterPatching.TryRemovePathValue(parameter);
                 ModelRoot.SetGobexValue(parameter, values[parameter.Guid]);
+                ParameterPatching.TrySetPathValue(parameter);
             }
             return Bulk(parameters);
         }
@@ -234,9 +240,9 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         public async Task<byte[]> DoWriteGobexBulkValuesAsync(byte[] body, string correlationId)
         {
             List<ParameterData> values = ProtoHelper.ToProtoBuffer<ParameterBulk>(body).ParameterData;
-            List<Tuple<BaseParameter, string>> parameters = values.Select(data => Tuple.Create(SetValue(data), data.LogText)).ToList();
+            List<Tuple<BaseParameter, string>> parameters = values.SelectMany(data => SetValue(data).Select(changed => Tuple.Create(changed, data.LogText))).ToList();
             await _gobexHandler.DoWriteGobexBulkValuesAsync(parameters, ProgressOf(correlationId));
-            return Bulk(parameters.Select(parameter => parameter.Item1));
+            return Bulk(values.Select(Parameter));
         }
 
         public async Task<byte[]> WriteFileAsync(byte[] body, string correlationId)
@@ -414,9 +420,12 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         }
 
         /// <summary>
-        /// Gives the parameter of the data the data's value, which must be of the parameter's type.
+        /// Gives the parameter of the data the data's value, which must be of the parameter's type, by
+        /// the rules of set (ParameterChangeHandler: access level, range, step, the dependent
+        /// parameters); returns the changed parameters as the device takes them, without the
+        /// patching's shift.
         /// </summary>
-        private BaseParameter SetValue(ParameterData data)
+        private List<BaseParameter> SetValue(ParameterData data)
         {
             BaseParameter parameter = Parameter(data);
             BaseParameter value = ProtoHelper.ToBaseParameter(data, out _);
@@ -424,22 +433,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             {
                 throw new ArgumentException($"No {parameter.DataType} value for 0x{data.Guid:X8}");
             }
-            switch (parameter)
-            {
-                case Int32Parameter int32:
-                    int32.ActualValue = ((Int32Parameter)value).ActualValue;
-                    break;
-                case Float32Parameter float32:
-                    float32.ActualValue = ((Float32Parameter)value).ActualValue;
-                    break;
-                case EnumParameter enumParameter:
-                    enumParameter.ActualValue = ((EnumParameter)value).ActualValue;
-                    break;
-                case StringParameter stringParameter:
-                    stringParameter.ActualValue = ((StringParameter)value).ActualValue;
-                    break;
-            }
-            return parameter;
+            return ParameterChangeHandler.SetValue(parameter, value.ActualValue, _model, out _).Select(ParameterPatching.GetUnpatchedParameter).ToList();
         }
 
         /// <summary>
