@@ -132,6 +132,7 @@ namespace Obvono.App
             {
                 DateTime date = DateTime.ParseExact(Shell.Arg(args, 0, clockUsage), "yyyy-MM-dd", CultureInfo.InvariantCulture);
                 TimeSpan time = args.Length > 1 ? TimeSpan.Parse(args[1], CultureInfo.InvariantCulture) : TimeSpan.Zero;
+                if (time < TimeSpan.Zero || time.TotalDays >= 1) throw new ArgumentException("Not a time of the day (00:00:00 .. 23:59:59): " + args[1]);
                 int days = DayTimeInfoProvider.NoOfDays(date);
                 int milliseconds = DayTimeInfoProvider.GetTimeTotalMilliSeconds(time);
                 shell.Output.WriteLine("date {0} = {1} days, time {2} = {3} ms; back: {4:yyyy-MM-dd} {5}", date.ToString("yyyy-MM-dd"), days, time, milliseconds,

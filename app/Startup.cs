@@ -27,7 +27,7 @@ namespace Obvono.App
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(log)));
             }
             var config = new LoggingConfiguration();
-            config.AddRule(LogLevel.Debug, LogLevel.Fatal, new FileTarget("trace") { FileName = settings.TraceLog });
+            config.AddRule(LogLevel.Debug, LogLevel.Fatal, new FileTarget("trace") { FileName = Path.GetFullPath(settings.TraceLog) });
             LogManager.Configuration = config;
 
             ObvonoResourceProvider.Initialize(AppResources.ResourceManager, settings.Language);
@@ -55,17 +55,7 @@ namespace Obvono.App
         /// </summary>
         public static void ReportError(Exception ex)
         {
-            MessageProvider message;
-            try
-            {
-                message = new ExceptionProvider(MessageType.Error, ex);
-            }
-            catch (FormatException)
-            {
-                // ExceptionProvider formats the text, so braces in it need the plain form.
-                message = new MessageProvider(MessageType.Error, "{0}", ex.Message);
-            }
-            MessageProviderBase.SendMessage(message);
+            MessageProviderBase.SendMessage(new ExceptionProvider(MessageType.Error, ex));
         }
 
         public static void Info(string text, params object[] args)

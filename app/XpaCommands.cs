@@ -220,9 +220,11 @@ namespace Obvono.App
         private static void ShowAlbum(TextWriter output, string file)
         {
             var album = new PhotoAlbumDataProvider();
+            var errors = new List<string>();
+            album.OnParameterHandlerError += errors.Add;
             if (!album.LoadXphFile(file))
             {
-                throw new InvalidDataException(file + " refused: not a readable photo album (block CRC, header or photo table); see the error log.");
+                throw new InvalidDataException(file + " refused: " + string.Join("; ", errors));
             }
             output.WriteLine("{0}: {1} photos", file, album.GetPhotoInfoData.Count);
             foreach (Photo photo in album.GetPhotoInfoData)

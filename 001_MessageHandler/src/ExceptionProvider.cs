@@ -8,7 +8,7 @@ namespace MessageHandler {
     /// Text comes from ex.Message, so a null ex throws NullReferenceException here.
     /// </summary>
     public ExceptionProvider(MessageType aTyp, Exception ex)
-      : base(aTyp, ex.Message) {
+      : base(aTyp, "{0}", ex.Message) {
       mException = ex;
     }
 

@@ -367,7 +367,7 @@ namespace GalviTix.CanOpen
         [return: MarshalAs(UnmanagedType.U1)]
         public bool CloseFile()
         {
-            if (!CheckReachableAndReady())
+            if (!handleValue_.HasValue || !CheckReachableAndReady())
                 return false; //can be not reachable or not ready
 
             //set the handle value

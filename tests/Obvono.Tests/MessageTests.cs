@@ -105,10 +105,10 @@ namespace Obvono.Tests
         }
 
         [Fact]
-        public void MessageTextIsFormattedSoBracesInAnExceptionTextThrow()
+        public void MessageTextIsFormattedButAnExceptionTextKeepsItsBraces()
         {
             Assert.Equal("a 1 b", new MessageProvider(MessageType.Info, "a {0} b", 1).Text);
-            Assert.Throws<FormatException>(() => new ExceptionProvider(MessageType.Error, new Exception("bad {value}")));
+            Assert.Equal("bad {value}", new ExceptionProvider(MessageType.Error, new Exception("bad {value}")).Text);
         }
 
         [Fact]

@@ -405,7 +405,8 @@ namespace X1FlashWriterLib
             }
             finally
             {
-                if (!this.sdoFileTransfer.CloseFile())
+                // Only a file that opened (it has a handle) is closed.
+                if (this.sdoFileTransfer.HandleValue.HasValue && !this.sdoFileTransfer.CloseFile())
                     throw new Exception("ReadFile: filename=" + filename + " Couldn't close file!");
             }
             data = this.sdoFileTransfer.FileContentData;

@@ -17,6 +17,7 @@ namespace Obvono.Tests.Can
 
                 string devices = host.Run("devices");
                 Assert.Contains("1=Operational 2=Operational 5=PreOperational", devices);
+                Assert.Contains("PB_QX1   HW V2.1   [1]   power base", devices);
                 Assert.Contains("AD_QX1   HW V3.0   [2]   logical master", devices);
                 Assert.Contains("serial 210417", devices);
                 Assert.Contains("application: 04.000.003", devices);
@@ -59,6 +60,7 @@ namespace Obvono.Tests.Can
                 Assert.Equal("hello device", File.ReadAllText(host.PathOf("back.txt")));
                 host.Run("files rm 2 /meta/moved.txt");
                 Assert.Contains("file False", host.Run("files exists 2 /meta/moved.txt"));
+                Assert.Contains("Error: ReadFile: filename=/meta/moved.txt Couldn't open file!", host.Run("files get 2 /meta/moved.txt " + host.PathOf("back.txt")));
             }
         }
 

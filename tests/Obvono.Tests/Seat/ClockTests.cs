@@ -15,6 +15,10 @@ namespace Obvono.Tests.Seat
             using (var host = new TestHost())
             {
                 Assert.Contains("date 2000-03-01 = 5904 days, time 12:30:00 = 45000000 ms; back: 2000-03-01 12:30:00", host.Run("clock 2000-03-01 12:30:00"));
+                foreach (string time in new[] { "24:00:00", "25:00:00", "-01:00:00" })
+                {
+                    Assert.StartsWith("Error: Not a time of the day", host.Run("clock 2000-03-01 " + time));
+                }
             }
         }
 

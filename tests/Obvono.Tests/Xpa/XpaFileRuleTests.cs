@@ -18,7 +18,7 @@ namespace Obvono.Tests.Xpa
         [Theory]
         [InlineData("xpa", false, "refused: Could not read file: CRC of data block 0xE9")]
         [InlineData("xpa", true, "refused: Could not read file: Wrong magic 0xE854: no XPA or XPH header block.")]
-        [InlineData("photos", false, "refused: not a readable photo album")]
+        [InlineData("photos", false, "refused: Could not read file: CRC of data block 0xE908")]
         public void RefusesAFileWithABrokenCrcOrAWrongHeader(string command, bool wrongHeader, string message)
         {
             using (var host = new TestHost())

@@ -63,6 +63,7 @@ namespace Core.Logic.XpaHandler
 
 
             var xpaProvider = new XPAHandler.Logic.XpaProvider();
+            xpaProvider.OnXpaErrorMessage += OnParameterHandlerError;
             return xpaProvider.LoadDataFromFile(fileName) && LoadXph(xpaProvider);
         }
 
@@ -103,8 +104,9 @@ namespace Core.Logic.XpaHandler
                 XphHeaderDataBlock headerData = xpaProvider.XphHeaderDataBlock;
                 // The header must carry tag 59493u, the same value XphHeaderDataBlock's default
                 // constructor assigns.
-                if (headerData.Tag != 59493u)
+                if (headerData == null || headerData.Tag != 59493u)
                 {
+                    OnParameterHandlerError?.Invoke("No photo album header block");
                     return false;
                 }
 

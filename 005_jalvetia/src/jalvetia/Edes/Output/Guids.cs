@@ -21,6 +21,7 @@ namespace Jalvetia.Edes.Output
         _NONE_ = 0U,
 
         // Device types, Pride (UIDT_DEVICE_TYPE_PRIDE)
+        GUID_DEVT_PB_QX1 = 0x80010001,                  // EE_MMO_PB_QX1 (output.cs)
         GUID_DEVT_LOCAL = 0x80010003,                   // number of GUID_DEV_LOCAL (MonitorCANObjectGuids)
         GUID_DEVT_ESM_QX1 = 0x80010004,                 // number of GUID_DEV_ESM_QX1 (MonitorCANObjectGuids)
         GUID_DEVT_CWS_LEFT_QX1 = 0x80010005,            // number of GUID_DEV_CWS_LEFT_QX1 (MonitorCANObjectGuids)
