@@ -39,6 +39,8 @@ namespace Obvono.App
                 BaseParameter parameter = Find(shell.RequireSystem(), string.Join(" ", args), getUsage);
                 Read(shell, parameter);
                 shell.Output.WriteLine(Describe(parameter));
+                string help = shell.RequireSystem().Texts.GetHelpTextFromDictionary(parameter.HelpTextGuid);
+                if (help.Length > 0) shell.Output.WriteLine("  " + help);
             });
 
             const string setUsage = "set <parameter> <value>";

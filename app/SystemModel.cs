@@ -8,13 +8,13 @@ namespace Obvono.App
 {
     /// <summary>
     /// The connected system's data as the program shows it: the parameter model with its values, the
-    /// texts, the menu and the monitors, imported from the device files that FilePreloadContentProvider
+    /// texts and help texts, the menu and the monitors, imported from the device files that FilePreloadContentProvider
     /// holds.
     /// </summary>
     public class SystemModel
     {
         /// <summary>
-        /// Imports the meta, text, menu and monitor files that the preload list holds.
+        /// Imports the meta, text, help, menu and monitor files that the preload list holds.
         /// </summary>
         public static SystemModel Import()
         {
@@ -23,7 +23,8 @@ namespace Obvono.App
             if (model.Root == null) throw new System.IO.InvalidDataException("The system's parameter meta file could not be read.");
             model.MetaStore = store;
             Dictionary<uint, string> texts = FilePreloadContentProvider.DoDeserializeTextsFileToDict(true);
-            model.Texts = new SystemLanguageStorage(texts, texts, null, null, ProtoApplicationContext.CurrentLanguage);
+            Dictionary<uint, string> helpTexts = FilePreloadContentProvider.DoSerializeHelpfileToDict(true);
+            model.Texts = new SystemLanguageStorage(texts, texts, helpTexts, helpTexts, ProtoApplicationContext.CurrentLanguage);
             model.Root.SetTextContainer(model.Texts);
             ParameterValueTree.CreateParamDict(model.Root);
             Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> menuTree = FilePreloadContentProvider.DoDeserializeMenuTree();

@@ -9,7 +9,7 @@ namespace Obvono.SampleSystemBuilder
 {
     /// <summary>
     /// Writes the sample system's device files into the file store of a node folder of a simulated
-    /// system (meta, texts, menu, monitors, error history, system functions) and its longer Gobex
+    /// system (meta, texts, help texts, menu, monitors, error history, system functions) and its longer Gobex
     /// values (seat configuration, MIO mapping, battery statistics, IR configuration) into the
     /// node's gobex folder: SampleSystemBuilder.exe stubs/sample-system/02-master
     /// </summary>
@@ -26,6 +26,7 @@ namespace Obvono.SampleSystemBuilder
             Directory.CreateDirectory(meta);
             File.WriteAllBytes(Path.Combine(meta, "params.pb"), SampleSystem.MetaFile());
             File.WriteAllBytes(Path.Combine(meta, "txt_dflt.pb"), SampleSystem.TextFile());
+            File.WriteAllBytes(Path.Combine(meta, "hlp_dflt.pb"), SampleHelpTexts.HelpFile());
             File.WriteAllBytes(Path.Combine(meta, "menu.pb"), SampleSystem.MenuFile());
             File.WriteAllBytes(Path.Combine(meta, "monmeta.pb"), SampleSystem.MonitorMetaFile());
             File.WriteAllBytes(Path.Combine(meta, "montree.pb"), SampleSystem.MonitorTreeFile());

@@ -94,6 +94,7 @@ namespace Obvono.SampleSystemBuilder
             store.param_instances.Add(Instance(BackAngle, ParameterPatching.InclinationSensorAngleType, DriveBlock, 0x83000007));
             store.param_instances.Add(Instance(ProfileSpeed, SpeedType, ProfileBlock, 0x83000001));
             SampleSeatSystem.AddMetaTypes(store);
+            SampleHelpTexts.AddHelpTextGuids(store);
             return store;
         }
 

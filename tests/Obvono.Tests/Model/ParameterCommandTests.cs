@@ -59,5 +59,16 @@ namespace Obvono.Tests.Model
                 Assert.DoesNotContain("Acceleration", hits);
             }
         }
+
+        [Fact]
+        public void GetShowsTheHelpTextOfTheParameter()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                Assert.Contains("Max speed = 60 [10 .. 80, step 5]" + System.Environment.NewLine + "  The highest speed the chair drives", host.Run("get 0x80600001"));
+            }
+        }
     }
 }

@@ -57,6 +57,15 @@ namespace Jalvetia.Obvono.Core.DataModel
         }
 
         /// <summary>
+        /// The help text of the GUID in the current language, else in the default language, else an
+        /// empty string.
+        /// </summary>
+        public string GetHelpTextFromDictionary(uint guid)
+        {
+            return Lookup(_helpTexts, guid) ?? Lookup(_defaultHelpTexts, guid) ?? string.Empty;
+        }
+
+        /// <summary>
         /// Empties the storage's dictionaries.
         /// </summary>
         public void ClearAllTextDictonaries()
