@@ -5,6 +5,7 @@ using System.Linq;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
 using Jalvetia.obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.Utilities;
 
@@ -54,19 +55,58 @@ namespace Obvono.App
                 shell.Output.WriteLine(Describe(parameter));
             });
 
-            const string searchUsage = "search <text>";
-            shell.Register("search", searchUsage, "finds menu entries and parameters by text", args =>
+            const string searchUsage = "search [-case] [-word] [-regex] <text> | search -param <parameter>";
+            shell.Register("search", searchUsage, "finds menu entries and parameters by text (the menu path of each hit); options (match case, whole word, regular expression) or a parameter show the menu filtered to the matches", args =>
             {
                 SystemModel system = shell.RequireSystem();
-                string text = Shell.Arg(args, 0, searchUsage) == null ? null : string.Join(" ", args);
+                string[] options = args.TakeWhile(arg => arg.StartsWith("-")).ToArray();
+                string text = Shell.Arg(args, options.Length, searchUsage) == null ? null : string.Join(" ", args.Skip(options.Length));
+                if (options.Length > 0)
+                {
+                    FilterMenu(shell, system, options, text, searchUsage);
+                    return;
+                }
                 List<MenuItemDefinition> hits = MenuItemSearchHandler.ProvideMenuItemsBySearchString(system.Menu, text, system.Root, system.Texts);
                 foreach (MenuItemDefinition hit in hits)
                 {
-                    shell.Output.WriteLine("{0}{1}", hit.MenuEntry?.Name,
+                    shell.Output.WriteLine("{0}{1}", PathOf(hit),
                         hit.ConcerningParameter != null ? "   " + Describe(hit.ConcerningParameter) : string.Empty);
                 }
                 Startup.Info("{0} entries found", hits.Count);
             });
+        }
+
+        /// <summary>
+        /// The menu path of a search hit: the main entry, the sub entry and the parameter's leaf.
+        /// </summary>
+        private static string PathOf(MenuItemDefinition hit)
+        {
+            var main = (MenuModelNode)hit.MenuEntry;
+            if (hit.DefinitionType == MenuItemDefinitionType.MainMenu) return main.Name;
+            MenuModelEntry sub = main.SubEntries[hit.SubMenuLevel];
+            string path = main.Name + "/" + sub.Name;
+            if (hit.ConcerningParameter == null) return path;
+            return path + "/" + ((sub as MenuModelNode)?.Leafs?.FirstOrDefault(leaf => leaf.Param == hit.ConcerningParameter)?.Name ?? hit.ConcerningParameter.ActLangDisplayName);
+        }
+
+        /// <summary>
+        /// Shows the menu tree filtered to the entries that match the text (-case, -word, -regex)
+        /// or hold the parameter (-param).
+        /// </summary>
+        private static void FilterMenu(Shell shell, SystemModel system, string[] options, string text, string usage)
+        {
+            bool byParameter = options.Contains("-param");
+            if (options.Except(new[] { "-case", "-word", "-regex", "-param" }).Any() || (byParameter && options.Length > 1)) throw new ArgumentException("Usage: " + usage);
+            List<jalvetia.x1menutree.v00.X1MenuNode> tree = system.MenuTree != null && system.MenuTree.ContainsKey(0) ? system.MenuTree[0] : null;
+            var found = (byParameter
+                ? MenuItemSearchHandler.FilterMenuItemsBySearchParams(tree, new List<BaseParameter> { Find(system, text, usage) })
+                : MenuItemSearchHandler.FilterMenuItemsBySearchString(tree, text, system.Root, system.Texts, options.Contains("-case"), options.Contains("-regex"), options.Contains("-word"))).ToList();
+            List<MenuModelNode> menu = ParameterValueTree.BuildSubNodesList(found, system.Texts) ?? new List<MenuModelNode>();
+            foreach (MenuModelNode node in menu)
+            {
+                WriteMenu(shell, node, "");
+            }
+            Startup.Info("{0} main entries found", menu.Count);
         }
 
         private static IEnumerable<BaseParameter> Parameters(ModelRoot root)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using jalvetia.x1meta;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
@@ -29,6 +30,10 @@ namespace Obvono.App
             ParameterValueTree.CreateParamDict(model.Root);
             Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> menuTree = FilePreloadContentProvider.DoDeserializeMenuTree();
             model.MenuTree = menuTree;
+            foreach (jalvetia.x1menutree.v00.X1MenuLeaf leaf in Leafs(menuTree?.Values.SelectMany(nodes => nodes)))
+            {
+                leaf.ChildReference = model.Root.GetParameterRef(leaf.child_guid) as BaseParameter;
+            }
             model.Menu = menuTree != null && menuTree.ContainsKey(0) ? ParameterValueTree.BuildSubNodesList(menuTree[0], model.Texts) : new List<MenuModelNode>();
             if (FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.MONMETA_KEY).Content != null)
             {
@@ -36,6 +41,14 @@ namespace Obvono.App
                 model.Monitors?.SetTextContainer(model.Texts);
             }
             return model;
+        }
+
+        /// <summary>
+        /// The leafs of the menu nodes and of all their sub-nodes.
+        /// </summary>
+        private static IEnumerable<jalvetia.x1menutree.v00.X1MenuLeaf> Leafs(IEnumerable<jalvetia.x1menutree.v00.X1MenuNode> nodes)
+        {
+            return nodes?.SelectMany(node => node.leafs.Concat(Leafs(node.sub_nodes))) ?? Enumerable.Empty<jalvetia.x1menutree.v00.X1MenuLeaf>();
         }
 
         public ModelRoot Root { get; private set; }

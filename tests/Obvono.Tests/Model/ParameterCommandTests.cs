@@ -55,8 +55,15 @@ namespace Obvono.Tests.Model
                 host.Run("connect can");
 
                 string hits = host.Run("search speed");
-                Assert.Contains("Max speed = 60", hits);
+                Assert.Contains("Drive/Speeds/Max speed   0x80600001 Max speed = 60", hits);
                 Assert.DoesNotContain("Acceleration", hits);
+                Assert.StartsWith("Drive/Comfort" + System.Environment.NewLine, host.Run("search Comfort"));
+                // whole word, match case and regular expression filter the menu tree
+                string word = host.Run("search -word max SPEED");
+                Assert.Contains("    Max speed = 60", word);
+                Assert.DoesNotContain("Speed limit", word);
+                Assert.Contains("Info: 0 main entries found", host.Run("search -case -regex ^max"));
+                Assert.Contains("Seat" + System.Environment.NewLine + "  Back angle" + System.Environment.NewLine + "    Back angle = 5", host.Run("search -param 0x80600007"));
             }
         }
 
