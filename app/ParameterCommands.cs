@@ -234,13 +234,41 @@ namespace Obvono.App
         private static void Monitor(Shell shell)
         {
             SystemModel system = shell.RequireSystem();
-            if (system.Monitors == null) throw new InvalidOperationException("The system has no monitor values.");
-            foreach (BaseMonitorValue monitor in system.Monitors.GetAllparamGuids().Select(system.Monitors.GetParameterRef).OfType<BaseMonitorValue>())
+            if (system.MonitorMenu == null) throw new InvalidOperationException("The system has no monitor values.");
+            foreach (MonitorModelNode node in system.MonitorMenu)
             {
+                WriteMonitors(shell, system, node, "");
+            }
+        }
+
+        /// <summary>
+        /// Shows a node of the monitor tree by its text, reading the values of its leafs; an enum
+        /// value shows by its name.
+        /// </summary>
+        private static void WriteMonitors(Shell shell, SystemModel system, MonitorModelNode node, string indent)
+        {
+            shell.Output.WriteLine(indent + system.Texts.GetTextFromDictionary(node.TextGuid));
+            foreach (MonitorModelEntry entry in (node.Leafs ?? Enumerable.Empty<MonitorModelEntry>()).Concat(node.SubEntries ?? Enumerable.Empty<MonitorModelEntry>())
+                .Concat(node.HiddenNodes ?? Enumerable.Empty<MonitorModelEntry>()))
+            {
+                if (entry is MonitorModelNode sub)
+                {
+                    WriteMonitors(shell, system, sub, indent + "  ");
+                    continue;
+                }
+                var leaf = (MonitorModelParam)entry;
+                if (!(leaf.Param is BaseMonitorValue monitor))
+                {
+                    shell.Output.WriteLine("{0}  {1} = ?", indent, leaf.Name);
+                    continue;
+                }
                 var data = new byte[8];
                 shell.RequireGobex().GetMonitorValue(monitor.Guid, data).GetAwaiter().GetResult();
                 MonitorRoot.SetMonitorValue(monitor, data);
-                shell.Output.WriteLine("0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, monitor.PatchedActualValue());
+                object value = monitor is EnumMonitorValue enumMonitor
+                    ? enumMonitor.EnumParamTypeRef.EnumDispTypeRef?.FindDisplayNameByEnumType(enumMonitor.ActualValue) ?? enumMonitor.ActualValue.ToString()
+                    : monitor.PatchedActualValue();
+                shell.Output.WriteLine("{0}  0x{1:X8} {2} = {3}", indent, monitor.Guid, leaf.Name, value);
             }
         }
     }

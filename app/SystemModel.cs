@@ -9,7 +9,7 @@ namespace Obvono.App
 {
     /// <summary>
     /// The connected system's data as the program shows it: the parameter model with its values, the
-    /// texts and help texts, the menu and the monitors, imported from the device files that FilePreloadContentProvider
+    /// texts and help texts, the menu and the monitors with their tree, imported from the device files that FilePreloadContentProvider
     /// holds.
     /// </summary>
     public class SystemModel
@@ -39,6 +39,9 @@ namespace Obvono.App
             {
                 model.Monitors = FilePreloadContentProvider.DoDeserializeMonitorFileToDataModel(out X1MetaStore monitorStore);
                 model.Monitors?.SetTextContainer(model.Texts);
+                Dictionary<uint, List<jalvetia.monitortree.MonitorNode>> monitorTree = FilePreloadContentProvider.DoDeserializeMonitorTree();
+                MonitorValueTree.CreateParamDict(model.Monitors);
+                model.MonitorMenu = monitorTree != null && monitorTree.ContainsKey(0) ? MonitorValueTree.BuildSubNodesList(monitorTree[0]) : null;
             }
             return model;
         }
@@ -57,6 +60,11 @@ namespace Obvono.App
         public Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> MenuTree { get; private set; }
         public List<MenuModelNode> Menu { get; private set; }
         public MonitorRoot Monitors { get; private set; }
+
+        /// <summary>
+        /// The monitor tree of the monitor tree file, its leafs holding the monitor values.
+        /// </summary>
+        public List<MonitorModelNode> MonitorMenu { get; private set; }
 
     }
 }

@@ -17,7 +17,8 @@ namespace Obvono.Tests.Model
 
                 Assert.Contains("0x80600005 Drive mode = Outdoor [Indoor, Outdoor, Kerb]", host.Run("params"));
                 Assert.Contains("    Max speed = 60", host.Run("menu"));
-                Assert.Contains("Battery voltage = 24", host.Run("monitor"));
+                string nl = System.Environment.NewLine;
+                Assert.Contains("Battery" + nl + "  0x80800001 Battery voltage = 24" + nl + "  0x80800003 Drive state = Driving" + nl + "Motor temperature", host.Run("monitor"));
             }
         }
 
