@@ -29,6 +29,7 @@ namespace Obvono.App
         {
             shell.Disconnect();
             shell.Bluetooth = BluetoothConnection.Open(shell.Settings);
+            Startup.Event(MessageHandler.StandardisedMessages.CONNECTED);
             shell.System = shell.Bluetooth.ReadSystem();
             shell.Gobex = shell.Bluetooth.Gobex;
             Startup.Info("Connected over Bluetooth to {0}: {1} parameters", shell.Bluetooth.Communication.Device.DeviceName, shell.System.Root.GetAllparamGuids().Count);

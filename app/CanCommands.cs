@@ -6,6 +6,7 @@ using GalviTix.CanOpen;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Branding;
 using Jalvetia.Obvono.Branding.Logic.Process;
+using MessageHandler;
 using X1FileExplorerLib;
 using X1FlashWriterLib.Core;
 
@@ -32,6 +33,7 @@ namespace Obvono.App
                 if (transport != "can") throw new ArgumentException("Usage: connect can|bt");
                 shell.Disconnect();
                 shell.Can = CanConnection.Open(shell.Settings);
+                Startup.Event(StandardisedMessages.CONNECTED);
                 Startup.Info("Connected over CAN: {0} devices", shell.Can.Devices.Count);
                 shell.System = shell.Can.ReadSystem(Path.Combine(shell.Settings.AppSettingsFolder, "MetaFiles"));
                 shell.Gobex = shell.Can.Access;

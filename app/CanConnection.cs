@@ -9,6 +9,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Utilities.Caching;
 using Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers;
+using MessageHandler;
 using Obvono.Stubs;
 using X1FlashWriterLib;
 using X1FlashWriterLib.Core;
@@ -106,13 +107,18 @@ namespace Obvono.App
             if (Sdo.LogicalMaster == null) return null;
             Directory.CreateDirectory(cacheFolder);
             Access = new CanAccess(Sdo, Devices, new FileCaching(new List<string> { cacheFolder }));
+            Startup.Route(Access);
             GobexPreloadInfos files = null;
             Wait(done => Access.DoPreloadGobexInfos((sender, args) => { files = ((BackgroundGobexWorker)sender).PreloadInfos; done(); }, null));
             if (files?.ParamMeta == null || files.TxtPath == null || files.HlpPath == null) return null;
             FilePreloadContentProvider.CreatePreloadInfoList(files);
             Wait(done => Access.DoLoadFiles((sender, args) => done(), null));
             SystemModel model = SystemModel.Import();
-            Wait(done => Access.DoLoadGobexValues((sender, args) => done(), null, model.Root));
+            Wait(done => Access.DoLoadGobexValues((sender, args) =>
+            {
+                if (args.Cancelled) Startup.Event(StandardisedMessages.READ_GOBEX_ERROR);
+                done();
+            }, null, model.Root));
             return model;
         }
 

@@ -235,12 +235,14 @@ namespace Obvono.App
                 }
 
                 Startup.Info("Signed in as {0} {1} (user {2}){3}.", user.FirstName, user.LastName, user.Id, pin != null ? "; kept for offline login" : string.Empty);
+                Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
             }
 
             public void LoginOffline(int id, string pin)
             {
                 UserDetailsResponse user = Accepted(Online.GetUserDetailsOffline(new OfflineLogin { Id = id, Pin = pin }), "Offline login");
                 Startup.Info("Signed in offline as {0} {1} (user {2}); offline time left {3:d\\d\\ hh\\:mm}.", user.FirstName, user.LastName, user.Id, Online.OfflineTimeCountdown);
+                Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
             }
 
             public UserDetailsResponse UserDetails()
@@ -328,6 +330,7 @@ namespace Obvono.App
                     _user = Accepted(Wait(_service.GetUserDetails(login)), "Legacy sign-in");
                     _login = login;
                     Describe(output, _user);
+                    Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
                     return;
                 }
 

@@ -65,6 +65,7 @@ namespace Obvono.App
             string file = Shell.Arg(args, 0, "flash <file.xfp|file.xfw> [model-number ...]");
             var modelNumbers = args.Length > 1 ? args.Skip(1).ToList() : null;
             bool connected = shell.Can != null;
+            if (connected) Startup.Event(MessageHandler.StandardisedMessages.DISCONNECTCAN);
             shell.Disconnect();
             CanDriverApi api = connected ? CanConnection.Api(shell.Settings) : CanConnection.SwitchOn(shell.Settings);
             TextWriter console = Console.Out;
@@ -83,6 +84,7 @@ namespace Obvono.App
                 shell.Can = CanConnection.Open(shell.Settings, false);
                 shell.System = shell.Can.ReadSystem(Path.Combine(shell.Settings.AppSettingsFolder, "MetaFiles"));
                 shell.Gobex = shell.Can.Access;
+                Startup.Event(MessageHandler.StandardisedMessages.RECONNECTCAN);
             }
             if (!updated) throw new InvalidOperationException("Firmware update with " + file + " failed.");
             Startup.Info("Firmware update with {0} done", file);

@@ -86,7 +86,7 @@ namespace Obvono.App
             Gobex = null;
             can?.Close();
             bluetooth?.Close();
-            Startup.Info("Disconnected");
+            Startup.Event(MessageHandler.StandardisedMessages.DISCONNECTED);
         }
 
         public void Register(string name, string usage, string description, Action<string[]> handler)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel.Branding;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
@@ -61,6 +62,27 @@ namespace Obvono.App
         public static void Info(string text, params object[] args)
         {
             MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, text, args));
+        }
+
+        /// <summary>
+        /// Sends an event of the program (one of the StandardisedMessages) as a program message.
+        /// </summary>
+        public static void Event(string standardisedMessage)
+        {
+            MessageProviderBase.SendMessage(new MessageProvider(MessageType.Event, "{0}", standardisedMessage));
+        }
+
+        /// <summary>
+        /// Routes the messages that the CAN access raises to the program messages of their types.
+        /// </summary>
+        public static void Route(ICanAccess access)
+        {
+            access.CodeErrorMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.CodeError, "{0}", text));
+            access.ErrorMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Error, "{0}", text));
+            access.WarningMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Warning, "{0}", text));
+            access.InfoMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, "{0}", text));
+            access.FileInfoMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, "{0}", text));
+            access.TraceMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Trace, "{0}", text));
         }
     }
 }

@@ -46,6 +46,20 @@ namespace Obvono.Tests
         }
 
         [Fact]
+        public void ConnectionEventsAndTheWarningsOfTheCanAccessAreProgramMessages()
+        {
+            using (var host = new TestHost())
+            {
+                string connect = host.Run("connect can");
+
+                Assert.StartsWith("Event: CONNECTED", connect);
+                Assert.Contains("Warning: Can not read file: system/seatpresets.pb", connect);
+                Assert.Contains("\tWarning\tCan not read file: system/seatpresets.pb", File.ReadAllText(host.PathOf("logs/errors.log")));
+                Assert.Equal("Event: DISCONNECTED" + Environment.NewLine, host.Run("disconnect"));
+            }
+        }
+
+        [Fact]
         public void ErrorIsShownInAMessageBoxWhenTheSettingIsOn()
         {
             using (var host = new TestHost(showMessageBox: true))

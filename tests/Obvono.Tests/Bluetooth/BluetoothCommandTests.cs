@@ -139,7 +139,7 @@ namespace Obvono.Tests.Bluetooth
             {
                 host.Run("connect bt");
 
-                Assert.Contains("Disconnected", host.Run("disconnect"));
+                Assert.Contains("Event: DISCONNECTED", host.Run("disconnect"));
                 Assert.StartsWith("Error: Not connected over Bluetooth", host.Run("bt sync"));
             }
         }

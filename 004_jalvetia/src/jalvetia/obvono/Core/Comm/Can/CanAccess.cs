@@ -144,6 +144,14 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             {
                 PreloadingFiles = FilePreloadContentProvider.GetPreloadContents
             };
+            worker.RunWorkerCompleted += (sender, args) =>
+            {
+                if (args.Error != null) ErrorMessage?.Invoke(this, args.Error.Message);
+                foreach (FilePreloadContent file in worker.PreloadingFiles.Where(file => file.Filename != null && file.Content == null && !file.SkipErrorMessage))
+                {
+                    WarningMessage?.Invoke(this, "Can not read file: " + file.Filename);
+                }
+            };
             Run(worker, completed, progress);
         }
 
