@@ -77,12 +77,13 @@ namespace Obvono.App
         /// </summary>
         public static void Route(ICanAccess access)
         {
-            access.CodeErrorMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.CodeError, "{0}", text));
-            access.ErrorMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Error, "{0}", text));
-            access.WarningMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Warning, "{0}", text));
-            access.InfoMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, "{0}", text));
-            access.FileInfoMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, "{0}", text));
-            access.TraceMessage += (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(MessageType.Trace, "{0}", text));
+            EventHandler<string> As(MessageType type) => (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(type, "{0}", text));
+            access.CodeErrorMessage += As(MessageType.CodeError);
+            access.ErrorMessage += As(MessageType.Error);
+            access.WarningMessage += As(MessageType.Warning);
+            access.InfoMessage += As(MessageType.Info);
+            access.FileInfoMessage += As(MessageType.Info);
+            access.TraceMessage += As(MessageType.Trace);
         }
     }
 }

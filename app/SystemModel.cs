@@ -9,8 +9,8 @@ namespace Obvono.App
 {
     /// <summary>
     /// The connected system's data as the program shows it: the parameter model with its values, the
-    /// texts and help texts, the menu and the monitors with their tree, imported from the device files that FilePreloadContentProvider
-    /// holds.
+    /// texts and help texts, the menu and the monitors with their tree, imported from the device files
+    /// that FilePreloadContentProvider holds.
     /// </summary>
     public class SystemModel
     {
