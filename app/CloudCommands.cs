@@ -243,6 +243,7 @@ namespace Obvono.App
                 SetAccessLevels(user);
 
                 Startup.Info("Signed in as {0} {1} (user {2}){3}.", user.FirstName, user.LastName, user.Id, pin != null ? "; kept for offline login" : string.Empty);
+                Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
             }
 
             public void LoginOffline(int id, string pin)
@@ -253,6 +254,7 @@ namespace Obvono.App
                 SetAccessLevels(accepted ? user : new UserDetailsResponse());
                 Accepted(user, "Offline login");
                 Startup.Info("Signed in offline as {0} {1} (user {2}); offline time left {3:d\\d\\ hh\\:mm}.", user.FirstName, user.LastName, user.Id, Online.OfflineTimeCountdown);
+                Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
             }
 
             /// <summary>
@@ -352,6 +354,7 @@ namespace Obvono.App
                     _user = Accepted(Wait(_service.GetUserDetails(login)), "Legacy sign-in");
                     _login = login;
                     Describe(output, _user);
+                    Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
                     return;
                 }
 

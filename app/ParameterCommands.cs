@@ -6,6 +6,7 @@ using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
+using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00.Logic;
 using Jalvetia.obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.Utilities;
 
@@ -41,6 +42,8 @@ namespace Obvono.App
                 AccessLevelContext.CheckRead(parameter);
                 Read(shell, parameter);
                 shell.Output.WriteLine(Describe(parameter));
+                string help = shell.RequireSystem().Texts.GetHelpTextFromDictionary(parameter.HelpTextGuid);
+                if (help.Length > 0) shell.Output.WriteLine("  " + help);
             });
 
             const string setUsage = "set <parameter> <value>";
@@ -55,19 +58,58 @@ namespace Obvono.App
                 deviations.ForEach(deviation => Startup.Info("{0}", deviation));
             });
 
-            const string searchUsage = "search <text>";
-            shell.Register("search", searchUsage, "finds menu entries and parameters by text", args =>
+            const string searchUsage = "search [-case] [-word] [-regex] <text> | search -param <parameter>";
+            shell.Register("search", searchUsage, "finds menu entries and parameters by text (the menu path of each hit); options (match case, whole word, regular expression) or a parameter show the menu filtered to the matches", args =>
             {
                 SystemModel system = shell.RequireSystem();
-                string text = Shell.Arg(args, 0, searchUsage) == null ? null : string.Join(" ", args);
+                string[] options = args.TakeWhile(arg => arg.StartsWith("-")).ToArray();
+                string text = Shell.Arg(args, options.Length, searchUsage) == null ? null : string.Join(" ", args.Skip(options.Length));
+                if (options.Length > 0)
+                {
+                    FilterMenu(shell, system, options, text, searchUsage);
+                    return;
+                }
                 List<MenuItemDefinition> hits = MenuItemSearchHandler.ProvideMenuItemsBySearchString(system.Menu, text, system.Root, system.Texts);
                 foreach (MenuItemDefinition hit in hits)
                 {
-                    shell.Output.WriteLine("{0}{1}", hit.MenuEntry?.Name,
+                    shell.Output.WriteLine("{0}{1}", PathOf(hit),
                         hit.ConcerningParameter != null ? "   " + Describe(hit.ConcerningParameter) : string.Empty);
                 }
                 Startup.Info("{0} entries found", hits.Count);
             });
+        }
+
+        /// <summary>
+        /// The menu path of a search hit: the main entry, the sub entry and the parameter's leaf.
+        /// </summary>
+        private static string PathOf(MenuItemDefinition hit)
+        {
+            var main = (MenuModelNode)hit.MenuEntry;
+            if (hit.DefinitionType == MenuItemDefinitionType.MainMenu) return main.Name;
+            MenuModelEntry sub = main.SubEntries[hit.SubMenuLevel];
+            string path = main.Name + "/" + sub.Name;
+            if (hit.ConcerningParameter == null) return path;
+            return path + "/" + ((sub as MenuModelNode)?.Leafs?.FirstOrDefault(leaf => leaf.Param == hit.ConcerningParameter)?.Name ?? hit.ConcerningParameter.ActLangDisplayName);
+        }
+
+        /// <summary>
+        /// Shows the menu tree filtered to the entries that match the text (-case, -word, -regex)
+        /// or hold the parameter (-param).
+        /// </summary>
+        private static void FilterMenu(Shell shell, SystemModel system, string[] options, string text, string usage)
+        {
+            bool byParameter = options.Contains("-param");
+            if (options.Except(new[] { "-case", "-word", "-regex", "-param" }).Any() || (byParameter && options.Length > 1)) throw new ArgumentException("Usage: " + usage);
+            List<jalvetia.x1menutree.v00.X1MenuNode> tree = system.MenuTree != null && system.MenuTree.ContainsKey(0) ? system.MenuTree[0] : null;
+            var found = (byParameter
+                ? MenuItemSearchHandler.FilterMenuItemsBySearchParams(tree, new List<BaseParameter> { Find(system, text, usage) })
+                : MenuItemSearchHandler.FilterMenuItemsBySearchString(tree, text, system.Root, system.Texts, options.Contains("-case"), options.Contains("-regex"), options.Contains("-word"))).ToList();
+            List<MenuModelNode> menu = ParameterValueTree.BuildSubNodesList(found, system.Texts) ?? new List<MenuModelNode>();
+            foreach (MenuModelNode node in menu)
+            {
+                WriteMenu(shell, node, "");
+            }
+            Startup.Info("{0} main entries found", menu.Count);
         }
 
         private static IEnumerable<BaseParameter> Parameters(ModelRoot root)
@@ -196,13 +238,41 @@ namespace Obvono.App
         private static void Monitor(Shell shell)
         {
             SystemModel system = shell.RequireSystem();
-            if (system.Monitors == null) throw new InvalidOperationException("The system has no monitor values.");
-            foreach (BaseMonitorValue monitor in system.Monitors.GetAllparamGuids().Select(system.Monitors.GetParameterRef).OfType<BaseMonitorValue>())
+            if (system.MonitorMenu == null) throw new InvalidOperationException("The system has no monitor values.");
+            foreach (MonitorModelNode node in system.MonitorMenu)
             {
+                WriteMonitors(shell, system, node, "");
+            }
+        }
+
+        /// <summary>
+        /// Shows a node of the monitor tree by its text, reading the values of its leafs; an enum
+        /// value shows by its name.
+        /// </summary>
+        private static void WriteMonitors(Shell shell, SystemModel system, MonitorModelNode node, string indent)
+        {
+            shell.Output.WriteLine(indent + system.Texts.GetTextFromDictionary(node.TextGuid));
+            foreach (MonitorModelEntry entry in (node.Leafs ?? Enumerable.Empty<MonitorModelEntry>()).Concat(node.SubEntries ?? Enumerable.Empty<MonitorModelEntry>())
+                .Concat(node.HiddenNodes ?? Enumerable.Empty<MonitorModelEntry>()))
+            {
+                if (entry is MonitorModelNode sub)
+                {
+                    WriteMonitors(shell, system, sub, indent + "  ");
+                    continue;
+                }
+                var leaf = (MonitorModelParam)entry;
+                if (!(leaf.Param is BaseMonitorValue monitor))
+                {
+                    shell.Output.WriteLine("{0}  {1} = ?", indent, leaf.Name);
+                    continue;
+                }
                 var data = new byte[8];
                 shell.RequireGobex().GetMonitorValue(monitor.Guid, data).GetAwaiter().GetResult();
                 MonitorRoot.SetMonitorValue(monitor, data);
-                shell.Output.WriteLine("0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, monitor.PatchedActualValue());
+                object value = monitor is EnumMonitorValue enumMonitor
+                    ? enumMonitor.EnumParamTypeRef.EnumDispTypeRef?.FindDisplayNameByEnumType(enumMonitor.ActualValue) ?? enumMonitor.ActualValue.ToString()
+                    : monitor.PatchedActualValue();
+                shell.Output.WriteLine("{0}  0x{1:X8} {2} = {3}", indent, monitor.Guid, leaf.Name, value);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Jalvetia.Obvono.Branding;
+using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.DataModel.Branding;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
@@ -27,7 +28,7 @@ namespace Obvono.App
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(log)));
             }
             var config = new LoggingConfiguration();
-            config.AddRule(LogLevel.Debug, LogLevel.Fatal, new FileTarget("trace") { FileName = settings.TraceLog });
+            config.AddRule(LogLevel.Debug, LogLevel.Fatal, new FileTarget("trace") { FileName = Path.GetFullPath(settings.TraceLog) });
             LogManager.Configuration = config;
 
             ObvonoResourceProvider.Initialize(AppResources.ResourceManager, settings.Language);
@@ -55,22 +56,34 @@ namespace Obvono.App
         /// </summary>
         public static void ReportError(Exception ex)
         {
-            MessageProvider message;
-            try
-            {
-                message = new ExceptionProvider(MessageType.Error, ex);
-            }
-            catch (FormatException)
-            {
-                // ExceptionProvider formats the text, so braces in it need the plain form.
-                message = new MessageProvider(MessageType.Error, "{0}", ex.Message);
-            }
-            MessageProviderBase.SendMessage(message);
+            MessageProviderBase.SendMessage(new ExceptionProvider(MessageType.Error, ex));
         }
 
         public static void Info(string text, params object[] args)
         {
             MessageProviderBase.SendMessage(new MessageProvider(MessageType.Info, text, args));
+        }
+
+        /// <summary>
+        /// Sends an event of the program (one of the StandardisedMessages) as a program message.
+        /// </summary>
+        public static void Event(string standardisedMessage)
+        {
+            MessageProviderBase.SendMessage(new MessageProvider(MessageType.Event, "{0}", standardisedMessage));
+        }
+
+        /// <summary>
+        /// Routes the messages that the CAN access raises to the program messages of their types.
+        /// </summary>
+        public static void Route(ICanAccess access)
+        {
+            EventHandler<string> As(MessageType type) => (sender, text) => MessageProviderBase.SendMessage(new MessageProvider(type, "{0}", text));
+            access.CodeErrorMessage += As(MessageType.CodeError);
+            access.ErrorMessage += As(MessageType.Error);
+            access.WarningMessage += As(MessageType.Warning);
+            access.InfoMessage += As(MessageType.Info);
+            access.FileInfoMessage += As(MessageType.Info);
+            access.TraceMessage += As(MessageType.Trace);
         }
     }
 }

@@ -18,13 +18,13 @@ namespace Obvono.App
 {
     /// <summary>
     /// The connected system's data as the program shows it: the parameter model with its values, the
-    /// texts, the menu and the monitors, imported from the device files that FilePreloadContentProvider
-    /// holds.
+    /// texts and help texts, the menu and the monitors with their tree, imported from the device files
+    /// that FilePreloadContentProvider holds.
     /// </summary>
     public class SystemModel
     {
         /// <summary>
-        /// Imports the meta, text, menu and monitor files that the preload list holds.
+        /// Imports the meta, text, help, menu and monitor files that the preload list holds.
         /// </summary>
         public static SystemModel Import()
         {
@@ -33,16 +33,24 @@ namespace Obvono.App
             if (model.Root == null) throw new System.IO.InvalidDataException("The system's parameter meta file could not be read.");
             model.MetaStore = store;
             Dictionary<uint, string> texts = FilePreloadContentProvider.DoDeserializeTextsFileToDict(true);
-            model.Texts = new SystemLanguageStorage(texts, texts, null, null, ProtoApplicationContext.CurrentLanguage);
+            Dictionary<uint, string> helpTexts = FilePreloadContentProvider.DoSerializeHelpfileToDict(true);
+            model.Texts = new SystemLanguageStorage(texts, texts, helpTexts, helpTexts, ProtoApplicationContext.CurrentLanguage);
             model.Root.SetTextContainer(model.Texts);
             ParameterValueTree.CreateParamDict(model.Root);
             Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> menuTree = FilePreloadContentProvider.DoDeserializeMenuTree();
             model.MenuTree = menuTree;
+            foreach (jalvetia.x1menutree.v00.X1MenuLeaf leaf in Leafs(menuTree?.Values.SelectMany(nodes => nodes)))
+            {
+                leaf.ChildReference = model.Root.GetParameterRef(leaf.child_guid) as BaseParameter;
+            }
             model.Menu = menuTree != null && menuTree.ContainsKey(0) ? ParameterValueTree.BuildSubNodesList(menuTree[0], model.Texts) : new List<MenuModelNode>();
             if (FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.MONMETA_KEY).Content != null)
             {
                 model.Monitors = FilePreloadContentProvider.DoDeserializeMonitorFileToDataModel(out X1MetaStore monitorStore);
                 model.Monitors?.SetTextContainer(model.Texts);
+                Dictionary<uint, List<jalvetia.monitortree.MonitorNode>> monitorTree = FilePreloadContentProvider.DoDeserializeMonitorTree();
+                MonitorValueTree.CreateParamDict(model.Monitors);
+                model.MonitorMenu = monitorTree != null && monitorTree.ContainsKey(0) ? MonitorValueTree.BuildSubNodesList(monitorTree[0]) : null;
             }
             return model;
         }
@@ -76,12 +84,25 @@ namespace Obvono.App
             return this;
         }
 
+        /// <summary>
+        /// The leafs of the menu nodes and of all their sub-nodes.
+        /// </summary>
+        private static IEnumerable<jalvetia.x1menutree.v00.X1MenuLeaf> Leafs(IEnumerable<jalvetia.x1menutree.v00.X1MenuNode> nodes)
+        {
+            return nodes?.SelectMany(node => node.leafs.Concat(Leafs(node.sub_nodes))) ?? Enumerable.Empty<jalvetia.x1menutree.v00.X1MenuLeaf>();
+        }
+
         public ModelRoot Root { get; private set; }
         public X1MetaStore MetaStore { get; private set; }
         public SystemLanguageStorage Texts { get; private set; }
         public Dictionary<uint, List<jalvetia.x1menutree.v00.X1MenuNode>> MenuTree { get; private set; }
         public List<MenuModelNode> Menu { get; private set; }
         public MonitorRoot Monitors { get; private set; }
+
+        /// <summary>
+        /// The monitor tree of the monitor tree file, its leafs holding the monitor values.
+        /// </summary>
+        public List<MonitorModelNode> MonitorMenu { get; private set; }
 
     }
 }

@@ -46,6 +46,20 @@ namespace Obvono.Tests
         }
 
         [Fact]
+        public void ConnectionEventsAndTheWarningsOfTheCanAccessAreProgramMessages()
+        {
+            using (var host = new TestHost())
+            {
+                string connect = host.Run("connect can");
+
+                Assert.StartsWith("Event: CONNECTED", connect);
+                Assert.Contains("Warning: Can not read file: system/seatpresets.pb", connect);
+                Assert.Contains("\tWarning\tCan not read file: system/seatpresets.pb", File.ReadAllText(host.PathOf("logs/errors.log")));
+                Assert.Equal("Event: DISCONNECTED" + Environment.NewLine, host.Run("disconnect"));
+            }
+        }
+
+        [Fact]
         public void ErrorIsShownInAMessageBoxWhenTheSettingIsOn()
         {
             using (var host = new TestHost(showMessageBox: true))
@@ -105,10 +119,10 @@ namespace Obvono.Tests
         }
 
         [Fact]
-        public void MessageTextIsFormattedSoBracesInAnExceptionTextThrow()
+        public void MessageTextIsFormattedButAnExceptionTextKeepsItsBraces()
         {
             Assert.Equal("a 1 b", new MessageProvider(MessageType.Info, "a {0} b", 1).Text);
-            Assert.Throws<FormatException>(() => new ExceptionProvider(MessageType.Error, new Exception("bad {value}")));
+            Assert.Equal("bad {value}", new ExceptionProvider(MessageType.Error, new Exception("bad {value}")).Text);
         }
 
         [Fact]

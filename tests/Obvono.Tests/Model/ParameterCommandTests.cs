@@ -18,7 +18,8 @@ namespace Obvono.Tests.Model
 
                 Assert.Contains("0x80600005 Drive mode = Outdoor [Indoor, Outdoor, Kerb]", host.Run("params"));
                 Assert.Contains("    Speed limit = 80", host.Run("menu"));
-                Assert.Contains("Battery voltage = 24", host.Run("monitor"));
+                string nl = System.Environment.NewLine;
+                Assert.Contains("Battery" + nl + "  0x80800001 Battery voltage = 24" + nl + "  0x80800003 Drive state = Driving" + nl + "Motor temperature", host.Run("monitor"));
             }
         }
 
@@ -125,8 +126,26 @@ namespace Obvono.Tests.Model
                 host.Run("connect can");
 
                 string hits = host.Run("search speed");
-                Assert.Contains("Max speed = 60", hits);
+                Assert.Contains("Drive/Speeds/Max speed   0x80600001 Max speed = 60", hits);
                 Assert.DoesNotContain("Acceleration", hits);
+                Assert.StartsWith("Drive/Comfort" + System.Environment.NewLine, host.Run("search Comfort"));
+                // whole word, match case and regular expression filter the menu tree
+                string word = host.Run("search -word max SPEED");
+                Assert.Contains("    Max speed = 60", word);
+                Assert.DoesNotContain("Speed limit", word);
+                Assert.Contains("Info: 0 main entries found", host.Run("search -case -regex ^max"));
+                Assert.Contains("Seat" + System.Environment.NewLine + "  Back angle" + System.Environment.NewLine + "    Back angle = 5", host.Run("search -param 0x80600007"));
+            }
+        }
+
+        [Fact]
+        public void GetShowsTheHelpTextOfTheParameter()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+
+                Assert.Contains("Max speed = 60 [10 .. 80, step 5]" + System.Environment.NewLine + "  The highest speed the chair drives", host.Run("get 0x80600001"));
             }
         }
     }
