@@ -69,7 +69,8 @@ namespace Obvono.App
                     FilterMenu(shell, system, options, text, searchUsage);
                     return;
                 }
-                List<MenuItemDefinition> hits = MenuItemSearchHandler.ProvideMenuItemsBySearchString(system.Menu, text, system.Root, system.Texts);
+                List<MenuItemDefinition> hits = MenuItemSearchHandler.ProvideMenuItemsBySearchString(system.Menu, text, system.Root, system.Texts)
+                    .Where(hit => hit.ConcerningParameter == null || AccessLevelContext.MayRead(hit.ConcerningParameter)).ToList();
                 foreach (MenuItemDefinition hit in hits)
                 {
                     shell.Output.WriteLine("{0}{1}", PathOf(hit),

@@ -53,8 +53,8 @@ namespace Obvono.Tests
                 string connect = host.Run("connect can");
 
                 Assert.StartsWith("Event: CONNECTED", connect);
-                Assert.Contains("Warning: Can not read file: system/seatpresets.pb", connect);
-                Assert.Contains("\tWarning\tCan not read file: system/seatpresets.pb", File.ReadAllText(host.PathOf("logs/errors.log")));
+                Assert.Contains("Warning: Can not read file: update/xfwlist.xpb", connect);
+                Assert.Contains("\tWarning\tCan not read file: update/xfwlist.xpb", File.ReadAllText(host.PathOf("logs/errors.log")));
                 Assert.Equal("Event: DISCONNECTED" + Environment.NewLine, host.Run("disconnect"));
             }
         }

@@ -58,9 +58,9 @@ namespace Obvono.Tests.Bluetooth
                 Stream file = bench.Communication.ReadFile("system/params.pb", null, true);
 
                 Assert.Equal(File.ReadAllBytes(Path.Combine(bench.Folder, "02-master", "files", "system", "params.pb")), ((MemoryStream)file).ToArray());
-                // open, two reads of 256 bytes and the empty one, close
-                Assert.Equal(new uint[] { 1, 2, 3, 4, 5 }, bench.Received.Select(command => command.SequenceNumber));
-                Assert.Equal(new uint[] { 1, 3, 3, 3, 2 }, bench.Received.Select(command => command.PbCmd.filetrans.ftcmd_guid));
+                // open, three reads of up to 256 bytes and the empty one, close
+                Assert.Equal(new uint[] { 1, 2, 3, 4, 5, 6 }, bench.Received.Select(command => command.SequenceNumber));
+                Assert.Equal(new uint[] { 1, 3, 3, 3, 3, 2 }, bench.Received.Select(command => command.PbCmd.filetrans.ftcmd_guid));
             }
         }
 

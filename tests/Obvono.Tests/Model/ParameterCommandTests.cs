@@ -121,9 +121,11 @@ namespace Obvono.Tests.Model
         [Fact]
         public void SearchFindsTheMenuEntriesOfTheText()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
                 host.Run("connect can");
+                host.Run("login anna.berg dealer-pass");
 
                 string hits = host.Run("search speed");
                 Assert.Contains("Drive/Speeds/Max speed   0x80600001 Max speed = 60", hits);
@@ -134,16 +136,18 @@ namespace Obvono.Tests.Model
                 Assert.Contains("    Max speed = 60", word);
                 Assert.DoesNotContain("Speed limit", word);
                 Assert.Contains("Info: 0 main entries found", host.Run("search -case -regex ^max"));
-                Assert.Contains("Seat" + System.Environment.NewLine + "  Back angle" + System.Environment.NewLine + "    Back angle = 5", host.Run("search -param 0x80600007"));
+                Assert.Contains("Seat" + System.Environment.NewLine + "  Back angle" + System.Environment.NewLine + "    Back angle = 95", host.Run("search -param 0x80600007"));
             }
         }
 
         [Fact]
         public void GetShowsTheHelpTextOfTheParameter()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
                 host.Run("connect can");
+                host.Run("login anna.berg dealer-pass");
 
                 Assert.Contains("Max speed = 60 [10 .. 80, step 5]" + System.Environment.NewLine + "  The highest speed the chair drives", host.Run("get 0x80600001"));
             }
