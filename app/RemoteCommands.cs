@@ -465,7 +465,7 @@ namespace Obvono.App
 
         private static BaseParameter Parameter(byte[] reply)
         {
-            return ProtoHelper.ToBaseParameter(reply) ?? throw new IOException("The server sent no value.");
+            return ProtoHelper.ToBaseParameter(reply) ?? throw new IOException("The server sent no value: it did not carry out the command; its log tells why.");
         }
 
         private static void ShowParameter(Shell shell, byte[] reply)

@@ -33,6 +33,8 @@ namespace Obvono.Tests.Model
 
                 host.Run("gobex write 0x80600006 str:Carla");
                 Assert.Contains("0x80600006 Owner name = \"Carla\"", host.Run("get 0x80600006"));
+                host.Run("set \"Owner name\" \"Carla Dahl\"");
+                Assert.Contains("0x80600006 = \"Carla Dahl\"", host.Run("gobex string 0x80600006"));
             }
         }
 

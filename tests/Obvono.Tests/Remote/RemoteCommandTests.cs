@@ -74,6 +74,7 @@ namespace Obvono.Tests.Remote
                     Assert.Contains("/nosuch.bin: False", Run(host, client, "remote call DeleteFileAsync /nosuch.bin"));
                     Assert.Contains("/no-such-dir: False", Run(host, client, "remote call RemoveDirectory /no-such-dir"));
 
+                    Assert.Contains("0x80600006 = \"Anna Berg\"", Run(host, client, "remote call DoWriteGobexValue 0x80600006 Anna Berg"));
                     Run(host, client, "remote call DoWriteGobexBulkValuesAsync 0x80600001 70");
                     Run(host, client, "remote call DoWriteGobexValue 0x80600001 75");
                     string changes = Run(host, client, "remote changes");

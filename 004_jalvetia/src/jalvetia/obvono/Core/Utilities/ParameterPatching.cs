@@ -160,13 +160,14 @@ namespace Jalvetia.Obvono.Core.Utilities
 
         /// <summary>
         /// A copy of the parameter without the 90 degrees of the patching: the value the device holds
-        /// and is written (also as the pending write value, which a write sends)
+        /// and is written (a number also as the pending write value, which a write sends)
         /// </summary>
         public static BaseParameter GetUnpatchedParameter(BaseParameter parameter)
         {
             var tempParam = parameter.Clone();
             TryRemovePathValue(tempParam);
-            return CloningHelper.SetActualValueAsPendingWiteValue(tempParam);
+            return tempParam.DataType == ParameterDataType.String || tempParam.DataType == ParameterDataType.ByteArray
+                ? tempParam : CloningHelper.SetActualValueAsPendingWiteValue(tempParam);
         }
 
         /// <summary>

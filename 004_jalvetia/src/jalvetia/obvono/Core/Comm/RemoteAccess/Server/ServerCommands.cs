@@ -433,7 +433,9 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             {
                 throw new ArgumentException($"No {parameter.DataType} value for 0x{data.Guid:X8}");
             }
-            return ParameterChangeHandler.SetValue(parameter, value.ActualValue, _model, out _).Select(ParameterPatching.GetUnpatchedParameter).ToList();
+            // a text's base value holds its bytes
+            object typed = value is StringParameter text ? text.ActualValue : value.ActualValue;
+            return ParameterChangeHandler.SetValue(parameter, typed, _model, out _).Select(ParameterPatching.GetUnpatchedParameter).ToList();
         }
 
         /// <summary>
