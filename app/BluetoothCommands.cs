@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
+using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.obvono.Core.Utilities;
+using Jalvetia.Obvono.Core.Utilities;
 
 namespace Obvono.App
 {
@@ -42,28 +45,40 @@ namespace Obvono.App
             switch (Shell.Arg(args, 0, Usage))
             {
                 case "get":
-                    BaseParameter read = bt.Gobex.DoReadGobexValue(Parameter(model, Shell.Arg(args, 1, Usage)));
-                    if (read == null) throw new TimeoutException("The system did not answer.");
+                    BaseParameter read = Parameter(model, Shell.Arg(args, 1, Usage));
+                    ParameterCommands.Read(shell, read);
                     Print(shell, read);
                     break;
                 case "set":
                     BaseParameter parameter = Parameter(model, Shell.Arg(args, 1, Usage));
-                    SetValue(parameter, Shell.Arg(args, 2, Usage));
-                    bt.Gobex.DoWriteGobexValueAsync(parameter).GetAwaiter().GetResult();
-                    Print(shell, parameter);
+                    List<BaseParameter> changed = ParameterChangeHandler.SetValue(parameter, Value(parameter, Shell.Arg(args, 2, Usage)), model, out List<string> deviations);
+                    changed.ForEach(written => ParameterCommands.Write(shell, written));
+                    changed.ForEach(written => Print(shell, written));
+                    deviations.ForEach(deviation => Startup.Info("{0}", deviation));
                     break;
                 case "bulk":
                     Bulk(shell, bt, model, args.Skip(1).ToList());
                     break;
                 case "sync":
-                    if (bt.Communication.SyncAccessory(model, null) == null) throw new TimeoutException("The system did not answer.");
+                    // the device holds the values without the patching's shift; texts are read one by one
+                    ParameterPatching.RemovePathModelRoot(model);
+                    ModelRoot synced = bt.Communication.SyncAccessory(model, null);
+                    ParameterPatching.PathModelRoot(model);
+                    if (synced == null) throw new TimeoutException("The system did not answer.");
+                    shell.System.ReadTexts(bt.Gobex.ReadGobexString);
                     Startup.Info("Read the values of {0} parameters", model.GetAllparamGuids().Count);
                     break;
                 case "clone":
-                    List<uint> guids = model.GetAllClonableParamGuids();
-                    int count = guids.Count;
-                    if (!bt.Communication.SendModelRoot(model, null, guids)) throw new IOException("The system did not take the values.");
-                    Startup.Info("Wrote the values of {0} parameters", count);
+                    List<uint> guids = model.GetAllClonableParamGuids().Where(guid => Writable(model, guid)).ToList();
+                    ParameterPatching.RemovePathModelRoot(model);
+                    bool sent = bt.Communication.SendModelRoot(model, null, guids.ToList());
+                    ParameterPatching.PathModelRoot(model);
+                    if (!sent) throw new IOException("The system did not take the values.");
+                    foreach (StringParameter text in guids.Select(guid => model.GetParameterRef(guid)).OfType<StringParameter>())
+                    {
+                        bt.Gobex.DoWriteGobexValueAsync(text).GetAwaiter().GetResult();
+                    }
+                    Startup.Info("Wrote the values of {0} parameters", guids.Count);
                     break;
                 case "files":
                     Files(bt, args);
@@ -74,7 +89,8 @@ namespace Obvono.App
         }
 
         /// <summary>
-        /// GUIDs alone are read into their parameters; GUID=raw pairs are written as they are.
+        /// GUIDs alone are read into their parameters (a patched one with the patching's shift, a text
+        /// as connect bt reads it); GUID=raw pairs are written as they are.
         /// </summary>
         private static void Bulk(Shell shell, BluetoothConnection bt, ModelRoot model, List<string> items)
         {
@@ -86,9 +102,17 @@ namespace Obvono.App
                 Startup.Info("Wrote {0} values", values.Count);
                 return;
             }
-            List<BaseParameter> read = bt.Communication.ReadParamsBulk(items.Select(item => Parameter(model, item)).ToList(), null);
+            List<BaseParameter> parameters = items.Select(item => Parameter(model, item)).ToList();
+            parameters.ForEach(ParameterPatching.TryRemovePathValue);
+            List<BaseParameter> read = bt.Communication.ReadParamsBulk(parameters.Where(parameter => !(parameter is StringParameter)).ToList(), null);
+            parameters.ForEach(ParameterPatching.TrySetPathValue);
             if (read == null) throw new TimeoutException("The system did not answer.");
-            read.ForEach(parameter => Print(shell, parameter));
+            foreach (StringParameter text in parameters.OfType<StringParameter>())
+            {
+                text.ActualValue = bt.Gobex.ReadGobexString(text.Guid) ?? throw new TimeoutException("The system did not answer.");
+                text.ConnectValue = text.ActualValue;
+            }
+            parameters.ForEach(parameter => Print(shell, parameter));
         }
 
         private static void Files(BluetoothConnection bt, string[] args)
@@ -121,21 +145,38 @@ namespace Obvono.App
             return model.GetParameterRef(Numbers.ParseUInt(guid)) as BaseParameter ?? throw new ArgumentException("No parameter " + guid);
         }
 
-        private static void SetValue(BaseParameter parameter, string value)
+        /// <summary>
+        /// The typed text as a value of the parameter's own value type (ParameterChangeHandler).
+        /// </summary>
+        private static object Value(BaseParameter parameter, string value)
         {
             switch (parameter)
             {
-                case Int32Parameter int32Parameter:
-                    int32Parameter.SetValue(ParamHelper.ConvertToNumber<int>(value, parameter));
-                    break;
-                case Float32Parameter float32Parameter:
-                    float32Parameter.SetValue(ParamHelper.ConvertToNumber<float>(value, parameter));
-                    break;
-                case EnumParameter enumParameter:
-                    enumParameter.SetValue(Numbers.ParseUInt(value));
-                    break;
+                case Int32Parameter _:
+                    return ParamHelper.ConvertToNumber<int>(value, parameter);
+                case Float32Parameter _:
+                    return ParamHelper.ConvertToNumber<float>(value, parameter);
+                case EnumParameter _:
+                    return Numbers.ParseUInt(value);
                 default:
-                    throw new ArgumentException("bt set writes numbers and enumerations only.");
+                    return value;
+            }
+        }
+
+        /// <summary>
+        /// Whether the signed-in user may write the parameter; a refusal is reported with the reason.
+        /// </summary>
+        private static bool Writable(ModelRoot model, uint guid)
+        {
+            try
+            {
+                if (model.GetParameterRef(guid) is BaseParameter parameter) AccessLevelContext.CheckWrite(parameter);
+                return true;
+            }
+            catch (UnauthorizedAccessException refused)
+            {
+                Startup.ReportError(refused);
+                return false;
             }
         }
 

@@ -208,7 +208,7 @@ namespace Obvono.App
         /// <summary>
         /// Writes the value as the device holds it (without the patching's shift).
         /// </summary>
-        private static void Write(Shell shell, BaseParameter parameter)
+        internal static void Write(Shell shell, BaseParameter parameter)
         {
             shell.RequireGobex().DoWriteGobexValueAsync(ParameterPatching.GetUnpatchedParameter(parameter)).GetAwaiter().GetResult();
         }
@@ -216,7 +216,7 @@ namespace Obvono.App
         /// <summary>
         /// Reads the device's value; a patched parameter shows it with the patching's shift.
         /// </summary>
-        private static void Read(Shell shell, BaseParameter parameter)
+        internal static void Read(Shell shell, BaseParameter parameter)
         {
             ParameterPatching.TryRemovePathValue(parameter);
             if (shell.RequireGobex().DoReadGobexValue(parameter) == null) throw new TimeoutException("The system did not answer.");

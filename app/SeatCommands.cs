@@ -112,7 +112,7 @@ namespace Obvono.App
 
             const string functionUsage = "function <id> [1|2 ...]";
             shell.Register("function", functionUsage, "runs guided system function <id>, pressing the buttons given (else 1)", args =>
-                RunFunction(shell, Numbers.ParseUInt(Shell.Arg(args, 0, functionUsage)), args.Skip(1).Select(int.Parse).ToList()));
+                RunFunction(shell, Numbers.ParseUInt(Shell.Arg(args, 0, functionUsage)), args.Skip(1).Select(button => button == "1" || button == "2" ? int.Parse(button) : throw new ArgumentException("Usage: " + functionUsage)).ToList()));
 
             const string errorsUsage = "errors | errors save|load <file>";
             shell.Register("errors", errorsUsage, "the system's error history; save: as one history message; load: a system error file", args =>

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
@@ -33,8 +35,10 @@ namespace Obvono.Tests.Bluetooth
         [Fact]
         public void ParameterWritesAreReadBackFromTheDevice()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect bt");
 
                 host.Run("bt set 0x80600001 65");
@@ -79,8 +83,10 @@ namespace Obvono.Tests.Bluetooth
         [Fact]
         public void CloneWritesTheModelValuesToTheDevice()
         {
-            using (var host = new TestHost())
+            using (var cloud = new CloudHost())
             {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
                 host.Run("connect bt");
                 ModelRoot root = host.Shell.System.Root;
                 ((Int32Parameter)root.GetParameterRef(SampleSystem.MaxSpeed)).SetValue(75);
@@ -92,6 +98,25 @@ namespace Obvono.Tests.Bluetooth
                 string read = host.Run("bt bulk 0x80600001 0x80600004");
                 Assert.Contains("0x80600001 Max speed = 75", read);
                 Assert.Contains("0x80600004 Acceleration = 4", read);
+            }
+        }
+
+        [Fact]
+        public void TheBackAngleIsShownPatchedAndWrittenAsTheDeviceHoldsIt()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect bt");
+                Assert.Contains("0x80600007 Back angle = 95", host.Run("bt get 0x80600007"));
+                host.Run("bt bulk 0x80600007=0xFFFFFFF0");
+                Assert.Contains("0x80600007 Back angle = 74", host.Run("bt bulk 0x80600007"));
+
+                host.Run("bt set 0x80600007 100");
+                host.Run("bt clone");
+
+                Assert.Equal(10, BitConverter.ToInt32(host.Shell.Bluetooth.Communication.GetGobexValues(new List<uint> { SampleSystem.BackAngle }, null)[SampleSystem.BackAngle], 0));
+                host.Run("bt sync");
+                Assert.Equal(100, ((Int32Parameter)host.Shell.System.Root.GetParameterRef(SampleSystem.BackAngle)).ActualValue);
             }
         }
 

@@ -9,6 +9,7 @@ using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.Comm.Can;
 using Jalvetia.Obvono.Core.Comm.Monitors;
 using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.Utilities.Logging;
 
 namespace Jalvetia.Obvono.Core.Logic.SystemFunctions
@@ -35,21 +36,29 @@ namespace Jalvetia.Obvono.Core.Logic.SystemFunctions
             _canAccess = canAccess;
         }
 
+        /// <summary>
+        /// A patched parameter is written as the device holds it (without the patching's shift).
+        /// </summary>
         public Task WriteGobexAsync(BaseParameter theParam)
         {
-            return Track(() => _gobexHandler.DoWriteGobexValueAsync(theParam));
+            BaseParameter written = theParam.IsPatched ? ParameterPatching.GetUnpatchedParameter(theParam) : theParam;
+            return Track(() => _gobexHandler.DoWriteGobexValueAsync(written));
         }
 
         /// <summary>
-        /// Reads the value into a copy and takes it over unless the read was cancelled meanwhile.
+        /// Reads the value into a copy and takes it over unless the read was cancelled meanwhile;
+        /// a patched parameter takes the device's value with the patching's shift.
         /// </summary>
         public Task ReadGobexValue(BaseParameter parameter)
         {
             uint guid = parameter.Guid;
             int cancelCount = CancelCount(guid);
+            BaseParameter copy = parameter.Clone();
+            ParameterPatching.TryRemovePathValue(copy);
             return Track(async () =>
             {
-                BaseParameter read = await _gobexHandler.DoReadGobexValueAsync(parameter.Clone());
+                BaseParameter read = await _gobexHandler.DoReadGobexValueAsync(copy);
+                if (parameter.IsPatched) ParameterPatching.TrySetPathValue(read);
                 lock (_running)
                 {
                     if (!_disposed && CancelCount(guid) == cancelCount)
