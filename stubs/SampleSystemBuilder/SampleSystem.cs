@@ -27,7 +27,7 @@ namespace Obvono.SampleSystemBuilder
         public const uint DriveBlockType = 0x80300001, DriveBlock = 0x80310001, ProfileBlock = 0x80310002, ProfileArray = 0x80320001;
 
         // parameter types
-        public const uint SpeedType = 0x80400001, LimitType = 0x80400002, AccelerationType = 0x80410001, ModeType = 0x80420001, OwnerType = 0x80430001;
+        public const uint SpeedType = 0x80400001, LimitType = 0x80400002, MinSpeedType = 0x80400003, ProfileSpeedType = 0x80400004, AccelerationType = 0x80410001, ModeType = 0x80420001, OwnerType = 0x80430001;
         public const uint ModeEnum = 0x80500001;
 
         // parameters
@@ -43,7 +43,7 @@ namespace Obvono.SampleSystemBuilder
         {
             { 0x83000001, "Max speed" }, { 0x83000002, "Speed limit" }, { 0x83000003, "Min speed" },
             { 0x83000004, "Acceleration" }, { 0x83000005, "Drive mode" }, { 0x83000006, "Owner name" },
-            { 0x83000007, "Back angle" }, { 0x83000010, "Indoor" }, { 0x83000011, "Outdoor" }, { 0x83000012, "Kerb" },
+            { 0x83000007, "Back angle" }, { 0x83000008, "Profile speed" }, { 0x83000010, "Indoor" }, { 0x83000011, "Outdoor" }, { 0x83000012, "Kerb" },
             { 0x83000020, "Drive" }, { 0x83000021, "Speeds" }, { 0x83000022, "Comfort" }, { 0x83000023, "Seat" },
             { 0x83000024, "Owner" }, { 0x83000030, "Battery voltage" }, { 0x83000031, "Motor temperature" },
             { 0x83000032, "Drive state" }, { 0x83000033, "Standby" }, { 0x83000034, "Driving" }, { 0x83000035, "Battery" }
@@ -70,9 +70,12 @@ namespace Obvono.SampleSystemBuilder
             store.fba_arrays.Add(array);
 
             // one byte of access groups: the write level in the high nibble, the read level in the low one
-            // (speeds: write 6 dealer, read 3 service; limits: write 3 service, read 0 user)
+            // (speeds: write 6 dealer, read 3 service; limits: write 3 service, read 0 user); a parameter shows
+            // its type's name, so each parameter has a type of its own
             store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(SpeedType, 0x83000001, 0x63), abs_minimum = 0, abs_maximum = 100, step_size = 5, default_val = 50 });
+            store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(ProfileSpeedType, 0x83000008, 0x63), abs_minimum = 0, abs_maximum = 100, step_size = 5, default_val = 50 });
             store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(LimitType, 0x83000002, 0x30), abs_minimum = 0, abs_maximum = 100, step_size = 1, default_val = 100 });
+            store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(MinSpeedType, 0x83000003, 0x30), abs_minimum = 0, abs_maximum = 100, step_size = 1, default_val = 100 });
             store.par_types_i32.Add(new X1MetaParamTypeInt32 { pt_common = Common(ParameterPatching.InclinationSensorAngleType, 0x83000007), abs_minimum = -45, abs_maximum = 45, step_size = 1 });
             store.par_types_f32.Add(new X1MetaParamTypeF32 { pt_common = Common(AccelerationType, 0x83000004), abs_minimum = 0.5f, abs_maximum = 10f, step_size = 0.25f,
                 default_val = 2f, target_scale = 10f, f32_kind = X1DM_F32_KIND.X1F32K_TWO_DEC });
@@ -88,12 +91,12 @@ namespace Obvono.SampleSystemBuilder
             maxSpeed.MinParRef.Add(MinSpeed);
             store.param_instances.Add(maxSpeed);
             store.param_instances.Add(Instance(SpeedLimit, LimitType, DriveBlock, 0x83000002));
-            store.param_instances.Add(Instance(MinSpeed, LimitType, DriveBlock, 0x83000003));
+            store.param_instances.Add(Instance(MinSpeed, MinSpeedType, DriveBlock, 0x83000003));
             store.param_instances.Add(Instance(Acceleration, AccelerationType, DriveBlock, 0x83000004));
             store.param_instances.Add(Instance(DriveMode, ModeType, DriveBlock, 0x83000005));
             store.param_instances.Add(Instance(OwnerName, OwnerType, DriveBlock, 0x83000006));
             store.param_instances.Add(Instance(BackAngle, ParameterPatching.InclinationSensorAngleType, DriveBlock, 0x83000007));
-            store.param_instances.Add(Instance(ProfileSpeed, SpeedType, ProfileBlock, 0x83000001));
+            store.param_instances.Add(Instance(ProfileSpeed, ProfileSpeedType, ProfileBlock, 0x83000008));
             SampleSeatSystem.AddMetaTypes(store);
             SampleHelpTexts.AddHelpTextGuids(store);
             return store;

@@ -24,7 +24,7 @@ namespace Obvono.Tests.Seat
                 {
                     "Step 0x80900001 (state 0, access mode 3)", "  adjust 0x80600002 Speed limit = 60", "  value 0x80600001 Max speed = 50",
                     "  monitor 0x80800001 Battery voltage = 24.5", "Button 1", "Step 0x80900002 (state 1, access mode 3)",
-                    "  adjust 0x80600003 Speed limit = 10", "Button 2", "Step 0x80900003 (state 2, access mode 0), last"
+                    "  adjust 0x80600003 Min speed = 10", "Button 2", "Step 0x80900003 (state 2, access mode 0), last"
                 }, lines.Take(9));
 
                 // step markers carry the step's data, the last one 150000; button 1 of step 1 (type 1)

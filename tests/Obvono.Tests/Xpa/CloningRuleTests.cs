@@ -24,7 +24,7 @@ namespace Obvono.Tests.Xpa
 
                 // the speed limit is not cloned, and Max speed is held to the target's own limit
                 Assert.DoesNotContain("0x80600002", cloned);
-                Assert.Contains("  0x80600001 Max speed: Integer Parameter Dependency - [Min:Speed limit / MaxSpeed limit] [10/50]; 60 -> 50", cloned);
+                Assert.Contains("  0x80600001 Max speed: Integer Parameter Dependency - [Min:Min speed / MaxSpeed limit] [10/50]; 60 -> 50", cloned);
                 Assert.Contains("0x80600001 = 50", host.Run("gobex read 0x80600001"));
                 Assert.Contains("0x80600002 = 50", host.Run("gobex read 0x80600002"));
             }

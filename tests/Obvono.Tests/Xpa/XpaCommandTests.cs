@@ -29,7 +29,7 @@ namespace Obvono.Tests.Xpa
                 Assert.Contains(": written by ObvonoW 1.0.0" + Environment.NewLine + "  devices: 3" + Environment.NewLine
                     + "    node 1: model A6-0064XXXX, serial 210001" + Environment.NewLine, shown);
                 Assert.Contains("values: 1 enum, 5 int32, 1 float, 0 string; patch values: 0", shown);
-                Assert.Contains("texts: 38, help texts: 2, menu levels: 1, monitors: 3,", shown);
+                Assert.Contains("texts: 39, help texts: 2, menu levels: 1, monitors: 3,", shown);
                 Assert.Contains("    0x80600001 Max speed = 60" + Environment.NewLine, shown);
                 Assert.Contains("    0x80600005 Drive mode = Outdoor" + Environment.NewLine, shown);
                 Assert.Contains("7 values written to the system", applied);
