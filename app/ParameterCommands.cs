@@ -101,7 +101,7 @@ namespace Obvono.App
         {
             bool byParameter = options.Contains("-param");
             if (options.Except(new[] { "-case", "-word", "-regex", "-param" }).Any() || (byParameter && options.Length > 1)) throw new ArgumentException("Usage: " + usage);
-            List<jalvetia.x1menutree.v00.X1MenuNode> tree = system.MenuTree != null && system.MenuTree.ContainsKey(0) ? system.MenuTree[0] : null;
+            List<jalvetia.x1menutree.v00.X1MenuNode> tree = system.MenuTree != null && system.MenuTree.ContainsKey(0) ? system.MenuTree[0].Select(node => Readable(new jalvetia.x1menutree.v00.X1MenuNode(node))).ToList() : null;
             var found = (byParameter
                 ? MenuItemSearchHandler.FilterMenuItemsBySearchParams(tree, new List<BaseParameter> { Find(system, text, usage) })
                 : MenuItemSearchHandler.FilterMenuItemsBySearchString(tree, text, system.Root, system.Texts, options.Contains("-case"), options.Contains("-regex"), options.Contains("-word"))).ToList();
@@ -113,13 +113,25 @@ namespace Obvono.App
             Startup.Info("{0} main entries found", menu.Count);
         }
 
+        /// <summary>
+        /// Takes the leafs of the parameters the user may not read out of a copied menu tree node and
+        /// its sub-nodes (the copy has sub-nodes of its own).
+        /// </summary>
+        private static jalvetia.x1menutree.v00.X1MenuNode Readable(jalvetia.x1menutree.v00.X1MenuNode copy)
+        {
+            copy.leafs.RemoveAll(leaf => leaf.ChildReference != null && !AccessLevelContext.MayRead(leaf.ChildReference));
+            copy.sub_nodes.ForEach(subNode => Readable(subNode));
+            return copy;
+        }
+
         private static IEnumerable<BaseParameter> Parameters(ModelRoot root)
         {
             return root.ParameterReferences.Where(parameter => parameter != null).OrderBy(parameter => parameter.Guid);
         }
 
         /// <summary>
-        /// A parameter by its GUID (0x...), its name, or its menu path of names ("Drive/Speeds/Max speed").
+        /// A parameter by its GUID (0x...), its name, or its menu path of names ("Drive/Speeds/Max speed");
+        /// a name or path that names more than one parameter is refused.
         /// </summary>
         private static BaseParameter Find(SystemModel system, string key, string usage)
         {
@@ -130,18 +142,22 @@ namespace Obvono.App
                     ?? throw new ArgumentException("No parameter " + key);
             }
             string[] names = key.Split('/');
+            List<BaseParameter> found;
             if (names.Length > 1)
             {
-                MenuModelNode node = system.Menu.FirstOrDefault(entry => entry.Name == names[0]);
-                for (int i = 1; node != null && i < names.Length - 1; i++)
+                IEnumerable<MenuModelNode> nodes = system.Menu.Where(entry => entry.Name == names[0]);
+                foreach (string name in names.Skip(1).Take(names.Length - 2))
                 {
-                    node = node.SubEntries.OfType<MenuModelNode>().FirstOrDefault(entry => entry.Name == names[i]);
+                    nodes = nodes.SelectMany(node => node.SubEntries.OfType<MenuModelNode>().Where(entry => entry.Name == name)).ToList();
                 }
-                return node?.Leafs.FirstOrDefault(leaf => leaf.Name == names[names.Length - 1])?.Param
-                    ?? throw new ArgumentException("No parameter at " + key);
+                found = nodes.SelectMany(node => node.Leafs.Where(leaf => leaf.Name == names[names.Length - 1]).Select(leaf => leaf.Param)).ToList();
             }
-            List<BaseParameter> found = Parameters(system.Root).Where(parameter => parameter.ActLangDisplayName == key).ToList();
-            if (found.Count != 1) throw new ArgumentException(found.Count == 0 ? "No parameter " + key : key + " names " + found.Count + " parameters; give the GUID or the menu path");
+            else
+            {
+                found = Parameters(system.Root).Where(parameter => parameter.ActLangDisplayName == key).ToList();
+            }
+            if (found.Count != 1) throw new ArgumentException(found.Count == 0 ? (names.Length > 1 ? "No parameter at " : "No parameter ") + key
+                : key + " names " + found.Count + " parameters; give the GUID" + (names.Length > 1 ? string.Empty : " or the menu path"));
             return found[0];
         }
 
@@ -162,47 +178,68 @@ namespace Obvono.App
 
         private static string Describe(BaseParameter parameter)
         {
-            string range = string.Empty;
+            return string.Format("0x{0:X8} {1} = {2}{3}", parameter.Guid, parameter.ActLangDisplayName, Value(parameter), Range(parameter, false));
+        }
+
+        /// <summary>
+        /// The range of a number, with the parameters whose values set its limits when asked, or the
+        /// entries of an enum.
+        /// </summary>
+        private static string Range(BaseParameter parameter, bool limits)
+        {
+            string range = string.Empty, minName = "Non", maxName = "Non";
             switch (parameter)
             {
                 case Int32Parameter intParameter:
-                    intParameter.GetRange(out int min, out int max, out _, out _);
+                    intParameter.GetRange(out int min, out int max, out minName, out maxName);
                     range = string.Format(" [{0} .. {1}, step {2}]", min, max, intParameter.Int32ParamTypeRef.StepSize);
                     break;
                 case Float32Parameter floatParameter:
-                    floatParameter.GetRange(out float fmin, out float fmax, out _, out _);
+                    floatParameter.GetRange(out float fmin, out float fmax, out minName, out maxName);
                     range = string.Format(CultureInfo.InvariantCulture, " [{0} .. {1}, step {2}]", fmin, fmax, floatParameter.Float32ParamTypeRef.StepSize);
                     break;
                 case EnumParameter enumParameter:
                     range = " [" + string.Join(", ", enumParameter.EnumParamTypeRef.EnumDispTypeRef?.DisplayNames ?? new string[0]) + "]";
                     break;
             }
-            return string.Format("0x{0:X8} {1} = {2}{3}", parameter.Guid, parameter.ActLangDisplayName, Value(parameter), range);
+            string[] setBy = new[] { minName, maxName }.Where(name => name != "Non").ToArray();
+            return limits && setBy.Length > 0 ? range + " (limited by " + string.Join(" and ", setBy) + ")" : range;
         }
 
         /// <summary>
         /// Takes the typed text as the parameter's new value with the rules of the parameter
         /// extensions (access level, range, references, step) and resolves the dependent parameters;
-        /// returns the parameters that changed.
+        /// returns the parameters that changed. A text that is no number (or entry) or out of the
+        /// range is refused with the parameter's range (or entries) and the parameters limiting it.
         /// </summary>
         private static List<BaseParameter> Set(SystemModel system, BaseParameter parameter, string text, out List<string> deviations)
         {
             object value = text;
-            switch (parameter)
+            try
             {
-                case Int32Parameter _:
-                    value = ParamHelper.ConvertToNumber<int>(text, parameter);
-                    break;
-                case Float32Parameter _:
-                    value = ParamHelper.ConvertToNumber<float>(ParamHelper.FormatText(text, parameter), parameter);
-                    break;
-                case EnumParameter enumParameter:
-                    EnumTypeDefinition names = enumParameter.EnumParamTypeRef.EnumDispTypeRef;
-                    int index = names?.DisplayNames?.ToList().IndexOf(text) ?? -1;
-                    value = index >= 0 ? names.FindEnumeratorValueByIndex(index) : uint.Parse(text, CultureInfo.InvariantCulture);
-                    break;
+                switch (parameter)
+                {
+                    case Int32Parameter _:
+                        value = ParamHelper.ConvertToNumber<int>(text, parameter);
+                        break;
+                    case Float32Parameter _:
+                        value = ParamHelper.ConvertToNumber<float>(ParamHelper.FormatText(text, parameter), parameter);
+                        break;
+                    case EnumParameter enumParameter:
+                        EnumTypeDefinition names = enumParameter.EnumParamTypeRef.EnumDispTypeRef;
+                        int index = names?.DisplayNames?.ToList().IndexOf(text) ?? -1;
+                        value = index >= 0 ? names.FindEnumeratorValueByIndex(index) : uint.Parse(text, CultureInfo.InvariantCulture);
+                        break;
+                }
+                return ParameterChangeHandler.SetValue(parameter, value, system.Root, out deviations);
             }
-            return ParameterChangeHandler.SetValue(parameter, value, system.Root, out deviations);
+            // no number (ConvertToNumber throws a plain Exception), or out of the parameter's own range
+            // (the extensions name it by its name, an enum by its GUID)
+            catch (Exception mistake) when (mistake is FormatException || mistake is OverflowException || mistake.GetType() == typeof(Exception)
+                || (mistake as ArgumentOutOfRangeException)?.ParamName == parameter.ActLangDisplayName || (mistake as ArgumentOutOfRangeException)?.ParamName == parameter.Guid.ToString())
+            {
+                throw new ArgumentException(string.Format("{0} is not a value of 0x{1:X8} {2}{3}", text, parameter.Guid, parameter.ActLangDisplayName, Range(parameter, true)));
+            }
         }
 
         /// <summary>

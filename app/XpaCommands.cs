@@ -8,11 +8,14 @@ using Core.Logic.XPAHandler;
 using Core.Logic.XPAHandler.Data;
 using Core.Logic.XPAHandler.Logic;
 using Core.Logic.XpaHandler;
+using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.XPAHandler;
 using Jalvetia.Obvono.Core.Logic.XpaHandler;
+using Jalvetia.obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.Utilities;
 using ProtoBuf;
 
@@ -67,9 +70,18 @@ namespace Obvono.App
             });
         }
 
+        /// <summary>
+        /// Writes the connected system to a parameter file: its device files, values, patch values,
+        /// devices, seat presets, byte arrays and error history.
+        /// </summary>
         internal static void Save(Shell shell, string file)
         {
             SystemModel system = shell.RequireSystem();
+            IGobexHandler gobex = shell.RequireGobex();
+            // the handler writes the seat presets of the stream that reading them leaves
+            byte[] presets = FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.SEAT_PRESET_KEY)?.Content;
+            FilePreloadContentProvider.SeatPresetsStream = null;
+            if (presets != null) FilePreloadContentProvider.GetSeatPresetsStore(presets, out _, out _);
             // the file holds the values as the device does, without the patching's shift
             ParameterPatching.RemovePathModelRoot(system.Root);
             ParameterValueHandler.DuplicateRootModelToContainer(system.Root, out ParameterValueDataContainer values);
@@ -78,6 +90,9 @@ namespace Obvono.App
                 NetTopoDevs = shell.Can != null ? shell.Can.TopoDevices().ToArray() : new X1TopoDevice[0],
                 ParameterValueDataContainer = values,
                 PatchParameterValueDataContainer = ParameterValueHandler.CreatePatchParameterValueContainer(system.Root),
+                ByteArrays = new[] { Guids.GUID_PS_SEAT_CONFIGURATION, Guids.GUID_PS_MIO_MAPPING, Guids.GUID_PS_BATTERY_STATISTIC, Guids.GUID_PS_IR_CONFIGURATION }
+                    .ToDictionary(guid => (uint)guid, guid => new MemoryStream(gobex.ReadByteArrayFromSystem((uint)guid))),
+                Exceptions = SeatCommands.ReadErrors(gobex, SeatCommands.ErrorHandler(shell)),
                 Version = typeof(XpaCommands).Assembly.GetName().Version.ToString()
             };
             ParameterPatching.PathModelRoot(system.Root);
@@ -147,17 +162,20 @@ namespace Obvono.App
             ParameterPatching.PathModelRoot(root);
             ParameterValueHandler.InitPatchParameters(root, patch);
             output.WriteLine("  parameters: {0}", root.CountOfParams);
+            List<uint> held = GuidsOf(values).ToList();
             foreach (uint guid in root.GetAllparamGuids())
             {
                 var parameter = (BaseParameter)root.GetParameterRef(guid);
-                output.WriteLine("    0x{0:X8} {1} = {2}{3}", guid, parameter.ActLangDisplayName, ParameterCommands.Value(parameter), parameter.AddToPatch ? "  (patch)" : string.Empty);
+                output.WriteLine("    0x{0:X8} {1} = {2}{3}", guid, parameter.ActLangDisplayName, held.Contains(guid) ? ParameterCommands.Value(parameter) : "(no value in the file)",
+                    parameter.AddToPatch ? "  (patch)" : string.Empty);
             }
         }
 
         /// <summary>
         /// Puts every value of the file that the user may write into the connected system's model
-        /// (by GUID; values of parameters the system lacks are left out) and marks the file's patch
-        /// parameters, then writes them to the system.
+        /// (by GUID; values of parameters the system lacks are left out), fitted to the system's
+        /// ranges and entries as cloning fits them, and marks the file's patch parameters, then
+        /// writes them to the system.
         /// </summary>
         private static void Apply(Shell shell, string file)
         {
@@ -172,10 +190,11 @@ namespace Obvono.App
             values.DataBlockStringContainer.RemoveAll(value => !guids.Contains(value.Guid));
             ParameterPatching.RemovePathModelRoot(system.Root);
             ParameterValueHandler.InitRootModel(system.Root, values);
+            List<BaseParameter> applied = system.Root.ParameterReferences.Where(parameter => parameter != null && guids.Contains(parameter.Guid)).ToList();
+            applied.OrderBy(ParamHelper.HasDependencies).ToList().ForEach(parameter => parameter.AdjustRange());
             ParameterValueHandler.InitPatchParameters(system.Root, handler.GetPatchParameterValueData);
             ParameterPatching.PathModelRoot(system.Root);
-            WriteToSystem(shell, system.Root.ParameterReferences.Where(parameter => parameter != null && guids.Contains(parameter.Guid))
-                .Select(CloningHelper.SetActualValueAsPendingWiteValue).ToList());
+            WriteToSystem(shell, applied.Select(CloningHelper.SetActualValueAsPendingWiteValue).ToList());
         }
 
         /// <summary>
@@ -210,8 +229,7 @@ namespace Obvono.App
         private static HashSet<uint> Writable(ModelRoot root, ParameterValueDataContainer values)
         {
             var guids = new HashSet<uint>();
-            foreach (uint guid in values.DataBlockEnumContainer.Select(value => value.Guid).Concat(values.DataBlockInt32Container.Select(value => value.Guid))
-                .Concat(values.DataBlockFloatContainer.Select(value => value.Guid)).Concat(values.DataBlockStringContainer.Select(value => value.Guid)))
+            foreach (uint guid in GuidsOf(values))
             {
                 try
                 {
@@ -251,6 +269,15 @@ namespace Obvono.App
                 gobex.DoWriteGobexValueAsync(parameter).GetAwaiter().GetResult();
             }
             Startup.Info("{0} values written to the system", parameters.Count);
+        }
+
+        /// <summary>
+        /// The GUIDs of the values.
+        /// </summary>
+        private static IEnumerable<uint> GuidsOf(ParameterValueDataContainer values)
+        {
+            return values.DataBlockEnumContainer.Select(value => value.Guid).Concat(values.DataBlockInt32Container.Select(value => value.Guid))
+                .Concat(values.DataBlockFloatContainer.Select(value => value.Guid)).Concat(values.DataBlockStringContainer.Select(value => value.Guid));
         }
 
         private static int Count(ParameterValueDataContainer values)

@@ -76,7 +76,7 @@ namespace Obvono.Tests.Model
                 host.Run("login anna.berg dealer-pass");
                 host.Run("connect can");
 
-                Assert.StartsWith("Error: Specified argument was out of the range", host.Run("set 0x80600001 85"));
+                Assert.StartsWith("Error: 85 is not a value of 0x80600001 Max speed [10 .. 80, step 5] (limited by Min speed and Speed limit)", host.Run("set 0x80600001 85"));
                 Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
             }
         }

@@ -39,6 +39,18 @@ namespace Obvono.Tests.Xpa
         }
 
         [Fact]
+        public void SavedParameterFileHoldsTheByteArraysAndTheErrorHistory()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("xpa save " + host.PathOf("a.xpa"));
+
+                Assert.Contains("seat presets: 2, error history: 3, byte arrays: 4", host.Run("xpa load " + host.PathOf("a.xpa")));
+            }
+        }
+
+        [Fact]
         public void ApplyAndCloneLandTheFilesValuesOnTheSystemAndInTheModel()
         {
             using (var cloud = new CloudHost())
