@@ -29,12 +29,24 @@ namespace Obvono.Tests.Xpa
                 Assert.Contains(": written by ObvonoW 1.0.0" + Environment.NewLine + "  devices: 3" + Environment.NewLine
                     + "    node 1: model A6-0064XXXX, serial 210001" + Environment.NewLine, shown);
                 Assert.Contains("values: 1 enum, 5 int32, 1 float, 0 string; patch values: 0", shown);
-                Assert.Contains("texts: 38, help texts: 2, menu levels: 1, monitors: 3,", shown);
+                Assert.Contains("texts: 39, help texts: 2, menu levels: 1, monitors: 3,", shown);
                 Assert.Contains("    0x80600001 Max speed = 60" + Environment.NewLine, shown);
                 Assert.Contains("    0x80600005 Drive mode = Outdoor" + Environment.NewLine, shown);
                 Assert.Contains("7 values written to the system", applied);
                 Assert.Contains("0x80600001 = 60", host.Run("gobex read 0x80600001"));
                 Assert.Contains("Drive mode = Outdoor", host.Run("get Drive mode"));
+            }
+        }
+
+        [Fact]
+        public void SavedParameterFileHoldsTheByteArraysAndTheErrorHistory()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("xpa save " + host.PathOf("a.xpa"));
+
+                Assert.Contains("seat presets: 2, error history: 3, byte arrays: 4", host.Run("xpa load " + host.PathOf("a.xpa")));
             }
         }
 
