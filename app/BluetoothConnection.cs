@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Jalvetia.Obvono.Core.Comm.Bluetooth;
+using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Obvono.Stubs;
 using Obvono.Stubs.BluetoothLink;
@@ -26,8 +28,13 @@ namespace Obvono.App
         public BluetoothGobexHandler Gobex { get; }
 
         /// <summary>
-        /// Connects to the paired device of the link the settings name; the simulated link reaches
-        /// the system in the folder the settings name.
+        /// The system's devices, read on connecting.
+        /// </summary>
+        public List<X1NetTopoDevice> Devices { get; private set; }
+
+        /// <summary>
+        /// Connects to the paired device of the link the settings name and reads the system's
+        /// devices; the simulated link reaches the system in the folder the settings name.
         /// </summary>
         public static BluetoothConnection Open(Settings settings)
         {
@@ -39,7 +46,9 @@ namespace Obvono.App
             var link = new SimulatedBluetoothLink(SimulatedX1System.Load(settings.SimulatedSystem));
             var communication = new BluetoothCommunication(link.Open, new[] { link.Device });
             communication.Connect(communication.EnumeratePairedDevices().First());
-            return new BluetoothConnection(link, communication);
+            var connection = new BluetoothConnection(link, communication);
+            connection.Devices = connection.Gobex.ReadTopoDevices();
+            return connection;
         }
 
         /// <summary>

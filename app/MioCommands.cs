@@ -31,7 +31,7 @@ namespace Obvono.App
                 {
                     MioMappingData = config.mappedIo,
                     MioMappedIoConfig = config.mappedIo,
-                    DeviceDataList = (gobex as CanAccess)?.TopoDevices.Cast<X1TopoDevice>().ToList() ?? new List<X1TopoDevice>(),
+                    DeviceDataList = ((gobex as CanAccess)?.TopoDevices ?? shell.Bluetooth?.Devices ?? new List<X1NetTopoDevice>()).Cast<X1TopoDevice>().ToList(),
                     MioSwitchData = system.Root.SwitchDefinitions,
                     MioCombinedFunctionData = system.Root.CombinedFunctionDefinitions,
                     MioFunctionData = system.Root.FunctionDefinitions

@@ -1,9 +1,12 @@
 // Stand-in for the Bluetooth module of the wheelchair electronics: answers the program's X1Payload commands from
-// one node of the simulated X1 system (its Gobex values by GUID and its file store behind object 0x2004).
+// one node of the simulated X1 system (its Gobex values by GUID and its file store behind object 0x2004) and
+// gives the system's devices (GUID_PS_NET_TOPOLOGY) from the version records of its nodes.
 
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.Comm.Bluetooth.x1bthcommands;
 
 namespace Obvono.Stubs.BluetoothLink
@@ -12,7 +15,9 @@ namespace Obvono.Stubs.BluetoothLink
     /// Computes the reply to one command. Gobex: a value is read, or written when the request
     /// carries one (only GUIDs the node has); a reply holds the value as it is then stored, or an SDO
     /// abort code as error. Files go through the node's file transfer engine; an error reply carries
-    /// the engine's error code (1 not found, 2 size, 3 invalid handle, 4 fatal).
+    /// the engine's error code (1 not found, 2 size, 3 invalid handle, 4 fatal). The devices are
+    /// read only: per node with a node id that is not stopped, the node id and its version
+    /// records 0x2FFD sub 6, 1 and 2 (hardware, start manager, application).
     /// </summary>
     public sealed class BluetoothModule
     {
@@ -25,10 +30,12 @@ namespace Obvono.Stubs.BluetoothLink
         private const uint ErrNotFound = 1, ErrFatal = 4;
 
         private readonly SimulatedNode _node;
+        private readonly IEnumerable<SimulatedNode> _nodes;
 
-        public BluetoothModule(SimulatedNode node)
+        public BluetoothModule(SimulatedNode node, IEnumerable<SimulatedNode> nodes)
         {
             _node = node;
+            _nodes = nodes;
         }
 
         public X1Payload Answer(X1Payload request)
@@ -91,6 +98,12 @@ namespace Obvono.Stubs.BluetoothLink
         private X1GobexBin GobexBin(X1GobexBin request)
         {
             var reply = new X1GobexBin { guid = request.guid };
+            if (request.guid == (uint)Guids.GUID_PS_NET_TOPOLOGY && !request.dataSpecified)
+            {
+                reply.data = _nodes.Where(node => node.NodeId != 0 && node.NmtState != SimulatedNode.Stopped)
+                    .SelectMany(node => BitConverter.GetBytes(node.NodeId).Concat(new uint[] { 6, 1, 2 }.SelectMany(sub => Record(node, sub)))).ToArray();
+                return reply;
+            }
             uint error = request.dataSpecified ? Store(request.guid, (byte[])request.data.Clone()) : SdoAbort.None;
             if (error == SdoAbort.None && _node.GobexValues.TryGetValue(request.guid, out byte[] value))
             {
@@ -101,6 +114,12 @@ namespace Obvono.Stubs.BluetoothLink
                 reply.error_code = error != SdoAbort.None ? error : SdoAbort.ObjectDoesNotExist;
             }
             return reply;
+        }
+
+        private static byte[] Record(SimulatedNode node, uint sub)
+        {
+            node.Read(NodeFile.VersionIndex, sub, out byte[] record);
+            return record;
         }
 
         private uint Store(uint guid, byte[] value)

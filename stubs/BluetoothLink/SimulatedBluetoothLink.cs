@@ -29,7 +29,7 @@ namespace Obvono.Stubs.BluetoothLink
         {
             SimulatedNode node = system.Nodes.FirstOrDefault(candidate => candidate.GobexValues.Count > 0)
                 ?? throw new InvalidOperationException("The simulated system has no node with Gobex values.");
-            _module = new BluetoothModule(node);
+            _module = new BluetoothModule(node, system.Nodes);
             _listener = new TcpListener(IPAddress.Loopback, 0);
             _listener.Start();
             Device = new BluetoothDeviceModel

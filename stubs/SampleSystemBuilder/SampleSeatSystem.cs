@@ -40,7 +40,7 @@ namespace Obvono.SampleSystemBuilder
         // seat functions (Dependencies.BasicSeatFunctionIds) and sensors, end switches
         public const uint SeatTilt = 2213609473, SeatRecline = 2213609476, SeatElevate = 2213609491, SeatBack = 2213609488;
 
-        // the device type of the ESM module of the MIO switches
+        // the device type of the ESM module of the MIO switches and their mappings
         public const uint EsmModule = 2147549215;
         public const uint ReclineSensor = 2161246214, ElevateDownSwitch = 2226126850;
 
@@ -165,10 +165,10 @@ namespace Obvono.SampleSystemBuilder
         public static MappedIoConfig MioMapping()
         {
             var config = new MappedIoConfig();
-            config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000001, functionId = SeatTilt });
-            config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000002, functionId = SeatRecline });
-            config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000003, functionId = SeatElevate });
-            config.mappedIo.Add(new MappedIo { deciveId = (uint)Guids.GUID_DEVT_ESM_QX1, inputId = 0x8A000005, functionId = SeatRecline });
+            config.mappedIo.Add(new MappedIo { deciveId = EsmModule, inputId = 0x8A000001, functionId = SeatTilt });
+            config.mappedIo.Add(new MappedIo { deciveId = EsmModule, inputId = 0x8A000002, functionId = SeatRecline });
+            config.mappedIo.Add(new MappedIo { deciveId = EsmModule, inputId = 0x8A000003, functionId = SeatElevate });
+            config.mappedIo.Add(new MappedIo { deciveId = EsmModule, inputId = 0x8A000005, functionId = SeatRecline });
             return config;
         }
 

@@ -42,6 +42,16 @@ namespace Obvono.Tests.Seat
         }
 
         [Fact]
+        public void MioOverBluetoothMapsAButtonToTheConnectedSystemsEsmModule()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect bt");
+                Assert.Contains("input 0x8A000007 of device 0x8001001F: Elevate", host.Run("mio set 0 6 Elevate"));
+            }
+        }
+
+        [Fact]
         public void EsmEditorMapsAFunctionToTheButtonsSwitchAndSelectingTheButtonClearsIt()
         {
             const uint esmModule = 2147549215U;

@@ -185,6 +185,7 @@ namespace Jalvetia.Edes.Output
         GUID_PS_MIO_MAPPING = 0x81950004,               // chosen here, as above: belviVel MappedIoConfig
         GUID_PS_BATTERY_STATISTIC = 0x81950005,         // chosen here, as above: BatteryStatisticData
         GUID_PS_IR_CONFIGURATION = 0x81950006,          // chosen here, as above: belviVel IRConfiguration
+        GUID_PS_NET_TOPOLOGY = 0x81950007,              // chosen here: the system's devices over Bluetooth (BluetoothGobexHandler.ReadTopoDevices)
         PULSE_XL_DETECTION = 0x81A60001,
         CHARGER_ERRORS_HISTORY_DATA = 0x81A80001,
 

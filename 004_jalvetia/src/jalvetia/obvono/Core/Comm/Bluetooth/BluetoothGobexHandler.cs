@@ -141,6 +141,18 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
             return Task.Run(() => _communication.SendByteArray(guid, data, null) != null);
         }
 
+        /// <summary>
+        /// The devices of the system as topology devices, from the byte array GUID_PS_NET_TOPOLOGY:
+        /// per device the node id, the hardware record and the software records of the start
+        /// manager and application, as CanAccess.TopoDevices reads them over CAN.
+        /// </summary>
+        public List<X1NetTopoDevice> ReadTopoDevices()
+        {
+            byte[] data = ReadByteArrayFromSystem((uint)Guids.GUID_PS_NET_TOPOLOGY) ?? throw new IOException("The system did not answer with its devices.");
+            const int size = 4 + X1HwVersionInfo.Size + 2 * X1SwVersionInfo.Size;
+            return Enumerable.Range(0, data.Length / size).Select(device => new X1NetTopoDevice(data.Skip(device * size).Take(size).ToArray())).ToList();
+        }
+
         #endregion
 
         #region Files
