@@ -39,9 +39,9 @@ namespace Obvono.App
                 context.ResolveMappings();
                 bool change = args.Length > 0 && (args[0] == "set" || args[0] == "clear");
                 if (args.Length > 0 && !change && args.Length != 1) throw new ArgumentException("Usage: " + usage);
-                int page = args.Length == 0 ? 0 : int.Parse(args[change ? 1 : 0]);
+                string pageText = args.Length == 0 ? "0" : Shell.Arg(args, change ? 1 : 0, usage);
                 int pages = context.EsmSwitchConfiguration.Count / EsmSupportDataContext.ButtonsInPage;
-                if (page < 0 || page >= pages) throw new ArgumentException(string.Format("No ESM page {0}; there are {1}.", page, pages));
+                if (!int.TryParse(pageText, out int page) || page < 0 || page >= pages) throw new ArgumentException(string.Format("No ESM page {0}; there are {1}.", pageText, pages));
                 context.SelectedPage = page;
                 context.PropertyChanged += (sender, e) => context.IsSaveEsmConfigEnabled |= e.PropertyName.StartsWith("FunctionPos");
                 if (change && args[0] == "set")
@@ -96,8 +96,7 @@ namespace Obvono.App
         /// </summary>
         private static PropertyInfo ButtonProperty(string button)
         {
-            int number = int.Parse(button);
-            if (number < 0 || number >= EsmSupportDataContext.ButtonsInPage) throw new ArgumentException(string.Format("No button {0}; a page has buttons 0-7.", button));
+            if (!int.TryParse(button, out int number) || number < 0 || number >= EsmSupportDataContext.ButtonsInPage) throw new ArgumentException(string.Format("No button {0}; a page has buttons 0-7.", button));
             return typeof(EsmSupportDataContext).GetProperty("FunctionPos" + number % 4 + (number >= 4 ? "a" : string.Empty));
         }
 

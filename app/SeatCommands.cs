@@ -272,7 +272,7 @@ namespace Obvono.App
 
         private static string Choice(List<string> choices, string value, string kind)
         {
-            return choices.Contains(value) ? value : throw new ArgumentException(string.Format("No {0} {1} on this module [{2}].", kind, value, string.Join(", ", choices.Select(choice => choice.Trim()))));
+            return choices.Contains(value) ? value : throw new ArgumentException(string.Format("No {0} {1} on this module [{2}].", kind, value, string.Join(", ", choices.Select(choice => choice.Trim()).Where(choice => choice.Length > 0))));
         }
 
         private static string Text(string value) => string.IsNullOrWhiteSpace(value) ? "-" : value;
@@ -437,34 +437,38 @@ namespace Obvono.App
             {
                 case "function":
                     var function = new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false);
-                    int index = function.AvailableSeatFunctionIds.Values.ToList().IndexOf(value);
-                    uint position = index >= 0 ? (uint)index : Numbers.ParseUInt(value);
-                    if (position >= function.AvailableSeatFunctionIds.Count) throw new ArgumentException(string.Format("No seat function {0} [{1}].", value, string.Join(", ", function.AvailableSeatFunctionIds.Values)));
-                    function.FunctionId = position;
+                    int position = function.AvailableSeatFunctionIds.Values.ToList().IndexOf(value);
+                    if (position < 0 && !int.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out position)) position = -1;
+                    if (position < 0 || position >= function.AvailableSeatFunctionIds.Count) throw new ArgumentException(string.Format("No seat function {0} [{1}].", value, string.Join(", ", function.AvailableSeatFunctionIds.Values)));
+                    function.FunctionId = (uint)position;
                     break;
                 case "functionrestriction":
-                    SetEnum(new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false).RestrictionType, value);
+                    SetEnum(setting, new SeatFunctionRestrictionData(Need(restriction.seatFunctionRestriction, setting), config, false).RestrictionType, value);
                     break;
                 case "actuator":
-                    SetEnum(new ActuatorRestrictionData(Need(restriction.actuatorRestriction, setting), false).ActuatorId, value);
+                    SetEnum(setting, new ActuatorRestrictionData(Need(restriction.actuatorRestriction, setting), false).ActuatorId, value);
                     break;
                 case "actuatorrestriction":
-                    SetEnum(new ActuatorRestrictionData(Need(restriction.actuatorRestriction, setting), false).Restriction, value);
+                    SetEnum(setting, new ActuatorRestrictionData(Need(restriction.actuatorRestriction, setting), false).Restriction, value);
                     break;
                 case "chairdrivelimit":
-                    SetEnum(new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).ChairDriveLimit, value);
+                    SetEnum(setting, new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).ChairDriveLimit, value);
                     break;
                 case "drivelimit":
-                    new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).DriveLimit.ActualValue = int.Parse(value, CultureInfo.InvariantCulture);
+                    // the restriction keeps the limit unsigned, the type (if any) may limit it further
+                    X1SeatTypeInt32 limit = new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).DriveLimit;
+                    int lowest = Math.Max(0, limit.Minimum);
+                    if (!int.TryParse(value, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int number) || number < lowest || number > limit.Maximum) throw Refused(setting, lowest, limit.Maximum, value);
+                    limit.ActualValue = number;
                     break;
                 case "indication":
-                    SetEnum(new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).DisplayIndication, value);
+                    SetEnum(setting, new DriveRestrictionData(Need(restriction.driveRestriction, setting), config, false).DisplayIndication, value);
                     break;
                 case "memoryrestriction":
-                    SetEnum(new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).RestrictionType, value);
+                    SetEnum(setting, new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).RestrictionType, value);
                     break;
                 case "memoryfunction":
-                    SetEnum(new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).MemoryFunctionId, value);
+                    SetEnum(setting, new MemorySeatingRestrictionData(NeedMemorySeating(restriction, setting), false).MemoryFunctionId, value);
                     break;
                 default:
                     throw new ArgumentException("Unknown setting " + setting);
@@ -486,13 +490,36 @@ namespace Obvono.App
 
         /// <summary>
         /// A number sets the value, when the type holds it; a name selects the entry of the type's
-        /// list with that name.
+        /// list with that name. Without a type the setting takes any number of its field.
         /// </summary>
-        private static void SetEnum(X1SeatTypeEnum target, string value)
+        private static void SetEnum(string setting, X1SeatTypeEnum target, string value)
         {
-            if (!uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number)) target.ActualSelection = value;
+            bool isNumber = uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number);
+            if (!isNumber && target.EnumParamTypeRef == null) throw Refused(setting, 0, uint.MaxValue, value);
+            if (!isNumber) SelectEntry(setting, target, value);
             else if (target.EnumParamTypeRef != null && !target.EnumParamTypeRef.EnumDispTypeRef.HasEnumType(number)) throw new ArgumentException(string.Format("The type holds no value {0}.", number));
             else target.ActualValue = number;
+        }
+
+        private static void SelectEntry(string setting, X1SeatTypeEnum target, string value)
+        {
+            try
+            {
+                target.ActualSelection = value;
+            }
+            catch (ArgumentException refused)
+            {
+                throw new ArgumentException(setting + ": " + refused.Message);
+            }
+        }
+
+        /// <summary>
+        /// The refusal of a value that is no number of the setting's range (a setting without a
+        /// type has no entry names).
+        /// </summary>
+        private static ArgumentException Refused(string setting, long lowest, long highest, string value)
+        {
+            return new ArgumentException(string.Format("{0} takes a number {1} .. {2}; {3} is none.", setting, lowest, highest, value));
         }
 
         /// <summary>
