@@ -53,8 +53,7 @@ namespace Obvono.App
                 uint index = Numbers.ParseUInt(Shell.Arg(args, 2, sdoUsage)), sub = Numbers.ParseUInt(Shell.Arg(args, 3, sdoUsage));
                 if (args[0] == "read")
                 {
-                    var buffer = new byte[1024];
-                    uint size = session.ReadBuffer(index, sub, SdoTimeout, buffer);
+                    uint size = ReadObject(session, index, sub, out byte[] buffer);
                     shell.Output.WriteLine("{0:X4}:{1}  {2} bytes: {3}{4}", index, sub, size, Numbers.Hex(buffer, (int)size),
                         size == 4 ? "  (" + BitConverter.ToUInt32(buffer, 0) + ")" : string.Empty);
                 }
@@ -75,6 +74,24 @@ namespace Obvono.App
             shell.Register("gobex", gobexUsage, "values of the logical master by GUID", args => Gobex(shell, args, gobexUsage));
 
             shell.Register("brand", "brand", "brand rules on the connected system", args => Brand(shell));
+        }
+
+        /// <summary>
+        /// Reads the whole object: a buffer too small for it (the read aborts with "out of memory")
+        /// is doubled.
+        /// </summary>
+        private static uint ReadObject(SdoSession session, uint index, uint sub, out byte[] buffer)
+        {
+            for (buffer = new byte[1024]; ; buffer = new byte[buffer.Length * 2])
+            {
+                try
+                {
+                    return session.ReadBuffer(index, sub, SdoTimeout, buffer);
+                }
+                catch (JalvetiaSdoIoException tooSmall) when (tooSmall.Result == 0x05040005 && buffer.Length < 1 << 24)
+                {
+                }
+            }
         }
 
         private static void Devices(Shell shell)

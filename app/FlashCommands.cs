@@ -170,6 +170,11 @@ namespace Obvono.App
                     shell.Output.WriteLine(flashWriter.HasXfwList() ? flashWriter.GetXfwList() : "The device has no package list.");
                     break;
                 case "delete":
+                    if (!flashWriter.HasXfwList())
+                    {
+                        shell.Output.WriteLine("The device has no package list.");
+                        break;
+                    }
                     flashWriter.DeleteXfwList();
                     Startup.Info("Package list deleted");
                     break;

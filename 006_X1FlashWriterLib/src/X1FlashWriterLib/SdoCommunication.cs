@@ -293,9 +293,9 @@ namespace X1FlashWriterLib
         }
 
         /// <summary>
-        /// Opens the file in write mode, sends all data in one block, then always closes. An empty
-        /// array creates or opens the file without writing. A failed close in finally throws and
-        /// replaces any earlier exception.
+        /// Opens the file in write mode, sends all data in one block, then closes a file that
+        /// opened. An empty array creates or opens the file without writing. A failed close in
+        /// finally throws and replaces any earlier exception.
         /// </summary>
         public void WriteFile(string filename, byte[] data, Device device)
         {
@@ -337,9 +337,9 @@ namespace X1FlashWriterLib
             }
             finally
             {
-                // If the constructor threw, sdoFileTransfer may be null or left over from an
-                // earlier call, so this close can act on the wrong object.
-                if (!this.sdoFileTransfer.CloseFile())
+                // Only a file that opened (it has a handle) is closed. If the constructor threw,
+                // sdoFileTransfer may be null or left over from an earlier call.
+                if (this.sdoFileTransfer.HandleValue.HasValue && !this.sdoFileTransfer.CloseFile())
                     throw new Exception("WriteFile: filename=" + filename + " Couldn't close file!");
                 this.sdoFileTransfer = null;
             }

@@ -94,8 +94,8 @@ namespace Core.Logic.XpaHandler
         #region Private Methods
 
         /// <summary>
-        /// Returns false on a wrong header tag, an unreadable photo table or any exception; the
-        /// image list is replaced only after the photo data parses.
+        /// Returns false, with the reason as error message, on a wrong header tag, an unreadable
+        /// photo table or any exception; the image list is replaced only after the photo data parses.
         /// </summary>
         private bool LoadXph(XPAHandler.Logic.XpaProvider xpaProvider)
         {
@@ -135,6 +135,7 @@ namespace Core.Logic.XpaHandler
             catch (Exception e)
             {
                 ObvonoLogger.Log.Error(e);
+                OnParameterHandlerError?.Invoke($"{XPAHandler.XpaHandlerErnvironment.COULDNOTREADFILE}: {e.Message}");
                 return false;
             }
             return true;
@@ -154,6 +155,7 @@ namespace Core.Logic.XpaHandler
             catch (Exception e)
             {
                 ObvonoLogger.Log.Error(e);
+                OnParameterHandlerError?.Invoke($"{XPAHandler.XpaHandlerErnvironment.COULDNOTREADFILE}: the photo table: {e.Message}");
                 return false;
             }
         }
