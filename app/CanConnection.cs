@@ -101,7 +101,7 @@ namespace Obvono.App
         /// files from the logical master, the files (kept in the cache folder, whose name must hold
         /// "MetaFiles" for FileCaching), the model imported
         /// from them, all values in bulk and then the texts. Null when the system has no logical
-        /// master or meta file.
+        /// master or meta file; a failed value read throws after the READ GOBEX ERROR event.
         /// </summary>
         public SystemModel ReadSystem(string cacheFolder)
         {
@@ -115,11 +115,14 @@ namespace Obvono.App
             FilePreloadContentProvider.CreatePreloadInfoList(files);
             Wait(done => Access.DoLoadFiles((sender, args) => done(), null));
             SystemModel model = SystemModel.Import();
+            bool failed = false;
             Wait(done => Access.DoLoadGobexValues((sender, args) =>
             {
-                if (args.Cancelled) Startup.Event(StandardisedMessages.READ_GOBEX_ERROR);
+                failed = args.Cancelled;
+                if (failed) Startup.Event(StandardisedMessages.READ_GOBEX_ERROR);
                 done();
             }, null, model.Root));
+            if (failed) throw new IOException("Couldn't read the system's values");
             model.ReadTexts(Access.DoReadGobexString);
             return model.ValuesRead(Access);
         }

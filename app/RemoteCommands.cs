@@ -294,15 +294,19 @@ namespace Obvono.App
                 }
                 case "ReadGobexString":
                 case "ReadGobexStringAsync":
-                    shell.Output.WriteLine(Encoding.UTF8.GetString(call(client, command, Guid(Shell.Arg(args, 0, usage)))));
+                {
+                    // The server sends the text with its closing zero, nothing when it was not read.
+                    byte[] text = call(client, command, Guid(Shell.Arg(args, 0, usage)));
+                    shell.Output.WriteLine(text.Length > 0 ? Encoding.UTF8.GetString(text).TrimEnd('\0') : throw new IOException(args[0] + " was not read."));
                     break;
+                }
                 case "ReadGobexStringsBulk":
                 {
                     var bulk = new ParameterBulk();
                     bulk.ParameterData.AddRange(args.Select(guid => new ParameterData { Guid = Numbers.ParseUInt(guid) }));
                     foreach (ParameterData data in ProtoHelper.ToProtoBuffer<ParameterBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterData)
                     {
-                        shell.Output.WriteLine("0x{0:X8} = \"{1}\"", data.Guid, Encoding.UTF8.GetString(data.ValueString ?? new byte[0]).TrimEnd('\0'));
+                        shell.Output.WriteLine("0x{0:X8} = {1}", data.Guid, data.ValueString == null ? "not read" : "\"" + Encoding.UTF8.GetString(data.ValueString).TrimEnd('\0') + "\"");
                     }
                     break;
                 }

@@ -10,7 +10,8 @@ namespace Obvono.Stubs
     /// Sub-indices: 1 GUID, 2 command, 3 status, 4 data, 5 size, 6 error info, 7 extended data, 8 bulk GUIDs.
     /// Read answers a value of up to 4 bytes in data (DataReady) and a longer one in extended data
     /// (ExtDataReady); an empty value completes at once (Ready). GUIDs written to sub 8 make the next Read
-    /// answer GUID/value pairs of their 4-byte values. WriteExt waits (ExtWriteReady) for size bytes in sub 7.
+    /// answer GUID/value pairs, each value of 1 to 4 bytes filled with zeros to 4 bytes (a longer value does
+    /// not fit a pair and is left out). WriteExt waits (ExtWriteReady) for size bytes in sub 7.
     /// Finish and Cancel end an exchange; an error status is reported once, then the engine is Ready. Written values
     /// are kept in the node's folder (SimulatedNode.StoreGobexValue).
     /// </summary>
@@ -108,10 +109,11 @@ namespace Obvono.Stubs
                         List<byte> pairs = new List<byte>();
                         foreach (uint guid in _bulkGuids)
                         {
-                            if (_values.TryGetValue(guid, out value) && value.Length == 4)
+                            if (_values.TryGetValue(guid, out value) && value.Length > 0 && value.Length <= DataBufferSize)
                             {
                                 pairs.AddRange(BitConverter.GetBytes(guid));
                                 pairs.AddRange(value);
+                                pairs.AddRange(new byte[DataBufferSize - value.Length]);
                             }
                         }
                         _bulkGuids = null;

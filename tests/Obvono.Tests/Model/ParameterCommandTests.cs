@@ -39,6 +39,23 @@ namespace Obvono.Tests.Model
         }
 
         [Fact]
+        public void SetWritesATextWithItsClosingZero()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("set Owner name Bo");
+                Assert.Contains("data: 42 6F 00", host.Run("gobex read 0x80600006"));
+
+                host.Run("set 0x80600006 \"\"");
+                Assert.Contains("data: 00", host.Run("gobex read 0x80600006"));
+                host.Run("disconnect");
+                Assert.Contains("System data read: 8 parameters", host.Run("connect can"));
+                Assert.Contains("0x80600006 Owner name = \"\"", host.Run("get 0x80600006"));
+            }
+        }
+
+        [Fact]
         public void SetSnapsToTheStepWritesTheDeviceAndReadsBack()
         {
             using (var cloud = new CloudHost())

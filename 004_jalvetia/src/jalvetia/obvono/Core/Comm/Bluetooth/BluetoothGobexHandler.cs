@@ -69,13 +69,15 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         }
 
         /// <summary>
-        /// The single-value worker carries numbers; texts and byte arrays go as byte blocks.
+        /// The single-value worker carries numbers; texts (with their closing zero) and byte arrays go
+        /// as byte blocks.
         /// </summary>
         private bool Write(BaseParameter baseParameter)
         {
             if (baseParameter.DataType == ParameterDataType.String || baseParameter.DataType == ParameterDataType.ByteArray)
             {
-                return _communication.SendByteArray(baseParameter.Guid, baseParameter.GetValueBytes(), null) != null;
+                byte[] data = baseParameter is StringParameter text ? Encoding.UTF8.GetBytes(text.ActualValue + "\0") : baseParameter.GetValueBytes();
+                return _communication.SendByteArray(baseParameter.Guid, data, null) != null;
             }
             return _communication.SendParam(baseParameter, null);
         }

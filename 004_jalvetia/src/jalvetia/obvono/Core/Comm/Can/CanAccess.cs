@@ -134,7 +134,7 @@ namespace Jalvetia.Obvono.Core.Comm.Can
 
         public void DoPreloadGobexInfos(RunWorkerCompletedEventHandler completed, ProgressChangedEventHandler progress)
         {
-            Run(new BackgroundGobexWorker(NewGobex(), GobexOperation.PreloadInfos), completed, progress);
+            Run(new BackgroundGobexWorker(NewGobex(), GobexOperation.PreloadInfos) { WorkerSupportsCancellation = true }, completed, progress);
         }
 
         public void DoLoadFiles(RunWorkerCompletedEventHandler completed, ProgressChangedEventHandler progress)
@@ -372,7 +372,7 @@ namespace Jalvetia.Obvono.Core.Comm.Can
 
         public void DoWriteGobexValue(BaseParameter baseParameter, RunWorkerCompletedEventHandler completed, ProgressChangedEventHandler progress)
         {
-            Run(() => WriteGobex(baseParameter.Guid, baseParameter.GetValueBytes()) ? (object)baseParameter : throw new IOException(
+            Run(() => WriteValue(baseParameter, baseParameter.GetValueBytes()) ? (object)baseParameter : throw new IOException(
                 string.Format("Couldn't write 0x{0:X8}", baseParameter.Guid)), completed, progress);
         }
 
@@ -392,7 +392,7 @@ namespace Jalvetia.Obvono.Core.Comm.Can
         /// </summary>
         public void DoLoadGobexValues(RunWorkerCompletedEventHandler completed, ProgressChangedEventHandler progress, ModelRoot dataModelLoaded)
         {
-            var worker = new BackgroundGobexWorker(NewGobex(), GobexOperation.InitAllParamValues) { DataModel = dataModelLoaded };
+            var worker = new BackgroundGobexWorker(NewGobex(), GobexOperation.InitAllParamValues) { DataModel = dataModelLoaded, WorkerSupportsCancellation = true };
             worker.RunWorkerCompleted += (sender, args) => OnParameterValues?.Invoke(BackgroundGobexWorker.GetParameterValueDataBlock);
             Run(worker, completed, progress);
         }
@@ -483,21 +483,29 @@ namespace Jalvetia.Obvono.Core.Comm.Can
 
         public void DoWriteGobexValue(BaseParameter baseParameter, EventHandler<bool> completed)
         {
-            bool written = WriteGobex(baseParameter.Guid, baseParameter.GetValueBytes());
+            bool written = WriteValue(baseParameter, baseParameter.GetValueBytes());
             completed?.Invoke(this, written);
+        }
+
+        /// <summary>
+        /// Writes a value's bytes by its GUID; a text goes with its closing zero (DoWriteGobexString).
+        /// </summary>
+        private bool WriteValue(BaseParameter baseParameter, byte[] data)
+        {
+            return baseParameter is StringParameter text ? DoWriteGobexString(text.Guid, text.ActualValue) : WriteGobex(baseParameter.Guid, data);
         }
 
         public Task<BaseParameter> DoReadGobexValueAsync(BaseParameter baseParameter) => Task.Run(() => DoReadGobexValue(baseParameter));
 
         /// <summary>
-        /// Writes the pending write value of a number, as the Bluetooth worker does; a text or byte
-        /// array goes as its bytes.
+        /// Writes the pending write value of a number, as the Bluetooth worker does; a text goes with its
+        /// closing zero, a byte array as its bytes.
         /// </summary>
         public Task DoWriteGobexValueAsync(BaseParameter baseParameter) => Task.Run(() =>
         {
             byte[] data = baseParameter.DataType == ParameterDataType.String || baseParameter.DataType == ParameterDataType.ByteArray
                 ? baseParameter.GetValueBytes() : BitConverter.GetBytes(baseParameter.PendingWriteValueAsUInt());
-            if (!WriteGobex(baseParameter.Guid, data)) throw new IOException(string.Format("Couldn't write 0x{0:X8}", baseParameter.Guid));
+            if (!WriteValue(baseParameter, data)) throw new IOException(string.Format("Couldn't write 0x{0:X8}", baseParameter.Guid));
         });
 
         public string ReadGobexString(uint guid) => DoReadGobexString(guid);

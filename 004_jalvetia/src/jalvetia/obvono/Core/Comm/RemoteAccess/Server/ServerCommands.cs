@@ -197,31 +197,40 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         }
 
         /// <summary>
-        /// Replies with the string (UTF-8) of the GUID in the body (ParameterData).
+        /// Replies with the string (UTF-8) of the GUID in the body (ParameterData) with its closing
+        /// zero; with no bytes when it was not read.
         /// </summary>
         public byte[] ReadGobexString(byte[] body)
         {
-            return Encoding.UTF8.GetBytes(_gobexHandler.ReadGobexString(ProtoHelper.ToProtoBuffer<ParameterData>(body).Guid) ?? string.Empty);
+            return TextBytes(_gobexHandler.ReadGobexString(ProtoHelper.ToProtoBuffer<ParameterData>(body).Guid)) ?? new byte[0];
         }
 
         public byte[] ReadGobexStringAsync(byte[] body)
         {
             uint guid = ProtoHelper.ToProtoBuffer<ParameterData>(body).Guid;
-            return Encoding.UTF8.GetBytes(_gobexHandler.ReadGobexStringAsync(guid).GetAwaiter().GetResult() ?? string.Empty);
+            return TextBytes(_gobexHandler.ReadGobexStringAsync(guid).GetAwaiter().GetResult()) ?? new byte[0];
         }
 
         /// <summary>
-        /// Replies with the strings of the GUIDs in the body (ParameterBulk), each in ValueString.
+        /// Replies with the strings of the GUIDs in the body (ParameterBulk), each in ValueString with
+        /// its closing zero; a string that was not read has none.
         /// </summary>
         public byte[] ReadGobexStringsBulk(byte[] body)
         {
             var reply = new ParameterBulk();
             foreach (ParameterData data in ProtoHelper.ToProtoBuffer<ParameterBulk>(body).ParameterData)
             {
-                string text = _gobexHandler.ReadGobexString(data.Guid) ?? string.Empty;
-                reply.ParameterData.Add(new ParameterData { Guid = data.Guid, ValueString = Encoding.UTF8.GetBytes(text) });
+                reply.ParameterData.Add(new ParameterData { Guid = data.Guid, ValueString = TextBytes(_gobexHandler.ReadGobexString(data.Guid)) });
             }
             return ProtoHelper.ToByteArray(reply);
+        }
+
+        /// <summary>
+        /// The text (UTF-8) with its closing zero; null for a text that was not read.
+        /// </summary>
+        private static byte[] TextBytes(string text)
+        {
+            return text == null ? null : Encoding.UTF8.GetBytes(text + "\0");
         }
 
         public byte[] DoReadGobexBulkValuesAsync(byte[] body, string correlationId)

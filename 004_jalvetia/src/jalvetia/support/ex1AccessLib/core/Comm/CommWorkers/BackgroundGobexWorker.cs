@@ -156,6 +156,7 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
                     {
                         CancelAsync();
                         args.Cancel = true;
+                        return false;
                     }
                 }
                 else
