@@ -91,7 +91,7 @@ namespace Obvono.App
                     case "string":
                         uint guid = Numbers.ParseUInt(args[1]);
                         if (!(system.Root.GetParameterRef(guid) is StringParameter parameter)) throw new ArgumentException(string.Format("No string parameter 0x{0:X8}.", guid));
-                        if (shell.RequireGobex().DoReadGobexValue(parameter) == null) throw new TimeoutException("The system did not answer.");
+                        parameter.ActualValue = shell.RequireGobex().ReadGobexString(guid) ?? throw new IOException(string.Format("Couldn't read 0x{0:X8}", guid));
                         StringParameterExporter.SerializeStringParameter(parameter, out stream);
                         break;
                     default:

@@ -55,9 +55,9 @@ namespace Obvono.Tests.Seat
                 SerializeBatteryStatistics.DoSerialize(battery, out MemoryStream stream);
                 Assert.Equal(SampleSeatSystem.BatteryStatistics(), stream.ToArray());
 
-                ((StringParameter)host.Shell.System.Root.GetParameterRef(SampleSystem.OwnerName)).ActualValue = "Anna";
+                gobex.Values[SampleSystem.OwnerName] = Encoding.UTF8.GetBytes("Lena Holm\0");
                 host.Run("export string 0x80600006 " + host.PathOf("owner.bin"));
-                Assert.Equal(Encoding.UTF8.GetBytes("Anna\0"), File.ReadAllBytes(host.PathOf("owner.bin")));
+                Assert.Equal(Encoding.UTF8.GetBytes("Lena Holm\0"), File.ReadAllBytes(host.PathOf("owner.bin")));
                 Assert.Contains("No string parameter 0x80600001", host.Run("export string 0x80600001 " + host.PathOf("speed.bin")));
             }
         }
