@@ -307,11 +307,18 @@ namespace Obvono.App
                 var data = new byte[8];
                 shell.RequireGobex().GetMonitorValue(monitor.Guid, data).GetAwaiter().GetResult();
                 MonitorRoot.SetMonitorValue(monitor, data);
-                object value = monitor is EnumMonitorValue enumMonitor
-                    ? enumMonitor.EnumParamTypeRef.EnumDispTypeRef?.FindDisplayNameByEnumType(enumMonitor.ActualValue) ?? enumMonitor.ActualValue.ToString()
-                    : monitor.PatchedActualValue();
-                shell.Output.WriteLine("{0}  0x{1:X8} {2} = {3}", indent, monitor.Guid, leaf.Name, value);
+                shell.Output.WriteLine("{0}  0x{1:X8} {2} = {3}", indent, monitor.Guid, leaf.Name, MonitorText(monitor));
             }
+        }
+
+        /// <summary>
+        /// A monitor's value as shown: an enum by its entry's name, a number patched.
+        /// </summary>
+        internal static object MonitorText(BaseMonitorValue monitor)
+        {
+            return monitor is EnumMonitorValue enumMonitor
+                ? enumMonitor.EnumParamTypeRef.EnumDispTypeRef?.FindDisplayNameByEnumType(enumMonitor.ActualValue) ?? enumMonitor.ActualValue.ToString()
+                : monitor.PatchedActualValue();
         }
     }
 }

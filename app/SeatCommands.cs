@@ -586,7 +586,7 @@ namespace Obvono.App
             }
             foreach (BaseMonitorValue monitor in step.MonitorsReferencesList)
             {
-                output.WriteLine("  monitor 0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, monitor.ActualValue);
+                output.WriteLine("  monitor 0x{0:X8} {1} = {2}", monitor.Guid, monitor.ActLangDisplayName, ParameterCommands.MonitorText(monitor));
             }
         }
 
