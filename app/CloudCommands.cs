@@ -246,11 +246,15 @@ namespace Obvono.App
                 Startup.Event(MessageHandler.StandardisedMessages.ACCESSLEVEL_CHANGED);
             }
 
+            /// <summary>
+            /// The user of the offline store replaces any user signed in online: the cloud requests
+            /// need an online sign-in again.
+            /// </summary>
             public void LoginOffline(int id, string pin)
             {
                 UserDetailsResponse user = Online.GetUserDetailsOffline(new OfflineLogin { Id = id, Pin = pin });
                 bool accepted = user.StatusCode == ResponseStatusCode.GENERAL_SUCCESS;
-                _signedIn &= accepted;
+                _signedIn = false;
                 SetAccessLevels(accepted ? user : new UserDetailsResponse());
                 Accepted(user, "Offline login");
                 Startup.Info("Signed in offline as {0} {1} (user {2}); offline time left {3:d\\d\\ hh\\:mm}.", user.FirstName, user.LastName, user.Id, Online.OfflineTimeCountdown);

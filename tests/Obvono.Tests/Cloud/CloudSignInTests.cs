@@ -46,6 +46,20 @@ namespace Obvono.Tests.Cloud
         }
 
         [Fact]
+        public void OfflineLoginOfAnotherUserReplacesTheUserSignedInOnline()
+        {
+            using (var cloud = new CloudHost())
+            {
+                cloud.Run("login anna.berg dealer-pass 4711");
+                cloud.Run("login tom.lind service-pass");
+                cloud.Run("login offline 5 4711");
+                Assert.Contains("Error: Not signed in to the cloud; use login first.", cloud.Run("user"));
+                Assert.Contains("Error: Not signed in to the cloud; use login first.", cloud.Run("register bench"));
+                Assert.Matches(@"xpaFiles\s+read Visible\s+write Visible", cloud.Run("features 9 xpaFiles"));
+            }
+        }
+
+        [Fact]
         public void UnreachableIdentityServerIsAnInternalFailure()
         {
             using (var host = new TestHost(settings: new NameValueCollection { { "SignInAuthority", "http://127.0.0.1:" + CloudHost.FreePort() } }))
