@@ -64,6 +64,13 @@ namespace Obvono.App
                 return reply;
             }
 
+            // The channel name salts the channel's key.
+            string Channel(string[] args)
+            {
+                string channel = Shell.Arg(args, 1, Full);
+                return Encoding.UTF8.GetByteCount(channel) >= 8 ? channel : throw new ArgumentException("The channel name needs at least 8 bytes: " + channel);
+            }
+
             // The channel is closed when the program ends, so the other side is told.
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => Close();
 
@@ -73,7 +80,7 @@ namespace Obvono.App
                 {
                     case "serve":
                     {
-                        string channel = Shell.Arg(args, 1, Full), secret = args.Length > 2 ? args[2] : null;
+                        string channel = Channel(args), secret = args.Length > 2 ? args[2] : null;
                         SystemModel system = shell.RequireSystem();
                         var gobex = new GobexHandlerRemote(shell.RequireGobex());
                         Close();
@@ -128,7 +135,7 @@ namespace Obvono.App
                     }
                     case "connect":
                     {
-                        string channel = Shell.Arg(args, 1, Full), secret = Shell.Arg(args, 2, Full);
+                        string channel = Channel(args), secret = Shell.Arg(args, 2, Full);
                         Close();
                         fatalError = null;
                         var handler = new MessageHandler(new RemoteClientSettings(shell.Settings.RemoteResponseTimeout));
@@ -217,7 +224,7 @@ namespace Obvono.App
                     int size = int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture);
                     var watch = System.Diagnostics.Stopwatch.StartNew();
                     byte[] reply = call(client, command, command == "CheckSendConnectionSpeed" ? new byte[size] : BitConverter.GetBytes(size));
-                    int bytes = command == "CheckSendConnectionSpeed" ? BitConverter.ToInt32(Answer(reply), 0) : reply.Length;
+                    int bytes = command == "CheckSendConnectionSpeed" ? BitConverter.ToInt32(Answer(reply), 0) : size == 0 ? 0 : Answer(reply).Length;
                     shell.Output.WriteLine("{0} bytes in {1} ms: {2:0} bit/s", bytes, watch.ElapsedMilliseconds, bytes * 8000.0 / Math.Max(watch.ElapsedMilliseconds, 1));
                     break;
                 }
@@ -250,15 +257,11 @@ namespace Obvono.App
                 case "DoWriteGobexValueAsync":
                 {
                     // The value is sent in the parameter's type, which the parameter's current value tells.
-                    byte[] before = call(client, "DoReadGobexValue", Guid(Shell.Arg(args, 0, usage)));
-                    BaseParameter parameter = Parameter(before);
+                    BaseParameter parameter = Parameter(call(client, "DoReadGobexValue", Guid(Shell.Arg(args, 0, usage))));
                     string text = Shell.Arg(args, 1, usage) == null ? null : string.Join(" ", args.Skip(1));
-                    ParameterData old = ProtoHelper.ToProtoBuffer<ParameterData>(before);
-                    ParameterData data = ProtoHelper.ToParameterDataProto(parameter, Value(parameter, text));
-                    data.LogText = new ParameterChangeLog(ActionType.paramChanged, old, data).ToString();
-                    byte[] reply = call(client, command, ProtoHelper.ToByteArray(data));
+                    byte[] reply = call(client, command, ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter, Value(parameter, text))));
                     ShowParameter(shell, reply);
-                    client.ChangeLog.Add(new ParameterChangeLog(ActionType.paramChanged, old, ProtoHelper.ToProtoBuffer<ParameterData>(reply)));
+                    LogChanges(client, ActionType.paramChanged, ProtoHelper.ToProtoBuffer<ParameterData>(reply));
                     break;
                 }
                 case "DoReadGobexBulkValuesAsync":
@@ -275,20 +278,15 @@ namespace Obvono.App
                 {
                     // Each value is sent in its parameter's type, which its current value tells.
                     var bulk = new ParameterBulk();
-                    var old = new List<ParameterData>();
                     for (int i = 0; i + 1 < args.Length || i == 0; i += 2)
                     {
-                        old.Add(ProtoHelper.ToProtoBuffer<ParameterData>(call(client, "DoReadGobexValue", Guid(Shell.Arg(args, i, usage)))));
-                        BaseParameter parameter = Parameter(ProtoHelper.ToByteArray(old[old.Count - 1]));
-                        ParameterData data = ProtoHelper.ToParameterDataProto(parameter, Value(parameter, Shell.Arg(args, i + 1, usage)));
-                        data.LogText = new ParameterChangeLog(ActionType.bulkParamChanged, old[old.Count - 1], data).ToString();
-                        bulk.ParameterData.Add(data);
+                        BaseParameter parameter = Parameter(call(client, "DoReadGobexValue", Guid(Shell.Arg(args, i, usage))));
+                        bulk.ParameterData.Add(ProtoHelper.ToParameterDataProto(parameter, Value(parameter, Shell.Arg(args, i + 1, usage))));
                     }
-                    List<ParameterData> written = ProtoHelper.ToProtoBuffer<ParameterBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterData;
-                    for (int i = 0; i < written.Count; i++)
+                    foreach (ParameterData written in ProtoHelper.ToProtoBuffer<ParameterBulk>(Answer(call(client, command, ProtoHelper.ToByteArray(bulk)))).ParameterData)
                     {
-                        ShowParameter(shell, ProtoHelper.ToByteArray(written[i]));
-                        client.ChangeLog.Add(new ParameterChangeLog(ActionType.bulkParamChanged, old[i], written[i]));
+                        ShowParameter(shell, ProtoHelper.ToByteArray(written));
+                        LogChanges(client, ActionType.bulkParamChanged, written);
                     }
                     break;
                 }
@@ -430,6 +428,15 @@ namespace Obvono.App
                 default:
                     throw new ArgumentException("Unknown remote command " + command + "; commands: " + Calls);
             }
+        }
+
+        /// <summary>
+        /// Records the changes the server names in its reply to a write (LogText, one a line): the
+        /// written parameter and the parameters that changed with it.
+        /// </summary>
+        private static void LogChanges(MessageHandler client, ActionType action, ParameterData written)
+        {
+            client.ChangeLog.AddRange((written.LogText ?? string.Empty).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(line => new ParameterChangeLog(action, line)));
         }
 
         private static byte[] Guid(string text)

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Jalvetia.Obvono.Core.Comm.RemoteAccess;
 using Obvono.App;
@@ -80,6 +81,38 @@ namespace Obvono.Tests.Remote
                     string changes = Run(host, client, "remote changes");
                     Assert.Contains("Parameters changed: Max speed: 60 -> 70", changes);
                     Assert.Contains("Parameter changed: Max speed: 70 -> 75", changes);
+                }
+                finally
+                {
+                    client.Execute("remote close");
+                    host.Run("remote close");
+                }
+            }
+        }
+
+        [Fact]
+        public void EachParameterAWriteChangesIsLoggedOnceWithTheValueWritten()
+        {
+            using (var cloud = new CloudHost())
+            {
+                TestHost host = cloud.Host;
+                host.Run("connect can");
+                host.Run("remote serve remote-test-changes s3cret-key");
+                var client = new Shell(host.Settings, host.Console);
+                host.Run("login anna.berg dealer-pass");
+                try
+                {
+                    Run(host, client, "remote connect remote-test-changes s3cret-key");
+                    Run(host, client, "remote call DoWriteGobexValue 0x80600001 77");
+                    Run(host, client, "remote call DoWriteGobexValue 0x80600002 50");
+
+                    string changes = Run(host, client, "remote changes");
+                    string trace = File.ReadAllText(host.PathOf("logs/trace.log"));
+                    foreach (string change in new[] { "Parameter changed: Max speed: 60 -> 75", "Parameter changed: Speed limit: 80 -> 50", "Parameter changed: Max speed: 75 -> 50" })
+                    {
+                        Assert.Contains(change, changes);
+                        Assert.Single(Regex.Matches(trace, change));
+                    }
                 }
                 finally
                 {

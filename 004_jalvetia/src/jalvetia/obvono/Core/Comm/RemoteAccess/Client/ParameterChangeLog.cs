@@ -17,6 +17,19 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
       NewValue = Value(after);
     }
 
+    /// <summary>
+    /// A change as the server logs it and names it in its reply to a write (this class's text).
+    /// </summary>
+    public ParameterChangeLog(ActionType action, string logText) {
+      Action = action;
+      Timestamp = DateTime.Now;
+      string[] change = logText.Substring(ChangeLogHelper.GetActionName(action).Length + 2).Split(new[] { ": " }, 2, StringSplitOptions.None);
+      string[] values = change[1].Split(new[] { " -> " }, 2, StringSplitOptions.None);
+      Parameter = change[0];
+      OldValue = values[0];
+      NewValue = values[1];
+    }
+
     public ActionType Action { get; }
 
     public override string ToString() {

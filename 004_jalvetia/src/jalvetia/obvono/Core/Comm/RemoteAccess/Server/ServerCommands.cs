@@ -167,14 +167,20 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             return Named(parameter);
         }
 
+        /// <summary>
+        /// Replies with the parameter's value (ParameterData) and the changes of the write, one a
+        /// line, in LogText.
+        /// </summary>
         public byte[] DoWriteGobexValue(byte[] body)
         {
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
-            foreach (BaseParameter changed in SetValue(data))
+            List<Tuple<BaseParameter, ParameterData>> changes = SetValues(new[] { data }, ActionType.paramChanged);
+            foreach (Tuple<BaseParameter, ParameterData> changed in changes)
             {
-                _gobexHandler.DoWriteGobexValue(changed, data.LogText);
+                _gobexHandler.DoWriteGobexValue(changed.Item1, changed.Item2.LogText);
             }
-            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(Parameter(data)));
+            BaseParameter parameter = Parameter(data);
+            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter, parameter.ActualValue, 0, string.Join("\n", changes.Select(changed => changed.Item2.LogText))));
         }
 
         public byte[] DoReadGobexValueAsync(byte[] body)
@@ -186,14 +192,20 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             return Named(parameter);
         }
 
+        /// <summary>
+        /// Replies with the parameter's value (ParameterData) and the changes of the write, one a
+        /// line, in LogText.
+        /// </summary>
         public byte[] DoWriteGobexValueAsync(byte[] body)
         {
             ParameterData data = ProtoHelper.ToProtoBuffer<ParameterData>(body);
-            foreach (BaseParameter changed in SetValue(data))
+            List<Tuple<BaseParameter, ParameterData>> changes = SetValues(new[] { data }, ActionType.paramChanged);
+            foreach (Tuple<BaseParameter, ParameterData> changed in changes)
             {
-                _gobexHandler.DoWriteGobexValueAsync(changed, data.LogText).GetAwaiter().GetResult();
+                _gobexHandler.DoWriteGobexValueAsync(changed.Item1, changed.Item2.LogText).GetAwaiter().GetResult();
             }
-            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(Parameter(data)));
+            BaseParameter parameter = Parameter(data);
+            return ProtoHelper.ToByteArray(ProtoHelper.ToParameterDataProto(parameter, parameter.ActualValue, 0, string.Join("\n", changes.Select(changed => changed.Item2.LogText))));
         }
 
         /// <summary>
@@ -237,12 +249,17 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             return Bulk(parameters);
         }
 
+        /// <summary>
+        /// Replies with the value (ParameterBulk) of each parameter the values changed, its change
+        /// in LogText.
+        /// </summary>
         public async Task<byte[]> DoWriteGobexBulkValuesAsync(byte[] body, string correlationId)
         {
-            List<ParameterData> values = ProtoHelper.ToProtoBuffer<ParameterBulk>(body).ParameterData;
-            List<Tuple<BaseParameter, string>> parameters = values.SelectMany(data => SetValue(data).Select(changed => Tuple.Create(changed, data.LogText))).ToList();
-            await _gobexHandler.DoWriteGobexBulkValuesAsync(parameters, ProgressOf(correlationId));
-            return Bulk(values.Select(Parameter));
+            List<Tuple<BaseParameter, ParameterData>> changes = SetValues(ProtoHelper.ToProtoBuffer<ParameterBulk>(body).ParameterData, ActionType.bulkParamChanged);
+            await _gobexHandler.DoWriteGobexBulkValuesAsync(changes.Select(changed => Tuple.Create(changed.Item1, changed.Item2.LogText)).ToList(), ProgressOf(correlationId));
+            var reply = new ParameterBulk();
+            reply.ParameterData.AddRange(changes.Select(changed => changed.Item2));
+            return ProtoHelper.ToByteArray(reply);
         }
 
         public async Task<byte[]> WriteFileAsync(byte[] body, string correlationId)
@@ -422,10 +439,10 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         /// <summary>
         /// Gives the parameter of the data the data's value, which must be of the parameter's type, by
         /// the rules of set (ParameterChangeHandler: access level, range, step, the dependent
-        /// parameters); returns the changed parameters as the device takes them, without the
-        /// patching's shift.
+        /// parameters); adds each parameter that changed, and is not in before yet, with its value
+        /// before the change (the model's value, with the patching's shift).
         /// </summary>
-        private List<BaseParameter> SetValue(ParameterData data)
+        private void SetValue(ParameterData data, List<KeyValuePair<BaseParameter, object>> before)
         {
             BaseParameter parameter = Parameter(data);
             BaseParameter value = ProtoHelper.ToBaseParameter(data, out _);
@@ -435,7 +452,29 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
             }
             // a text's base value holds its bytes
             object typed = value is StringParameter text ? text.ActualValue : value.ActualValue;
-            return ParameterChangeHandler.SetValue(parameter, typed, _model, out _).Select(ParameterPatching.GetUnpatchedParameter).ToList();
+            Dictionary<BaseParameter, object> values = _model.ParameterReferences.Where(known => known != null).Distinct().ToDictionary(known => known, known => known.ActualValue);
+            foreach (BaseParameter changed in ParameterChangeHandler.SetValue(parameter, typed, _model, out _))
+            {
+                if (before.All(known => known.Key != changed)) before.Add(new KeyValuePair<BaseParameter, object>(changed, values[changed]));
+            }
+        }
+
+        /// <summary>
+        /// Sets the values in turn (SetValue); returns each parameter that changed once: as the
+        /// device takes it (without the patching's shift) and its value (ParameterData) with its
+        /// change as the client's change log shows it (its name, the value before and the value
+        /// set) in LogText.
+        /// </summary>
+        private List<Tuple<BaseParameter, ParameterData>> SetValues(IEnumerable<ParameterData> values, ActionType action)
+        {
+            var before = new List<KeyValuePair<BaseParameter, object>>();
+            foreach (ParameterData data in values)
+            {
+                SetValue(data, before);
+            }
+            return before.Select(changed => Tuple.Create(ParameterPatching.GetUnpatchedParameter(changed.Key), ProtoHelper.ToParameterDataProto(changed.Key, changed.Key.ActualValue, 0,
+                new Client.ParameterChangeLog(action, ProtoHelper.ToParameterDataProto(changed.Key, changed.Value, 0, Client.ChangeLogHelper.GetParameterName(changed.Key, null)),
+                    ProtoHelper.ToParameterDataProto(changed.Key)).ToString()))).ToList();
         }
 
         /// <summary>
