@@ -76,7 +76,8 @@ namespace Obvono.Tests.Remote
                     Assert.Contains("/no-such-dir: False", Run(host, client, "remote call RemoveDirectory /no-such-dir"));
 
                     Assert.Contains("0x80600006 = \"Anna Berg\"", Run(host, client, "remote call DoWriteGobexValue 0x80600006 Anna Berg"));
-                    Run(host, client, "remote call DoWriteGobexBulkValuesAsync 0x80600001 70");
+                    Assert.Contains("0x80600006 = \"Bo\"", Run(host, client, "remote call DoWriteGobexBulkValuesAsync 0x80600001 70 0x80600006 Bo"));
+                    Assert.Contains("0x80600006 = \"Bo\"", host.Run("gobex string 0x80600006"));
                     Run(host, client, "remote call DoWriteGobexValue 0x80600001 75");
                     string changes = Run(host, client, "remote changes");
                     Assert.Contains("Parameters changed: Max speed: 60 -> 70", changes);

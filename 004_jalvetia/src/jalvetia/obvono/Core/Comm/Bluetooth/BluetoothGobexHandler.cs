@@ -111,12 +111,16 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         }
 
         /// <summary>
-        /// Writes the pending values of the parameters.
+        /// Writes the pending values of the parameters; a text goes on its own, with its closing zero.
         /// </summary>
         public Task DoWriteGobexBulkValuesAsync(List<BaseParameter> baseParameters, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
         {
-            Dictionary<uint, uint> values = baseParameters.ToDictionary(parameter => parameter.Guid, parameter => parameter.PendingWriteValueAsUInt());
-            return Task.Run(() => _communication.WriteGobexValues(values, progress, completed));
+            Dictionary<uint, uint> values = baseParameters.Where(parameter => !(parameter is StringParameter)).ToDictionary(parameter => parameter.Guid, parameter => parameter.PendingWriteValueAsUInt());
+            return Task.Run(() =>
+            {
+                if (baseParameters.OfType<StringParameter>().All(Write)) _communication.WriteGobexValues(values, progress, completed);
+                else completed?.Invoke(this, new RunWorkerCompletedEventArgs(false, null, false));
+            });
         }
 
         /// <summary>

@@ -517,9 +517,12 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             Task.Run(() => completed?.Invoke(this, GetGobexValues(baseParameters.Select(parameter => parameter.Guid).ToList(), progress)));
         }
 
+        /// <summary>
+        /// Writes the 4-byte values; a text goes with its closing zero.
+        /// </summary>
         public Task DoWriteGobexBulkValuesAsync(List<BaseParameter> baseParameters, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
         {
-            return Task.Run(() => WriteGobexValues(baseParameters.ToDictionary(parameter => parameter.Guid, parameter => BitConverter.ToUInt32(parameter.GetValueBytes(), 0)), progress, completed));
+            return Task.Run(() => Run(() => baseParameters.All(parameter => WriteValue(parameter, parameter is StringParameter ? null : BitConverter.GetBytes(BitConverter.ToUInt32(parameter.GetValueBytes(), 0)))), completed, progress));
         }
 
         public void DoLoadAllGobexValues(ModelRoot dataModel, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
