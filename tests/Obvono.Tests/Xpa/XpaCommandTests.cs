@@ -81,6 +81,24 @@ namespace Obvono.Tests.Xpa
         }
 
         [Fact]
+        public void CloneOverBluetoothWritesTheFilesValues()
+        {
+            using (var cloud = new CloudHost())
+            {
+                TestHost host = cloud.Host;
+                host.Run("login anna.berg dealer-pass");
+                host.Run("connect can");
+                host.Run("xpa save " + host.PathOf("a.xpa"));
+                host.Run("disconnect");
+                host.Run("connect bt");
+                host.Run("bt set 0x80600001 70");
+
+                Assert.Contains("7 values written to the system", host.Run("clone " + host.PathOf("a.xpa")));
+                Assert.Contains("0x80600001 Max speed = 60", host.Run("bt get 0x80600001"));
+            }
+        }
+
+        [Fact]
         public void PhotoAlbumRoundTrip()
         {
             using (var host = new TestHost())

@@ -140,9 +140,14 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                 ? (Dictionary<uint, byte[]>)result : null;
         }
 
+        /// <summary>
+        /// completed gets whether every batch was answered (false when the worker timed out or was
+        /// stopped), as the CAN bulk write reports, or the worker's error.
+        /// </summary>
         public void WriteGobexValues(Dictionary<uint, uint> values, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
         {
-            Run(new BackgroundBthBulkWrite(values, Stream()), progress, completed, out _);
+            var worker = new BackgroundBthBulkWrite(values, Stream());
+            Run(worker, progress, (sender, e) => completed?.Invoke(sender, new RunWorkerCompletedEventArgs(e.Error == null && !e.Cancelled && !worker.CancellationPending, e.Error, false)), out _);
         }
 
         public bool ReadMonitorParamsBulk(List<KeyValueObject> monitors)
