@@ -77,6 +77,11 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                     if (!CancellationPending)
                         CloseFile(fileHandle);
                 }
+                else
+                {
+                    // A handle of 0 is treated as failure to open, as the read worker does.
+                    e.Cancel = true;
+                }
             }
         }
 
