@@ -6,8 +6,6 @@ using System.Linq;
 using Jalvetia.Obvono.Branding.Logic.AccessLevel;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
-using Jalvetia.Obvono.Core.Logic;
-using Jalvetia.obvono.Core.Utilities;
 using Jalvetia.Obvono.Core.Utilities;
 
 namespace Obvono.App
@@ -51,7 +49,7 @@ namespace Obvono.App
                     break;
                 case "set":
                     BaseParameter parameter = Parameter(model, Shell.Arg(args, 1, Usage));
-                    List<BaseParameter> changed = ParameterChangeHandler.SetValue(parameter, Value(parameter, Shell.Arg(args, 2, Usage)), model, out List<string> deviations);
+                    List<BaseParameter> changed = ParameterCommands.Set(shell.RequireSystem(), parameter, Shell.Arg(args, 2, Usage), out List<string> deviations);
                     changed.ForEach(written => ParameterCommands.Write(shell, written));
                     changed.ForEach(written => Print(shell, written));
                     deviations.ForEach(deviation => Startup.Info("{0}", deviation));
@@ -143,24 +141,6 @@ namespace Obvono.App
         private static BaseParameter Parameter(ModelRoot model, string guid)
         {
             return model.GetParameterRef(Numbers.ParseUInt(guid)) as BaseParameter ?? throw new ArgumentException("No parameter " + guid);
-        }
-
-        /// <summary>
-        /// The typed text as a value of the parameter's own value type (ParameterChangeHandler).
-        /// </summary>
-        private static object Value(BaseParameter parameter, string value)
-        {
-            switch (parameter)
-            {
-                case Int32Parameter _:
-                    return ParamHelper.ConvertToNumber<int>(value, parameter);
-                case Float32Parameter _:
-                    return ParamHelper.ConvertToNumber<float>(value, parameter);
-                case EnumParameter _:
-                    return Numbers.ParseUInt(value);
-                default:
-                    return value;
-            }
         }
 
         /// <summary>

@@ -212,7 +212,7 @@ namespace Obvono.App
         /// returns the parameters that changed. A text that is no number (or entry) or out of the
         /// range is refused with the parameter's range (or entries) and the parameters limiting it.
         /// </summary>
-        private static List<BaseParameter> Set(SystemModel system, BaseParameter parameter, string text, out List<string> deviations)
+        internal static List<BaseParameter> Set(SystemModel system, BaseParameter parameter, string text, out List<string> deviations)
         {
             object value = text;
             try
