@@ -59,8 +59,11 @@ namespace Obvono.App
                     return;
                 }
                 if (args[0] != "set") throw new ArgumentException("Usage: " + seatUsage);
-                int number = int.Parse(Shell.Arg(args, 1, seatUsage), CultureInfo.InvariantCulture);
-                if (number < 1 || number > config.restrictions.Count) throw new ArgumentException(string.Format("No restriction {0}; the configuration has {1}.", number, config.restrictions.Count));
+                string restrictionNumber = Shell.Arg(args, 1, seatUsage);
+                if (!int.TryParse(restrictionNumber, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int number) || number < 1 || number > config.restrictions.Count)
+                {
+                    throw new ArgumentException(string.Format("No restriction {0}; the configuration has {1}.", restrictionNumber, config.restrictions.Count));
+                }
                 Restriction restriction = config.restrictions[number - 1];
                 Set(config, restriction, Shell.Arg(args, 2, seatUsage), Shell.Arg(args, 3, seatUsage));
                 WriteSeatConfig(shell.RequireGobex(), config);
@@ -498,7 +501,7 @@ namespace Obvono.App
             bool isNumber = uint.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out uint number);
             if (!isNumber && target.EnumParamTypeRef == null) throw Refused(setting, 0, uint.MaxValue, value);
             if (!isNumber) SelectEntry(setting, target, value);
-            else if (target.EnumParamTypeRef != null && !target.EnumParamTypeRef.EnumDispTypeRef.HasEnumType(number)) throw new ArgumentException(string.Format("The type holds no value {0}.", number));
+            else if (target.EnumParamTypeRef != null && !target.EnumParamTypeRef.EnumDispTypeRef.HasEnumType(number)) throw new ArgumentException(string.Format("{0}: the type holds no value {1} [{2}].", setting, number, string.Join(", ", target.EnumParamTypeRef.EnumDispTypeRef.DisplayNames)));
             else target.ActualValue = number;
         }
 

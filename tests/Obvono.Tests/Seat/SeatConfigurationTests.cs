@@ -80,7 +80,7 @@ namespace Obvono.Tests.Seat
                 Assert.Equal(3u, written.restrictions[1].actuatorRestriction.actuatorId);
                 gobex.Written.Clear();
                 Assert.Contains("'7 levels' is no entry of the type", host.Run("seat set 1 chairdrivelimit \"7 levels\""));
-                Assert.Contains("The type holds no value 9", host.Run("seat set 1 indication 9"));
+                Assert.Contains("indication: the type holds no value 9 [", host.Run("seat set 1 indication 9"));
                 Assert.Contains("functionrestriction takes a number 0 .. 4294967295; Blocked is none.", host.Run("seat set 1 functionrestriction Blocked"));
                 Assert.Contains("No seat function 7", host.Run("seat set 1 function 7"));
                 Assert.Empty(gobex.Written);
