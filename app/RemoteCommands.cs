@@ -214,7 +214,11 @@ namespace Obvono.App
                 case "ServerDelay":
                 {
                     var watch = System.Diagnostics.Stopwatch.StartNew();
-                    call(client, command, BitConverter.GetBytes(int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture)));
+                    // the server answers with the body; a request that timed out on a live link gets no bytes
+                    if (call(client, command, BitConverter.GetBytes(int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture))).Length == 0)
+                    {
+                        throw new TimeoutException(string.Format("The server did not answer in time (no answer after {0} ms).", watch.ElapsedMilliseconds));
+                    }
                     shell.Output.WriteLine("Answered after {0} ms", watch.ElapsedMilliseconds);
                     break;
                 }
