@@ -101,6 +101,28 @@ namespace Obvono.Tests.Bluetooth
         }
 
         [Fact]
+        public void ABulkWriteCompletesTrueWhenAnsweredAndFalseWhenStopped()
+        {
+            using (var bench = new Bench())
+            {
+                var outcomes = new List<object>();
+                var values = new Dictionary<uint, uint> { [SampleSystem.MaxSpeed] = 70 };
+                for (int i = 0; i < 20; i++)
+                {
+                    bench.Communication.WriteGobexValues(values, null, (sender, e) => { lock (outcomes) outcomes.Add(e.Result); });
+                }
+                bench.Communication.WriteGobexValues(values, (sender, e) => bench.Communication.StopAsyncWorker(sender), (sender, e) => { lock (outcomes) outcomes.Add(e.Result); });
+                Thread.Sleep(200);
+
+                lock (outcomes)
+                {
+                    Assert.Equal(21, outcomes.Count);
+                    Assert.Single(outcomes, outcome => false.Equals(outcome));
+                }
+            }
+        }
+
+        [Fact]
         public void AWorkerWithoutReplyIsCancelledAfterItsTimeout()
         {
             var silent = new TcpListener(IPAddress.Loopback, 0);

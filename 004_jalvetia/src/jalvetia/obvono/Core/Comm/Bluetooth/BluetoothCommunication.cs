@@ -147,7 +147,10 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         public void WriteGobexValues(Dictionary<uint, uint> values, ProgressChangedEventHandler progress, RunWorkerCompletedEventHandler completed)
         {
             var worker = new BackgroundBthBulkWrite(values, Stream());
-            Run(worker, progress, (sender, e) => completed?.Invoke(sender, new RunWorkerCompletedEventArgs(e.Error == null && !e.Cancelled && !worker.CancellationPending, e.Error, false)), out _);
+            // Taken before Run's own handler releases Run, which then disposes (cancels) the worker.
+            bool stopped = false;
+            worker.RunWorkerCompleted += (sender, e) => stopped = worker.CancellationPending;
+            Run(worker, progress, (sender, e) => completed?.Invoke(sender, new RunWorkerCompletedEventArgs(e.Error == null && !e.Cancelled && !stopped, e.Error, false)), out _);
         }
 
         public bool ReadMonitorParamsBulk(List<KeyValueObject> monitors)
