@@ -302,7 +302,8 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
         _quality = null;
         _keepAliveTimer = new Timer(state => KeepAlive(), null, KeepAlivePeriod, Timeout.Infinite);
       }
-      else {
+      // The wrong-key message closes the channel itself; a second close at the same time throws.
+      else if (error != ConnectError.WrongChannelOrKey) {
         CloseChannel();
       }
       return error;
