@@ -558,8 +558,9 @@ namespace GalviTix.CanOpen
                     restLen -= blkCnt;
                 } while(restLen>0);
 
-                //poll the status: transition from "Ready" to "Finished"
-                if (!PollWaitForStatusChange(FiletransferStatus.Ready, FiletransferStatus.Finished, PollIntervalMs, MinSdoCycleCount))
+                //wait for the status "Finished"
+                FiletransferStatus[] stf = { FiletransferStatus.Error, FiletransferStatus.BadHandle };
+                if (!waitForStatus(FiletransferStatus.Finished, stf, PollIntervalMs, MinSdoCycleCount))
                     return false;
 
             }
