@@ -41,7 +41,7 @@ namespace GalviTix.CanOpen
             // Keeps the wait handle so the native stack can signal job updates on it until
             // StopCanOpenStack releases it.
             _jobsUpdateSafeHand = jobsUpdateWait.SafeWaitHandle;
-            _jobsUpdateRefCtd = true;
+            _jobsUpdateRefCtd = false;
             // DangerousAddRef stops the handle from being closed or recycled while native code
             // holds the raw value; the matching DangerousRelease is in StopCanOpenStack.
             _jobsUpdateSafeHand.DangerousAddRef(ref _jobsUpdateRefCtd);
