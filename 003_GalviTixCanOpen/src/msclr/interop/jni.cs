@@ -88,9 +88,12 @@ namespace msclr.interop
 		//      Free any allocated memory.
 		private void _dispose()
 		{
-			// Disposing twice frees _ip twice, because it is not set back to zero.
+			// _ip is set back to zero after freeing, so disposing twice frees it only once.
 			if (_ip != IntPtr.Zero)
+			{
 				Marshal.FreeHGlobal(_ip);
+				_ip = IntPtr.Zero;
+			}
 		}
 
 		// Summary:
