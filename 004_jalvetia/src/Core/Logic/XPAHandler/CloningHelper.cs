@@ -352,6 +352,7 @@ namespace Core.Logic.XPAHandler
         {
             var currentParam = sourceParam.AsType<Int32Parameter>();
             var target = targetParam.AsType<Int32Parameter>();
+            var sourceUnit = currentParam.Int32ParamTypeRef.Unit;
 
             if (target != null)
             {
@@ -366,7 +367,7 @@ namespace Core.Logic.XPAHandler
             currentParam.ActualValue = originalValue;
             // The unit is compared with the target's unit; a unit mismatch rejects the clone
             // instead of converting the value.
-            if (currentParam.Int32ParamTypeRef.Unit != parameterData.AsType<Int32Parameter>().Int32ParamTypeRef.Unit)
+            if (sourceUnit != parameterData.AsType<Int32Parameter>().Int32ParamTypeRef.Unit)
             {
                 CloningLogger.AddLogEntry(parameterData, "indifferent Unit");
                 error = true;
@@ -430,6 +431,7 @@ namespace Core.Logic.XPAHandler
             BaseParameter sourceParam, BaseParameter targetParam)
         {
             var currentParam = sourceParam.AsType<Float32Parameter>();
+            var sourceUnit = currentParam.Float32ParamTypeRef.Unit;
             currentParam.Float32ParamTypeRef = targetParam.AsType<Float32Parameter>().Float32ParamTypeRef;
             var target = (Float32Parameter) targetParam;
 
@@ -440,7 +442,7 @@ namespace Core.Logic.XPAHandler
                 : (_includeNonClonable ? currentParam.ActualValue : target.ActualValue);
 
             currentParam.ActualValue = originalValue;
-            if (currentParam.Float32ParamTypeRef.Unit != baseParameter.AsType<Float32Parameter>().Float32ParamTypeRef.Unit)
+            if (sourceUnit != baseParameter.AsType<Float32Parameter>().Float32ParamTypeRef.Unit)
             {
                 CloningLogger.AddLogEntry(baseParameter, "indifferent Unit");
                 error = true;
