@@ -338,7 +338,7 @@ namespace Core.Logic.XPAHandler.Logic
             }
 
             //Parameter Values
-            var parameterValueDataBlock = CreateParameterValueDataBlock();
+            var parameterValueDataBlock = _parameterValueDataContainer != null ? CreateParameterValueDataBlock() : null;
             if (parameterValueDataBlock != null)
             {
                 xpaProvider.AddDataBlock(parameterValueDataBlock);
@@ -444,6 +444,7 @@ namespace Core.Logic.XPAHandler.Logic
                 // it carries.
                 _defaultTextData = FilePreloadContentProvider.GetGuidTextData(xpaProvider.GuidTextList.First().Data, true);
                 _additionalTextData = new Dictionary<ELanguage, Dictionary<uint, string>>();
+                _activeTextData = null;
                 // Starts at 0, so the default block is also added as a language entry; an empty
                 // block is registered with its language but not parsed.
                 for (int i = 0; i < xpaProvider.GuidTextList.Count; i++)
@@ -489,6 +490,7 @@ namespace Core.Logic.XPAHandler.Logic
                 var data = xpaProvider.HelpTextList[0].Data;
                 _defaultHelpData = FilePreloadContentProvider.GetHelptextData(data, true);
                 _additionalHelpData = new Dictionary<ELanguage, Dictionary<uint, string>>();
+                _activeHelpData = null;
                 for (int i = 1; i < xpaProvider.HelpTextList.Count; i++)
                 {
                     var act = xpaProvider.HelpTextList[i].Data;
