@@ -53,20 +53,21 @@ namespace X1FlashWriterLib.Core.FwConfig
         {
           absolutePath = fileName;
         }
-        else if (Directory.Exists(firmware.Path))
+        else if (Directory.Exists(firmware.Path) || Directory.Exists(fileName))
         {
+          var directory = Directory.Exists(firmware.Path) ? firmware.Path : fileName;
           var searchPattern = firmware.Filter;
           if (startManager)
           {
             if (searchPattern == null)
               searchPattern = "*StartManager*.xfw";
-            absolutePath = GetNewestFile(firmware.Path, searchPattern);
+            absolutePath = GetNewestFile(directory, searchPattern);
           }
           else
           {
             if (searchPattern == null)
               searchPattern = "*App*.xfw";
-            absolutePath = GetNewestFile(firmware.Path, searchPattern);
+            absolutePath = GetNewestFile(directory, searchPattern);
           }
         }
         else
