@@ -202,9 +202,10 @@ namespace X1FlashWriterLib.Core
       if ((DataBlocks.Count <= 2 || DataBlocks[2].GetTag() != 59492U) &&
           (DataBlocks.Count <= 4 || DataBlocks[4].GetTag() != 59492U))
         return null;
-      if (BitConverter.ToUInt32(DataBlocks[1].RawData, magicNumerOffset) != 1515891285U)
+      int index = DataBlocks.Count > 2 && DataBlocks[2].GetTag() == 59492U ? 1 : 3;
+      if (BitConverter.ToUInt32(DataBlocks[index].RawData, magicNumerOffset) != 1515891285U)
         throw new Exception("Magic number of software descriptor is invalid!");
-      return DataBlocks[1];
+      return DataBlocks[index];
     }
 
     private DataBlock GetResDataBlock()
