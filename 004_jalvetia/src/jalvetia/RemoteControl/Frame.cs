@@ -51,8 +51,8 @@ namespace Jalvetia.RemoteControl
             get
             {
                 // Times alternate between pairs joined by "," and pairs separated by ";":
-                // 9000,4500;560,560 for four values; an empty list throws here.
-                string str = Times[0].ToString();
+                // 9000,4500;560,560 for four values; an empty list gives null.
+                string str = Times.Count > 0 ? Times[0].ToString() : "";
                 for (int i = 1; i < Times.Count; i++)
                 {
                     str += (i % 2 == 1) ? "," : ";";
