@@ -71,6 +71,7 @@ namespace Jalvetia.RemoteControl
             {
                 Function function = (Function)Xml.Read(path, GetType());
                 Label = function.Label;
+                Repetition = function.Repetition;
                 Codes.Clear();
                 foreach (Code code in function.Codes)
                 {
