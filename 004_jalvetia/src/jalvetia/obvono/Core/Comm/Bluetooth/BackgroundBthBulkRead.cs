@@ -45,7 +45,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
         }
 
         public BackgroundBthBulkRead(List<BaseParameter> parameters, IObvonoStream bluetoothStream)
-            : this(parameters, bluetoothStream as ObvonoStream<Stream>)
+            : this(parameters, bluetoothStream, bluetoothStream)
         {
         }
 
