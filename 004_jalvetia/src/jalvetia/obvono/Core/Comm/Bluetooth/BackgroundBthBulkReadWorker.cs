@@ -124,9 +124,9 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                         : pulse.gobexbulk.guidlist.Count - i;
 
                     // When the last id of a batch is dev_t or dev_id, it is held back to start the
-                    // next batch, so such an id is never at the end of a request. If a batch held
-                    // only that id, req would become 0 and the loop would not advance.
-                    if (MonitorUtilities.GuidInMonitorValueStreamIsDevtOrDevId(pulse.gobexbulk.guidlist[i + req - 1]))
+                    // next batch, so such an id ends a request only when it is alone in it. A batch
+                    // holding only that id is sent as it is, so the loop always advances.
+                    if (req > 1 && MonitorUtilities.GuidInMonitorValueStreamIsDevtOrDevId(pulse.gobexbulk.guidlist[i + req - 1]))
                         --req;
 
                     subReq.gobexbulk.guidlist.AddRange(pulse.gobexbulk.guidlist.GetRange(i, req));
