@@ -248,6 +248,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                 }
             };
 
+            _buffer = null;
             ActionFileReadResponse = CallbackReadFile;
 
             if (SendProtoCommand(filepayload) && !CancellationPending)
@@ -270,8 +271,8 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                 }
             }
 
-            // _buffer is only replaced when a reply carries sector data, so a reply without data
-            // returns the previous chunk again.
+            // _buffer is cleared before each request and only set when a reply carries sector data,
+            // so a reply without data returns null.
             return _buffer;
         }
 
