@@ -76,6 +76,8 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                     // device error, since the callback calls CancelAsync.
                     if (!CancellationPending)
                         CloseFile(fileHandle);
+                    // A chunk the device did not confirm fails the write.
+                    e.Cancel = !success;
                 }
                 else
                 {
@@ -123,9 +125,9 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                 ReadBthMessages(null, "WriteFile");
             }
  
-            // Counts as success whenever no cancel is pending, even when no reply matched the
-            // handle; the callback's assignment of true adds nothing.
-            ret = !CancellationPending;
+            // Counts as success only when the callback matched the reply to the handle and no
+            // cancel is pending.
+            ret = ret && !CancellationPending;
 
             if (ActionFileWriteResponse != null)
             {
