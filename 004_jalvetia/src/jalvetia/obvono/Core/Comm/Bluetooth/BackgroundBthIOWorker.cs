@@ -122,6 +122,7 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
             finally
             {
                 if (!(sender is Timer)) ObvonoLogger.Log.Warn("Timer is null!");
+                Interlocked.CompareExchange(ref TimeoutTimer, null, sender as Timer);
                 (sender as Timer)?.Dispose();
             }
         }
