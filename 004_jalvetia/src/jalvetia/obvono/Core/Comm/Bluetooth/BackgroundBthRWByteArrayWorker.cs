@@ -146,9 +146,9 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                     ActionGobexbinRec = null;
                 }
             }
-            // This overwrites the earlier Cancel of a failed send with the current cancellation
-            // state.
-            doWorkEventArgs.Cancel = CancellationPending;
+            // The earlier Cancel of a failed send is kept and combined with the current
+            // cancellation state.
+            doWorkEventArgs.Cancel = doWorkEventArgs.Cancel || CancellationPending;
             if (DataBytes == null)
             {
                 // A read with no data returns an empty array, so the result is never null.
@@ -183,15 +183,14 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
 
                 try
                 {
-                    SendProtoCommand(protoCommand);
+                    success = SendProtoCommand(protoCommand);
                 }
                 catch (IOException ex)
                 {
                     ObvonoLogger.Log.Error(ex, $"Can not write value to device! Guid: {guid}");
                 }
-                // Success is reported even when the send throws or returns false, so a write
-                // proceeds to the wait loop regardless.
-                success = true;
+                // Success follows the result of the send, so a failed write does not
+                // proceed to the wait loop.
             }
             return success;
         }
