@@ -214,8 +214,11 @@ namespace Obvono.App
                 case "ServerDelay":
                 {
                     var watch = System.Diagnostics.Stopwatch.StartNew();
-                    // the server answers with the body; a request that timed out on a live link gets no bytes
-                    if (call(client, command, BitConverter.GetBytes(int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture))).Length == 0)
+                    try
+                    {
+                        call(client, command, BitConverter.GetBytes(int.Parse(Shell.Arg(args, 0, usage), CultureInfo.InvariantCulture)));
+                    }
+                    catch (TimeoutException)
                     {
                         throw new TimeoutException(string.Format("The server did not answer in time (no answer after {0} ms).", watch.ElapsedMilliseconds));
                     }

@@ -232,24 +232,25 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
 
       // if the problem is in communication, not in the slow response of remote execution, PINGs will be dropped too
       bool pingOk = false;
+      bool pinged = false;
       if (!caller.Equals(MessageTypes.Ping) && !caller.Equals(MessageTypes.PingTs)) {
+        pinged = true;
         for (int i = 1; !pingOk && i <= 5; i++) {
           ObvonoLogger.Log.Trace($"Check if connection is broken: {i}");
-          pingOk = SendMessage(Encoding.UTF8.GetBytes(PingMessage), out _, null, PingMessage, 5000);
+          pingOk = SendMessageAndReceiveResponse(Encoding.UTF8.GetBytes(PingMessage), out _, out _, out _, null, PingMessage, 5000);
         }
       }
-      // The lost-connection error is raised only from the ping call itself, so the outer caller
-      // just gets false.
-      if (!pingOk && !_disconnectedByServer && caller.Equals(PingMessage)) { // final verification
+      // The lost-connection error is raised once, after all verification pings failed or when the
+      // ping call itself timed out.
+      if (!pingOk && !_disconnectedByServer && (pinged || caller.Equals(PingMessage))) { // final verification
         ObvonoLogger.Log.Trace($"Connection closed by user - {_disconnectedByUser}");
         if (!_disconnectedByUser) {
           CommunicationFatalError?.Invoke(this, "Msg_Connection_Lost");
         }
       }
       responseBytes = Array.Empty<byte>();
-      // Returns true when the link is alive even though this request timed out, with an empty
-      // response.
-      return pingOk;
+      // A timed-out request returns false with an empty response, even when the link is alive.
+      return false;
     }
 
     /// <summary>
