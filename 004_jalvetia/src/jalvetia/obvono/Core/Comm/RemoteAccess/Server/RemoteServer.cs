@@ -485,7 +485,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         {
             try
             {
-                lock (_processLock)
+                lock (_processOutLock)
                 {
                     var correlationId = Guid.NewGuid().ToString();
 
@@ -663,8 +663,6 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
                 {
                     CheckHeartBeat();
                 }
-
-                Thread.CurrentThread.Abort();
             }
         }
 
@@ -672,7 +670,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Server
         {
             if (_lastProgress > args.Progress || _lastProgress + 10 <= args.Progress)
             {
-                lock (_channel)
+                lock (_processOutLock)
                 {
                     _lastProgress = args.Progress;
 
