@@ -19,6 +19,7 @@ namespace Jalvetia.Obvono.Core.DataModel
         /// </summary>
         public ByteArrayParameter(ByteArrayParameter oldParam) : base(oldParam)
         {
+            ParameterType = oldParam.ParameterType;
             ActualValue = new byte[oldParam.ActualValue.Length];
             Buffer.BlockCopy(oldParam.ActualValue, 0, ActualValue, 0, ActualValue.Length);
 
@@ -66,11 +67,11 @@ namespace Jalvetia.Obvono.Core.DataModel
         public override void GetValues(BaseParameter param)
         {
             // The cast throws InvalidCastException for any other parameter type. A null
-            // PendingWriteValue on the source throws in Select. ConnectValue is copied from the
+            // PendingWriteValue on the source is taken over as null. ConnectValue is copied from the
             // source's ActualValue, so the copy is not modified after this call.
             var infoParam = (ByteArrayParameter)param;
             ActualValue = infoParam.ActualValue.Select(b => b).ToArray();
-            PendingWriteValue = infoParam.PendingWriteValue.Select(b => b).ToArray();
+            PendingWriteValue = infoParam.PendingWriteValue?.Select(b => b).ToArray();
             ConnectValue = infoParam.ActualValue.Select(b => b).ToArray();
         }
 
