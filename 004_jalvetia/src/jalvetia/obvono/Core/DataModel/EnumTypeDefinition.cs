@@ -19,6 +19,11 @@ namespace Jalvetia.Obvono.Core.DataModel
         /// </summary>
         private string _actualLanguage;
 
+        /// <summary>
+        /// Set when the text container was taken from another definition.
+        /// </summary>
+        private bool _sharesTextContainer;
+
         internal SystemLanguageStorage TextContainer { get; set; }
 
         /// <summary>
@@ -45,12 +50,13 @@ namespace Jalvetia.Obvono.Core.DataModel
                 DisplayNameGuids.AddRange(oldType.DisplayNameGuids);
                 EnumStyle = oldType.EnumStyle;
                 TextContainer = oldType.TextContainer;
+                _sharesTextContainer = true;
 
-                // The filtered enumerator values are not copied, so with a filter HasEnumType and
-                // the index lookups find nothing until AddFilteredDisplayNameGuids runs again.
+                // The filtered enumerator values are copied together with the filtered GUIDs.
                 if (oldType.HasDisplayNameFilter)
                 {
                     FilteredDisplayNameGuids.AddRange(oldType.FilteredDisplayNameGuids);
+                    FilteredEnumeratorValues.AddRange(oldType.FilteredEnumeratorValues);
                 }
             }
         }
@@ -188,8 +194,11 @@ namespace Jalvetia.Obvono.Core.DataModel
             }
 
             // transfer display name of index 0 into filtered display name collection
-            var index0DisplayName = DisplayNameGuids.First();
-            FilteredDisplayNameGuids.Insert(0, index0DisplayName);
+            var index0DisplayName = DisplayNameGuids.FirstOrDefault();
+            if (DisplayNameGuids.Any() && !FilteredDisplayNameGuids.Contains(index0DisplayName))
+            {
+                FilteredDisplayNameGuids.Insert(0, index0DisplayName);
+            }
 
             // Adopt new enum filtered type value collection
             FilteredEnumeratorValues.Clear();
@@ -413,7 +422,10 @@ namespace Jalvetia.Obvono.Core.DataModel
             // ActLangList returns a new list each time, so clearing it has no effect on the stored
             // names.
             ActLangList.Clear();
-            TextContainer?.ClearAllTextDictonaries();
+            if (!_sharesTextContainer)
+            {
+                TextContainer?.ClearAllTextDictonaries();
+            }
         }
     }
 }
