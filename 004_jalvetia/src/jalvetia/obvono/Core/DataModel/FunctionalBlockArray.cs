@@ -25,8 +25,7 @@ namespace Jalvetia.Obvono.Core.DataModel
 
         public FunctionalBlockArray(FunctionalBlockArray oldFunctionalBlockArray) : base(oldFunctionalBlockArray)
         {
-            // Each block is copied deeply. BaseFbtRef is not copied, so Dispose on the copy
-            // throws, because it uses BaseFbtRef without a null check.
+            // Each block is copied deeply. BaseFbtRef is not copied.
             FnBlocksByGuid =
                 new Dictionary<uint, FunctionalBlock>(oldFunctionalBlockArray.FnBlocksByGuid.ToDictionary(pair => pair.Key, pair => new FunctionalBlock(pair.Value)));
         }
@@ -44,8 +43,8 @@ namespace Jalvetia.Obvono.Core.DataModel
                     }
                     FnBlocksByGuid.Clear();
                 }
-                // Disposes the shared block type, so any other array that uses it is affected too.
-                BaseFbtRef.Dispose();
+                // Releases the reference to the shared block type; other arrays may still use it.
+                BaseFbtRef = null;
             }
         }
     }
