@@ -267,6 +267,8 @@ namespace Jalvetia.Obvono.Core.DataModel
         public void GetParameter(uint guid, out EntityBase entity)
         {
             var entityBase = GetParameterRef(guid);
+            if (entityBase == null && FuncBlocksAndArraysByGuid != null && !FuncBlocksAndArraysByGuid.TryGetValue(guid, out entityBase))
+                entityBase = FuncBlocksAndArraysByGuid.Values.OfType<FunctionalBlockArray>().SelectMany(array => array.FnBlocksByGuid.Values).FirstOrDefault(block => block.Guid == guid);
             if (entityBase is BuildingBlock)
             {
                 entity = new BuildingBlock(entityBase as BuildingBlock);
