@@ -209,10 +209,14 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             {
                 Dependencies.BasicSeatFunctionIds.TryGetValue(BasicFunctionModel.common.functionId, out var readableOrigValue);
                 // A null value throws here. The user text is stored only when it differs from the
-                // standard name, and it is never cleared when the standard name is entered again.
+                // standard name, and it is cleared when the standard name is entered again.
                 if (!value.Equals(readableOrigValue))
                 {
                     BasicFunctionModel.common.userText = value;
+                }
+                else
+                {
+                    BasicFunctionModel.common.userText = null;
                 }
             }
         }
