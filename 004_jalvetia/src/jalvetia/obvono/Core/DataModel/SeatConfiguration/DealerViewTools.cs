@@ -128,10 +128,10 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             string result = string.Empty;
             if (conditionActuatorAngleCondition != null)
             {
-                // Unlike the two branches below, this branch does not check the id against the
-                // array length, so an id past the end throws.
+                // Like the two branches below, this branch checks the id against the
+                // array length, so an id past the end leaves the result empty.
                 var tresholdConditionTexts = conditionActuatorAngleCondition?.TresholdConditionTexts;
-                if (tresholdConditionTexts != null && tresholdConditionTexts.Length != 0)
+                if (tresholdConditionTexts != null && tresholdConditionTexts.Length != 0 && tresholdConditionTexts.Length > conditionActuatorAngleCondition.TresholdConditionId)
                 {
                     result = tresholdConditionTexts[conditionActuatorAngleCondition.TresholdConditionId];
                 }
