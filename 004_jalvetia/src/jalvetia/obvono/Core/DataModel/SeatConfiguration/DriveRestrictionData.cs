@@ -60,13 +60,14 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
         public X1SeatTypeEnum DisplayIndication
         {
             get => DriveRestrictionModel == null ? null : _displayIndication;
-            // Writes straight to the model and ignores the passed value when no model is attached.
+            // Writes to the model and the wrapper, and ignores the passed value when no model is attached.
             // A null value with a model attached throws.
             set
             {
                 if (DriveRestrictionModel != null)
                 {
                     DriveRestrictionModel.displayIndication = value.ActualValue;
+                    _displayIndication.ActualValue = value.ActualValue;
                 }
             }
         }
