@@ -156,7 +156,7 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
                 {
                     _storage.Add(paramType);
                 }
-                return paramType;
+                return (TParamType)paramType.Clone();
             }
             return default(TParamType);
         }
@@ -182,6 +182,10 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             {
                 return (metaType as X1MetaParamTypeBin).pt_common;
             }
+            if (metaType is X1MetaParamTypeString)
+            {
+                return (metaType as X1MetaParamTypeString).pt_bin.pt_common;
+            }
             return null;
         }
         /// <summary>
@@ -204,6 +208,10 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             if (metaType is X1MetaParamTypeBin)
             {
                 return (metaType as X1MetaParamTypeBin).pt_common.type_guid;
+            }
+            if (metaType is X1MetaParamTypeString)
+            {
+                return (metaType as X1MetaParamTypeString).pt_bin.pt_common.type_guid;
             }
             return 0;
         }
