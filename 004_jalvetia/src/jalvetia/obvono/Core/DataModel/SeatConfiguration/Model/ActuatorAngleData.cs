@@ -225,9 +225,9 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model
             get => (uint)TresholdConditionValues.IndexOf(ActuatorAngleDataModel.tresholdCondition);
             set
             {
-                // The incoming value is looked up as an enumerator value and the position found is
-                // stored in the model, which is the reverse of the getter.
-                ActuatorAngleDataModel.tresholdCondition = (uint)TresholdConditionValues.IndexOf(value);
+                // The incoming position is mapped back to its enumerator value and stored in the
+                // model, which is the reverse of the getter.
+                ActuatorAngleDataModel.tresholdCondition = TresholdConditionValues[(int)value];
                 OnPropertyChanged("TresholdConditionId");
             }
         }
