@@ -148,9 +148,9 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model
             {
                 var enumDispTypeRef = ActuatorModel?.OutputIdType?.EnumDispTypeRef;
 
-                // Throws if logicalActuatorId is not in EnumeratorValues, because IndexOf then
-                // returns -1.
-                var e = enumDispTypeRef?.DisplayNames?[enumDispTypeRef.EnumeratorValues.IndexOf(ActuatorModel.logicalActuatorId)];
+                // Returns null if logicalActuatorId is not in EnumeratorValues.
+                var index = enumDispTypeRef?.EnumeratorValues.IndexOf(ActuatorModel.logicalActuatorId) ?? -1;
+                var e = index < 0 ? null : enumDispTypeRef.DisplayNames?[index];
 
                return e;
             }
