@@ -134,9 +134,8 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model
             }
             set
             {
-                // Stores a position in the list, not an enumerator value, so the getter only finds
-                // it when position and value coincide.
-                ActuatorPositionModel.tresholdCondition = (uint) TresholdConditionValues.IndexOf(value);
+                // Stores the enumerator value found at the given position in the list.
+                ActuatorPositionModel.tresholdCondition = TresholdConditionValues[(int) value];
                 OnPropertyChanged(nameof(TresholdConditionId));
             }
         }
@@ -215,9 +214,9 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model
                 if (sender is X1SeatTypeF32 x1Seat)
                 {
                     var valueChange =  Math.Abs(ActuatorPositionModel.position - x1Seat.ActualValue);
-                    // Changes no larger than StepSize are not written to the model. With a null
+                    // Changes smaller than StepSize are not written to the model. With a null
                     // type the comparison is false, so nothing is written.
-                    if (valueChange > x1Seat.Float32ParamTypeRef?.StepSize)
+                    if (valueChange >= x1Seat.Float32ParamTypeRef?.StepSize)
                     {
                         ActuatorPositionModel.position = x1Seat.ActualValue;
                     }
