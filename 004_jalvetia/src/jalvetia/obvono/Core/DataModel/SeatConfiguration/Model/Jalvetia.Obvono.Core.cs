@@ -145,9 +145,9 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model
             }
             set
             {
-                // The model receives the value's index in the list, not the value itself. The
-                // getter above, in contrast, expects the model to hold a value.
-                InclinationSensorDataModel.tresholdCondition = (uint)TresholdConditionValues.IndexOf(value);
+                // The value is an index into the list, and the model receives the condition value
+                // at that index, as the getter above expects.
+                InclinationSensorDataModel.tresholdCondition = TresholdConditionValues[(int)value];
                 OnPropertyChanged("TresholdConditionId");
             }
         }
@@ -782,7 +782,7 @@ namespace Jalvetia.Obvono.Core.DataModel.Mio
             }
             // MioTools.SwitchPosition puts the switches into button order. Positions outside the
             // array are skipped. A position with no matching switch leaves a null entry, and the
-            // loop below then dereferences that null.
+            // loop below skips that null.
             EsmSwitchDefinition[] orderedSwitches = new EsmSwitchDefinition[esmSwitches.Count];
             using (Dictionary<uint, int>.Enumerator enumerator2 = MioTools.SwitchPosition.GetEnumerator())
             {
@@ -798,6 +798,10 @@ namespace Jalvetia.Obvono.Core.DataModel.Mio
             List<MappedIo> configuration = new List<MappedIo>();
             foreach (EsmSwitchDefinition esmSwitch in orderedSwitches)
             {
+                if (esmSwitch == null)
+                {
+                    continue;
+                }
                 // An existing mapping for the switch input is reused. A new one is created and
                 // added to the shared mapping list only when none exists.
                 MappedIo mappedIo = MioMappingData.FirstOrDefault((MappedIo mapped) => mapped.inputId == esmSwitch.Guid);
@@ -806,7 +810,7 @@ namespace Jalvetia.Obvono.Core.DataModel.Mio
                     mappedIo = new MappedIo
                     {
                         deciveId = esmSwitch.UsedEsmModule,
-                        DeviceReference = DeviceDataList.Find((X1TopoDevice device) => device.HwVersion.DeviceTypeGuid == esmSwitch.UsedEsmModule),
+                        DeviceReference = DeviceDataList.Find((X1TopoDevice device) => device.HwVersion != null && device.HwVersion.DeviceTypeGuid == esmSwitch.UsedEsmModule),
                         inputId = esmSwitch.Guid,
                         SwitchReference = esmSwitch
                     };
