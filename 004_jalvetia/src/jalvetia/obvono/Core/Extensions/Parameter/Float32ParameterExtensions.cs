@@ -37,7 +37,8 @@ namespace Jalvetia.Obvono.Core.Extensions.Parameter
             {
                 // Out-of-range input is saturated, not rejected: with range 0 to 10, 12 stores 10
                 // and -3 stores 0.
-                parameter.SetValue<Float32Parameter, float>(value < parameter.Minimum ? parameter.Minimum : parameter.Maximum, modified);  // saturate
+                parameter.GetRange(out float minVal, out float maxVal, out _, out _);
+                parameter.SetValue<Float32Parameter, float>(value < minVal ? minVal : maxVal, modified);  // saturate
             }
         }
 
