@@ -45,9 +45,9 @@ namespace Jalvetia.Obvono.Core.Logic.CloudClient
                     // below as a failure of the whole request.
                     var contenttype = new ContentType(cloudClient.ResponseHeaders["Content-Type"]);
                     // Re-encodes the body from the server's declared charset to UTF-8, because the
-                    // JSON serializers below read UTF-8 bytes. If CharSet is null, GetEncoding
-                    // throws and the request fails.
-                    response = Encoding.UTF8.GetBytes(Encoding.GetEncoding(contenttype.CharSet).GetString(response));
+                    // JSON serializers below read UTF-8 bytes. If CharSet is null, the body is
+                    // taken as UTF-8.
+                    response = Encoding.UTF8.GetBytes(Encoding.GetEncoding(contenttype.CharSet ?? "utf-8").GetString(response));
                 }
                 catch (Exception ex)
                 {
