@@ -147,17 +147,15 @@ namespace Jalvetia.Obvono.Core.Logic
                 }
 
                 // When expression is set, the regex is matched against the text, which is
-                // upper-cased first if matchCase is off. The pattern is upper-cased too, so
-                // escapes such as \d become \D. An invalid pattern throws from Regex.IsMatch.
+                // upper-cased first if matchCase is off. The pattern is then matched ignoring
+                // case. An invalid pattern throws from Regex.IsMatch.
                 if (expression && textContainer != null)
                 {
                     var curString = textContainer.GetTextFromDictionary(mainEntry.textguid);
                     curString = !matchCase ? curString.ToUpper() : curString;
                     if (searchItem != null)
                     {
-                        searchItem = !matchCase ? searchItem.ToUpper() : searchItem;
-
-                        if (Regex.IsMatch(curString, searchItem))
+                        if (Regex.IsMatch(curString, searchItem, !matchCase ? RegexOptions.IgnoreCase : RegexOptions.None))
                         {
                             returnMenu.Add(mainEntry);
                             continue;
@@ -404,10 +402,9 @@ namespace Jalvetia.Obvono.Core.Logic
             else if (expression)
             {
                 comparer = !matchCase ? comparer.ToUpper() : comparer;
-                searchItem = !matchCase ? searchItem.ToUpper() : searchItem;
                 
-                // The search item is used as a regex pattern as given, apart from upper-casing.
-                if (Regex.IsMatch(comparer, searchItem))
+                // The search item is used as a regex pattern as given.
+                if (Regex.IsMatch(comparer, searchItem, !matchCase ? RegexOptions.IgnoreCase : RegexOptions.None))
                 {
                     return true;
                 }
