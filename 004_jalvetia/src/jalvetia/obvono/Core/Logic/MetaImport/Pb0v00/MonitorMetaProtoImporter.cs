@@ -245,8 +245,7 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00 {
 
             List<X1MetaParamInstance> mtPars = tmpRd.param_instances;
             // param_instances is iterated without a null check. A ref_type_guid that matches no
-            // Int32, enum or float type leaves outConcPar null, and the next assignment then
-            // throws.
+            // Int32, enum or float type leaves outConcPar null, and that instance is skipped.
             foreach(X1MetaParamInstance aProtoBufConcreteParam in mtPars) {
                 BaseMonitorValue outConcPar = null;
                 Float32MonitorType f32type;
@@ -265,6 +264,9 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00 {
                 else if(outF32types != null && outF32types.TryGetValue(aProtoBufConcreteParam.ref_type_guid, out f32type)) {
                     outConcPar = new Float32MonitorValue(){DataType = ParameterDataType.Float, Float32ParamTypeRef = f32type};
                     outConcPar = GetCanObjectData(aProtoBufConcreteParam, outConcPar);
+                }
+                if(outConcPar == null) {
+                    continue;
                 }
                 outConcPar.Kind = EntityKind.ConcreteParameter;
                 outConcPar.Guid = aProtoBufConcreteParam.inst_guid;
