@@ -35,9 +35,9 @@ namespace Jalvetia.Obvono.Core.Logic
                             GetMaxIntRange(
                                 new List<Int32Parameter>
                                     {
-                                        (Int32Parameter)GetParameterReference(int32Parameter.MaxParRef_1, modelRoot), 
-                                        (Int32Parameter)GetParameterReference(int32Parameter.MaxParRef_2, modelRoot), 
-                                        (Int32Parameter)GetParameterReference(int32Parameter.MaxParRef_3, modelRoot), 
+                                        GetParameterReference(int32Parameter.MaxParRef_1, modelRoot) as Int32Parameter, 
+                                        GetParameterReference(int32Parameter.MaxParRef_2, modelRoot) as Int32Parameter, 
+                                        GetParameterReference(int32Parameter.MaxParRef_3, modelRoot) as Int32Parameter, 
                                     },
                                 out necessaryToChange);
 
@@ -52,9 +52,9 @@ namespace Jalvetia.Obvono.Core.Logic
                             GetMinIntRange(
                                 new List<Int32Parameter>
                                     {
-                                        (Int32Parameter)GetParameterReference(int32Parameter.MinParRef_1, modelRoot),
-                                        (Int32Parameter)GetParameterReference(int32Parameter.MinParRef_2, modelRoot),
-                                        (Int32Parameter)GetParameterReference(int32Parameter.MinParRef_3, modelRoot),
+                                        GetParameterReference(int32Parameter.MinParRef_1, modelRoot) as Int32Parameter,
+                                        GetParameterReference(int32Parameter.MinParRef_2, modelRoot) as Int32Parameter,
+                                        GetParameterReference(int32Parameter.MinParRef_3, modelRoot) as Int32Parameter,
                                     },
                                 out necessaryToChange);
                         if (necessaryToChange)
@@ -72,9 +72,9 @@ namespace Jalvetia.Obvono.Core.Logic
                             GetMaxFloatRange(
                                 new List<Float32Parameter>
                                     {
-                                        (Float32Parameter)GetParameterReference(float32Parameter.MaxParRef_1, modelRoot),
-                                        (Float32Parameter)GetParameterReference(float32Parameter.MaxParRef_2, modelRoot),
-                                        (Float32Parameter)GetParameterReference(float32Parameter.MaxParRef_3, modelRoot),
+                                        GetParameterReference(float32Parameter.MaxParRef_1, modelRoot) as Float32Parameter,
+                                        GetParameterReference(float32Parameter.MaxParRef_2, modelRoot) as Float32Parameter,
+                                        GetParameterReference(float32Parameter.MaxParRef_3, modelRoot) as Float32Parameter,
                                     },
                                 out necessaryToChange);
 
@@ -87,9 +87,9 @@ namespace Jalvetia.Obvono.Core.Logic
                             GetMinFloatRange(
                                 new List<Float32Parameter>
                                     {
-                                        (Float32Parameter)GetParameterReference(float32Parameter.MinParRef_1, modelRoot),
-                                        (Float32Parameter)GetParameterReference(float32Parameter.MinParRef_2, modelRoot),
-                                        (Float32Parameter)GetParameterReference(float32Parameter.MinParRef_3, modelRoot),
+                                        GetParameterReference(float32Parameter.MinParRef_1, modelRoot) as Float32Parameter,
+                                        GetParameterReference(float32Parameter.MinParRef_2, modelRoot) as Float32Parameter,
+                                        GetParameterReference(float32Parameter.MinParRef_3, modelRoot) as Float32Parameter,
                                     },
                                 out necessaryToChange);
 
