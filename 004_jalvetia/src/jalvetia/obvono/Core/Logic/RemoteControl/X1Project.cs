@@ -92,8 +92,9 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
             {
                 X1Project project = new X1Project();
                 res = project.Load(path, menuOnly);
+                if (!res) return res;
 
-                // Runs even when Load reported failure, so the caller's collection is replaced by
+                // Runs only when Load succeeded, so the caller's collection is replaced by
                 // whatever the project holds.
                 project.ConvertEntriesTypeToX1();
 
@@ -415,14 +416,14 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                             {
                                 entry.Functions.Add(new Function());
                             }
-                            // Once ok is false, the short-circuit skips the remaining buttons on
-                            // this and later pages, so they are not added.
-                            ok = ok && UnconvertButton6(page.button1, entry);
-                            ok = ok && UnconvertButton6(page.button2, entry);
-                            ok = ok && UnconvertButton6(page.button3, entry);
-                            ok = ok && UnconvertButton6(page.button4, entry);
-                            ok = ok && UnconvertButton6(page.button5, entry);
-                            ok = ok && UnconvertButton6(page.button6, entry);
+                            // Every button is still added once ok is false; ok only records
+                            // that some reference could not be resolved.
+                            ok = UnconvertButton6(page.button1, entry) && ok;
+                            ok = UnconvertButton6(page.button2, entry) && ok;
+                            ok = UnconvertButton6(page.button3, entry) && ok;
+                            ok = UnconvertButton6(page.button4, entry) && ok;
+                            ok = UnconvertButton6(page.button5, entry) && ok;
+                            ok = UnconvertButton6(page.button6, entry) && ok;
                             count += 6;
                         }
                     }
@@ -430,22 +431,22 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     {
                         entry.Title = screen.screenRemote.title;
                         // Assigned, not combined, so failures from earlier sibling screens are
-                        // overwritten here; the later calls short-circuit after the first failure.
+                        // overwritten here; every later call still runs after a failure.
                         ok = UnconvertRemoteButton(entry, screen.screenRemote.onOff, RemoteButtonLabels[0]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.channelUp, RemoteButtonLabels[1]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.channelDown, RemoteButtonLabels[2]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.volumeUp, RemoteButtonLabels[3]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.volumeDown, RemoteButtonLabels[4]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number0, RemoteButtonLabels[5]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number1, RemoteButtonLabels[6]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number2, RemoteButtonLabels[7]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number3, RemoteButtonLabels[8]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number4, RemoteButtonLabels[9]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number5, RemoteButtonLabels[10]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number6, RemoteButtonLabels[11]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number7, RemoteButtonLabels[12]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number8, RemoteButtonLabels[13]);
-                        ok = ok && UnconvertRemoteButton(entry, screen.screenRemote.number9, RemoteButtonLabels[14]);
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.channelUp, RemoteButtonLabels[1]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.channelDown, RemoteButtonLabels[2]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.volumeUp, RemoteButtonLabels[3]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.volumeDown, RemoteButtonLabels[4]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number0, RemoteButtonLabels[5]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number1, RemoteButtonLabels[6]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number2, RemoteButtonLabels[7]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number3, RemoteButtonLabels[8]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number4, RemoteButtonLabels[9]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number5, RemoteButtonLabels[10]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number6, RemoteButtonLabels[11]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number7, RemoteButtonLabels[12]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number8, RemoteButtonLabels[13]) && ok;
+                        ok = UnconvertRemoteButton(entry, screen.screenRemote.number9, RemoteButtonLabels[14]) && ok;
                         if(screen.screenRemote.isDirectSendActiveSpecified)
                         {
                             entry.IsDirectSendActive = screen.screenRemote.isDirectSendActive.ToString();
@@ -455,10 +456,10 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     {
                         entry.Title = screen.screenFunctionRemote.title;
                         ok = UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.onOff, RemoteButtonLabels[0]);
-                        ok = ok && UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.channelUp, RemoteButtonLabels[1]);
-                        ok = ok && UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.channelDown, RemoteButtonLabels[2]);
-                        ok = ok && UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.volumeUp, RemoteButtonLabels[3]);
-                        ok = ok && UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.volumeDown, RemoteButtonLabels[4]);
+                        ok = UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.channelUp, RemoteButtonLabels[1]) && ok;
+                        ok = UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.channelDown, RemoteButtonLabels[2]) && ok;
+                        ok = UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.volumeUp, RemoteButtonLabels[3]) && ok;
+                        ok = UnconvertFunctionRemoteButton(entry, screen.screenFunctionRemote.volumeDown, RemoteButtonLabels[4]) && ok;
                     }
                     else
                     {
