@@ -71,8 +71,8 @@ public class ObvonoFunctionExecutor : IDisposable, IObvonoFunctionExecutor
     public async void TriggerStep2()
     {
         _userInputProtection.WaitOne();
-        // The guard tests Button1TypeSpecified although Button2Type is compared.
-        if (CurrentStep.Button1TypeSpecified && (CurrentStep.Button2Type == 0x03U || CurrentStep.Button2Type == 0x01U))
+        // The guard tests Button2TypeSpecified before Button2Type is compared.
+        if (CurrentStep.Button2TypeSpecified && (CurrentStep.Button2Type == 0x03U || CurrentStep.Button2Type == 0x01U))
             await WriteCurrentStepAdjustParameters();
 
         await Task.Run(() => { CurrentStep.TriggerStep2(); });
