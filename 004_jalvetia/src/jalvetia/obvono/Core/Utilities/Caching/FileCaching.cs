@@ -62,9 +62,13 @@ namespace Jalvetia.Obvono.Core.Utilities.Caching
             var returnValue = fileName;
             stream.Position = 0;
             stream.Read(fileData, 0, Convert.ToInt32(stream.Length));
-            var fileIdentifierValue = ComputeFileIdentifierFromHeader(fileData, 0, 48);
+            var fileIdentifierValue = ComputeFileIdentifierFromHeader(fileData, 0, Math.Min(fileData.Length, 48));
             returnValue = Path.Combine(_cacheFolderPaths.Where(x => x.Contains("MetaFiles")).FirstOrDefault(), returnValue);
             var lastPointIndex = returnValue.LastIndexOf(".", StringComparison.Ordinal);
+            if (lastPointIndex < returnValue.Length - Path.GetFileName(returnValue).Length)
+            {
+                lastPointIndex = returnValue.Length;
+            }
             returnValue = returnValue.Insert(lastPointIndex, fileIdentifierValue);
             return returnValue;
         }
