@@ -32,7 +32,7 @@ namespace Jalvetia.Obvono.Core.Utilities
                 }
                 else if (dateText.Contains("GMT"))
                 {
-                    targetTimeZone = "GMT Standard Time";
+                    targetTimeZone = "UTC";
                     daylightSavtimeSet = false;
                 }
                 // Weekday and zone tokens are removed with their space so the text fits the exact
@@ -68,13 +68,15 @@ namespace Jalvetia.Obvono.Core.Utilities
                     {
                         // The parsed value has unspecified kind, so it is read as time in the
                         // source zone.
+                        var sourceZone = TimeZoneInfo.FindSystemTimeZoneById(targetTimeZone);
+                        daylightSavtimeSet = daylightSavtimeSet && !sourceZone.IsDaylightSavingTime(resultTime);
                         resultTime = TimeZoneInfo.ConvertTime(resultTime,
-                            TimeZoneInfo.FindSystemTimeZoneById(targetTimeZone),
+                            sourceZone,
                             TimeZoneInfo.Local);
                     }
-                    // EDT uses the same zone id as EST, so the one-hour daylight shift is added
-                    // after the conversion.
-                    resultTime = daylightSavtimeSet ? resultTime.AddHours(1) : resultTime;
+                    // EDT uses the same zone id as EST; the conversion applies daylight time for
+                    // summer dates, so an hour is taken off only when the zone was not in daylight time.
+                    resultTime = daylightSavtimeSet ? resultTime.AddHours(-1) : resultTime;
 
                     return resultTime;
                 }
