@@ -36,6 +36,11 @@ namespace Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride
 
         public uint ChairDriveLimit(DriveRestriction driverestriction)
         {
+            if (driverestriction == null)
+            {
+                return (uint) EChairDriveLimit.Normal;
+            }
+
             if (driverestriction == null || !driverestriction.chairDriveLimitSpecified)
             {
                 if (!driverestriction.startILevelReduction_Legacy)
