@@ -281,6 +281,9 @@ namespace Jalvetia.obvono.Core.Utilities
             // list does nothing, and a leaf whose Guid is already listed is skipped.
             if (resolveList == null || resolveList.Any(parameter => parameter.Guid == parameterLeaf.Guid))
                 return;
+            // Listed before its references are followed, so that a reference back to it ends
+            // there; it is moved behind its references at the end.
+            resolveList.Add(parameterLeaf);
 
             // Only references that report IsParamCorrupt are taken into the list; intact ones are
             // left out.
@@ -294,9 +297,8 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    // The dependent reference is appended before its own recursion, which may
-                    // append it again as that call's leaf.
-                    resolveList.Add(parameterLeaf.MaxParRefReal_1);
+                    // The dependent reference is appended by its own recursion as that call's
+                    // leaf, after its own references.
                     FillResolveList(parameterLeaf.MaxParRefReal_1, resolveList);
                 }
             }
@@ -309,7 +311,6 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(parameterLeaf.MaxParRefReal_2);
                     FillResolveList(parameterLeaf.MaxParRefReal_2, resolveList);
                 }
             }
@@ -322,7 +323,6 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(parameterLeaf.MaxParRefReal_3);
                     FillResolveList(parameterLeaf.MaxParRefReal_3, resolveList);
                 }
             }
@@ -335,7 +335,6 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(parameterLeaf.MinParRefReal_1);
                     FillResolveList(parameterLeaf.MinParRefReal_1, resolveList);
                 }
             }
@@ -348,7 +347,6 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(parameterLeaf.MinParRefReal_2);
                     FillResolveList(parameterLeaf.MinParRefReal_2, resolveList);
                 }
             }
@@ -361,12 +359,12 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(parameterLeaf.MinParRefReal_3);
                     FillResolveList(parameterLeaf.MinParRefReal_3, resolveList);
                 }
             }
             // The leaf is added after all its references so it is recomputed from already updated
             // limits.
+            resolveList.Remove(parameterLeaf);
             resolveList.Add(parameterLeaf);
         }
 
@@ -381,6 +379,9 @@ namespace Jalvetia.obvono.Core.Utilities
 
             //clone current root element to work with unworked list
             parameterLeaf = parameterLeaf.Clone();
+            // Listed before its references are followed, so that a reference back to it ends
+            // there; it is moved behind its references at the end.
+            resolveList.Add(parameterLeaf);
 
             if (parameterLeaf.MaxParRefReal_1 != null)
             {
@@ -394,8 +395,8 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(tmpParam);
                     FillResolveListClone(tmpParam, resolveList);
+                    parameterLeaf.MaxParRefReal_1 = resolveList.First(parameter => parameter.Guid == tmpParam.Guid);
                 }
             }
 
@@ -409,8 +410,8 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(tmpParam);
                     FillResolveListClone(tmpParam, resolveList);
+                    parameterLeaf.MaxParRefReal_2 = resolveList.First(parameter => parameter.Guid == tmpParam.Guid);
                 }
             }
 
@@ -424,8 +425,8 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(tmpParam);
                     FillResolveListClone(tmpParam, resolveList);
+                    parameterLeaf.MaxParRefReal_3 = resolveList.First(parameter => parameter.Guid == tmpParam.Guid);
                 }
             }
 
@@ -439,8 +440,8 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(tmpParam);
                     FillResolveListClone(tmpParam, resolveList);
+                    parameterLeaf.MinParRefReal_1 = resolveList.First(parameter => parameter.Guid == tmpParam.Guid);
                 }
             }
 
@@ -454,8 +455,8 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(tmpParam);
                     FillResolveListClone(tmpParam, resolveList);
+                    parameterLeaf.MinParRefReal_2 = resolveList.First(parameter => parameter.Guid == tmpParam.Guid);
                 }
             }
 
@@ -469,10 +470,11 @@ namespace Jalvetia.obvono.Core.Utilities
                 }
                 else
                 {
-                    resolveList.Add(tmpParam);
                     FillResolveListClone(tmpParam, resolveList);
+                    parameterLeaf.MinParRefReal_3 = resolveList.First(parameter => parameter.Guid == tmpParam.Guid);
                 }
             }
+            resolveList.Remove(parameterLeaf);
             resolveList.Add(parameterLeaf);
         }
     }
