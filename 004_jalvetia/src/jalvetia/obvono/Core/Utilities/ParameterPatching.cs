@@ -347,11 +347,14 @@ namespace Jalvetia.Obvono.Core.Utilities
                     var intParam = baseParameter.AsType<Int32Parameter>();
                     if (intParam != null && intParam.IsPatched)
                     {
-                        // Unlike the set path, there is no null check on Int32ParamTypeRef here.
-                        intParam.Minimum -= 90;
-                        intParam.Maximum -= 90;
-                        intParam.Int32ParamTypeRef.AbsoluteMinimum -= 90;
-                        intParam.Int32ParamTypeRef.AbsoluteMaximum -= 90;
+                        // As in the set path, the limits move only when Int32ParamTypeRef is present.
+                        if (intParam.Int32ParamTypeRef != null)
+                        {
+                            intParam.Minimum -= 90;
+                            intParam.Maximum -= 90;
+                            intParam.Int32ParamTypeRef.AbsoluteMinimum -= 90;
+                            intParam.Int32ParamTypeRef.AbsoluteMaximum -= 90;
+                        }
                         intParam.IsPatched = false;
                         intParam.ActualValue -= 90;
                         intParam.ConnectValue -= 90;
@@ -371,32 +374,30 @@ namespace Jalvetia.Obvono.Core.Utilities
                         float value = floatParam.ActualValue;
                         float valueToRemove = 90.0f;
 
-                        if (floatParam.Float32ParamTypeRef.TargetScale != 0 || floatParam.Float32ParamTypeRef.TargetScale == 1)
+                        if (floatParam.Float32ParamTypeRef != null && (floatParam.Float32ParamTypeRef.TargetScale != 0 || floatParam.Float32ParamTypeRef.TargetScale == 1))
                         {
-                            // Example: ActualValue 100 with TargetScale 10 gives 1000 - 900 = 100,
-                            // then 100 / 10 = 10, so ActualValue ends up divided by the scale.
-                            value = (float)(value * floatParam.Float32ParamTypeRef.TargetScale);
+                            // Example: TargetScale 10 removes the same 900 that SetAnglePathValue added.
                             valueToRemove = (float)(valueToRemove * floatParam.Float32ParamTypeRef.TargetScale);
                         }
 
                         value -= valueToRemove;
 
-                        if (floatParam.Float32ParamTypeRef.TargetScale != 0 || floatParam.Float32ParamTypeRef.TargetScale == 1)
+                        // Limits drop by a flat 90, matching what SetAnglePathValue raised them by.
+                        if (floatParam.Float32ParamTypeRef != null)
                         {
-                            value = (float)(value / floatParam.Float32ParamTypeRef.TargetScale);
+                            floatParam.Minimum -= 90;
+                            floatParam.Maximum -= 90;
+                            floatParam.Float32ParamTypeRef.AbsoluteMinimum -= 90;
+                            floatParam.Float32ParamTypeRef.AbsoluteMaximum -= 90;
                         }
-
-                        // Limits drop by the scaled amount here, while SetAnglePathValue raised
-                        // them by a flat 90; with a scale other than 1 the two do not cancel.
-                        floatParam.Minimum -= valueToRemove;
-                        floatParam.Maximum -= valueToRemove;
-                        floatParam.Float32ParamTypeRef.AbsoluteMinimum -= valueToRemove;
-                        floatParam.Float32ParamTypeRef.AbsoluteMaximum -= valueToRemove;
                         floatParam.IsPatched = false;
                         floatParam.ActualValue = value;
                         floatParam.ConnectValue -= valueToRemove;
                         // Rescales the pending write value after ActualValue has been restored.
-                        ParamHelper.ScalePendingValue(floatParam);
+                        if (floatParam.Float32ParamTypeRef != null)
+                        {
+                            ParamHelper.ScalePendingValue(floatParam);
+                        }
                     }
                     break;
             }
