@@ -281,9 +281,8 @@ namespace X1FlashWriterLib
 						
 						// Each branch sends at most one command and waits for the next state, and
 						// the loop re-dispatches on whatever status came back until
-						// READY_FOR_SOFTWARE_UPDATE is reached. A cancelled wait returns a state
-						// that starts another round rather than ending the loop.
-						while (programmerStatus != (uint) EProgrammerAccessStatus.EE_PROGRAMMER_ACCESS_STATUS_READY_FOR_SOFTWARE_UPDATE)
+						// READY_FOR_SOFTWARE_UPDATE is reached. A cancelled wait ends the loop.
+						while (programmerStatus != (uint) EProgrammerAccessStatus.EE_PROGRAMMER_ACCESS_STATUS_READY_FOR_SOFTWARE_UPDATE && !(eventArgs != null && eventArgs.Cancel))
 						{
 							switch (programmerStatus)
 							{
