@@ -121,8 +121,12 @@ namespace X1FlashWriterSimple
                 XfpFile xfp = new XfpFile(updateFileName, new MemoryStream(File.ReadAllBytes(updateFileName)));
                 foreach (var xfw in xfp.XfwFiles)
                 {
-                    // Each firmware file in the package is handled in turn; the first file with no
-                    // compatible device throws and stops the whole package.
+                    // Each firmware file in the package is handled in turn; a file with no
+                    // compatible device on the bus is skipped.
+                    if (flashWriter.GetCompatibleDevices(xfw, deviceList).Count == 0)
+                    {
+                        continue;
+                    }
                     deviceUpdated.AddRange(FwUpdate(xfw, modelNumbers, deviceList));
                 }
             }
