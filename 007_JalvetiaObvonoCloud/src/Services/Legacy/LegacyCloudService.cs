@@ -51,7 +51,7 @@ namespace Jalvetia.Obvono.Cloud.Services.Legacy
 
         /// <summary>
         /// Service errors arrive as exceptions. Only three messages are mapped. Any other message
-        /// leaves CurrentUserDetails as it was and returns it.
+        /// sets CurrentUserDetails to INTERNAL_FAILURE and returns it.
         /// </summary>
         public async Task<UserDetailsResponse> GetUserDetails(ICloudLogin userLogin)
         {
@@ -97,6 +97,11 @@ namespace Jalvetia.Obvono.Cloud.Services.Legacy
                 {
                     ObvonoLogger.Log?.Error(ex, "Device validation failed");
                     CurrentUserDetails = new UserDetailsResponse { StatusCode = ResponseStatusCode.DEVICE_REGISTER_FAILED, Message = ex.Message ?? "" };
+                }
+                else
+                {
+                    ObvonoLogger.Log?.Error(ex, "Getting user details failed");
+                    CurrentUserDetails = new UserDetailsResponse { StatusCode = ResponseStatusCode.INTERNAL_FAILURE, Message = ex.Message ?? "" };
                 }
                 return CurrentUserDetails;
             }            
