@@ -102,7 +102,7 @@ namespace Jalvetia.Obvono.Cloud.Services.OidcClientService.MyEvvodor
 
         public void StopOidcAuthorizationService()
         {
-            _oidcAuthorizationService.StopOidcAuthorizationService();
+            _oidcAuthorizationService?.StopOidcAuthorizationService();
         }
 
         /// <summary>
