@@ -72,10 +72,10 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData
                 // Maps the stored logical actuator id to its display name through the actuator's
                 // output enum type.
                 var enumType = _actuator.OutputIdType.EnumDispTypeRef;
-                // If the id is not among the enumerator values, IndexOf gives -1 and the
-                // DisplayNames lookup fails.
+                // If the id is not among the enumerator values, IndexOf gives -1 and no name is
+                // returned.
                 int index = enumType.EnumeratorValues.IndexOf(ActuatorBinding.logicalActuatorId);
-                return enumType.DisplayNames[index];
+                return index < 0 ? null : enumType.DisplayNames[index];
             }
             // Kept empty because the actuator of a binding is fixed; only the getter matters.
             set { }
