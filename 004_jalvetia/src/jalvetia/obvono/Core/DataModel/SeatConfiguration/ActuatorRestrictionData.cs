@@ -135,9 +135,10 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             {
                 if (ActuatorRestrictionModel != null)
                 {
-                    // Only the value is copied into the model; the wrapper returned by the getter
-                    // is not replaced, so the getter keeps returning the old wrapper.
+                    // The value is copied into the model and into the wrapper that the getter
+                    // returns.
                     ActuatorRestrictionModel.restriction = value.ActualValue;
+                    _restriction.ActualValue = value.ActualValue;
                     ActuatorRestrictionModel.restrictionSpecified = true;
                 }
             }
@@ -189,6 +190,7 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
                 {
                     // A null value throws here when a model is set.
                     ActuatorRestrictionModel.actuatorId = value.ActualValue;
+                    _actuatorType.ActualValue = value.ActualValue;
                     ActuatorRestrictionModel.actuatorIdSpecified = true;
                 }
             }
