@@ -152,6 +152,7 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
                 if (SeatRestrictionModel != null)
                 {
                     SeatRestrictionModel.restrictionType = value.ActualValue;
+                    _restrictionType.ActualValue = value.ActualValue;
                     SeatRestrictionModel.restrictionTypeSpecified = true;
                 }
             }
