@@ -33,6 +33,7 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
                     // The Specified flag must be set along with the value, or the value may not be
                     // serialized.
                     MemorySeatingRestrictionModel.restrictionType = value.ActualValue;
+                    _restrictionType.ActualValue = value.ActualValue;
                     MemorySeatingRestrictionModel.restrictionTypeSpecified = true;
                 }
             }
