@@ -288,17 +288,18 @@ namespace X1FlashWriterLib.Core
 
         private DataBlock GetStartMgrDataBlock()
         {
-            // The start manager descriptor is block 1, recognised by tag 0xE864 on block 2 or
-            // block 4.
+            // The start manager descriptor is the block before its data block (tag 0xE864): block 1
+            // when that is block 2, else block 3.
             if ((this.DataBlocks.Count > 2 && this.DataBlocks[2].GetTag() == 0xE864)
                 || (this.DataBlocks.Count > 4 && this.DataBlocks[4].GetTag() == 0xE864))
             {
-                if (BitConverter.ToUInt32(this.DataBlocks[1].RawData, this.magicNumerOffset) != MagicNumber)
+                int blockNo = this.DataBlocks[2].GetTag() == 0xE864 ? 1 : 3;
+                if (BitConverter.ToUInt32(this.DataBlocks[blockNo].RawData, this.magicNumerOffset) != MagicNumber)
                 {
                     throw new Exception("Magic number of software descriptor is invalid!");
                 }
 
-                return this.DataBlocks[1];
+                return this.DataBlocks[blockNo];
             }
             else
             {
