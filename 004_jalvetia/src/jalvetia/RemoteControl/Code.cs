@@ -245,7 +245,7 @@ namespace Jalvetia.RemoteControl
         {
             // Only codes with exactly one frame are classified; all others are Unknown.
             var sFrame = Frames.Count > 0 ? Frames[0] : null;
-            if (Frames.Count == 1)
+            if (Frames.Count == 1 && sFrame.Times.Count > 0)
             {
                 var frameLen = sFrame.Times.Count;
                 var t1 = sFrame.Times[0];
