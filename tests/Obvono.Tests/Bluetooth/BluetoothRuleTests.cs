@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Jalvetia.Obvono.Core.Comm.Bluetooth;
 using Jalvetia.Obvono.Core.Comm.Bluetooth.x1bthcommands;
 using Jalvetia.Obvono.Core.DataModel;
@@ -149,6 +150,101 @@ namespace Obvono.Tests.Bluetooth
             finally
             {
                 silent.Stop();
+            }
+        }
+
+        [Fact]
+        public void ABulkReadWhoseLastKeyIsADeviceTypeEnds()
+        {
+            using (var bench = new Bench())
+            {
+                var read = Task.Run(() => bench.Communication.GetGobexValues(new List<uint> { SampleSystem.MaxSpeed, 0x8001001F }, null));
+
+                Assert.True(read.Wait(5000));
+                Assert.Equal(60, BitConverter.ToInt32(read.Result[SampleSystem.MaxSpeed], 0));
+                Assert.False(read.Result.ContainsKey(0x8001001F));
+            }
+        }
+
+        [Fact]
+        public void AFileReadWhoseLaterChunkIsRefusedHoldsEachChunkOnce()
+        {
+            int reads = 0;
+            var device = new ScriptedDevice(request =>
+            {
+                var reply = new X1FileTrans { ftcmd_guid = request.filetrans.ftcmd_guid, handle = 1 };
+                if (reply.ftcmd_guid == 3 && reads++ == 0) reply.sector_data = new byte[] { 1, 2, 3 };
+                else if (reply.ftcmd_guid == 3) reply.error_code = 4;
+                return new X1Payload { filetrans = reply };
+            });
+            var worker = new BackgroundBthFileReadWorker(new ObvonoStream<Stream>(device), "system/params.pb", null, false);
+
+            RunWorkerCompletedEventArgs outcome = RunToEnd(worker);
+
+            Assert.NotNull(outcome);
+            Assert.Equal(new byte[] { 1, 2, 3 }, ((MemoryStream)outcome.Result).ToArray());
+        }
+
+        [Fact]
+        public void AByteArrayThatCannotBeSentIsCancelled()
+        {
+            foreach (byte[] data in new[] { null, new byte[] { 1 } })
+            {
+                var worker = new BackgroundBthRWByteArrayWorker(new ObvonoStream<Stream>(new ScriptedDevice(request => throw new IOException("The link is down."))), SampleSystem.MaxSpeed, data);
+
+                RunWorkerCompletedEventArgs outcome = RunToEnd(worker);
+
+                Assert.NotNull(outcome);
+                Assert.True(outcome.Cancelled);
+            }
+        }
+
+        [Fact]
+        public void AFileWriteWhoseChunkIsAnsweredForAnotherHandleFails()
+        {
+            var device = new ScriptedDevice(request => new X1Payload { filetrans = new X1FileTrans { ftcmd_guid = request.filetrans.ftcmd_guid, handle = request.filetrans.ftcmd_guid == 4 ? 2u : 1u } });
+            var worker = new BackgroundBthFileWriteWorker(new ObvonoStream<Stream>(device), new MemoryStream(new byte[600]), "system/new.bin");
+
+            RunWorkerCompletedEventArgs outcome = RunToEnd(worker);
+
+            Assert.NotNull(outcome);
+            Assert.True(outcome.Cancelled);
+        }
+
+        private static RunWorkerCompletedEventArgs RunToEnd(BackgroundBthIOWorker worker)
+        {
+            RunWorkerCompletedEventArgs outcome = null;
+            var done = new ManualResetEventSlim();
+            worker.RunWorkerCompleted += (sender, e) => { outcome = e; done.Set(); };
+            worker.RunWorkerAsync();
+            if (!done.Wait(5000)) worker.CancelAsync();
+            return outcome;
+        }
+
+        /// <summary>
+        /// A device on a memory stream: each frame written gets the answer appended for reading.
+        /// </summary>
+        private sealed class ScriptedDevice : MemoryStream
+        {
+            private readonly Func<X1Payload, X1Payload> _answer;
+
+            public ScriptedDevice(Func<X1Payload, X1Payload> answer)
+            {
+                _answer = answer;
+            }
+
+            public override void Write(byte[] buffer, int offset, int count)
+            {
+                var packing = new BluetoothPacking();
+                packing.ReadFromStream(new ObvonoStream<Stream>(new MemoryStream(buffer, offset, count)));
+                foreach (BthProtobufCmdV0 command in packing.RxItems)
+                {
+                    byte[] frame = BluetoothPacking.Serialize(_answer(command.PbCmd), command.SequenceNumber, 0);
+                    long position = Position;
+                    Seek(0, SeekOrigin.End);
+                    base.Write(frame, 0, frame.Length);
+                    Position = position;
+                }
             }
         }
 

@@ -64,6 +64,20 @@ namespace Obvono.Tests.Cloud
         }
 
         [Fact]
+        public void ALegacySignInThatFailsOtherwiseDoesNotKeepTheUserBefore()
+        {
+            using (var cloud = new CloudHost())
+            {
+                cloud.Run("legacy login anna.berg dealer-pass");
+                cloud.Server.Dispose();
+
+                string output = cloud.Run("legacy login tom.lind service-pass");
+                Assert.Contains("Error: Legacy sign-in refused: INTERNAL_FAILURE", output);
+                Assert.DoesNotContain("User 5: Anna Berg", output);
+            }
+        }
+
+        [Fact]
         public void DeviceFieldsAreCleanedAndCut()
         {
             var device = new Device { Devicename = "Bench #1 (Ålesund)" + new string('x', 40), DeviceHash = new string('h', 40), Platform = "Windows 11 x64", Password = null };

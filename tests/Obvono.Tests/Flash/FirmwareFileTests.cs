@@ -27,6 +27,19 @@ namespace Obvono.Tests.Flash
         }
 
         [Fact]
+        public void StartManagerVersionIsReadFromTheDescriptorBeforeTheStartManagerBlock()
+        {
+            byte[] main = Firmware.Xfw(0x80010005, 1, 2, Firmware.Version(2, 1, 0, 42, 0x81000051));
+            byte[] startManager = Firmware.Xfw(0x80010005, 1, 2, Firmware.Version(1, 4, 0, 7, 0x81000060));
+            // header 36 bytes, then the 112-byte descriptor: main application first, then the start manager
+            byte[] both = main.Concat(startManager.Skip(36).Take(112)).Concat(Firmware.Block(0xE864, new byte[32])).ToArray();
+            var xfw = new XfwFile(both);
+
+            Assert.Equal(0x81000051u, xfw.GetMainSwVersion().Guid());
+            Assert.Equal(0x81000060u, xfw.GetStartMgrSwVersion().Guid());
+        }
+
+        [Fact]
         public void PackageSplitsIntoItsFilesAndChecksItsSoftwareCompatibilityList()
         {
             byte[] first = Firmware.Xfw(0x80010001, 1, 3, Firmware.Version(3, 3, 0, 90, 0x81000002));

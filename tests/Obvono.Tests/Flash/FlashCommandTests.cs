@@ -60,6 +60,20 @@ namespace Obvono.Tests.Flash
         }
 
         [Fact]
+        public void APackageFirmwareOfADeviceTypeNotOnTheBusIsSkipped()
+        {
+            using (var host = new TestHost())
+            {
+                byte[] absent = Firmware.Xfw(0x80010099, 1, 9, Firmware.Version(1, 0, 0, 1, 0x81000099));
+                string package = Firmware.Write(host.PathOf("system.xfp"), Firmware.Xfp(new[] { 0x80010099u, PowerBaseType }, null, absent, PowerBase330));
+
+                Assert.Contains("Firmware update with " + package + " done", host.Run("flash " + package));
+                host.Run("connect can");
+                Assert.Contains("application: 03.003.000", host.Run("devices"));
+            }
+        }
+
+        [Fact]
         public void FlashStopsAtADeviceThatNeedsANewerFlashWriter()
         {
             using (var host = new TestHost())

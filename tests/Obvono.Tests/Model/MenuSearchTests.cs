@@ -46,5 +46,20 @@ namespace Obvono.Tests.Model
             // the tree searched keeps all its entries
             Assert.Equal(new[] { 2, 2 }, tree.Select(node => node.sub_nodes.Count));
         }
+
+        [Fact]
+        public void RegexSearchWithoutMatchCaseKeepsLowercaseEscapes()
+        {
+            var sample = new SampleModel();
+            List<X1MenuNode> tree = FilePreloadContentProvider.DoDeserializeMenuTree()[0];
+            foreach (X1MenuLeaf leaf in tree.SelectMany(node => node.sub_nodes).SelectMany(node => node.leafs))
+            {
+                leaf.ChildReference = sample.Root.GetParameterRef(leaf.child_guid) as BaseParameter;
+            }
+
+            // \s must stay a whitespace class, not become \S (non-whitespace)
+            List<X1MenuNode> hits = MenuItemSearchHandler.FilterMenuItemsBySearchString(tree, @"^max\sspeed$", sample.Root, sample.Texts, false, true, false).ToList();
+            Assert.Equal(SampleSystem.MaxSpeed, hits.Single().sub_nodes.Single().leafs.Single().child_guid);
+        }
     }
 }

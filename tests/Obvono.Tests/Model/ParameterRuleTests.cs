@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Jalvetia.Edes.Output;
 using Jalvetia.obvono.Core.Utilities;
@@ -123,6 +125,36 @@ namespace Obvono.Tests.Model
             ParameterPatching.RemovePathModelRoot(sample.Root);
             Assert.Equal(-5, backAngle.ActualValue);
             Assert.Equal(-5, backAngle.PendingWriteValue);
+        }
+
+        [Fact]
+        public void ResolveListCloneTakesNestedReferencesAndEndsOnMutualOnes()
+        {
+            var sample = new SampleModel();
+            var maxSpeed = sample.Param<Int32Parameter>(SampleSystem.MaxSpeed);
+            // max speed -> speed limit -> profile speed, and min and max speed limit each other
+            sample.Param<Int32Parameter>(SampleSystem.SpeedLimit).MaxParRefReal_1 = sample.Param<Int32Parameter>(SampleSystem.ProfileSpeed);
+            sample.Param<Int32Parameter>(SampleSystem.MinSpeed).MaxParRefReal_1 = maxSpeed;
+            var list = new List<BaseParameter>();
+            ParamHelper.FillResolveListClone(maxSpeed, list);
+
+            Assert.Equal(new[] { SampleSystem.MinSpeed, SampleSystem.ProfileSpeed, SampleSystem.SpeedLimit, SampleSystem.MaxSpeed }.OrderBy(g => g), list.Select(p => p.Guid).OrderBy(g => g));
+            Assert.Equal(SampleSystem.MaxSpeed, list.Last().Guid);
+            Assert.Same(list.Single(p => p.Guid == SampleSystem.SpeedLimit), list.Last().MaxParRefReal_1);
+            Assert.True(list.FindIndex(p => p.Guid == SampleSystem.ProfileSpeed) < list.FindIndex(p => p.Guid == SampleSystem.SpeedLimit));
+        }
+
+        [Fact]
+        public void PatchingAScaledFloatAngleIsUndoneExactly()
+        {
+            var type = new Float32ParameterType { Guid = ParameterPatching.TiltTresholdHeadControlType, TargetScale = 10f, AbsoluteMinimum = -45f, AbsoluteMaximum = 45f };
+            var angle = new Float32Parameter { DataType = ParameterDataType.Float, Float32ParamTypeRef = type, ActualValue = 5f, ConnectValue = 5f };
+            ParameterPatching.TrySetPathValue(angle);
+            ParameterPatching.TryRemovePathValue(angle);
+            Assert.Equal(5f, angle.ActualValue);
+            Assert.Equal(-45f, type.AbsoluteMinimum);
+            Assert.Equal(45f, type.AbsoluteMaximum);
+            Assert.Equal(BitConverter.ToUInt32(BitConverter.GetBytes(0.5f), 0), angle.PendingWriteValue);
         }
 
         [Fact]

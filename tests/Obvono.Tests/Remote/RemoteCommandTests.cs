@@ -207,6 +207,30 @@ namespace Obvono.Tests.Remote
             }
         }
 
+        [Fact]
+        public void ARequestThatTimesOutOnALiveLinkIsNotAnswered()
+        {
+            using (var host = new TestHost())
+            {
+                host.Run("connect can");
+                host.Run("remote serve remote-test-delay s3cret-key");
+                var client = new MessageHandler(new RemoteClientSettings(5000));
+                client.OpenChannel(new Uri(host.Settings.RemoteBrokerUri), "remote-test-delay", "s3cret-key");
+                try
+                {
+                    client.SendMessage(ProtoHelper.ToByteArray(new RemoteSettings { ProtocolVersion = 1 }), out _, null, "Connect", 5000);
+
+                    Assert.False(client.SendMessage(BitConverter.GetBytes(3000), out byte[] reply, null, "ServerDelay", 1000));
+                    Assert.Empty(reply);
+                }
+                finally
+                {
+                    client.CloseChannel();
+                    host.Run("remote close");
+                }
+            }
+        }
+
         private static string Run(TestHost host, Shell shell, string line)
         {
             host.Console.GetStringBuilder().Clear();

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Jalvetia.RemoteControl;
 using Xunit;
@@ -53,6 +56,36 @@ namespace Obvono.Tests.RemoteControl
             Assert.Equal(3601, parsed.Frequency);
             Assert.Equal(CodeType.RC5, parsed.Type);
             Assert.False(parsed.Toggle);
+        }
+
+        [Fact]
+        public void FunctionReadFromXmlKeepsItsRepetition()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "obvono-" + Guid.NewGuid().ToString("N") + ".xml");
+            var written = new Function { Label = "Mute", Repetition = true };
+            written.Codes.Add(RcSamples.Code(3800, 2, RcSamples.NecTimes));
+            written.Codes.Add(RcSamples.Code(3800, 1, RcSamples.NecTimes));
+            written.Save(file);
+
+            var read = new Function(file);
+            File.Delete(file);
+
+            Assert.True(read.Repetition);
+        }
+
+        [Fact]
+        public void AFrameWithoutTimesIsWrittenAsXmlAndReadBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "obvono-" + Guid.NewGuid().ToString("N") + ".xml");
+            var written = new Function { Label = "Empty" };
+            // no type set: writing classifies the code first
+            written.Codes.Add(new Code(1, 3800, 0, new List<Frame> { new Frame() }));
+            written.Save(file);
+
+            var read = new Function(file);
+            File.Delete(file);
+
+            Assert.Empty(read.Codes.Single().Frames.Single().Times);
         }
 
         public static TheoryData<int[], int, CodeType> Classified => new TheoryData<int[], int, CodeType>

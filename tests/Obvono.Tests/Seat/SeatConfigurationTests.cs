@@ -109,6 +109,22 @@ namespace Obvono.Tests.Seat
         }
 
         [Fact]
+        public void SeatAndMountingShowAnActuatorTheTypeLacks()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex))
+            {
+                SeatConfig config = SampleSeatSystem.SeatConfig();
+                config.actuators.Add(new Actuator { logicalActuatorId = 9, cutoutCurrent = 5 });
+                var stream = new MemoryStream();
+                Serializer.Serialize(stream, config);
+                gobex.Values[(uint)Guids.GUID_PS_SEAT_CONFIGURATION] = stream.ToArray();
+
+                Assert.Contains("Actuator 9 : cut-out current 5", host.Run("seat"));
+                Assert.Contains("Actuator : module -, output -", host.Run("seat mounting"));
+            }
+        }
+
+        [Fact]
         public void PrideMapsTheLegacyDriveLimitAndKeepsTheMemoryFunctionInQx1()
         {
             ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using jalvetia.systemfunctions;
 using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.SystemFunctions;
 using Obvono.Tests.Model;
 using Xunit;
@@ -33,6 +35,22 @@ namespace Obvono.Tests.Seat
                 Assert.Equal(new uint[] { 1, 2, 150000 }, new[] { SampleSeatSystem.Step1, SampleSeatSystem.Step2, SampleSeatSystem.Step3 }.Select(gobex.Value));
                 // the system started in state 12, not normal: the last step (mode 0) leaves it configurable
                 Assert.Contains("(10)", host.Run("sdo read 2 0x2101 1"));
+            }
+        }
+
+        [Fact]
+        public void Button2OfTypeOneWritesTheAdjustedValuesAlsoWhenButton1HasNoType()
+        {
+            using (TestHost host = SeatHost.Start(out TestGobexHandler gobex, true))
+            {
+                SystemFunctionData functions = SampleSeatSystem.SystemFunctions();
+                functions.steps[1].Button1TypeSpecified = false;
+                functions.steps[1].Button2Type = 1;
+                FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.SYSFNCT_KEY).Content =
+                    NewGenFile.Write(Magic.SystemFunctionsMagic, Magic.SystemFunctionInternalMagic, functions);
+
+                host.Run("function 0x80900001 1 2");
+                Assert.Equal(new[] { SampleSeatSystem.Step1, SampleSystem.SpeedLimit, SampleSeatSystem.Step2, SampleSystem.MinSpeed, SampleSeatSystem.Step3 }, gobex.Written);
             }
         }
 
