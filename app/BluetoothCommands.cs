@@ -11,7 +11,7 @@ using Jalvetia.Obvono.Core.Utilities;
 namespace Obvono.App
 {
     /// <summary>
-    /// J20: connect over Bluetooth (connect bt) and the parameter and file jobs through the
+    /// Connect over Bluetooth (connect bt) and the parameter and file jobs through the
     /// Bluetooth workers.
     /// </summary>
     public static class BluetoothCommands

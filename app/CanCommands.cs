@@ -14,7 +14,7 @@ using X1FlashWriterLib.Core;
 namespace Obvono.App
 {
     /// <summary>
-    /// J02-J06: connect over CAN, list the system, SDO objects, device files, Gobex values and the
+    /// Connect over CAN, list the system, SDO objects, device files, Gobex values and the
     /// brand rules on the connected system.
     /// </summary>
     public static class CanCommands

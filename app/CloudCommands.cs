@@ -35,7 +35,7 @@ using Device = X1FlashWriterLib.Core.Device;
 namespace Obvono.App
 {
     /// <summary>
-    /// J21-J24: cloud sign-in (OIDC) with user details, device registration, user query and feature
+    /// Cloud sign-in (OIDC) with user details, device registration, user query and feature
     /// access; offline login from the encrypted users storage; the legacy cloud service; the web
     /// update download.
     /// </summary>

@@ -12,7 +12,7 @@ using X1FlashWriterSimple;
 namespace Obvono.App
 {
     /// <summary>
-    /// J07-J08: firmware update and the other flash-writer services: LSS node-id assignment,
+    /// Firmware update and the other flash-writer services: LSS node-id assignment,
     /// device branding, the XFW package list, EEPROM dump, test software start and blob send.
     /// </summary>
     public static class FlashCommands

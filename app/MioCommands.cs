@@ -14,7 +14,7 @@ using Jalvetia.Obvono.Core.Logic;
 namespace Obvono.App
 {
     /// <summary>
-    /// J27: the MIO mapping and its ESM switch editor (EsmSupportDataContext) on the connected
+    /// The MIO mapping and its ESM switch editor (EsmSupportDataContext) on the connected
     /// system's mapping and meta definitions.
     /// </summary>
     public static class MioCommands

@@ -13,7 +13,7 @@ using Jalvetia.Obvono.Core.Utilities;
 namespace Obvono.App
 {
     /// <summary>
-    /// J09-J11: the system's parameters, menu and monitors, get and set of a parameter, menu search.
+    /// The system's parameters, menu and monitors, get and set of a parameter, menu search.
     /// </summary>
     public static class ParameterCommands
     {

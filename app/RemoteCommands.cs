@@ -21,7 +21,7 @@ namespace Obvono.App
     using MessageHandler = Jalvetia.Obvono.Core.Comm.RemoteAccess.Client.MessageHandler;
 
     /// <summary>
-    /// J19: remote assistance over RabbitMQ. remote serve offers the connected system on a channel
+    /// Remote assistance over RabbitMQ. remote serve offers the connected system on a channel
     /// (RemoteServer with ServerCommands over the system); remote connect joins a channel as the
     /// remote client (MessageHandler), and remote call runs one of the server's commands.
     /// </summary>

@@ -12,7 +12,7 @@ using ProtoBuf;
 namespace Obvono.App
 {
     /// <summary>
-    /// J18: remote-control (IR) projects and functions, the handset's project (.XRP) and its IR protobuf.
+    /// Remote-control (IR) projects and functions, the handset's project (.XRP) and its IR protobuf.
     /// </summary>
     public static class RemoteControlCommands
     {

@@ -29,7 +29,7 @@ using Exception = jalvetia.ex1.logicalMaster.errorHandling.Exception;
 namespace Obvono.App
 {
     /// <summary>
-    /// J14-J17, J26: the seat configuration and its restrictions, the exports, the guided system
+    /// The seat configuration and its restrictions, the exports, the guided system
     /// functions, the error history and the clock encoding, on the connected system's data.
     /// </summary>
     public static class SeatCommands
@@ -219,7 +219,7 @@ namespace Obvono.App
         }
 
         /// <summary>
-        /// J28: the module bindings of the actuators, end switches and inclination sensors of the
+        /// The module bindings of the actuators, end switches and inclination sensors of the
         /// configuration (HardwareAssignmentData, completed by Update); a change sets one binding's
         /// module (and output or input) and writes the configuration back.
         /// </summary>

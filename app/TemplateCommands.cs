@@ -4,7 +4,7 @@ using ObvonoResource;
 namespace Obvono.App
 {
     /// <summary>
-    /// J25: writes the spreadsheet export template embedded in the resources.
+    /// Writes the spreadsheet export template embedded in the resources.
     /// </summary>
     public static class TemplateCommands
     {

@@ -22,7 +22,7 @@ using ProtoBuf;
 namespace Obvono.App
 {
     /// <summary>
-    /// J12, J13: parameter files (.xpa) of the connected system, writing a file's values to the
+    /// Parameter files (.xpa) of the connected system, writing a file's values to the
     /// system, cloning, and photo albums (.xph).
     /// </summary>
     public static class XpaCommands

@@ -12,7 +12,7 @@ using Xunit;
 namespace Obvono.Tests
 {
     /// <summary>
-    /// J01: program messages routed to the console, the two log files and the message box.
+    /// Program messages routed to the console, the two log files and the message box.
     /// </summary>
     public class MessageTests
     {

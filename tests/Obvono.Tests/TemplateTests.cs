@@ -6,7 +6,7 @@ using Xunit;
 namespace Obvono.Tests
 {
     /// <summary>
-    /// J25: the spreadsheet export template.
+    /// The spreadsheet export template.
     /// </summary>
     public class TemplateTests
     {

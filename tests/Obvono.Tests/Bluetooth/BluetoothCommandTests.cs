@@ -10,7 +10,7 @@ using Xunit;
 namespace Obvono.Tests.Bluetooth
 {
     /// <summary>
-    /// J20 through the program's commands: connect bt and the parameter and file jobs of the
+    /// Bluetooth through the program's commands: connect bt and the parameter and file jobs of the
     /// Bluetooth workers, over the stand-in link to the simulated system.
     /// </summary>
     public class BluetoothCommandTests

@@ -11,7 +11,7 @@ using Xunit;
 namespace Obvono.Tests.Branding
 {
     /// <summary>
-    /// J02 rules: the brand's process from BrandingFactory (Pride) and the generic process.
+    /// Brand rules: the brand's process from BrandingFactory (Pride) and the generic process.
     /// </summary>
     public class BrandRuleTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Obvono.Tests.Can
 {
     /// <summary>
-    /// J02-J06 through the program's commands on the simulated system.
+    /// The CAN jobs (system list, SDO objects, device files, Gobex values, brand rules) through the program's commands on the simulated system.
     /// </summary>
     public class CanCommandTests
     {

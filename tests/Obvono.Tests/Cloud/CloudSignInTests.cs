@@ -4,7 +4,7 @@ using Xunit;
 namespace Obvono.Tests.Cloud
 {
     /// <summary>
-    /// J21: OIDC sign-in, user details, device registration, user query and cloud feature access.
+    /// OIDC sign-in, user details, device registration, user query and cloud feature access.
     /// </summary>
     public class CloudSignInTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 namespace Obvono.Tests.Cloud
 {
     /// <summary>
-    /// J24: the web update download.
+    /// The web update download.
     /// </summary>
     public class DownloadTests
     {

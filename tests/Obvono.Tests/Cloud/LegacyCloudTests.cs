@@ -7,7 +7,7 @@ using Xunit;
 namespace Obvono.Tests.Cloud
 {
     /// <summary>
-    /// J23: the legacy cloud service: access level, device registration, user data, connection log
+    /// The legacy cloud service: access level, device registration, user data, connection log
     /// and session, configuration and diagnostics upload.
     /// </summary>
     public class LegacyCloudTests

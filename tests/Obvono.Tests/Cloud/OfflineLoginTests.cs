@@ -14,7 +14,7 @@ using Xunit;
 namespace Obvono.Tests.Cloud
 {
     /// <summary>
-    /// J22: offline login from the encrypted offline users storage, and the storage's rules.
+    /// Offline login from the encrypted offline users storage, and the storage's rules.
     /// </summary>
     public class OfflineLoginTests
     {

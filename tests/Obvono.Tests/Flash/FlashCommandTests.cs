@@ -5,7 +5,7 @@ using Xunit;
 namespace Obvono.Tests.Flash
 {
     /// <summary>
-    /// J07-J08 through the program's commands on the simulated system.
+    /// Firmware update and the flash-writer services through the program's commands on the simulated system.
     /// </summary>
     public class FlashCommandTests
     {

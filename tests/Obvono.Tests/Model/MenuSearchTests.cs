@@ -9,7 +9,7 @@ using Obvono.SampleSystemBuilder;
 namespace Obvono.Tests.Model
 {
     /// <summary>
-    /// J11: searching the menu by text, in the menu model and in the menu tree of the file.
+    /// Searching the menu by text, in the menu model and in the menu tree of the file.
     /// </summary>
     public class MenuSearchTests
     {

@@ -11,7 +11,7 @@ using Obvono.SampleSystemBuilder;
 namespace Obvono.Tests.Model
 {
     /// <summary>
-    /// J09: the system's meta, text and menu files imported into ModelRoot and the menu model, and
+    /// The system's meta, text and menu files imported into ModelRoot and the menu model, and
     /// the monitor meta and tree into MonitorRoot.
     /// </summary>
     public class ModelImportTests

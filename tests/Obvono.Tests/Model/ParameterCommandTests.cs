@@ -4,7 +4,7 @@ using Xunit;
 namespace Obvono.Tests.Model
 {
     /// <summary>
-    /// J09-J11 through the program's commands on the simulated system: its meta files and values
+    /// The parameter jobs through the program's commands on the simulated system: its meta files and values
     /// read on connect, parameters got and set on the device, the menu searched.
     /// </summary>
     public class ParameterCommandTests

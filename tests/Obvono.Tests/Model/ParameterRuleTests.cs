@@ -14,7 +14,7 @@ using Obvono.SampleSystemBuilder;
 namespace Obvono.Tests.Model
 {
     /// <summary>
-    /// J10: reading and setting parameter values through the parameter extensions, with the range,
+    /// Reading and setting parameter values through the parameter extensions, with the range,
     /// step, reference-parameter, dependency and patch rules, and the bytes written to the system.
     /// </summary>
     public class ParameterRuleTests

@@ -13,7 +13,7 @@ namespace Obvono.Tests.Remote
     using MessageHandler = Jalvetia.Obvono.Core.Comm.RemoteAccess.Client.MessageHandler;
 
     /// <summary>
-    /// J19 through the local RabbitMQ broker (.ci/rabbitmq starts it): one program serves its
+    /// Remote assistance through the local RabbitMQ broker (.ci/rabbitmq starts it): one program serves its
     /// connected system on a channel, another (a second shell on the same console) calls its commands.
     /// </summary>
     public class RemoteCommandTests

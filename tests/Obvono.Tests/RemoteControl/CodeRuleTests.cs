@@ -8,7 +8,7 @@ using Xunit;
 namespace Obvono.Tests.RemoteControl
 {
     /// <summary>
-    /// J18 rules of an infrared code: its hex form and the RC5/RC6 recognition.
+    /// Rules of an infrared code: its hex form and the RC5/RC6 recognition.
     /// </summary>
     public class CodeRuleTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Obvono.Tests.RemoteControl
 {
     /// <summary>
-    /// J18: remote-control projects through the rc command, one round trip per format.
+    /// Remote-control projects through the rc command, one round trip per format.
     /// </summary>
     public class RemoteControlCommandTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Obvono.Tests.Seat
 {
     /// <summary>
-    /// J26: the system clock's encoding, days since 1984-01-01 and milliseconds of the day.
+    /// The system clock's encoding, days since 1984-01-01 and milliseconds of the day.
     /// </summary>
     public class ClockTests
     {

@@ -13,7 +13,7 @@ using Obvono.SampleSystemBuilder;
 namespace Obvono.Tests.Seat
 {
     /// <summary>
-    /// J17: the error history read from the system, printed as a table, saved and loaded; the reader's
+    /// The error history read from the system, printed as a table, saved and loaded; the reader's
     /// rules for bad records with and without an OnReadError handler.
     /// </summary>
     public class ErrorHistoryTests

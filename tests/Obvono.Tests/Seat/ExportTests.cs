@@ -13,7 +13,7 @@ using Obvono.SampleSystemBuilder;
 namespace Obvono.Tests.Seat
 {
     /// <summary>
-    /// J14: the exports write the system's data as the system stores it (fields the program does not
+    /// The exports write the system's data as the system stores it (fields the program does not
     /// know included) and string parameters zero-terminated.
     /// </summary>
     public class ExportTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace Obvono.Tests.Seat
 {
     /// <summary>
-    /// J15: the seat configuration shown and changed through its restriction classes, and the brand
+    /// The seat configuration shown and changed through its restriction classes, and the brand
     /// rules they rest on (drive limit mapping, memory function fields, feature types).
     /// </summary>
     public class SeatConfigurationTests

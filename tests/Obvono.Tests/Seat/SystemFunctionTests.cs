@@ -11,7 +11,7 @@ using Obvono.SampleSystemBuilder;
 namespace Obvono.Tests.Seat
 {
     /// <summary>
-    /// J16: a guided system function run step by step by ObvonoFunctionExecutor over the connected
+    /// A guided system function run step by step by ObvonoFunctionExecutor over the connected
     /// system (values through IGobexHandler, system states on the simulated logical master).
     /// </summary>
     public class SystemFunctionTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Obvono.Tests.Xpa
 {
     /// <summary>
-    /// J12 and J13 through the xpa and photos commands: a parameter file saved from the simulated
+    /// Parameter files and albums through the xpa and photos commands: a parameter file saved from the simulated
     /// system, read back and written to it again; a photo album saved and listed.
     /// </summary>
     public class XpaCommandTests
