@@ -74,8 +74,7 @@ namespace msclr.interop
 		{
 			// The string is copied as UTF-16 into global memory that stays valid until this node
 			// is disposed.
-			IntPtr _temp = Marshal.StringToHGlobalUni(_from_object);
-			_ip = _temp;
+			_ip = Marshal.StringToHGlobalUni(_from_object);
 			*_to_object = (char*)_ip.ToPointer();
 		}
 
