@@ -1,4 +1,4 @@
-// XfwList is built from 006_X1FlashWriterLib/src/belviVel/P05_X1FlashWriterStructures.cs, whose fixed-size
+// XfwList is built from 006_X1FlashWriterLib/src/belviVel/X1FlashWriterStructures.cs, whose fixed-size
 // encoding the flash writer reads and writes on the device; this copy stays out of the build.
 #if XFWLIST_005
 namespace belviVel {
