@@ -4,7 +4,7 @@ using Jalvetia.Obvono.Core.DataModel;
 namespace jalvetia.x1meta
 {
     /// <summary>
-    /// The lists the x1meta store adds to the draft store (005 x1meta.v00.cs): string parameter
+    /// The lists the x1meta store adds to the draft store (005 X1MetaStoreAndFuncBlocks.cs): string parameter
     /// types, the MIO switch and function definitions and the exception handler definitions. Like
     /// the other lists they are get-only, so decoding appends to them.
     /// </summary>
