@@ -63,13 +63,13 @@ namespace X1FlashWriterLib.Core
 			{
 				if (device.Session.NodeId >= 16)
 				{
-					device.Session.WriteUInt32(12286u, 0u, 1000u, 3u);
+					device.Session.WriteUInt32(12286u, 0u, CommandTimeout, 3u);
 				}
 				else
 				{
-					device.Session.WriteUInt32(8193u, 1u, 1000u, 4u);
+					device.Session.WriteUInt32(8193u, 1u, CommandTimeout, 4u);
 				}
-				Thread.Sleep(200);
+				Thread.Sleep(UpdateRequestDelay);
 			}
 			catch (Exception innerException)
 			{
@@ -142,7 +142,7 @@ namespace X1FlashWriterLib.Core
 					}
 					// Blocks whose first word is 59492 get the longer 600 s finish timeout; all
 					// others get 100 s.
-					uint status = ((BitConverter.ToUInt32(dataBlock3.RawData, 0) != 59492) ? 100000u : 600000u);
+					uint status = ((BitConverter.ToUInt32(dataBlock3.RawData, 0) != 59492) ? WaitOnFinishedSdoTimeout : WaitOnFinishedStartmanagerSdoTimeout);
 					// Accepts Finished (4) or Skip (6) as the end of a block.
 					uint num3 = WaitOnStatus(device, 4u, status, backgroundWorker, eventArgs, 6u);
 					if (num3 == 4)
@@ -194,7 +194,7 @@ namespace X1FlashWriterLib.Core
 		{
 			if (currentDevice != null && currentDevice.Session != null)
 			{
-				currentDevice.Session.WriteUInt32(12287u, 2u, 10000u, 1u);
+				currentDevice.Session.WriteUInt32(12287u, 2u, AbortTimeout, 1u);
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace X1FlashWriterLib.Core
 			ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, 0, device.DeviceName, backgroundWorker, eventArgs);
 			// The device must be Idle before the length is announced, and each chunk waits for
 			// Buffer Ready.
-			WaitOnStatus(device, 1u, 5000u, backgroundWorker, eventArgs);
+			WaitOnStatus(device, 1u, WaitOnIdleTimeout, backgroundWorker, eventArgs);
 			// The chunk size comes from the device. For example, 1000 bytes with a chunk size of
 			// 256 is sent as 256, 256, 256 and 232.
 			uint num3 = device.Session.ReadUInt32(12287u, 5u);
@@ -237,12 +237,12 @@ namespace X1FlashWriterLib.Core
 					break;
 				}
 				Buffer.BlockCopy(dataBlock.RawData, num, sdoBuffer.Buffer, 0, num4);
-				WaitOnStatus(device, 8u, 45000u, backgroundWorker, eventArgs);
+				WaitOnStatus(device, 8u, WaitOnBufferReadyTimeout, backgroundWorker, eventArgs);
 				// These interim reports show half and a third of the chunk before the write, to
 				// move the bar during the slow SDO transfer.
 				ReportProgress(totalBytes, writtenBytes + num4 / 2);
 				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, num2 + num4 / 3, device.DeviceName, backgroundWorker, eventArgs);
-				device.Session.WriteBuffer(12287u, 3u, 50000u, sdoBuffer, (uint)num4);
+				device.Session.WriteBuffer(12287u, 3u, WriteTimeout, sdoBuffer, (uint)num4);
 				writtenBytes += num4;
 				num2 += num4;
 				ReportProgress(totalBytes, writtenBytes);
@@ -311,7 +311,7 @@ namespace X1FlashWriterLib.Core
 			{
 				try
 				{
-					return device.Session.ReadUInt32(12287u, 1u, 50000u);
+					return device.Session.ReadUInt32(12287u, 1u, WaitOnStatusSdoTimeout);
 				}
 				catch (Exception ex)
 				{
