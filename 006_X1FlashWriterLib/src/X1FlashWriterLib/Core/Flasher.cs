@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
 using GalviTix.CanOpen;
+using Jalvetia.Edes.Output;
 
 namespace X1FlashWriterLib.Core
 {
@@ -63,11 +64,11 @@ namespace X1FlashWriterLib.Core
 			{
 				if (device.Session.NodeId >= 16)
 				{
-					device.Session.WriteUInt32(12286u, 0u, CommandTimeout, 3u);
+					device.Session.WriteUInt32(SdoIndexes.UpdaterSdoIndex, SdoIndexes.SlaveStartManagerSubIndex, CommandTimeout, (uint)EStartmanagerCommand.EE_UPDATERCOMMAND_SOFTWAREUPDATE_REQUEST);
 				}
 				else
 				{
-					device.Session.WriteUInt32(8193u, 1u, CommandTimeout, 4u);
+					device.Session.WriteUInt32(SdoIndexes.DeviceControlSdoIndex, SdoIndexes.DeviceControlCmdSubIndex, CommandTimeout, (uint)EDeviceControlCommand.EE_DEV_CMD_SOFTWAREUPDATE_REQUEST);
 				}
 				Thread.Sleep(UpdateRequestDelay);
 			}
@@ -142,20 +143,20 @@ namespace X1FlashWriterLib.Core
 					}
 					// Blocks whose first word is 59492 get the longer 600 s finish timeout; all
 					// others get 100 s.
-					uint status = ((BitConverter.ToUInt32(dataBlock3.RawData, 0) != 59492) ? WaitOnFinishedSdoTimeout : WaitOnFinishedStartmanagerSdoTimeout);
+					uint status = ((BitConverter.ToUInt32(dataBlock3.RawData, 0) != (uint)DataBlockTypes.StartManagerData) ? WaitOnFinishedSdoTimeout : WaitOnFinishedStartmanagerSdoTimeout);
 					// Accepts Finished (4) or Skip (6) as the end of a block.
-					uint num3 = WaitOnStatus(device, 4u, status, backgroundWorker, eventArgs, 6u);
-					if (num3 == 4)
+					uint num3 = WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED, status, backgroundWorker, eventArgs, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP);
+					if (num3 == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED)
 					{
 						Console.WriteLine("Block " + num2 + " successfully transfered!");
 					}
 					else
 					{
-						if (num3 == 5)
+						if (num3 == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED)
 						{
 							throw new Exception("Firmwareupdate of device " + device.DeviceName + " failed! Status: aborted");
 						}
-						if (num3 == 6)
+						if (num3 == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP)
 						{
 							flag2 = true;
 						}
@@ -194,7 +195,7 @@ namespace X1FlashWriterLib.Core
 		{
 			if (currentDevice != null && currentDevice.Session != null)
 			{
-				currentDevice.Session.WriteUInt32(12287u, 2u, AbortTimeout, 1u);
+				currentDevice.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, AbortTimeout, (uint)EStartmanagerCommand.EE_STARTMANAGER_COMMAND_ABORT);
 			}
 		}
 
@@ -206,15 +207,15 @@ namespace X1FlashWriterLib.Core
 			ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, 0, device.DeviceName, backgroundWorker, eventArgs);
 			// The device must be Idle before the length is announced, and each chunk waits for
 			// Buffer Ready.
-			WaitOnStatus(device, 1u, WaitOnIdleTimeout, backgroundWorker, eventArgs);
+			WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_IDLE, WaitOnIdleTimeout, backgroundWorker, eventArgs);
 			// The chunk size comes from the device. For example, 1000 bytes with a chunk size of
 			// 256 is sent as 256, 256, 256 and 232.
-			uint num3 = device.Session.ReadUInt32(12287u, 5u);
+			uint num3 = device.Session.ReadUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.TransferBlockSizeSubIndex);
 			if (num3 == 0)
 			{
 				throw new Exception("The read write block size is 0!");
 			}
-			device.Session.WriteUInt32(12287u, 4u, 1000u, (uint)dataBlock.RawData.Length);
+			device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.DataSizeSdoSubIndex, 1000u, (uint)dataBlock.RawData.Length);
 			SdoBuffer sdoBuffer = new SdoBuffer((int)num3);
 			while (!flag)
 			{
@@ -237,12 +238,12 @@ namespace X1FlashWriterLib.Core
 					break;
 				}
 				Buffer.BlockCopy(dataBlock.RawData, num, sdoBuffer.Buffer, 0, num4);
-				WaitOnStatus(device, 8u, WaitOnBufferReadyTimeout, backgroundWorker, eventArgs);
+				WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_BUFFER_READY, WaitOnBufferReadyTimeout, backgroundWorker, eventArgs);
 				// These interim reports show half and a third of the chunk before the write, to
 				// move the bar during the slow SDO transfer.
 				ReportProgress(totalBytes, writtenBytes + num4 / 2);
 				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, num2 + num4 / 3, device.DeviceName, backgroundWorker, eventArgs);
-				device.Session.WriteBuffer(12287u, 3u, WriteTimeout, sdoBuffer, (uint)num4);
+				device.Session.WriteBuffer(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.DataSdoSubIndex, WriteTimeout, sdoBuffer, (uint)num4);
 				writtenBytes += num4;
 				num2 += num4;
 				ReportProgress(totalBytes, writtenBytes);
@@ -280,7 +281,7 @@ namespace X1FlashWriterLib.Core
 			while (num != status && num != status2)
 			{
 				num = ReadStatus(device);
-				if (num == 5)
+				if (num == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED)
 				{
 					throw new Exception("Wait on status " + GetStatusString(status) + " failed: Aborted!");
 				}
@@ -311,7 +312,7 @@ namespace X1FlashWriterLib.Core
 			{
 				try
 				{
-					return device.Session.ReadUInt32(12287u, 1u, WaitOnStatusSdoTimeout);
+					return device.Session.ReadUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.StatusSdoSubIndex, WaitOnStatusSdoTimeout);
 				}
 				catch (Exception ex)
 				{
@@ -326,21 +327,21 @@ namespace X1FlashWriterLib.Core
 		{
 			switch (status)
 			{
-				case 1u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_IDLE:
 					return "Idle";
-				case 2u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_DOWNLOAD:
 					return "Download";
-				case 3u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_CRC_CHECK:
 					return "CRC Check";
-				case 4u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED:
 					return "Finished";
-				case 5u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED:
 					return "Aborted";
-				case 6u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP:
 					return "Skip";
-				case 7u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_WAIT_BUFFER:
 					return "Wait Buffer";
-				case 8u:
+				case (uint)EStartmanagerState.EE_STARTMANAGER_STATE_BUFFER_READY:
 					return "Buffer Ready";
 				default:
 					return "Unknown";
