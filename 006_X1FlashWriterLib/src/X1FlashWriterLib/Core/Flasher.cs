@@ -255,13 +255,13 @@ namespace X1FlashWriterLib.Core
 		private void ReportProgress(uint totalBytes, int writtenBytes)
 		{
 			// A total of zero gives infinity or NaN, and casting that to int is undefined.
-			Progress = (int)(100.0 / (double)totalBytes * (double)writtenBytes);
+			Progress = (int)(100.0 / totalBytes * writtenBytes);
 			Console.WriteLine("Progress: " + Progress + "%");
 		}
 
 		private void ReportDataBlockProgress(string blockNo, uint blockBytes, int writtenBytes, string deviceName, BackgroundWorker backgroundWorker = null, DoWorkEventArgs eventArgs = null)
 		{
-			int percentProgress = (int)(100.0 / (double)blockBytes * (double)writtenBytes);
+			int percentProgress = (int)(100.0 / blockBytes * writtenBytes);
 			if (backgroundWorker != null)
 			{
 				string[] state = new string[2] { deviceName, blockNo };
