@@ -93,96 +93,96 @@ namespace X1FlashWriterLib.Core
 			}
 			// The byte total covers every block, including ones skipped later, so skipping keeps
 			// the reported progress below 100% until the end.
-			uint num = 0u;
+			uint totalBytes = 0u;
 			int writtenBytes = 0;
 			foreach (DataBlock dataBlock in file.DataBlocks)
 			{
-				num += (uint)dataBlock.RawData.Length;
+				totalBytes += (uint)dataBlock.RawData.Length;
 			}
 			currentDevice = device;
 			Thread.Sleep(1000);
-			bool flag = false;
+			bool hasGenericBinary = false;
 			// If the file has any generic binary blocks, only those blocks and their descriptors
 			// are written.
-			foreach (DataBlock dataBlock2 in file.DataBlocks)
+			foreach (DataBlock dataBlock in file.DataBlocks)
 			{
-				DataBlockTypes dataBlockTypes = (DataBlockTypes)dataBlock2.GetTag();
-				if (dataBlockTypes == DataBlockTypes.GenericSwBinary || dataBlockTypes == DataBlockTypes.GenericSwBinaryDescriptor)
+				DataBlockTypes blockType = (DataBlockTypes)dataBlock.GetTag();
+				if (blockType == DataBlockTypes.GenericSwBinary || blockType == DataBlockTypes.GenericSwBinaryDescriptor)
 				{
-					flag = true;
+					hasGenericBinary = true;
 				}
 			}
-			bool flag2 = false;
-			int num2 = 1;
-			foreach (DataBlock dataBlock3 in file.DataBlocks)
+			bool skipNextBlock = false;
+			int blockNumber = 1;
+			foreach (DataBlock dataBlock in file.DataBlocks)
 			{
-				DataBlockTypes dataBlockTypes2 = (DataBlockTypes)dataBlock3.GetTag();
+				DataBlockTypes blockType = (DataBlockTypes)dataBlock.GetTag();
 				try
 				{
-					if (flag && dataBlockTypes2 != DataBlockTypes.GenericSwBinary && dataBlockTypes2 != DataBlockTypes.GenericSwBinaryDescriptor)
+					if (hasGenericBinary && blockType != DataBlockTypes.GenericSwBinary && blockType != DataBlockTypes.GenericSwBinaryDescriptor)
 					{
 						continue;
 					}
-					if (skipSV && dataBlockTypes2 == DataBlockTypes.SupervisionApplication)
+					if (skipSV && blockType == DataBlockTypes.SupervisionApplication)
 					{
-						Console.WriteLine($"'skipSV': '{dataBlockTypes2}' (data block {num2}) skipped.");
+						Console.WriteLine($"'skipSV': '{blockType}' (data block {blockNumber}) skipped.");
 						continue;
 					}
 					// After the device reports Skip (6), the next block is not sent but is counted
 					// as done, unless forceUpdate is set.
-					if (flag2 && !forceUpdate)
+					if (skipNextBlock && !forceUpdate)
 					{
-						flag2 = false;
-						writtenBytes += dataBlock3.RawData.Length;
-						ReportProgress(num, writtenBytes);
-						ReportDataBlockProgress(num2 + "/" + file.DataBlocks.Count, 1u, 1, device.DeviceName, backgroundWorker, eventArgs);
+						skipNextBlock = false;
+						writtenBytes += dataBlock.RawData.Length;
+						ReportProgress(totalBytes, writtenBytes);
+						ReportDataBlockProgress(blockNumber + "/" + file.DataBlocks.Count, 1u, 1, device.DeviceName, backgroundWorker, eventArgs);
 					}
 					else
 					{
-						WriteDataBlock(dataBlock3, device, num, ref writtenBytes, num2 + "/" + file.DataBlocks.Count, backgroundWorker, eventArgs);
+						WriteDataBlock(dataBlock, device, totalBytes, ref writtenBytes, blockNumber + "/" + file.DataBlocks.Count, backgroundWorker, eventArgs);
 					}
 					// Blocks whose first word is 59492 get the longer 600 s finish timeout; all
 					// others get 100 s.
-					uint status = ((BitConverter.ToUInt32(dataBlock3.RawData, 0) != (uint)DataBlockTypes.StartManagerData) ? WaitOnFinishedSdoTimeout : WaitOnFinishedStartmanagerSdoTimeout);
+					uint finishedTimeout = ((BitConverter.ToUInt32(dataBlock.RawData, 0) != (uint)DataBlockTypes.StartManagerData) ? WaitOnFinishedSdoTimeout : WaitOnFinishedStartmanagerSdoTimeout);
 					// Accepts Finished (4) or Skip (6) as the end of a block.
-					uint num3 = WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED, status, backgroundWorker, eventArgs, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP);
-					if (num3 == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED)
+					uint status = WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED, finishedTimeout, backgroundWorker, eventArgs, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP);
+					if (status == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_FINISHED)
 					{
-						Console.WriteLine("Block " + num2 + " successfully transfered!");
+						Console.WriteLine("Block " + blockNumber + " successfully transfered!");
 					}
 					else
 					{
-						if (num3 == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED)
+						if (status == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED)
 						{
 							throw new Exception("Firmwareupdate of device " + device.DeviceName + " failed! Status: aborted");
 						}
-						if (num3 == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP)
+						if (status == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_SKIP)
 						{
-							flag2 = true;
+							skipNextBlock = true;
 						}
 						else
 						{
-							throw new Exception("Firmwareupdate of device " + device.DeviceName + " failed! Unexpected status after data block (" + num2 + ") transfer: " + GetStatusString(num3));
+							throw new Exception("Firmwareupdate of device " + device.DeviceName + " failed! Unexpected status after data block (" + blockNumber + ") transfer: " + GetStatusString(status));
 						}
 					}
 				}
 				catch (Exception innerException)
 				{
-					throw new Exception($"Error during writing '{dataBlockTypes2}' (data block {num2}) to device '{device.DeviceName}'", innerException);
+					throw new Exception($"Error during writing '{blockType}' (data block {blockNumber}) to device '{device.DeviceName}'", innerException);
 				}
 				// The counter is not advanced for blocks skipped by continue, so block numbers
 				// count only processed blocks.
-				num2++;
+				blockNumber++;
 			}
 			Progress = 100;
 			if (backgroundWorker != null)
 			{
-				string[] state2 = new string[2]
+				string[] state = new string[2]
 				{
 					device.DeviceName + " finished!",
 					file.DataBlocks.Count + "/" + file.DataBlocks.Count
 				};
-				backgroundWorker.ReportProgress(100, state2);
+				backgroundWorker.ReportProgress(100, state);
 			}
 			currentDevice = null;
 		}
@@ -201,35 +201,35 @@ namespace X1FlashWriterLib.Core
 
 		private void WriteDataBlock(DataBlock dataBlock, Device device, uint totalBytes, ref int writtenBytes, string blockNo, BackgroundWorker backgroundWorker = null, DoWorkEventArgs eventArgs = null)
 		{
-			int num = 0;
-			bool flag = false;
-			int num2 = 0;
+			int offset = 0;
+			bool lastChunk = false;
+			int blockWrittenBytes = 0;
 			ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, 0, device.DeviceName, backgroundWorker, eventArgs);
 			// The device must be Idle before the length is announced, and each chunk waits for
 			// Buffer Ready.
 			WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_IDLE, WaitOnIdleTimeout, backgroundWorker, eventArgs);
 			// The chunk size comes from the device. For example, 1000 bytes with a chunk size of
 			// 256 is sent as 256, 256, 256 and 232.
-			uint num3 = device.Session.ReadUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.TransferBlockSizeSubIndex);
-			if (num3 == 0)
+			uint chunkSize = device.Session.ReadUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.TransferBlockSizeSubIndex);
+			if (chunkSize == 0)
 			{
 				throw new Exception("The read write block size is 0!");
 			}
 			device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.DataSizeSdoSubIndex, 1000u, (uint)dataBlock.RawData.Length);
-			SdoBuffer sdoBuffer = new SdoBuffer((int)num3);
-			while (!flag)
+			SdoBuffer sdoBuffer = new SdoBuffer((int)chunkSize);
+			while (!lastChunk)
 			{
-				int num4;
+				int chunkLength;
 				// The 64-bit sum avoids overflow. The last chunk, including one of exactly chunk
 				// size, ends the loop.
-				if ((long)num + (long)num3 < dataBlock.RawData.Length)
+				if ((long)offset + (long)chunkSize < dataBlock.RawData.Length)
 				{
-					num4 = (int)num3;
+					chunkLength = (int)chunkSize;
 				}
 				else
 				{
-					num4 = dataBlock.RawData.Length - num;
-					flag = true;
+					chunkLength = dataBlock.RawData.Length - offset;
+					lastChunk = true;
 				}
 				// On cancel the block is left partly written, and Write continues to WaitOnStatus.
 				if (backgroundWorker != null && eventArgs != null && backgroundWorker.CancellationPending)
@@ -237,18 +237,18 @@ namespace X1FlashWriterLib.Core
 					eventArgs.Cancel = true;
 					break;
 				}
-				Buffer.BlockCopy(dataBlock.RawData, num, sdoBuffer.Buffer, 0, num4);
+				Buffer.BlockCopy(dataBlock.RawData, offset, sdoBuffer.Buffer, 0, chunkLength);
 				WaitOnStatus(device, (uint)EStartmanagerState.EE_STARTMANAGER_STATE_BUFFER_READY, WaitOnBufferReadyTimeout, backgroundWorker, eventArgs);
 				// These interim reports show half and a third of the chunk before the write, to
 				// move the bar during the slow SDO transfer.
-				ReportProgress(totalBytes, writtenBytes + num4 / 2);
-				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, num2 + num4 / 3, device.DeviceName, backgroundWorker, eventArgs);
-				device.Session.WriteBuffer(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.DataSdoSubIndex, WriteTimeout, sdoBuffer, (uint)num4);
-				writtenBytes += num4;
-				num2 += num4;
+				ReportProgress(totalBytes, writtenBytes + chunkLength / 2);
+				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, blockWrittenBytes + chunkLength / 3, device.DeviceName, backgroundWorker, eventArgs);
+				device.Session.WriteBuffer(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.DataSdoSubIndex, WriteTimeout, sdoBuffer, (uint)chunkLength);
+				writtenBytes += chunkLength;
+				blockWrittenBytes += chunkLength;
 				ReportProgress(totalBytes, writtenBytes);
-				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, num2, device.DeviceName, backgroundWorker, eventArgs);
-				num += num4;
+				ReportDataBlockProgress(blockNo, (uint)dataBlock.RawData.Length, blockWrittenBytes, device.DeviceName, backgroundWorker, eventArgs);
+				offset += chunkLength;
 			}
 		}
 
@@ -275,13 +275,13 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		private uint WaitOnStatus(Device device, uint status, uint timeout, BackgroundWorker backgroundWorker, DoWorkEventArgs eventArgs, uint status2 = uint.MaxValue)
 		{
-			uint num = 0u;
+			uint currentStatus = 0u;
 			Stopwatch stopwatch = new Stopwatch();
 			stopwatch.Start();
-			while (num != status && num != status2)
+			while (currentStatus != status && currentStatus != status2)
 			{
-				num = ReadStatus(device);
-				if (num == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED)
+				currentStatus = ReadStatus(device);
+				if (currentStatus == (uint)EStartmanagerState.EE_STARTMANAGER_STATE_ABORTED)
 				{
 					throw new Exception("Wait on status " + GetStatusString(status) + " failed: Aborted!");
 				}
@@ -298,7 +298,7 @@ namespace X1FlashWriterLib.Core
 				}
 			}
 			stopwatch.Stop();
-			return num;
+			return currentStatus;
 		}
 
 		/// <summary>
@@ -306,9 +306,9 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		private uint ReadStatus(Device device)
 		{
-			int num = 0;
-			string text = string.Empty;
-			while (num < 3)
+			int attempts = 0;
+			string lastError = string.Empty;
+			while (attempts < 3)
 			{
 				try
 				{
@@ -316,11 +316,11 @@ namespace X1FlashWriterLib.Core
 				}
 				catch (Exception ex)
 				{
-					num++;
-					text = ex.Message;
+					attempts++;
+					lastError = ex.Message;
 				}
 			}
-			throw new Exception("Coudn't read status. Too many retries. Nested exception: " + text);
+			throw new Exception("Coudn't read status. Too many retries. Nested exception: " + lastError);
 		}
 
 		private string GetStatusString(uint status)
