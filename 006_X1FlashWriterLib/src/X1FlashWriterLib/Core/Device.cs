@@ -135,10 +135,10 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		public SwVersion ReadMainStartManagerSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 1u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainStartManagerSoftwareVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -148,10 +148,10 @@ namespace X1FlashWriterLib.Core
 
 		public SwVersion ReadMainApplicationSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 2u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainApplicationSoftwareVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -161,10 +161,10 @@ namespace X1FlashWriterLib.Core
 
 		public SwVersion ReadMainResourceSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 9u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.GuiResourcesVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -174,10 +174,10 @@ namespace X1FlashWriterLib.Core
 
 		public SwVersion ReadMainTestSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 3u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainTestSoftwareVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -187,10 +187,10 @@ namespace X1FlashWriterLib.Core
 
 		public SwVersion ReadSupervisionStartManagerSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 4u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.SupervisionStartManagerSoftwareVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -200,10 +200,10 @@ namespace X1FlashWriterLib.Core
 
 		public SwVersion ReadSupervisionApplicationSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 5u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.SupervisionApplicationSoftwareVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -216,10 +216,10 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		public SwVersion ReadGuiResourcesSwVersion()
 		{
-			byte[] array = new byte[60];
+			byte[] array = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 9u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.GuiResourcesVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -229,10 +229,10 @@ namespace X1FlashWriterLib.Core
 
 		public HwVersion ReadHwVersion()
 		{
-			byte[] array = new byte[84];
+			byte[] array = new byte[HwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 6u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.HardwareVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -242,10 +242,10 @@ namespace X1FlashWriterLib.Core
 
 		public ProgrammingToolMinimumVersions ReadStartManagerPToolMinimumVersions()
 		{
-			byte[] array = new byte[40];
+			byte[] array = new byte[ProgrammingToolMinimumVersions.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 7u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainStartManagerToolSupportMinVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
@@ -255,10 +255,10 @@ namespace X1FlashWriterLib.Core
 
 		public ProgrammingToolMinimumVersions ReadMainApplicationPToolMinimumVersions()
 		{
-			byte[] array = new byte[40];
+			byte[] array = new byte[ProgrammingToolMinimumVersions.Size];
 			try
 			{
-				Session.ReadBuffer(12285u, 8u, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainApplicationToolSupportMinVersion, 1000u, array);
 			}
 			catch (Exception)
 			{
