@@ -25,10 +25,10 @@ namespace X1FlashWriterLib.Core
 			Buffer.BlockCopy(rawData, 0, array, 0, rawData.Length);
 			for (int i = 0; i < 4; i++)
 			{
-				array[i + 12] = 0;
+				array[i + (int)CrcOffset] = 0;
 			}
 			uint num = Crc32.Compute(array);
-			uint num2 = BitConverter.ToUInt32(rawData, 12);
+			uint num2 = BitConverter.ToUInt32(rawData, (int)CrcOffset);
 			if (num != num2)
 			{
 				throw new Exception("CRC of DataBlock doesn't match! Expected CRC: " + num.ToString("X") + ", Actual CRC " + num2.ToString("X"));
