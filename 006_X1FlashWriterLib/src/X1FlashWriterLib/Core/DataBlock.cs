@@ -21,17 +21,17 @@ namespace X1FlashWriterLib.Core
 			RawData = rawData;
 			// The CRC is computed over a copy with the CRC field zeroed, so the stored value is
 			// not part of its own checksum. Blocks shorter than 16 bytes fail here.
-			byte[] array = new byte[rawData.Length];
-			Buffer.BlockCopy(rawData, 0, array, 0, rawData.Length);
+			byte[] crcInput = new byte[rawData.Length];
+			Buffer.BlockCopy(rawData, 0, crcInput, 0, rawData.Length);
 			for (int i = 0; i < 4; i++)
 			{
-				array[i + (int)CrcOffset] = 0;
+				crcInput[i + (int)CrcOffset] = 0;
 			}
-			uint num = Crc32.Compute(array);
-			uint num2 = BitConverter.ToUInt32(rawData, (int)CrcOffset);
-			if (num != num2)
+			uint computedCrc = Crc32.Compute(crcInput);
+			uint storedCrc = BitConverter.ToUInt32(rawData, (int)CrcOffset);
+			if (computedCrc != storedCrc)
 			{
-				throw new Exception("CRC of DataBlock doesn't match! Expected CRC: " + num.ToString("X") + ", Actual CRC " + num2.ToString("X"));
+				throw new Exception("CRC of DataBlock doesn't match! Expected CRC: " + computedCrc.ToString("X") + ", Actual CRC " + storedCrc.ToString("X"));
 			}
 		}
 

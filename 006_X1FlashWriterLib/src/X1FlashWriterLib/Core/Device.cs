@@ -55,42 +55,42 @@ namespace X1FlashWriterLib.Core
 		public static string GetDeviceType(uint devTypeGuid, string modelNumber = "")
 		{
 			string result = null;
-			string text = "GUID.ini";
-			if (!File.Exists(text))
+			string iniPath = "GUID.ini";
+			if (!File.Exists(iniPath))
 			{
-				text = "..\\" + text;
+				iniPath = "..\\" + iniPath;
 			}
-			if (File.Exists(text))
+			if (File.Exists(iniPath))
 			{
-				bool flag = false;
-				string[] array = File.ReadAllLines(text);
-				foreach (string text2 in array)
+				bool inDevtSection = false;
+				string[] lines = File.ReadAllLines(iniPath);
+				foreach (string line in lines)
 				{
-					if (text2.Equals("[DEVT]"))
+					if (line.Equals("[DEVT]"))
 					{
-						flag = true;
+						inDevtSection = true;
 					}
-					else if (text2.StartsWith("["))
+					else if (line.StartsWith("["))
 					{
-						flag = false;
+						inDevtSection = false;
 					}
 					else
 					{
 						// Lines containing ';', '#' or '/' anywhere are skipped as a whole, not
 						// trimmed at that character.
-						if (!flag || text2.Contains(";") || text2.Contains("#") || text2.Contains("/"))
+						if (!inDevtSection || line.Contains(";") || line.Contains("#") || line.Contains("/"))
 						{
 							continue;
 						}
-						string[] array2 = text2.Split('=');
-						if (array2.Length == 2)
+						string[] keyValue = line.Split('=');
+						if (keyValue.Length == 2)
 						{
-							string text3 = array2[0].Trim();
+							string key = keyValue[0].Trim();
 							// An empty key is a prefix of every model number, so it would match
 							// any device.
-							if ((uint.TryParse(text3, out var result2) && result2 == devTypeGuid) || modelNumber.StartsWith(text3))
+							if ((uint.TryParse(key, out var guidKey) && guidKey == devTypeGuid) || modelNumber.StartsWith(key))
 							{
-								result = array2[1].Trim();
+								result = keyValue[1].Trim();
 								break;
 							}
 						}
@@ -102,12 +102,12 @@ namespace X1FlashWriterLib.Core
 			if (result == null)
 			{
 				int length = "GUID_DEVT_".Length;
-				string text4 = ((Guids)devTypeGuid).ToString();
-				if (text4.Length > length)
+				string typeName = ((Guids)devTypeGuid).ToString();
+				if (typeName.Length > length)
 				{
-					text4 = text4.Substring(length);
+					typeName = typeName.Substring(length);
 				}
-				result = ((!string.IsNullOrEmpty(text4)) ? text4 : modelNumber);
+				result = ((!string.IsNullOrEmpty(typeName)) ? typeName : modelNumber);
 			}
 			return result;
 		}
@@ -135,80 +135,80 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		public SwVersion ReadMainStartManagerSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainStartManagerSoftwareVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainStartManagerSoftwareVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		public SwVersion ReadMainApplicationSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainApplicationSoftwareVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainApplicationSoftwareVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		public SwVersion ReadMainResourceSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.GuiResourcesVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.GuiResourcesVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		public SwVersion ReadMainTestSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainTestSoftwareVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainTestSoftwareVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		public SwVersion ReadSupervisionStartManagerSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.SupervisionStartManagerSoftwareVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.SupervisionStartManagerSoftwareVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		public SwVersion ReadSupervisionApplicationSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.SupervisionApplicationSoftwareVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.SupervisionApplicationSoftwareVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		/// <summary>
@@ -216,54 +216,54 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		public SwVersion ReadGuiResourcesSwVersion()
 		{
-			byte[] array = new byte[SwVersion.Size];
+			byte[] rawData = new byte[SwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.GuiResourcesVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.GuiResourcesVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new SwVersion(array);
+			return new SwVersion(rawData);
 		}
 
 		public HwVersion ReadHwVersion()
 		{
-			byte[] array = new byte[HwVersion.Size];
+			byte[] rawData = new byte[HwVersion.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.HardwareVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.HardwareVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new HwVersion(array);
+			return new HwVersion(rawData);
 		}
 
 		public ProgrammingToolMinimumVersions ReadStartManagerPToolMinimumVersions()
 		{
-			byte[] array = new byte[ProgrammingToolMinimumVersions.Size];
+			byte[] rawData = new byte[ProgrammingToolMinimumVersions.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainStartManagerToolSupportMinVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainStartManagerToolSupportMinVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new ProgrammingToolMinimumVersions(array);
+			return new ProgrammingToolMinimumVersions(rawData);
 		}
 
 		public ProgrammingToolMinimumVersions ReadMainApplicationPToolMinimumVersions()
 		{
-			byte[] array = new byte[ProgrammingToolMinimumVersions.Size];
+			byte[] rawData = new byte[ProgrammingToolMinimumVersions.Size];
 			try
 			{
-				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainApplicationToolSupportMinVersion, 1000u, array);
+				Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.MainApplicationToolSupportMinVersion, 1000u, rawData);
 			}
 			catch (Exception)
 			{
 			}
-			return new ProgrammingToolMinimumVersions(array);
+			return new ProgrammingToolMinimumVersions(rawData);
 		}
 
 		/// <summary>
@@ -293,12 +293,12 @@ namespace X1FlashWriterLib.Core
 
 		public bool IsLoMa()
 		{
-			uint num = HwVersion.DeviceTypeGuid();
+			uint deviceTypeGuid = HwVersion.DeviceTypeGuid();
 			// Any device type with a nonzero bits 12..15 counts as this kind. Otherwise only the
 			// four listed GUIDs do.
-			if ((num & 0xF000) >> 12 == 0)
+			if ((deviceTypeGuid & 0xF000) >> 12 == 0)
 			{
-				return num == 2147549200u || num == 2147549194u || num == 2147549209u || num == 2147549224u;
+				return deviceTypeGuid == 2147549200u || deviceTypeGuid == 2147549194u || deviceTypeGuid == 2147549209u || deviceTypeGuid == 2147549224u;
 			}
 			return true;
 		}
