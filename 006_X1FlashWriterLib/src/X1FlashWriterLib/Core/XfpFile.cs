@@ -61,7 +61,7 @@ namespace X1FlashWriterLib.Core
                     byte[] blockData = new byte[(int)blockSize];
                     Buffer.BlockCopy(this.RawData, readPosition, blockData, 0, (int)blockSize);
 
-                    if (blocktype == 0xE854)
+                    if (blocktype == (uint)DataBlockTypes.XfpHeader)
                     {
                         // Header
                         DataBlock header = new DataBlock(blockData);
@@ -69,7 +69,7 @@ namespace X1FlashWriterLib.Core
                         // located relative to the end of the header.
                         this.xfpHeaderSize = blockData.Length;
                     }
-                    else if (blocktype == 0xE855)
+                    else if (blocktype == (uint)DataBlockTypes.XfwHeader)
                     {
                         // Start of new XFW file
                         this.AddXfwFile(xfwBlocksList);

@@ -244,7 +244,7 @@ namespace X1FlashWriterLib.Core
         private DataBlock GetMainDataBlock()
         {
             // The main descriptor is block 1, recognised by tag 0xE860 on the block after it.
-            if (this.DataBlocks.Count > 2 && this.DataBlocks[2].GetTag() == 0xE860)
+            if (this.DataBlocks.Count > 2 && this.DataBlocks[2].GetTag() == (uint)DataBlockTypes.MainApplication)
             {
                 if (BitConverter.ToUInt32(this.DataBlocks[1].RawData, this.magicNumerOffset) != MagicNumber)
                 {
@@ -266,7 +266,7 @@ namespace X1FlashWriterLib.Core
                 // The secondary descriptor is the second-to-last block, recognised by tag 0xE862
                 // on the last block.
                 int blockNo = this.DataBlocks.Count - 2;
-                if (this.DataBlocks[blockNo + 1].GetTag() == 0xE862)
+                if (this.DataBlocks[blockNo + 1].GetTag() == (uint)DataBlockTypes.SupervisionApplication)
                 {
                     if (BitConverter.ToUInt32(this.DataBlocks[blockNo].RawData, this.magicNumerOffset) != MagicNumber)
                     {
@@ -290,10 +290,10 @@ namespace X1FlashWriterLib.Core
         {
             // The start manager descriptor is the block before its data block (tag 0xE864): block 1
             // when that is block 2, else block 3.
-            if ((this.DataBlocks.Count > 2 && this.DataBlocks[2].GetTag() == 0xE864)
-                || (this.DataBlocks.Count > 4 && this.DataBlocks[4].GetTag() == 0xE864))
+            if ((this.DataBlocks.Count > 2 && this.DataBlocks[2].GetTag() == (uint)DataBlockTypes.StartManagerData)
+                || (this.DataBlocks.Count > 4 && this.DataBlocks[4].GetTag() == (uint)DataBlockTypes.StartManagerData))
             {
-                int blockNo = this.DataBlocks[2].GetTag() == 0xE864 ? 1 : 3;
+                int blockNo = this.DataBlocks[2].GetTag() == (uint)DataBlockTypes.StartManagerData ? 1 : 3;
                 if (BitConverter.ToUInt32(this.DataBlocks[blockNo].RawData, this.magicNumerOffset) != MagicNumber)
                 {
                     throw new Exception("Magic number of software descriptor is invalid!");
@@ -314,7 +314,7 @@ namespace X1FlashWriterLib.Core
                 // The resource descriptor is fixed at block 5, recognised by tag 0xE860 on block
                 // 6.
                 int blockNo = 5;
-                if (this.DataBlocks[blockNo + 1].GetTag() == 0xE860)
+                if (this.DataBlocks[blockNo + 1].GetTag() == (uint)DataBlockTypes.MainApplication)
                 {
                     if (BitConverter.ToUInt32(this.DataBlocks[blockNo].RawData, this.magicNumerOffset) != MagicNumber)
                     {
@@ -339,7 +339,7 @@ namespace X1FlashWriterLib.Core
             // Returns the first block with the tag; later ones are ignored.
             foreach (var block in this.DataBlocks)
             {
-                if (block.GetTag() == 0xE874)
+                if (block.GetTag() == (uint)DataBlockTypes.GenericContainerDescriptor)
                 {
                     return block;
                 }
@@ -352,7 +352,7 @@ namespace X1FlashWriterLib.Core
         {
             foreach (var block in this.DataBlocks)
             {
-                if (block.GetTag() == 0xE890)
+                if (block.GetTag() == (uint)DataBlockTypes.GenericSwBinaryDescriptor)
                 {
                     return block;
                 }
@@ -371,7 +371,7 @@ namespace X1FlashWriterLib.Core
                 if (this.GetVersion() == 0x00000001)
                 {
                     swDescrTagsOffset = SwDescrTagsOffsetV1;
-                    if (swDescrDataBlock.GetTag() != 0xE856)
+                    if (swDescrDataBlock.GetTag() != (uint)DataBlockTypes.SoftwareDescriptorV1)
                     {
                         throw new Exception("Tag of Sw Descriptor doesn't match! Expected: " + DataBlockTypes.SoftwareDescriptorV1 + ", Current: 0x" + swDescrDataBlock.GetTag().ToString("X"));
                     }
@@ -379,7 +379,7 @@ namespace X1FlashWriterLib.Core
                 else
                 {
                     swDescrTagsOffset = SwDescrTagsOffsetV2;
-                    if (swDescrDataBlock.GetTag() != 0xE857)
+                    if (swDescrDataBlock.GetTag() != (uint)DataBlockTypes.SoftwareDescriptorV2)
                     {
                         throw new Exception("Tag of Sw Descriptor doesn't match! Expected: " + DataBlockTypes.SoftwareDescriptorV2 + ", Current: 0x" + swDescrDataBlock.GetTag().ToString("X"));
                     }
