@@ -104,7 +104,7 @@ namespace Core.Logic.XpaHandler
                 XphHeaderDataBlock headerData = xpaProvider.XphHeaderDataBlock;
                 // The header must carry tag 59493u, the same value XphHeaderDataBlock's default
                 // constructor assigns.
-                if (headerData == null || headerData.Tag != 59493u)
+                if (headerData == null || headerData.Tag != (uint)XPAHandler.DataBlockTag.XphHeader)
                 {
                     OnParameterHandlerError?.Invoke("No photo album header block");
                     return false;
@@ -188,7 +188,7 @@ namespace Core.Logic.XpaHandler
             return new XPAHandler.Data.SpecificDataBlock
             {
                 Data = dataBlock.Data,
-                Tag = 59656u,
+                Tag = (uint)XPAHandler.DataBlockTag.Specific,
                 SpecificName = dataBlock.SpecificName
             };
         }

@@ -13,7 +13,7 @@ namespace Core.Logic.XpaHandler
 
         public XphHeaderDataBlock()
         {
-            Tag = 59493u;
+            Tag = (uint)XPAHandler.DataBlockTag.XphHeader;
         }
 
         public XphHeaderDataBlock(byte[] aRawData)

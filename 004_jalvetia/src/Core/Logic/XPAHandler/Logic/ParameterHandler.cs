@@ -707,7 +707,7 @@ namespace Core.Logic.XPAHandler.Logic
             var data = FilePreloadContentProvider.DefaultTextStream.ToArray();
             // Default and per-language texts share one tag and differ only by language; invalid
             // marks the default set.
-            return new TextDataBlock { Data = data, Tag = 59652u, LanguageSetting = ELanguage.invalid };
+            return new TextDataBlock { Data = data, Tag = (uint)DataBlockTag.UiText, LanguageSetting = ELanguage.invalid };
         }
 
         private static TextDataBlock CreateDefaultHelpTextDataBlock()
@@ -718,7 +718,7 @@ namespace Core.Logic.XPAHandler.Logic
             }
             var data = FilePreloadContentProvider.DefaultHelpStream.ToArray();
             // Help blocks share one tag as well; invalid marks the default help set.
-            return new TextDataBlock { Data = data, Tag = 59653u, LanguageSetting = ELanguage.invalid };
+            return new TextDataBlock { Data = data, Tag = (uint)DataBlockTag.HelpText, LanguageSetting = ELanguage.invalid };
         }
 
         private static TextDataBlock CreateTextDataBlock(ELanguage language)
@@ -729,7 +729,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = memoryStream.ToArray();
-            return new TextDataBlock { Data = data, Tag = 59652u, LanguageSetting = language };
+            return new TextDataBlock { Data = data, Tag = (uint)DataBlockTag.UiText, LanguageSetting = language };
         }
 
         private static TextDataBlock CreateHelpTextDataBlock(ELanguage language)
@@ -740,7 +740,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = memoryStream.ToArray();
-            return new TextDataBlock { Data = data, Tag = 59653u, LanguageSetting = language };
+            return new TextDataBlock { Data = data, Tag = (uint)DataBlockTag.HelpText, LanguageSetting = language };
         }
 
         private static ConcreteDataBlock CreateMenuTreeDataBlock()
@@ -750,7 +750,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = FilePreloadContentProvider.MenuTreeStream.ToArray();
-            return new ConcreteDataBlock { Data = data, Tag = 59650u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.MenuTree };
         }
 
         private static ConcreteDataBlock CreateMonitorTreeDataBlock()
@@ -760,7 +760,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = FilePreloadContentProvider.MonitorTreeStream.ToArray();
-            return new ConcreteDataBlock { Data = data, Tag = 59664u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.MonitorTree };
         }
 
         private ConcreteDataBlock CreateMetaDataBlock()
@@ -770,7 +770,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = FilePreloadContentProvider.MetaDataStream.ToArray();
-            return new ConcreteDataBlock { Data = data, Tag = 59649u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.MetaData };
         }
 
         private ConcreteDataBlock CreateMonitorMetaDataBlock()
@@ -780,7 +780,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = FilePreloadContentProvider.MetaMonitorDataStream.ToArray();
-            return new ConcreteDataBlock { Data = data, Tag = 59661u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.MonitorMetaData };
         }
 
         private ConcreteDataBlock CreateSeatPresetsStoreBlock()
@@ -790,7 +790,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = FilePreloadContentProvider.SeatPresetsStream.ToArray();
-            return new ConcreteDataBlock { Data = data, Tag = 59659u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.SeatPresetsStore };
         }
         /// <summary>
         /// Value blocks are written only when meta data is loaded, since the values are tied to
@@ -806,7 +806,7 @@ namespace Core.Logic.XPAHandler.Logic
             // the file.
             _parameterValueDataContainer.DataBlockStringContainer.Clear();
             var data = ParameterBlockDataProvider.ParameterValueDataToStream(_parameterValueDataContainer);
-            return new ConcreteDataBlock { Data = data, Tag = 59655u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.ParamValueData };
         }
 
         private ConcreteDataBlock CreatePatchParameterValueDataBlock()
@@ -816,7 +816,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = ParameterBlockDataProvider.PatchParameterValueDataToStream(_patchParameterValueDataContainer);
-            return new ConcreteDataBlock { Data = data, Tag = 59662u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.PatchParamValueData };
         }
 
         private ConcreteDataBlock CreateMonitorValueDataBlock()
@@ -826,7 +826,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = ParameterBlockDataProvider.ParameterValueDataToStream(_monitorValueDataContainer);
-            return new ConcreteDataBlock { Data = data, Tag = 59663u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.MonitorValueData };
         }
 
         /// <summary>
@@ -849,7 +849,7 @@ namespace Core.Logic.XPAHandler.Logic
            
             var rawData = ByteArrayDataBlockProvider.ParameterValueDataToStream(byteArray);
             // The guid goes with each buffer block; on load it becomes the key in the buffer map.
-            return new ByteArrayDataBlock { Guid = guid, Data = rawData, Tag = 59658u };
+            return new ByteArrayDataBlock { Guid = guid, Data = rawData, Tag = (uint)DataBlockTag.ByteArraysValueData };
         }
 
         private ConcreteDataBlock CreateDeviceListDataBlock(X1TopoDevice device)
@@ -860,7 +860,7 @@ namespace Core.Logic.XPAHandler.Logic
                 return null;
             }
             var data = device.ToByteArray();
-            return new ConcreteDataBlock { Data = data, Tag = 59651u };
+            return new ConcreteDataBlock { Data = data, Tag = (uint)DataBlockTag.DeviceData };
         }
 
         private ConcreteDataBlock CreateExceptionsDataBlock(List<jalvetia.ex1.logicalMaster.errorHandling.Exception> exceptions)
@@ -873,7 +873,7 @@ namespace Core.Logic.XPAHandler.Logic
             container.exception.AddRange(exceptions);
             var ms = new MemoryStream();
             Serializer.Serialize<ExceptionHistory>(ms, container);
-            return new ConcreteDataBlock { Data = ms.ToArray(), Tag = 59660u };
+            return new ConcreteDataBlock { Data = ms.ToArray(), Tag = (uint)DataBlockTag.SysErrorHistory };
         }
 
         /// <summary>
