@@ -206,7 +206,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				device.Session.WriteUInt32(0x2FFF, 2, 50, 5);
+				device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, 50, 5);
 			}
 			catch (Exception ex)
 			{
@@ -218,7 +218,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				device.Session.WriteUInt32(0x2FFF, 2, 50, 9);
+				device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, 50, 9);
 			}
 			catch (Exception ex)
 			{
@@ -231,10 +231,10 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				vendor = device.Session.ReadUInt32(0x1018, 1);
-				product = device.Session.ReadUInt32(0x1018, 2);
-				revision = device.Session.ReadUInt32(0x1018, 3);
-				serial = device.Session.ReadUInt32(0x1018, 4);
+				vendor = device.Session.ReadUInt32(SdoIndexes.IdentitySdoIndex, SdoIndexes.IdentityVendor);
+				product = device.Session.ReadUInt32(SdoIndexes.IdentitySdoIndex, SdoIndexes.IdentityProduct);
+				revision = device.Session.ReadUInt32(SdoIndexes.IdentitySdoIndex, SdoIndexes.IdentityRevision);
+				serial = device.Session.ReadUInt32(SdoIndexes.IdentitySdoIndex, SdoIndexes.IdentitySerial);
 			}
 			catch (Exception ex)
 			{
@@ -273,10 +273,10 @@ namespace X1FlashWriterLib
 					// Bits 16 to 23 of the product code (1018h sub 2) are taken as the software
 					// GUID; for 0x00120000 the result is 0x12. Only values 0x01 and 0x12 run the
 					// state machine, any other master is left untouched.
-					uint swGuid = (logicalMaster.Session.ReadUInt32(0x1018, 2) & 0x00FF0000) >> 16;
+					uint swGuid = (logicalMaster.Session.ReadUInt32(SdoIndexes.IdentitySdoIndex, SdoIndexes.IdentityProduct) & 0x00FF0000) >> 16;
 					if (swGuid == 0x01 || swGuid == 0x12)
 					{
-						programmerStatus = logicalMaster.Session.ReadUInt32(0x2101, 2, 1000);
+						programmerStatus = logicalMaster.Session.ReadUInt32(SdoIndexes.ProgrammerAccessSdoIndex, SdoIndexes.ProgrammerAccessStatusSubIndex, 1000);
 						Console.WriteLine("Current Status: " + (EProgrammerAccessStatus)programmerStatus);
 						
 						// Each branch sends at most one command and waits for the next state, and
@@ -369,7 +369,7 @@ namespace X1FlashWriterLib
 
 			if (!localFiles)
 			{
-				uint programmerStatus = logicalMaster.Session.ReadUInt32(0x2101, 2, 1000);
+				uint programmerStatus = logicalMaster.Session.ReadUInt32(SdoIndexes.ProgrammerAccessSdoIndex, SdoIndexes.ProgrammerAccessStatusSubIndex, 1000);
 				// READY_FOR_SOFTWARE_UPDATE is rejected here even though SwUpdateModeRequest
 				// drives the system into exactly that state, so XFP writing must happen before a
 				// software update request or after a power cycle.
@@ -388,7 +388,7 @@ namespace X1FlashWriterLib
 				SendProgrammerCmd(logicalMaster, EProgrammerAccessCommand.EE_PROGRAMMER_ACCESS_COMMAND_SET_STATE_POWER_OFF_CYCLE_REQUIRED);
 				programmerStatus = WaitOnStatus(logicalMaster, EProgrammerAccessStatus.EE_PROGRAMMER_ACCESS_STATUS_WAIT_FOR_POWER_CYCLE, WaitOnProgrammerStatusTimeout, backgroundWorker, eventArgs);
 
-				sdoCom.OpenGobex(logicalMaster.Session, 0x2005);
+				sdoCom.OpenGobex(logicalMaster.Session, SdoIndexes.GobexSdoIndex);
 				xfwListFile = sdoCom.ReadGobexString(0x81E20007);
 				if (xfwListFile == null) throw new Exception("Read GUID_PROG_FILE_XFW_LIST_PATH returned null! Writing Xfp files is not supported by this sw version!");
 				currentXfwDataPath = sdoCom.ReadGobexString(0x81E20006);
@@ -698,7 +698,7 @@ namespace X1FlashWriterLib
 			{
 				string xfwListFile;
 
-				sdoCom.OpenGobex(sdoCom.LogicalMaster.Session, 0x2005);
+				sdoCom.OpenGobex(sdoCom.LogicalMaster.Session, SdoIndexes.GobexSdoIndex);
 				xfwListFile = sdoCom.ReadGobexString(0x81E20007);
 				sdoCom.CloseGobex();
 
@@ -711,7 +711,7 @@ namespace X1FlashWriterLib
 
 		public void DeleteXfwList()
 		{
-			sdoCom.OpenGobex(sdoCom.LogicalMaster.Session, 0x2005);
+			sdoCom.OpenGobex(sdoCom.LogicalMaster.Session, SdoIndexes.GobexSdoIndex);
 			string xfwListFile = sdoCom.ReadGobexString(0x81E20007);
 			sdoCom.CloseGobex();
 			if (xfwListFile != null)
@@ -723,7 +723,7 @@ namespace X1FlashWriterLib
 
 		public string GetXfwList()
 		{
-			sdoCom.OpenGobex(sdoCom.LogicalMaster.Session, 0x2005);
+			sdoCom.OpenGobex(sdoCom.LogicalMaster.Session, SdoIndexes.GobexSdoIndex);
 			string xfwListFile = sdoCom.ReadGobexString(0x81E20007);
 
 			// The list path is read while the Gobex channel is still open and the file is read
@@ -786,7 +786,7 @@ namespace X1FlashWriterLib
 				// Each SDO read may block up to 150 s while the overall limit is 60 s, so a single
 				// slow read can push the real wait far past the timeout; the limit is only checked
 				// after a read returns.
-				programmerStatus = device.Session.ReadUInt32(0x2101, 2, WaitOnStatusSdoTimeout);
+				programmerStatus = device.Session.ReadUInt32(SdoIndexes.ProgrammerAccessSdoIndex, SdoIndexes.ProgrammerAccessStatusSubIndex, WaitOnStatusSdoTimeout);
 				Thread.Sleep(50);
 				if (sw.ElapsedMilliseconds >= timeout) {
 					sw.Stop();
@@ -809,7 +809,7 @@ namespace X1FlashWriterLib
 
 		public void SendProgrammerCmd(Device logicalMaster, EProgrammerAccessCommand cmd)
 		{
-			logicalMaster.Session.WriteUInt32(0x2101, 1, 1000, (uint)cmd);
+			logicalMaster.Session.WriteUInt32(SdoIndexes.ProgrammerAccessSdoIndex, SdoIndexes.ProgrammerAccessCmdSubIndex, 1000, (uint)cmd);
 		}
 
 		public void WaitForSystemReady()
@@ -817,7 +817,7 @@ namespace X1FlashWriterLib
 			Device logicalMaster = sdoCom.LogicalMaster;
 			if (sdoCom.LogicalMaster != null)
 			{
-				uint programmerStatus = sdoCom.LogicalMaster.Session.ReadUInt32(0x2101, 2, 1000);
+				uint programmerStatus = sdoCom.LogicalMaster.Session.ReadUInt32(SdoIndexes.ProgrammerAccessSdoIndex, SdoIndexes.ProgrammerAccessStatusSubIndex, 1000);
 				switch (programmerStatus)
 				{
 					case (uint)EProgrammerAccessStatus.EE_PROGRAMMER_ACCESS_STATUS_READY_FOR_APPLICATION_UPDATE:
@@ -863,7 +863,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				sdoCom.OpenGobex(device.Device.Session, 0x2005);
+				sdoCom.OpenGobex(device.Device.Session, SdoIndexes.GobexSdoIndex);
 				sdoCom.WriteGobexData(Guids.GUID_PS_DEVICE_BRANDING, "DeviceBranding", device.GetBrandingData());
 				// ExtData is cleared before reading back so the comparison cannot pass on the data
 				// just written if the read returns nothing.
@@ -895,7 +895,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				sdoCom.OpenGobex(device.Session, 0x2005);
+				sdoCom.OpenGobex(device.Session, SdoIndexes.GobexSdoIndex);
 				sdoCom.ReadGobexData(Guids.GUID_PS_DEVICE_BRANDING, "DeviceBranding");
 				var branding = new BrandedDevice() { Device = device };
 				branding.SetBrandingData(sdoCom.Gobex.ExtData);
@@ -925,7 +925,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				sdoCom.OpenGobex(device.Device.Session, 0x2005);
+				sdoCom.OpenGobex(device.Device.Session, SdoIndexes.GobexSdoIndex);
 				sdoCom.WriteGobexData(Guids.GUID_PS_OEM_INCLUSION_LIST, "SystemBranding", device.GetSystemBrandingData());
 				sdoCom.Gobex.ExtData = null;
 				Thread.Sleep(500);

@@ -304,7 +304,7 @@ namespace X1FlashWriterLib
                 // File names are sent as UTF-8 with a terminating NUL byte. The same rule applies
                 // to every file operation below.
                 byte[] filenameData = Encoding.UTF8.GetBytes(filename + "\0");
-                this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+                this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
                 this.sdoFileTransfer.ArgumentValue = (uint)GalviTix.CanOpen.FiletransferArgument.WriteMode;
                 this.sdoFileTransfer.FilenameData = filenameData;
 
@@ -367,7 +367,7 @@ namespace X1FlashWriterLib
             try
             {
                 byte[] filenameData = Encoding.UTF8.GetBytes(filename + "\0");
-                this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+                this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
                 this.sdoFileTransfer.ArgumentValue = (uint)GalviTix.CanOpen.FiletransferArgument.ReadMode;
                 this.sdoFileTransfer.FilenameData = filenameData;
 
@@ -415,7 +415,7 @@ namespace X1FlashWriterLib
 
         public void DeleteFile(string fileName, Device device)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.FilenameData = Encoding.UTF8.GetBytes(fileName + "\0");
             if (!this.sdoFileTransfer.DeleteFile())
             {
@@ -425,7 +425,7 @@ namespace X1FlashWriterLib
 
         public void MakeDirectory(string directoryName, Device device)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.FilenameData = Encoding.UTF8.GetBytes(directoryName + "\0");
             if (!this.sdoFileTransfer.MakeDirectory())
             {
@@ -435,7 +435,7 @@ namespace X1FlashWriterLib
 
         public void RemoveDirectory(string directoryName, Device device)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.FilenameData = Encoding.UTF8.GetBytes(directoryName + "\0");
             if (!this.sdoFileTransfer.RemoveDirectory())
             {
@@ -448,7 +448,7 @@ namespace X1FlashWriterLib
         /// </summary>
         public bool IsDirectoryExisting(string directoryName, Device device)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.FilenameData = Encoding.UTF8.GetBytes(directoryName + "\0");
             if (!this.sdoFileTransfer.IsDirectoryExisting())
             {
@@ -462,7 +462,7 @@ namespace X1FlashWriterLib
 
         public bool IsFileExisting(string fileName, Device device)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.FilenameData = Encoding.UTF8.GetBytes(fileName + "\0");
             if (!this.sdoFileTransfer.IsFileExisting())
             {
@@ -476,7 +476,7 @@ namespace X1FlashWriterLib
 
         public void RenameFile(string fileName, Device device, string newFileName)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.FilenameData = Encoding.UTF8.GetBytes(fileName + "\0");
             this.sdoFileTransfer.NewFilenameData = Encoding.UTF8.GetBytes(newFileName + "\0");
             if (!this.sdoFileTransfer.RenameFile())
@@ -674,7 +674,7 @@ namespace X1FlashWriterLib
         public bool FileOpen(string filename, Device device, FiletransferArgument mode, out uint fileHandle)
         {
             byte[] filenameData = Encoding.UTF8.GetBytes(filename + "\0");
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.ArgumentValue = (uint)mode;
             this.sdoFileTransfer.FilenameData = filenameData;
             bool result = this.sdoFileTransfer.OpenFile();
@@ -740,7 +740,7 @@ namespace X1FlashWriterLib
         /// <returns></returns>
         public bool FileRead(Device device, uint fileHandle, uint requestedSize, out byte[] data, out uint bytesRead)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.ArgumentValue = (uint)GalviTix.CanOpen.FiletransferArgument.ReadMode;
             this.sdoFileTransfer.HandleValue = fileHandle;
             this.sdoFileTransfer.SizeValue = requestedSize;
@@ -773,7 +773,7 @@ namespace X1FlashWriterLib
         /// <returns></returns>
         public bool FileWrite(Device device, uint fileHandle, uint requestedSize, byte[] data, out uint bytesWritten)
         {
-            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            this.sdoFileTransfer = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             this.sdoFileTransfer.ArgumentValue = (uint)GalviTix.CanOpen.FiletransferArgument.WriteMode;
             this.sdoFileTransfer.HandleValue = fileHandle;
             this.sdoFileTransfer.SizeValue = requestedSize;
@@ -871,7 +871,7 @@ namespace X1FlashWriterLib
         internal EFindState FindFirst(string dirName, Device device, out JalvetiaSdoFiletransferCommand sdFtCmd, out byte[] data)
         {
             EFindState foundState = EFindState.E_FIND_STATE_ERROR;
-            sdFtCmd = new JalvetiaSdoFiletransferCommand(device.Session, 0x2004);
+            sdFtCmd = new JalvetiaSdoFiletransferCommand(device.Session, SdoIndexes.FileTransferSdoIndex);
             sdFtCmd.FilenameData = Encoding.UTF8.GetBytes(dirName + "\0");
             // The buffer is sized for one file info item plus the longest full path. FindNext and
             // FindClose reuse the same size.
@@ -973,7 +973,7 @@ namespace X1FlashWriterLib
 
                         // A node can report a running state without answering SDO requests. Such a
                         // node is closed again so it does not take up a session slot.
-                        if (!session.Ping(0x1018, 0))
+                        if (!session.Ping(SdoIndexes.IdentitySdoIndex, 0))
                         {
                             CloseSession(session);
                             continue;
