@@ -206,7 +206,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, 50, 5);
+				device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, 50, (uint)EStartmanagerCommand.EE_STARTMANAGER_COMMAND_START_TESTSOFTWARE);
 			}
 			catch (Exception ex)
 			{
@@ -218,7 +218,7 @@ namespace X1FlashWriterLib
 		{
 			try
 			{
-				device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, 50, 9);
+				device.Session.WriteUInt32(SdoIndexes.StartmanagerSdoIndex, SdoIndexes.CommandSdoSubIndex, 50, (uint)EStartmanagerCommand.EE_STARTMANAGER_COMMAND_REQUEST_BRANDING);
 			}
 			catch (Exception ex)
 			{
