@@ -35,11 +35,11 @@ namespace GalviTix.CanOpen
 	/// </summary>
 	public enum DataScopeState : uint
 	{
-		BuildingDataSourceList = (uint)0x00000000u,
-		Idle = (uint)0x00000001u,
-		WaitingForTrigger = (uint)0x00000002u,
-		Acquiring = (uint)0x00000003u,
-		DataReady = (uint)0x00000004u,
+		BuildingDataSourceList = 0x00000000u,
+		Idle = 0x00000001u,
+		WaitingForTrigger = 0x00000002u,
+		Acquiring = 0x00000003u,
+		DataReady = 0x00000004u,
 	}
 
 	public enum DataScopeTriggerMode : uint

@@ -172,7 +172,7 @@ namespace GalviTix.CanOpen
 		    s = "PORT:" + result.ToString("X8") + "=SDO:";
 		    // The top byte picks the abort class. A value not listed in a case adds no text, and
 		    // decoding continues.
-		    UInt32 abortJalvetiaMp = (result & (UInt32)0xFF000000);
+		    UInt32 abortJalvetiaMp = (result & 0xFF000000);
 		    switch (abortJalvetiaMp)
 		    {
 			    case 0x5000000: { s += "SERVICE:"; break; }
@@ -183,7 +183,7 @@ namespace GalviTix.CanOpen
 		    }
 		    // The second byte picks the abort group; 0x06020000 gives 0x20000, which is
 		    // NONEXIST_OBJECT.
-		    UInt32 msJalvetia = (result & (UInt32)0xFF0000);
+		    UInt32 msJalvetia = (result & 0xFF0000);
 		    UInt32 msCur = msJalvetia;
 		    switch (msCur)
 		    {
