@@ -172,8 +172,8 @@ namespace GalviTix.CanOpen
 		    s = "PORT:" + result.ToString("X8") + "=SDO:";
 		    // The top byte picks the abort class. A value not listed in a case adds no text, and
 		    // decoding continues.
-		    UInt32 abortJalvetiaMp = (result & 0xFF000000);
-		    switch (abortJalvetiaMp)
+		    UInt32 abortClass = (result & 0xFF000000);
+		    switch (abortClass)
 		    {
 			    case 0x5000000: { s += "SERVICE:"; break; }
 			    case 0x6000000: { s += "ACCESS:"; break; }
@@ -183,9 +183,8 @@ namespace GalviTix.CanOpen
 		    }
 		    // The second byte picks the abort group; 0x06020000 gives 0x20000, which is
 		    // NONEXIST_OBJECT.
-		    UInt32 msJalvetia = (result & 0xFF0000);
-		    UInt32 msCur = msJalvetia;
-		    switch (msCur)
+		    UInt32 abortGroup = (result & 0xFF0000);
+		    switch (abortGroup)
 		    {
 			    case 0x10000: { s += "UNSUPP_ACCESS:"; break; }
 			    case 0x20000: { s += "NONEXIST_OBJECT:"; break; }
@@ -213,13 +212,13 @@ namespace GalviTix.CanOpen
 			    }
 			    case 0x1:
 			    {
-				    if (msJalvetia == 0x10000) s += "A_NO_READ_PERM.";
+				    if (abortGroup == 0x10000) s += "A_NO_READ_PERM.";
 				    else s += "A_CMD_SPEC_INVALID.";
 				    return s;
 			    }
 			    case 0x2:
 			    {
-				    if (msJalvetia == 0x10000) s += "A_NO_WRITE_PERM.";
+				    if (abortGroup == 0x10000) s += "A_NO_WRITE_PERM.";
 				    else s += "A_SIZE_INVALID.";
 				    return s;
 			    }
