@@ -223,7 +223,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
 
         switch (baseParameter.DataType) {
           case ParameterDataType.Enum: {
-              uint u = BitConverter.ToUInt32(BitConverter.GetBytes((uint)val), 0);
+              uint u = (uint)val;
 
               result = DataModelHelper.LookupEnumValue(baseParameter.AsType<EnumParameter>().EnumParamTypeRef, u);
             }
@@ -274,7 +274,7 @@ namespace Jalvetia.Obvono.Core.Comm.RemoteAccess.Client {
         return GetParameterValue(baseParameter, value);
       }
       var typeDef = ((EnumParameter)baseParameter).EnumParamTypeRef.EnumDispTypeRef;
-      var uintVal = BitConverter.ToUInt32(BitConverter.GetBytes((uint)value), 0);
+      var uintVal = (uint)value;
       // DisplayNameGuids and EnumeratorValues are indexed in parallel, so both lists must be the
       // same length and order.
       for (var i = 0; i < typeDef.DisplayNameGuids.Count; i++) {
