@@ -47,12 +47,11 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
             {
                 // A function counts as custom when its functionId is a key in
                 // BasicCustomSeatFunctionIds.
-                var functions = Dependencies.BasicCustomSeatFunctionIds.Keys.ToList<uint>();
+                var functions = Dependencies.BasicCustomSeatFunctionIds.Keys;
                 var matched = functions.FirstOrDefault((uint functionId) => functionId == BasicFunctionModel.common.functionId);
                 // FirstOrDefault returns 0 when nothing matches, so a custom function whose id is
                 // 0 would read as not custom.
-                var result = matched != 0;
-                return result;
+                return matched != 0;
             }
         }
 
