@@ -371,8 +371,8 @@ namespace GalviTix.CanOpen
                 return false; //can be not reachable or not ready
 
             //set the handle value
-            UInt32 m = (UInt32)handleValue_;
-            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, m);
+            UInt32 handle = (UInt32)handleValue_;
+            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, handle);
            
             //command close
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferCommand, DefaultTimeout, (UInt32)FiletransferCommand.Close);
@@ -416,8 +416,8 @@ namespace GalviTix.CanOpen
                 return false; //can be not reachable or not ready 
 
             //write the file handle
-            UInt32 m = (UInt32)handleValue_;
-            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, m);
+            UInt32 handle = (UInt32)handleValue_;
+            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, handle);
            
             bool atOnce = false;
             byte[] buffer = new byte[JalvetiaSdoFiletransferCommand.SectorSize];
@@ -521,8 +521,8 @@ namespace GalviTix.CanOpen
                 return false; //can be not reachable or not ready 
 
             //write the file handle
-            UInt32 m = (UInt32)handleValue_;
-            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, m);
+            UInt32 handle = (UInt32)handleValue_;
+            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, handle);
             //write the file size
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferSize, DefaultTimeout, filesize);
 
@@ -538,8 +538,8 @@ namespace GalviTix.CanOpen
                 UInt32 targetPos=0;
                 do
                 {
-                    FiletransferStatus[] stw = { FiletransferStatus.Error };
-                    if (!waitForStatus(FiletransferStatus.ReadyToRead, stw, PollIntervalMs, MinSdoCycleCount))
+                    FiletransferStatus[] readyToReadAbortStatus = { FiletransferStatus.Error };
+                    if (!waitForStatus(FiletransferStatus.ReadyToRead, readyToReadAbortStatus, PollIntervalMs, MinSdoCycleCount))
                         return false;
 
                     // Full sectors are read until the remainder, which is 1..512 bytes, becomes
@@ -559,8 +559,8 @@ namespace GalviTix.CanOpen
                 } while(restLen>0);
 
                 //wait for the status "Finished"
-                FiletransferStatus[] stf = { FiletransferStatus.Error, FiletransferStatus.BadHandle };
-                if (!waitForStatus(FiletransferStatus.Finished, stf, PollIntervalMs, MinSdoCycleCount))
+                FiletransferStatus[] finishedAbortStatus = { FiletransferStatus.Error, FiletransferStatus.BadHandle };
+                if (!waitForStatus(FiletransferStatus.Finished, finishedAbortStatus, PollIntervalMs, MinSdoCycleCount))
                     return false;
 
             }
@@ -588,8 +588,8 @@ namespace GalviTix.CanOpen
                 return false; //can be not reachable or not ready 
 
             //write the file handle
-            UInt32 m = (UInt32)handleValue_;
-            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, m);
+            UInt32 handle = (UInt32)handleValue_;
+            session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, handle);
             //write the file size
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferSize, DefaultTimeout, filesize);
 
@@ -606,11 +606,11 @@ namespace GalviTix.CanOpen
             do
             {
                 blkCnt = (restLen > JalvetiaSdoFiletransferCommand.SectorSize ? JalvetiaSdoFiletransferCommand.SectorSize : restLen);
-                FiletransferStatus[] stw = { FiletransferStatus.Finished, FiletransferStatus.BadHandle, FiletransferStatus.Error };
+                FiletransferStatus[] readyToReadAbortStatus = { FiletransferStatus.Finished, FiletransferStatus.BadHandle, FiletransferStatus.Error };
                 // Finished, BadHandle and Error count as abort states here. If the device ends the
                 // transfer before all bytes have arrived, the method returns false instead of
                 // waiting out the poll budget.
-                if (!waitForStatus(FiletransferStatus.ReadyToRead, stw, PollIntervalMs, MinSdoCycleCount))
+                if (!waitForStatus(FiletransferStatus.ReadyToRead, readyToReadAbortStatus, PollIntervalMs, MinSdoCycleCount))
                     return false;
 
                 using (var inBuffer = new SdoBuffer(buffer)) {
@@ -628,8 +628,8 @@ namespace GalviTix.CanOpen
             } while(restLen>0);
 
             //wait for the status "Finished"
-            FiletransferStatus[] stf = { FiletransferStatus.Error, FiletransferStatus.BadHandle };
-            if (!waitForStatus(FiletransferStatus.Finished, stf, PollIntervalMs, MinSdoCycleCount))
+            FiletransferStatus[] finishedAbortStatus = { FiletransferStatus.Error, FiletransferStatus.BadHandle };
+            if (!waitForStatus(FiletransferStatus.Finished, finishedAbortStatus, PollIntervalMs, MinSdoCycleCount))
                 return false;
 
             return true;
@@ -683,8 +683,8 @@ namespace GalviTix.CanOpen
                     //command write
                     session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferCommand, DefaultTimeout, (UInt32)FiletransferCommand.FileWrite);
 
-                    FiletransferStatus[] wsta = { FiletransferStatus.Error };
-                    if (!waitForStatus(FiletransferStatus.ReadyToWrite, wsta, PollIntervalMs, MinSdoCycleCount))
+                    FiletransferStatus[] abortStatus = { FiletransferStatus.Error };
+                    if (!waitForStatus(FiletransferStatus.ReadyToWrite, abortStatus, PollIntervalMs, MinSdoCycleCount))
                         return false;
 
                     //transmit the file content data: this does not reset status
@@ -744,8 +744,8 @@ namespace GalviTix.CanOpen
                 for (; ; )
                 {
                     //wait for status accepting further write data, also after the last sector
-                    FiletransferStatus[] wstw = { FiletransferStatus.Error };
-                    if (!waitForStatus(FiletransferStatus.ReadyToWrite, wstw, PollIntervalMs, MinSdoCycleCount))
+                    FiletransferStatus[] abortStatus = { FiletransferStatus.Error };
+                    if (!waitForStatus(FiletransferStatus.ReadyToWrite, abortStatus, PollIntervalMs, MinSdoCycleCount))
                         return false;
 
                     // The exit check sits after the wait, so a loop over n sectors performs n+1
@@ -810,8 +810,8 @@ namespace GalviTix.CanOpen
             do
             {
                 blkCnt = (restLen > JalvetiaSdoFiletransferCommand.SectorSize ? JalvetiaSdoFiletransferCommand.SectorSize : restLen);
-                FiletransferStatus[] ws = { FiletransferStatus.Finished, FiletransferStatus.BadHandle, FiletransferStatus.Error };
-                if (!waitForStatus(FiletransferStatus.ReadyToWrite, ws, PollIntervalMs, MinSdoCycleCount))
+                FiletransferStatus[] abortStatus = { FiletransferStatus.Finished, FiletransferStatus.BadHandle, FiletransferStatus.Error };
+                if (!waitForStatus(FiletransferStatus.ReadyToWrite, abortStatus, PollIntervalMs, MinSdoCycleCount))
                     return false;
 
                 Buffer.BlockCopy(FileContentData, (int)targetPos, buffer, 0, (int)blkCnt);
@@ -977,11 +977,11 @@ namespace GalviTix.CanOpen
             //command check existing
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferCommand, DefaultTimeout, (UInt32)FiletransferCommand.CheckExisting);
 
-            FiletransferStatus[] ws = { FiletransferStatus.Existing, FiletransferStatus.NotExisting, FiletransferStatus.Error };
+            FiletransferStatus[] waitStatus = { FiletransferStatus.Existing, FiletransferStatus.NotExisting, FiletransferStatus.Error };
             // The result is only left in StatusValue. The return value is true whenever the
             // command was sent, so callers must compare StatusValue against Existing, NotExisting
             // or Error.
-            waitForStatus(ws, PollIntervalMs, MinSdoCycleCount);
+            waitForStatus(waitStatus, PollIntervalMs, MinSdoCycleCount);
 
             return true;
         }
@@ -1001,9 +1001,9 @@ namespace GalviTix.CanOpen
             //command check existing
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferCommand, DefaultTimeout, (UInt32)FiletransferCommand.CheckExisting);
 
-            FiletransferStatus[] ws = { FiletransferStatus.Existing, FiletransferStatus.NotExisting, FiletransferStatus.Error };
+            FiletransferStatus[] waitStatus = { FiletransferStatus.Existing, FiletransferStatus.NotExisting, FiletransferStatus.Error };
             // Existence is reported only through StatusValue, exactly as in IsDirectoryExisting.
-            waitForStatus(ws, JalvetiaSdoFiletransferCommand.PollIntervalMs, MinSdoCycleCount); 
+            waitForStatus(waitStatus, JalvetiaSdoFiletransferCommand.PollIntervalMs, MinSdoCycleCount); 
 
             return true;
         }
@@ -1038,8 +1038,8 @@ namespace GalviTix.CanOpen
             using (SdoBuffer inBuffer = new SdoBuffer(buffer))
             {
                 //poll the status
-                FiletransferStatus[] stw = {FiletransferStatus.DataFound, FiletransferStatus.NoDataFound, FiletransferStatus.Error};
-                FiletransferStatus rstat = waitForStatus(stw, PollIntervalMs, MinSdoCycleCount);
+                FiletransferStatus[] waitStatus = {FiletransferStatus.DataFound, FiletransferStatus.NoDataFound, FiletransferStatus.Error};
+                FiletransferStatus rstat = waitForStatus(waitStatus, PollIntervalMs, MinSdoCycleCount);
                 switch(rstat) {
                     //ok transition: read the found data
                     case FiletransferStatus.DataFound:
@@ -1089,8 +1089,8 @@ namespace GalviTix.CanOpen
             using (SdoBuffer inBuffer = new SdoBuffer(buffer))
             {
                 //poll the status
-                FiletransferStatus[] stw = {FiletransferStatus.DataFound, FiletransferStatus.NoDataFound, FiletransferStatus.Error};
-                FiletransferStatus rstat = waitForStatus(stw, PollIntervalMs, MinSdoCycleCount);
+                FiletransferStatus[] waitStatus = {FiletransferStatus.DataFound, FiletransferStatus.NoDataFound, FiletransferStatus.Error};
+                FiletransferStatus rstat = waitForStatus(waitStatus, PollIntervalMs, MinSdoCycleCount);
                 switch(rstat) {
                     //ok transition: read the found data
                     case FiletransferStatus.DataFound:
@@ -1132,8 +1132,8 @@ namespace GalviTix.CanOpen
             using (SdoBuffer inBuffer = new SdoBuffer(buffer))
             {
                 //poll the status
-                FiletransferStatus[] stw = {FiletransferStatus.DataFound, FiletransferStatus.NoDataFound, FiletransferStatus.Error};
-                FiletransferStatus rstat = waitForStatus(stw, PollIntervalMs, MinSdoCycleCount);
+                FiletransferStatus[] waitStatus = {FiletransferStatus.DataFound, FiletransferStatus.NoDataFound, FiletransferStatus.Error};
+                FiletransferStatus rstat = waitForStatus(waitStatus, PollIntervalMs, MinSdoCycleCount);
                 switch(rstat) {
                     //ok transition: read the found data
                     case FiletransferStatus.DataFound:
