@@ -1022,8 +1022,7 @@ namespace GalviTix.CanOpen
             if (!CheckReachableAndReady())
                 return FindState.E_FIND_STATE_ERROR; //can be not reachable or not ready
             //select the filename
-            byte[] b1 = filenameData_;
-            session_.WriteBuffer(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, b1);
+            session_.WriteBuffer(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, filenameData_);
             //reset the handle
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, 0);
             //find the first entry
@@ -1074,8 +1073,7 @@ namespace GalviTix.CanOpen
                 return FindState.E_FIND_STATE_ERROR; //can be not reachable or not ready
 
             //select the filename
-            byte[] b1 = filenameData_;
-            session_.WriteBuffer(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, b1);
+            session_.WriteBuffer(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, filenameData_);
             //write handle
             UInt32 handle = (UInt32)handleValue_;
             session_.WriteUInt32(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, handle);
@@ -1117,8 +1115,7 @@ namespace GalviTix.CanOpen
                 return false; //can be not reachable or not ready
 
             //select the filename
-            byte[] b1 = filenameData_;
-            session_.WriteBuffer(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, b1);
+            session_.WriteBuffer(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, filenameData_);
             //write handle
             UInt32 handle = (UInt32)handleValue_;
             session_.WriteUInt32(sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferHandle, DefaultTimeout, handle);
@@ -1163,8 +1160,7 @@ namespace GalviTix.CanOpen
                 return false; //can be not reachable or not ready
 
             //select the file name
-            byte[] b1 = filenameData_;
-            session_.WriteBuffer(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, b1);
+            session_.WriteBuffer(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, this.filenameData_);
 
             //command rename
             session_.WriteUInt32(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FiletransferCommand, DefaultTimeout, (UInt32)FiletransferCommand.Rename);
@@ -1174,10 +1170,9 @@ namespace GalviTix.CanOpen
                 return false;
 
             //select the new file name too 
-            byte[] b2 = newFilenameData_;
             // Here the device takes the new name without a new command write. Writing the filename
             // buffer alone moves it on toward RenameSuccessful.
-            session_.WriteBuffer(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, b2);
+            session_.WriteBuffer(this.sdoIndex_, (UInt16)JalvetiaSdoIndexFiletransferAddress.FilenameBufferIndex, LongTimeout, this.newFilenameData_);
 
             //poll the status
             if (!PollWaitForStatusChange(FiletransferStatus.Busy, FiletransferStatus.RenameSuccessful, JalvetiaSdoFiletransferCommand.PollIntervalMs, JalvetiaSdoFiletransferCommand.CmdTimeout))
