@@ -38,7 +38,7 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		public List<Device> GetCompatibleDevices(XfwFile file, List<Device> deviceList)
 		{
-			List<Device> list = new List<Device>();
+			List<Device> compatibleDevices = new List<Device>();
 			CompatibleDevicesStructure compDevStruct = file.GetCompDevStruct();
 			for (int i = 0; i < compDevStruct.NumberOfRecords(); i++)
 			{
@@ -47,11 +47,11 @@ namespace X1FlashWriterLib.Core
 				{
 					if (record.DeviceTypeIdentGuid() == device.HwVersion.DeviceTypeGuid() && CheckCompatibility(record, device.HwVersion))
 					{
-						list.Add(device);
+						compatibleDevices.Add(device);
 					}
 				}
 			}
-			return list;
+			return compatibleDevices;
 		}
 
 		/// <summary>
