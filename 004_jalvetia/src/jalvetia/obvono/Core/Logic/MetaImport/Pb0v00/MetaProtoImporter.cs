@@ -616,8 +616,7 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00
                         {
                             foreach (KeyValuePair<uint, BaseParameter> value in item.Value.ParamsByGuid)
                             {
-                                BaseParameter item2 = value.Value;
-                                list.Add(item2.Guid);
+                                list.Add(value.Value.Guid);
                             }
                         }
                     }
@@ -625,8 +624,7 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00
                     {
                         foreach (KeyValuePair<uint, BaseParameter> value2 in ((FunctionalBlock)keyValuePair.Value).ParamsByGuid)
                         {
-                            BaseParameter item3 = value2.Value;
-                            list.Add(item3.Guid);
+                            list.Add(value2.Value.Guid);
                         }
                     }
                 }
