@@ -612,19 +612,19 @@ namespace Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00
                 {
                     if (keyValuePair.Value is FunctionalBlockArray)
                     {
-                        foreach (KeyValuePair<uint, FunctionalBlock> item in ((FunctionalBlockArray)keyValuePair.Value).FnBlocksByGuid)
+                        foreach (KeyValuePair<uint, FunctionalBlock> blockPair in ((FunctionalBlockArray)keyValuePair.Value).FnBlocksByGuid)
                         {
-                            foreach (KeyValuePair<uint, BaseParameter> value in item.Value.ParamsByGuid)
+                            foreach (KeyValuePair<uint, BaseParameter> paramPair in blockPair.Value.ParamsByGuid)
                             {
-                                list.Add(value.Value.Guid);
+                                list.Add(paramPair.Value.Guid);
                             }
                         }
                     }
                     else
                     {
-                        foreach (KeyValuePair<uint, BaseParameter> value2 in ((FunctionalBlock)keyValuePair.Value).ParamsByGuid)
+                        foreach (KeyValuePair<uint, BaseParameter> paramPair in ((FunctionalBlock)keyValuePair.Value).ParamsByGuid)
                         {
-                            list.Add(value2.Value.Guid);
+                            list.Add(paramPair.Value.Guid);
                         }
                     }
                 }
