@@ -101,24 +101,24 @@ namespace Jalvetia.Obvono.Core.DataModel
     /// </summary>
     public void GetParameter(uint guid, out EntityBase entity)
     {
-      var y = GetParameterRef(guid);
+      var entityRef = GetParameterRef(guid);
       // BuildingBlock is tested first so it is matched by its own type before the more general
       // block types.
-      if (y != null && (y is BuildingBlock))
+      if (entityRef != null && (entityRef is BuildingBlock))
       {
-        entity = new BuildingBlock(y as BuildingBlock);
+        entity = new BuildingBlock(entityRef as BuildingBlock);
       }
-      else if (y != null && (y is FunctionalBlockArray))
+      else if (entityRef != null && (entityRef is FunctionalBlockArray))
       {
-        entity = new FunctionalBlockArray(y as FunctionalBlockArray);
+        entity = new FunctionalBlockArray(entityRef as FunctionalBlockArray);
       }
-      else if (y != null && (y is FunctionalBlock))
+      else if (entityRef != null && (entityRef is FunctionalBlock))
       {
-        entity = new FunctionalBlock(y as FunctionalBlock);
+        entity = new FunctionalBlock(entityRef as FunctionalBlock);
       }
-      else if (y != null && (y is BaseMonitorValue))
+      else if (entityRef != null && (entityRef is BaseMonitorValue))
       {
-        BaseMonitorValue parameter = y as BaseMonitorValue;
+        BaseMonitorValue parameter = entityRef as BaseMonitorValue;
         // Copies by DataType instead of runtime type; a parameter whose DataType does not match
         // its class gives a null from the "as" cast.
         switch (parameter.DataType)
@@ -229,24 +229,24 @@ namespace Jalvetia.Obvono.Core.DataModel
     /// </summary>
     public uint GetSimpleParametersValue(uint guid)
     {
-      var y = GetParameterRef(guid);
+      var entityRef = GetParameterRef(guid);
       uint value = 0;
 
-      if (y != null && (y is BuildingBlock))
+      if (entityRef != null && (entityRef is BuildingBlock))
       {
         throw new Exception("GUID - Building Block is not supported");
       }
-      else if (y != null && (y is FunctionalBlockArray))
+      else if (entityRef != null && (entityRef is FunctionalBlockArray))
       {
         throw new Exception("GUID -Functional Block Array is not supported");
       }
-      else if (y != null && (y is FunctionalBlock))
+      else if (entityRef != null && (entityRef is FunctionalBlock))
       {
         throw new Exception("GUID - Functional Block is not supported");
       }
-      else if (y != null && (y is BaseMonitorValue))
+      else if (entityRef != null && (entityRef is BaseMonitorValue))
       {
-        BaseMonitorValue parameter = y as BaseMonitorValue;
+        BaseMonitorValue parameter = entityRef as BaseMonitorValue;
         switch (parameter.DataType)
         {
           case ParameterDataType.Enum:
@@ -276,7 +276,7 @@ namespace Jalvetia.Obvono.Core.DataModel
     /// </summary>
     public EntityBase GetParameterRef(uint guid)
     {
-      EntityBase x = null;
+      EntityBase entityRef = null;
 
       if (FuncBlocksAndArraysByGuid != null)
       {
@@ -286,28 +286,28 @@ namespace Jalvetia.Obvono.Core.DataModel
           {//check functional block arrays
             if (fb.Guid == guid)
             {//check functional block array
-              x = fb;
+              entityRef = fb;
               // These breaks leave only the inner loop. A match inside an array or block parameter
-              // keeps the outer loops running, so a later match with the same id overwrites x.
+              // keeps the outer loops running, so a later match with the same id overwrites entityRef.
               break;
             }
 
             if (fb.FnBlocksByGuid != null)
             {
-              foreach (var item2 in fb.FnBlocksByGuid)
+              foreach (var blockPair in fb.FnBlocksByGuid)
               {
-                if (item2.Value.Guid == guid)
+                if (blockPair.Value.Guid == guid)
                 {//check functional blocks from functional block array
-                  x = item2.Value;
+                  entityRef = blockPair.Value;
                   break;
                 }
 
-                foreach (var item3 in item2.Value.ParamsByGuid)
+                foreach (var paramPair in blockPair.Value.ParamsByGuid)
                 {
-                  var param = item3.Value;
+                  var param = paramPair.Value;
                   if (param.Guid == guid)
                   {//check params from functional block
-                    x = param;
+                    entityRef = param;
                     break;
                   }
                 }
@@ -320,18 +320,18 @@ namespace Jalvetia.Obvono.Core.DataModel
 
             if (fblock != null && fblock.Guid == guid)
             {
-              x = fblock;
+              entityRef = fblock;
               break;
             }
 
             if (fblock != null && fblock.ParamsByGuid != null)
             {
-              foreach (var item4 in fblock.ParamsByGuid)
+              foreach (var paramPair in fblock.ParamsByGuid)
               {
-                var param = item4.Value;
+                var param = paramPair.Value;
                 if (param.Guid == guid)
                 {//check params from functional block
-                  x = param;
+                  entityRef = param;
                   break;
                 }
               }
@@ -340,7 +340,7 @@ namespace Jalvetia.Obvono.Core.DataModel
         }
       }
 
-      return x;
+      return entityRef;
     }
 
     /// <summary>
