@@ -671,15 +671,15 @@ namespace Jalvetia.Obvono.Core.Logic.RemoteControl
                     screen.screen6Button.title = entry.Title;
                     for (int i = 0; i <= pageCount; i++)
                     {
-                        int num = i * ButtonsPerScreen;
+                        int buttonsBeforePage = i * ButtonsPerScreen;
                         IRScreen6ButtonPage page = new IRScreen6ButtonPage()
                         {
-                            button1 = ConvertButton6(entry, num + 1),
-                            button2 = ConvertButton6(entry, num + 2),
-                            button3 = ConvertButton6(entry, num + 3),
-                            button4 = ConvertButton6(entry, num + 4),
-                            button5 = ConvertButton6(entry, num + 5),
-                            button6 = ConvertButton6(entry, num + 6)
+                            button1 = ConvertButton6(entry, buttonsBeforePage + 1),
+                            button2 = ConvertButton6(entry, buttonsBeforePage + 2),
+                            button3 = ConvertButton6(entry, buttonsBeforePage + 3),
+                            button4 = ConvertButton6(entry, buttonsBeforePage + 4),
+                            button5 = ConvertButton6(entry, buttonsBeforePage + 5),
+                            button6 = ConvertButton6(entry, buttonsBeforePage + 6)
                         };
                         screen.screen6Button.pages.Add(page);
                     }
