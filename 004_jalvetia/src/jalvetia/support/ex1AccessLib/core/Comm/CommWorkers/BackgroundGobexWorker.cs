@@ -259,10 +259,10 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
         {
             try
             {
-                uint[] array = new uint[todoBulk.Count];
+                uint[] bulkGuids = new uint[todoBulk.Count];
                 for (int i = 0; i < todoBulk.Count; i++)
                 {
-                    array[i] = todoBulk[i].Guid;
+                    bulkGuids[i] = todoBulk[i].Guid;
                 }
 
                 try
@@ -279,7 +279,7 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
                 }
 
                 //read paramValue
-                Executor.BulkGuids = array;
+                Executor.BulkGuids = bulkGuids;
                 bool success = true;
                 try
                 {
@@ -469,27 +469,27 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
             Executor.Guid = guid;
             Executor.ExtData = null;
             bool success;
-            byte[] tmbuf;
+            byte[] replyBytes;
             try
             {
                 success = Executor.Read();
-                tmbuf = Executor.ExtData;
+                replyBytes = Executor.ExtData;
             }
             catch (Exception e)
             {
                 ObvonoLogger.Log.Error(e);
                 success = false;
-                tmbuf = new byte[0];
+                replyBytes = new byte[0];
             }
 
             // An empty reply, or one longer than 2048 bytes, is treated as absent and returns
             // null.
-            if (!success || tmbuf == null || tmbuf.Length < 1 || tmbuf.Length > 2048)
+            if (!success || replyBytes == null || replyBytes.Length < 1 || replyBytes.Length > 2048)
             {
                 return null;
             }
 
-            var result = Encoding.UTF8.GetString(tmbuf);
+            var result = Encoding.UTF8.GetString(replyBytes);
             if (result.Length > 0)
             {
                 // Strips the trailing NUL padding from the fixed-size device buffer.
