@@ -229,7 +229,7 @@ namespace Jalvetia.Obvono.Core.Extensions.Parameter
                         // count of decimal places: a step of 0.25 gives 2, a step of 5 gives 0.
                         int digits = BitConverter.GetBytes(decimal.GetBits((decimal)floatParam.Float32ParamTypeRef.StepSize)[3])[2];
 
-                        float value2 = floatParam.GetStepSizedValue();
+                        float stepSizedValue = floatParam.GetStepSizedValue();
 
                         if (floatParam.Float32ParamTypeRef != null)
                         {
@@ -237,7 +237,7 @@ namespace Jalvetia.Obvono.Core.Extensions.Parameter
                             // a 0.25 step); whole-number steps use a fixed 0.001.
                             double precision = digits > 0 ? (floatParam.Float32ParamTypeRef.StepSize / 100) : (0.001);
 
-                            return (Math.Abs(value2 - floatParam.ActualValue) < precision);
+                            return (Math.Abs(stepSizedValue - floatParam.ActualValue) < precision);
                         }
                     }
                     return true;
