@@ -39,8 +39,8 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             _devices = devices;
             _caching = caching;
             CanMutex = new SemaphoreSlim(1, 1);
-            FileTransferSdoIndex = 0x2004;
-            GobexSdoIndex = 0x2005;
+            FileTransferSdoIndex = SdoIndexes.FileTransferSdoIndex;
+            GobexSdoIndex = SdoIndexes.GobexSdoIndex;
             SeatConfigurationGuid = (uint)Guids.GUID_PS_SEAT_CONFIGURATION;
             MioMappingGuid = (uint)Guids.GUID_PS_MIO_MAPPING;
             BatteryStatisticsGuid = (uint)Guids.GUID_PS_BATTERY_STATISTIC;
@@ -80,12 +80,12 @@ namespace Jalvetia.Obvono.Core.Comm.Can
             var raw = new MemoryStream();
             raw.Write(BitConverter.GetBytes(device.Session.NodeId), 0, 4);
             var hardware = new byte[X1HwVersionInfo.Size];
-            device.Session.ReadBuffer(0x2FFD, 6, SdoTimeout, hardware);
+            device.Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.HardwareVersion, SdoTimeout, hardware);
             raw.Write(hardware, 0, hardware.Length);
-            foreach (uint sub in new uint[] { 1, 2 })
+            foreach (uint sub in new uint[] { SdoIndexes.MainStartManagerSoftwareVersion, SdoIndexes.MainApplicationSoftwareVersion })
             {
                 var software = new byte[X1SwVersionInfo.Size];
-                device.Session.ReadBuffer(0x2FFD, sub, SdoTimeout, software);
+                device.Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, sub, SdoTimeout, software);
                 raw.Write(software, 0, software.Length);
             }
             return new X1NetTopoDevice(raw.ToArray());
