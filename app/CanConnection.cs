@@ -22,8 +22,6 @@ namespace Obvono.App
     /// </summary>
     public class CanConnection
     {
-        public const uint GobexSdoIndex = 0x2005;
-
         private CanConnection(FlashWriter flashWriter)
         {
             FlashWriter = flashWriter;
@@ -147,7 +145,7 @@ namespace Obvono.App
         {
             if (Sdo.LogicalMaster == null) throw new InvalidOperationException("The system has no logical master.");
             Sdo.CloseGobex();
-            Sdo.OpenGobex(Sdo.LogicalMaster.Session, GobexSdoIndex);
+            Sdo.OpenGobex(Sdo.LogicalMaster.Session, SdoIndexes.GobexSdoIndex);
         }
 
         public Device Device(string nodeId)
@@ -167,7 +165,7 @@ namespace Obvono.App
                 var raw = new byte[4 + X1HwVersionInfo.Size];
                 BitConverter.GetBytes(d.Session.NodeId).CopyTo(raw, 0);
                 var hw = new byte[X1HwVersionInfo.Size];
-                d.Session.ReadBuffer(0x2FFD, 6, 1000, hw);
+                d.Session.ReadBuffer(SdoIndexes.VersionInfoSdoIndex, SdoIndexes.HardwareVersion, 1000, hw);
                 hw.CopyTo(raw, 4);
                 return new X1TopoDevice(raw);
             }).ToList();
