@@ -448,15 +448,15 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
 
             PreloadInfos = new GobexPreloadInfos()
             {
-                ParamMeta = PreloadGobexString(0x81E20002),
-                TxtPath = PreloadGobexString(0x81E20004),
-                HlpPath = PreloadGobexString(0x81E20005),
-                BaseMenutree = PreloadGobexString(0x81E20003),
-                SeatPresets = PreloadGobexString(0x81E2000C),
-                MonitorData = PreloadGobexString(0x81E20008),
-                MonitorTree = PreloadGobexString(0x81E20009),
-                SysFnct = PreloadGobexString(0x81E2000E),
-                ErrorData = PreloadGobexString(0x81E2000D),
+                ParamMeta = PreloadGobexString((uint)GuidProgFile.PARAM_META),
+                TxtPath = PreloadGobexString((uint)GuidProgFile.TXT_PATH),
+                HlpPath = PreloadGobexString((uint)GuidProgFile.HLP_PATH),
+                BaseMenutree = PreloadGobexString((uint)GuidProgFile.BASE_MENUTREE),
+                SeatPresets = PreloadGobexString((uint)GuidProgFile.PRESETS_PATH),
+                MonitorData = PreloadGobexString((uint)GuidProgFile.MONMETA),
+                MonitorTree = PreloadGobexString((uint)GuidProgFile.MONTREE),
+                SysFnct = PreloadGobexString((uint)GuidProgFile.SYSFNCT),
+                ErrorData = PreloadGobexString((uint)GuidProgFile.ERRORHIST),
                 DefaultParams = PreloadGobexString(0x81E20010),
                 PhotoAlbumPath = PreloadGobexString(0x81E20013),
                 XfwListPath = PreloadGobexString(0x81E20007)
