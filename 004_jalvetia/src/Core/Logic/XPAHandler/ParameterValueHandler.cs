@@ -8,6 +8,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Extensions.Parameter;
 using Jalvetia.Obvono.Core.Utilities;
 using Jalvetia.obvono.Core.Utilities;
+using Jalvetia.Edes.Output;
 using Core.Logic.XPAHandler.Data;
 namespace Core.Logic.XPAHandler
 {
@@ -359,7 +360,7 @@ namespace Core.Logic.XPAHandler
         /// </summary>
         public static bool IsStringParameter(uint uid)
         {
-            return ((uid >> GuidTypeBitShift) & GuidTypeMask) == 203u;
+            return ((uid >> GuidTypeBitShift) & GuidTypeMask) == UidDef.UIDT_PARAM_UTF8_STRING;
         }
 
         /// <summary>
