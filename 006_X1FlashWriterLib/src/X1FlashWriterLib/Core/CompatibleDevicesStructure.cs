@@ -36,8 +36,8 @@ namespace X1FlashWriterLib.Core
 		/// </summary>
 		public CompatibleDevicesRecord GetRecord(int index)
 		{
-			byte[] array = new byte[12];
-			Buffer.BlockCopy(rawData, 4 + index * 12, array, 0, 12);
+			byte[] array = new byte[CompatibleDevicesRecord.Size];
+			Buffer.BlockCopy(rawData, 4 + index * CompatibleDevicesRecord.Size, array, 0, CompatibleDevicesRecord.Size);
 			return new CompatibleDevicesRecord(array);
 		}
 
