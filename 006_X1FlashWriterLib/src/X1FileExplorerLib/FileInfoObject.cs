@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using GalviTix.CanOpen;
 namespace X1FileExplorerLib
 {
     /// <summary>
@@ -50,7 +51,7 @@ namespace X1FileExplorerLib
 
             // Extract name
             String name = String.Empty;
-            UInt32 nameStart = (UInt32)36;
+            UInt32 nameStart = (UInt32)V3Constants.CCU_FL_FILEINFO_ITEM_SIZE_V2;
             UInt32 endIdx = nameStart;
             Byte currentByte = 0xFF;
             // The scan starts one byte after offset 36 and stops at a NUL or at the second-to-last
