@@ -301,9 +301,8 @@ namespace Jalvetia.Obvono.Core.Comm.Bluetooth
                 case ParameterDataType.Enum:
                 {
                     var enumParameter = baseParameter.AsType<EnumParameter>();
-                    var uint32Val = gobexVal;
-                    enumParameter.ConnectValue = uint32Val;
-                    enumParameter.ActualValue = uint32Val;
+                    enumParameter.ConnectValue = gobexVal;
+                    enumParameter.ActualValue = gobexVal;
                     enumParameter.ConnectValid = true;
                     break;
                 }
