@@ -301,7 +301,7 @@ namespace Jalvetia.Obvono.Core.DataModel
         {
             // Returns 0 when the GUID is unknown or has no matching value, so 0 cannot be told
             // apart from a real enumerator value of 0.
-            var typeValue = (UInt32) 0;
+            UInt32 typeValue = 0;
             if (DisplayNameGuids?.Contains(guid) ?? false)
             {
                 var typeIndex = DisplayNameGuids.IndexOf(guid);
