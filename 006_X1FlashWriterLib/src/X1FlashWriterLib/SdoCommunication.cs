@@ -725,8 +725,7 @@ namespace X1FlashWriterLib
             // offset 0x10 gives 0x40000010. Larger offsets are cut to 30 bits.
             this.sdoFileTransfer.ArgumentValue = ((origin << 30) | (offset & 0x3FFFFFFF));
             this.sdoFileTransfer.HandleValue = fileHandle;
-            bool result = sdoFileTransfer.SeekFile();
-            return result;
+            return sdoFileTransfer.SeekFile();
         }
 
         /// <summary>
