@@ -8,6 +8,7 @@ using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.Logic;
 using Jalvetia.Obvono.Core.Logic.MetaImport.Pb0v00;
 using Jalvetia.Obvono.Core.Utilities;
+using prineNia;
 using ProtoBuf;
 using Xunit;
 using Obvono.SampleSystemBuilder;
@@ -85,6 +86,19 @@ namespace Obvono.Tests.Model
             Assert.Equal("meta.pb", FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.METAFILE_KEY).Filename);
             Assert.Equal("montree.pb", FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.MONTREE_KEY).Filename);
             Assert.Null(FilePreloadContentProvider.GetPreloadContentByKey("NOSUCH").Content);
+        }
+
+        [Fact]
+        public void AMetaMonitorOrSeatPresetFileThatWasNotFetchedIsReportedNotLoaded()
+        {
+            new SampleModel();
+            // the sample model has no seat presets; the meta and monitor meta files are dropped here
+            FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.METAFILE_KEY).Content = null;
+            FilePreloadContentProvider.GetPreloadContentByKey(FilePreloadContentProvider.MONMETA_KEY).Content = null;
+
+            Assert.Null(FilePreloadContentProvider.DoDeserializeMetaFileToDataModel(out X1MetaStore meta));
+            Assert.Null(FilePreloadContentProvider.DoDeserializeMonitorFileToDataModel(out X1MetaStore monitorMeta));
+            Assert.False(FilePreloadContentProvider.DoDeserializeSeatPresetsToDataModel(out SeatPresetStore presets, out uint updateNo));
         }
 
         [Fact]

@@ -299,7 +299,9 @@ namespace Jalvetia.Obvono.Core.Logic
         /// <returns>ModelRoot</returns>
         public static ModelRoot DoDeserializeMetaFileToDataModel(out X1MetaStore metaStore)
         {
-            return GetMetaData(GetPreloadContentByKey(METAFILE_KEY).Content, out metaStore);
+            var result = GetPreloadContentByKey(METAFILE_KEY);
+            metaStore = null;
+            return IsMenuDataValid(result) ? GetMetaData(result.Content, out metaStore) : null;
         }
 
         /// <summary>
@@ -323,7 +325,9 @@ namespace Jalvetia.Obvono.Core.Logic
         /// <returns>MonitorRoot</returns>
         public static MonitorRoot DoDeserializeMonitorFileToDataModel(out X1MetaStore metaStore)
         {
-            return GetMonitorData(GetPreloadContentByKey(MONMETA_KEY).Content, out metaStore);
+            var result = GetPreloadContentByKey(MONMETA_KEY);
+            metaStore = null;
+            return IsMenuDataValid(result) ? GetMonitorData(result.Content, out metaStore) : null;
         }
 
         /// <summary>
@@ -346,7 +350,10 @@ namespace Jalvetia.Obvono.Core.Logic
         /// </summary>
         public static bool DoDeserializeSeatPresetsToDataModel(out SeatPresetStore presetStore, out UInt32 updateNo)
         {
-            return GetSeatPresetsStore(GetPreloadContentByKey(SEAT_PRESET_KEY).Content, out presetStore, out updateNo);
+            var result = GetPreloadContentByKey(SEAT_PRESET_KEY);
+            presetStore = null;
+            updateNo = 0;
+            return IsMenuDataValid(result) && GetSeatPresetsStore(result.Content, out presetStore, out updateNo);
         }
 
         /// <summary>
