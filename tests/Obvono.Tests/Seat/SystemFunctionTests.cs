@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using jalvetia.systemfunctions;
 using Jalvetia.Edes.Output;
@@ -69,6 +70,18 @@ namespace Obvono.Tests.Seat
                 Assert.Contains("(6)", host.Run("sdo read 2 0x2101 2"));
 
                 Assert.StartsWith("Error: 0x80900002 is no system function: it is a step reached from step 0x80900001.", host.Run("function 0x80900002"));
+            }
+        }
+
+        [Fact]
+        public void AFunctionOfASystemWithoutItsFunctionsFileIsRefusedWithTheReason()
+        {
+            using (var host = new TestHost())
+            {
+                File.Delete(Path.Combine(host.Folder, "system", "02-master", "files", "system", "sysfnct.pb"));
+                host.Run("connect can");
+
+                Assert.StartsWith("Error: The system functions file could not be read.", host.Run("function 0x80900001 1 2"));
             }
         }
 

@@ -289,8 +289,10 @@ namespace Jalvetia.Obvono.Core.Logic
         /// <returns>True if the system functions were loaded</returns>
         public static bool DoDeserializeSystemFunctionsToDataModel(out SystemFunctionData functStore)
         {
-            // The content may be null if the file was not fetched; the importer receives it as-is.
-            return GetSystemFunctionStore(GetPreloadContentByKey(SYSFNCT_KEY).Content, out functStore);
+            // A file that was not fetched has no content and is reported as not loaded.
+            var result = GetPreloadContentByKey(SYSFNCT_KEY);
+            functStore = null;
+            return IsMenuDataValid(result) && GetSystemFunctionStore(result.Content, out functStore);
         }
 
         /// <summary>
