@@ -453,7 +453,7 @@ namespace X1FlashWriterLib
 			if (!xfpFile.GetVersion().Equals(xfwList.xfpVersion.major + "." + xfwList.xfpVersion.minor + "." + xfwList.xfpVersion.release))
 			{
 				//Remove XfwListFile:
-				if (sdoCom.IsFileExisting(xfwListFile, logicalMaster)) sdoCom.DeleteFile(xfwListFile, logicalMaster);
+				if (!localFiles && sdoCom.IsFileExisting(xfwListFile, logicalMaster)) sdoCom.DeleteFile(xfwListFile, logicalMaster);
 
 				List<XfwFile> filesToWrite = new List<XfwFile>();
 				foreach (XfwFile xfwFile in xfpFile.XfwFiles)
@@ -465,9 +465,9 @@ namespace X1FlashWriterLib
 						//Check for updated versions:
 						List<FileVersion> genericFileVersions = xfwFile.GetGenericContainerFileVersions();
 						// IsSwCompatible is compared with != false, so any result other than false
-						// lets the file through. In local mode logicalMaster may be null and this
-						// dereference then throws.
-						if (xfpFile.IsSwCompatible(logicalMaster.HwVersion.DeviceTypeGuid(), genericFileVersions[0].SwGuid) != false)
+						// lets the file through. In local mode without a logical master there is no
+						// device type to check, and every file goes through.
+						if (logicalMaster == null || xfpFile.IsSwCompatible(logicalMaster.HwVersion.DeviceTypeGuid(), genericFileVersions[0].SwGuid) != false)
 						{
 							foreach (FileVersion genericFileVersion in genericFileVersions)
 							{
@@ -519,7 +519,7 @@ namespace X1FlashWriterLib
 					}
 					else if (xfwFile.HasGenericSoftwareBinary())
 					{
-						if (xfpFile.IsSwCompatible(logicalMaster.HwVersion.DeviceTypeGuid(), xfwFile.GetGenericSoftwareBinaryVersion().SwGuid) != false)
+						if (logicalMaster == null || xfpFile.IsSwCompatible(logicalMaster.HwVersion.DeviceTypeGuid(), xfwFile.GetGenericSoftwareBinaryVersion().SwGuid) != false)
 						{
 							ConfigPb.XfwFile currentVersion = null;
 							foreach (var xfwFileVersionStruct in xfwList.xfwFile)
@@ -560,7 +560,7 @@ namespace X1FlashWriterLib
 					}
 					else if (!xfwFile.HasStartMgrSw())
 					{
-						if (xfpFile.IsSwCompatible(logicalMaster.HwVersion.DeviceTypeGuid(), xfwFile.GetMainSwVersion().Guid()) != false)
+						if (logicalMaster == null || xfpFile.IsSwCompatible(logicalMaster.HwVersion.DeviceTypeGuid(), xfwFile.GetMainSwVersion().Guid()) != false)
 						{
 							ConfigPb.XfwFile currentVersion = null;
 							foreach (var xfwFileVersionStruct in xfwList.xfwFile)

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using X1FlashWriterLib;
+using X1FlashWriterLib.Core;
 using Xunit;
 
 namespace Obvono.Tests.Flash
@@ -129,6 +131,27 @@ namespace Obvono.Tests.Flash
                 Assert.Contains("FileName: 81000011.xfw\nVersion: 4.1.0", list);
                 host.Run("xfwlist delete");
                 Assert.Contains("Package list on the device: no", host.Run("xfwlist has"));
+            }
+        }
+
+        [Fact]
+        public void PackageIsWrittenToTheLocalUpdateFolderWithoutADevice()
+        {
+            using (var host = new TestHost())
+            {
+                string current = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = host.Folder;
+                try
+                {
+                    new FlashWriter().WriteXfp(new XfpFile("system.xfp", Firmware.Xfp(new[] { PowerBaseType, MasterType }, null, PowerBase330, Master410)), true);
+
+                    Assert.Equal(Master410, File.ReadAllBytes("Update\\Devices\\81000011.xfw"));
+                    Assert.True(File.Exists("Update\\xfwlist.xpb"));
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = current;
+                }
             }
         }
 
