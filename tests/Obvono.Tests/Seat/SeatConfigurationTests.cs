@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Generic;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Pride;
@@ -122,6 +123,20 @@ namespace Obvono.Tests.Seat
                 Assert.Contains("Actuator 9 : cut-out current 5", host.Run("seat"));
                 Assert.Contains("Actuator : module -, output -", host.Run("seat mounting"));
             }
+        }
+
+        [Fact]
+        public void MountingsWithoutAModuleAreAllKeptInTheAssignment()
+        {
+            ObvonoInfrastructureProvider.Initialize(new InfrastructureManagerPride());
+            SeatConfig config = SampleSeatSystem.SeatConfig();
+            var undefined = new Restriction();
+            undefined.conditions.Add(new Condition { inclinationSensorAngle = new InclinationSensorAngle { assignedlogicalInclinationSensorId = 0, angle = 10 } });
+            config.restrictions.Add(undefined);
+
+            var hardware = new HardwareAssignmentData(config, new HardwareAssignment());
+            Assert.Equal(new uint[] { SampleSeatSystem.ReclineSensor, 0 },
+                hardware.HwAssignmentModel.requiredModules.Where(module => module.mounting != null).Select(module => module.mounting.assignedLogicalInclinationSensorId));
         }
 
         [Fact]

@@ -345,8 +345,14 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData
             foreach (var mountingBinding in MountingBindings)
             {
                 // Each module holds one mounting, so when two mountings share a module the last
-                // one wins.
-                _hwAssignmentModel.GetRequiredModule(mountingBinding.ModuleType).mounting = mountingBinding.Mounting;
+                // one wins; mountings without a module (type 0) each get an entry of their own.
+                var requiredModule = _hwAssignmentModel.GetRequiredModule(mountingBinding.ModuleType);
+                if (requiredModule.mounting != null && mountingBinding.ModuleType == 0)
+                {
+                    requiredModule = new RequiredModule { assignedDeviceTypeId = 0 };
+                    _hwAssignmentModel.requiredModules.Add(requiredModule);
+                }
+                requiredModule.mounting = mountingBinding.Mounting;
                 mountingBinding.Modules = Modules;
             }
             // Not reset in a finally block, so an exception part way through leaves Module changes
