@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Jalvetia.Edes.Output;
+using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
@@ -137,6 +139,17 @@ namespace Obvono.Tests.Seat
             var hardware = new HardwareAssignmentData(config, new HardwareAssignment());
             Assert.Equal(new uint[] { SampleSeatSystem.ReclineSensor, 0 },
                 hardware.HwAssignmentModel.requiredModules.Where(module => module.mounting != null).Select(module => module.mounting.assignedLogicalInclinationSensorId));
+        }
+
+        [Fact]
+        public void AnActuatorTypeWithoutEntriesKeepsTheConfiguredActuatorOfARestriction()
+        {
+            var restriction = new ActuatorRestriction { actuatorId = SampleSeatSystem.Elevate, restriction = 1 };
+            restriction.ActuatorIdType = new EnumParameterType { EnumDispTypeRef = new EnumTypeDefinition() };
+
+            var data = new ActuatorRestrictionData(restriction, new List<uint> { 0x83000111 }, false);
+            Assert.Equal(SampleSeatSystem.Elevate, data.ActuatorId.ActualValue);
+            Assert.Equal(SampleSeatSystem.Elevate, restriction.actuatorId);
         }
 
         [Fact]

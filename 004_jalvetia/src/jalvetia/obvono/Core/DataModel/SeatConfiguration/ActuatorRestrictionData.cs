@@ -95,9 +95,9 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration
                 ActuatorRestrictionModel.ActuatorIdType.EnumDispTypeRef.AddFilteredDisplayNameGuids(filteredActuatorSelectionGuids);
                 var configuredActuatorId = ActuatorRestrictionModel.actuatorId;
                 var filteredValues = enumParameterType.EnumDispTypeRef.FilteredEnumeratorValues;
-                // An empty filtered list makes filteredValues[0] throw when the configured id is
-                // not in it.
-                if (!filteredValues.Contains(configuredActuatorId))
+                // An empty filtered list (a type without entries) offers no value, so the
+                // configured id is kept.
+                if (filteredValues.Any() && !filteredValues.Contains(configuredActuatorId))
                 {
                     // Assigning through the wrapper fires OnActuatorTypeChanged, so the model's
                     // actuatorId is replaced with the first allowed value and marked as specified.
