@@ -35,6 +35,16 @@ namespace Obvono.Tests.Model
             Assert.Equal(8, sample.Root.ParameterGuids.Count);
         }
         [Fact]
+        public void DisposingACopyOfTheModelLeavesTheSourceWhole()
+        {
+            var sample = new SampleModel();
+            new ModelRoot(sample.Root).Dispose();
+
+            var mode = (EnumParameter)sample.FindByMenuPath("Drive/Comfort/Drive mode");
+            Assert.Equal(new[] { "Indoor", "Outdoor", "Kerb" }, mode.EnumParamTypeRef.EnumDispTypeRef.DisplayNames);
+            Assert.NotNull(sample.Root.CombinedFunctionDefinitions[0].FunctionOne);
+        }
+        [Fact]
         public void ImportsTheMonitorsAndDecodesAMonitorValue()
         {
             var sample = new SampleModel();

@@ -53,6 +53,10 @@ namespace Jalvetia.Obvono.Core.DataModel
         }
         private List<BaseParameter> _parameterReferences;
         /// <summary>
+        /// Set when the definitions were taken from another model.
+        /// </summary>
+        private bool _sharesDefinitions;
+        /// <summary>
         /// List of all Param References in FunctionalBlockArrays, the guids used for recombination is unique.
         /// </summary>
         public List<BaseParameter> ParameterReferences
@@ -98,8 +102,9 @@ namespace Jalvetia.Obvono.Core.DataModel
             if (model != null)
             {
                 // These are new containers holding the same definition objects, so the definitions
-                // themselves are shared with the source. Disposing either model disposes those
-                // shared items.
+                // themselves are shared with the source. Disposing the source disposes those shared
+                // items; disposing the copy only clears its containers.
+                _sharesDefinitions = true;
                 EnumDefinesByGuid = new Dictionary<uint, EnumTypeDefinition>(model.EnumDefinesByGuid);
                 CombinedFunctionDefinitions = new List<CombinedFunctionDefinition>(model.CombinedFunctionDefinitions);
                 ExceptionHandlerParams = new List<ExceptionHandlerParams>(model.ExceptionHandlerParams);
@@ -782,19 +787,21 @@ namespace Jalvetia.Obvono.Core.DataModel
                 //CombinedFunctionDefinitions
                 if (CombinedFunctionDefinitions != null)
                 {
-                    foreach (var item in CombinedFunctionDefinitions)
-                    {
-                        item?.Dispose();
-                    }
+                    if (!_sharesDefinitions)
+                        foreach (var item in CombinedFunctionDefinitions)
+                        {
+                            item?.Dispose();
+                        }
                     CombinedFunctionDefinitions.Clear();
                 }
                 //EnumDefinesByGuid
                 if (EnumDefinesByGuid != null)
                 {
-                    foreach (var item in EnumDefinesByGuid.Values)
-                    {
-                        item?.Dispose();
-                    }
+                    if (!_sharesDefinitions)
+                        foreach (var item in EnumDefinesByGuid.Values)
+                        {
+                            item?.Dispose();
+                        }
                     EnumDefinesByGuid.Clear();
                 }
                 //ExceptionHandlerParams
@@ -802,10 +809,11 @@ namespace Jalvetia.Obvono.Core.DataModel
                 {
                     // Entries are not disposed; only their literal is reset before the list is
                     // cleared.
-                    foreach (var item in ExceptionHandlerParams)
-                    {
-                        item.ErrorIdLiteral = String.Empty;
-                    }
+                    if (!_sharesDefinitions)
+                        foreach (var item in ExceptionHandlerParams)
+                        {
+                            item.ErrorIdLiteral = String.Empty;
+                        }
                     ExceptionHandlerParams.Clear();
                 }
                 //FunctionDefinitions
@@ -820,10 +828,11 @@ namespace Jalvetia.Obvono.Core.DataModel
                 //SwitchDefinitions
                 if (SwitchDefinitions != null)
                 {
-                    foreach (var item in SwitchDefinitions)
-                    {
-                        item.Dispose();
-                    }
+                    if (!_sharesDefinitions)
+                        foreach (var item in SwitchDefinitions)
+                        {
+                            item.Dispose();
+                        }
                     SwitchDefinitions?.Clear();
                 }
                 //FuncBlocksAndArraysByGuid
