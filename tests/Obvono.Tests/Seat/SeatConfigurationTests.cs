@@ -4,6 +4,7 @@ using System.Linq;
 using Jalvetia.Edes.Output;
 using Jalvetia.Obvono.Core.DataModel;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration;
+using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model;
 using Jalvetia.Obvono.Core.DataModel.SeatConfiguration.MountingData;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure;
 using Jalvetia.Obvono.Core.Utilities.Infrastructure.Generic;
@@ -150,6 +151,14 @@ namespace Obvono.Tests.Seat
             var data = new ActuatorRestrictionData(restriction, new List<uint> { 0x83000111 }, false);
             Assert.Equal(SampleSeatSystem.Elevate, data.ActuatorId.ActualValue);
             Assert.Equal(SampleSeatSystem.Elevate, restriction.actuatorId);
+        }
+
+        [Fact]
+        public void APositionConditionWithoutAModelHasNoActuatorAndNoPosition()
+        {
+            var data = new ActuatorPositionData(null, new List<uint> { SampleSeatSystem.Tilt });
+            Assert.Null(data.ActuatorId);
+            Assert.Null(data.ActuatorPositionType);
         }
 
         [Fact]

@@ -37,20 +37,19 @@ namespace Jalvetia.Obvono.Core.DataModel.SeatConfiguration.Model
             }
             else
             {
-                // A null model leaves the position wrapper null. The next step still dereferences
-                // the model, so a null model throws.
+                // A null model leaves the position wrapper null, and ActuatorId stays null.
                 _actuatorPositionType = null;
             }
 
             _actuatorType = new X1SeatTypeEnum
             {
 
-                EnumParamTypeRef = new EnumParameterType(ActuatorPositionModel.ActuatorIdType),
+                EnumParamTypeRef = new EnumParameterType(ActuatorPositionModel?.ActuatorIdType),
             };
 
             if (_actuatorType.EnumParamTypeRef != null)
             {
-                var actuatorId = ActuatorId.EnumParamTypeRef;
+                var actuatorId = ActuatorId?.EnumParamTypeRef;
                 if (actuatorId != null)
                 {
                     // Stores a position in the enumerator list, as ActuatorAngleData does.
