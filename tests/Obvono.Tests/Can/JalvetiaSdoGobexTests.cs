@@ -1,6 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Text;
+using System.Threading;
 using GalviTix.CanOpen;
+using Jalvetia.Obvono.Core.DataModel;
+using Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers;
 using Xunit;
 
 namespace Obvono.Tests.Can
@@ -46,6 +50,27 @@ namespace Obvono.Tests.Can
                 Assert.Equal(16u, gobex.DataSize);
                 Assert.Equal(0x80200103u, BitConverter.ToUInt32(gobex.ExtData, 8));
                 Assert.Equal(-4, BitConverter.ToInt32(gobex.ExtData, 12));
+            }
+        }
+
+        [Fact]
+        public void ReadingAllValuesOfAModelWithoutBlocksIsCancelled()
+        {
+            using (var bus = new SimulatedBus())
+            {
+                SdoSession master = bus.Open(2);
+                foreach (ModelRoot model in new[] { null, new ModelRoot() })
+                {
+                    var worker = new BackgroundGobexWorker(new JalvetiaSdoGobex(master, 0x2005, false), GobexOperation.InitAllParamValues) { DataModel = model, WorkerSupportsCancellation = true };
+                    RunWorkerCompletedEventArgs outcome = null;
+                    var done = new ManualResetEventSlim();
+                    worker.RunWorkerCompleted += (sender, e) => { outcome = e; done.Set(); };
+
+                    worker.RunWorkerAsync();
+
+                    Assert.True(done.Wait(10000));
+                    Assert.True(outcome.Cancelled);
+                }
             }
         }
     }

@@ -163,12 +163,14 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
                 {
                     CancelAsync();
                     args.Cancel = true;
+                    return false;
                 }
             }
             else
             {
                 CancelAsync();
                 args.Cancel = true;
+                return false;
             }
 
             //do cleaning for not communicated params
