@@ -119,6 +119,7 @@ namespace Jalvetia.support.ex1AccessLib.core.Comm.CommWorkers
             {
                 _paramTotal = DataModel.CountOfParams;
                 _paramCounter = 0;
+                _staticBulk.Clear();
                 // The capacity is one over the batch size. A batch is flushed once it reaches
                 // MaxParameterPerBulkRead, so the list never grows past that.
                 List<BaseParameter> todoBulk = new List<BaseParameter>(MaxParameterPerBulkRead + 1);
