@@ -216,10 +216,12 @@ namespace Jalvetia.Obvono.Core.DataModel
           value = Convert.ToInt32(BitConverter.ToInt32(data, 0));
           break;
         case MonitorDataType.Data_Type_Uint32:
-        // Float32 bytes are taken as an unsigned integer, not as a float. Convert.ToInt32 throws
-        // when the value is above int.MaxValue.
-        case MonitorDataType.Data_Type_Float32:
+          // Convert.ToInt32 throws when the value is above int.MaxValue.
           value = Convert.ToInt32(BitConverter.ToUInt32(data, 0));
+          break;
+        case MonitorDataType.Data_Type_Float32:
+          // Float32 bytes are read as a float and rounded to the nearest integer.
+          value = Convert.ToInt32(BitConverter.ToSingle(data, 0));
           break;
         default:
           throw new Exception("Unsupported Data_type: " + canDataType.ToString() + " for Int32 and dataSize: " + dataSize.ToString());
