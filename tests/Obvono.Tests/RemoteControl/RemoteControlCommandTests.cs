@@ -59,6 +59,24 @@ namespace Obvono.Tests.RemoteControl
         }
 
         [Fact]
+        public void AScreenOfTypeTwentyKeepsItsTitleSubTitleAndLabelsInATextMenu()
+        {
+            using (var host = new TestHost())
+            {
+                var keys = new Entry("Keys", 20, "Living room") { SubTitle = "Sofa" };
+                keys.Functions.Add(new Function { Label = "Power" });
+                keys.Functions.Add(new Function { Label = "Mute" });
+                new Project(new ObservableCollection<Entry> { keys }, true).Save(host.PathOf("k.rcx"));
+                string shown = host.Run("rc load " + host.PathOf("k.rcx"));
+                host.Run("rc save " + host.PathOf("k.rcm"));
+
+                Assert.Contains("  Keys [type 20] \"Living room\": Power (), Mute ()", shown);
+                Assert.Equal(Body(shown), Body(host.Run("rc load " + host.PathOf("k.rcm"))));
+                Assert.Equal("Sofa", new Project(host.PathOf("k.rcm")).Entries[0].SubTitle);
+            }
+        }
+
+        [Fact]
         public void FolderOfIrcFilesRoundTrip()
         {
             using (var host = new TestHost())

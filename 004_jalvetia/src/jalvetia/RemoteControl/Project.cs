@@ -535,7 +535,8 @@ namespace Jalvetia.RemoteControl
                     entry.Type = int.Parse(this.GetValue(line));
                     // labelIndex is the number of label slots taken before the first function
                     // label. For these types labels map directly to functions, types 2 and 4 skip
-                    // title and subtitle, and other types keep 1 for the title.
+                    // title and subtitle, types 20 and above have Title and SubTitle lines of
+                    // their own, and other types keep 1 for the title.
                     switch (entry.Type)
                     {
                         case 0:
@@ -556,6 +557,10 @@ namespace Jalvetia.RemoteControl
                             labelIndex = 2;
                             continue;
                         default:
+                            if (entry.Type >= 20)
+                            {
+                                labelIndex = 0;
+                            }
                             continue;
                     }
                 }
@@ -567,6 +572,14 @@ namespace Jalvetia.RemoteControl
                 {
                     // Needs an IconNo line first; when no icon has been set, this line throws.
                     entry.Icon.Label = this.GetValue(line);
+                }
+                else if (line.TrimStart().StartsWith("SubTitle="))
+                {
+                    entry.SubTitle = this.GetValue(line);
+                }
+                else if (line.TrimStart().StartsWith("Title="))
+                {
+                    entry.Title = this.GetValue(line);
                 }
                 else if (line.Contains("Label"))
                 {
