@@ -129,6 +129,19 @@ namespace Obvono.Tests.RemoteControl
         }
 
         [Fact]
+        public void AScreenInACpfSubmenuHangsBelowItsMenu()
+        {
+            using (var host = new TestHost())
+            {
+                ObservableCollection<Entry> entries = new Project(RcSamples.SaveCpf(host, "p.cpf", 0x56)).Entries;
+
+                Assert.Same(entries[0], entries[0].Entries[0].Parent);
+                Assert.Equal(2, entries[0].MaxLevel());
+                Assert.Equal(1, entries[1].Level);
+            }
+        }
+
+        [Fact]
         public void FilesThatAreNoProjectAreRefused()
         {
             using (var host = new TestHost())

@@ -340,6 +340,7 @@ namespace Jalvetia.RemoteControl
                 if (screenIndex != 0xffff)
                 {
                     // screen
+                    _screens[screenIndex].Parent = entry.Parent;
                     entry = _screens[screenIndex];
                     entry.Name = name;
                     parent.Entries.Add(entry);
