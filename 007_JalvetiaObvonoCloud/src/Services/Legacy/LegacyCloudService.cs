@@ -246,9 +246,8 @@ namespace Jalvetia.Obvono.Cloud.Services.Legacy
         }
 
         /// <summary>
-        /// The access-level text is used as a regex pattern against each enum name, in order of
-        /// underlying value. The first name it matches anywhere wins, e.g. "admin" matches any name
-        /// containing "Admin". No match gives the default value.
+        /// The access-level text is compared with each enum name, in order of underlying value,
+        /// ignoring case, e.g. "dealer" gives Dealer. No match, or no text, gives the default value.
         /// </summary>
         private EAccessLevel ParseAccessLevel(string accessLevel)
         {
@@ -257,8 +256,8 @@ namespace Jalvetia.Obvono.Cloud.Services.Legacy
             var names = Enum.GetNames(typeof(EAccessLevel));
             foreach (var name in names)
             {
-                // use RegEx to make comparison case-insensitive
-                if (Regex.IsMatch(name, accessLevel, RegexOptions.IgnoreCase))
+                // case-insensitive comparison
+                if (string.Equals(name, accessLevel, StringComparison.OrdinalIgnoreCase))
                 {
                     Enum.TryParse(name, true, out parsedLevel);
                     break;
