@@ -14,7 +14,6 @@ using Jalvetia.Edes.Output;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using BaseResponse = Jalvetia.Obvono.Cloud.Models.Response.BaseResponse;
 
